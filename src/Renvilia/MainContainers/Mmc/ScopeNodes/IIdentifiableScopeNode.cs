@@ -1,0 +1,7 @@
+namespace Renvilia.Containers.Mmc.ScopeNodes
+{
+    internal interface IIdentifiableScopeNode
+    {
+        string UniqueName { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Windows;
+
+namespace Renvilia.Containers.Mmc.ScopeNodes
+{
+    public interface IResultPaneContainerDeclaration
+    {
+        Func<UIElement> ResultPane { get; }
+        string ScopeNodeName { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Renvilia.Containers.Mmc
+{
+    public enum ScopeNodeLifeCycleEvents
+    {
+        ScopeNodeCreated,
+        ScopeNodeDestroyed,
+        ScopeNodePaneCreated,
+        ScopeNodePaneDestroyed
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+using Enterprise.Configuration.Storage;
+
+namespace Renvilia.Containers.Watchdog.ExchangeStorages
+{
+    public interface IExchangeStoragesSettingsContainer
+    {
+        Func<ISubsetStorage> ExchangeStoragesSettingsStorage { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renvilia.Containers.Watchdog.MailboxCounting
+{
+    public interface IExchangeMailboxCounter
+    {
+        int CountExchangeMailboxes();
+    }
+}

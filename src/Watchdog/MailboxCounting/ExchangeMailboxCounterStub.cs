@@ -1,0 +1,10 @@
+namespace Renvilia.Containers.Watchdog.MailboxCounting
+{
+    public sealed class ExchangeMailboxCounterStub : IExchangeMailboxCounter
+    {
+        public int CountExchangeMailboxes()
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Mailing;
+using Enterprise.Common.Updater;
+using Enterprise.Configuration;
+using Enterprise.Ksc.Integration.Interfaces;
+using Updater.BusinessRules.SecurityForExchange.Tasks;
+
+namespace Renvilia.Containers.Watchdog
+{
+    public sealed class BasesOutdatedNotificationContainer : Enterprise.Common.LiteContainer.LiteContainerBase
+    {
+        #region Constructor
+
+        private BasesOutdatedNotificationContainer(Enterprise.Common.LiteContainer.ILiteContainerContentManager container,
+            WatchdogContainer watchdogContainer,
+            Func<KscEventSettings> basesOutdatedKscEventSettings,
+            Func<KscEventSettings> basesUpToDateKscEventSettings,
+            string component)
+            : base(container)
+        {
+            Func<IEventLogLogger> eventLog = () => watchdogContainer.EventLog();
+            Func<IEmailSender> emailSender =
+                () => watchdogContainer.WatchdogLoggingContainer.RawEmailSender();
+
+            BasesStatusNotifier = watchdogContainer.RegisterSingletonWithPersistenceManager(() => new BasesStatusNotifier(
+                new BasesStatusNotifierParameters(
+                    emailSender(),
+                    watchdogContainer.ReactiveTestsDefaultContainer.CreateReactiveTestsComponentLogger<Common.Notifications.NotificationEvents>(component),
+                    Common.Notifications.NotificationEvents.AvBasesOutdated,
+                    Common.Notifications.NotificationEvents.AvBasesUpdated,
+                    eventLog(),
+                    watchdogContainer.KscIntegrationContainer.EventsNotifier(),
+                    basesOutdatedKscEventSettings(),
+                    basesUpToDateKscEventSettings(),
+                    1000,
+                    1008)),
+                ConfigureNotifierPersistenceObserver);
+        }
+
+        #endregion
+
+        #region Public API
+
+        public Func<IBasesStatusNotifier> BasesStatusNotifier { get; private set; }
+
+        public static BasesOutdatedNotificationContainer CreateAntivirusBasesOutdatedNotificationContainer(Enterprise.Common.LiteContainer.ILiteContainerContentManager container,
+            WatchdogContainer watchdogContainer)
+        {
+            return new BasesOutdatedNotificationContainer(container,
+                watchdogContainer,
+                () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAvBasesExpiredEventSettings(),
+                () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAvBasesUpdatedEventSettings(),
+                "Antivirus");
+        }
+
+        public static BasesOutdatedNotificationContainer CreateAntispamBasesOutdatedNotificationContainer(Enterprise.Common.LiteContainer.ILiteContainerContentManager container,
+            WatchdogContainer watchdogContainer)
+        {
+            return new BasesOutdatedNotificationContainer(container,
+                watchdogContainer,
+                () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAsBasesOutdatedEventSettings(),
+                () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAsBasesUpdatedEventSettings(),
+                "Antispam");
+        }
+
+        #endregion
+
+        #region Persistence
+
+        private void ConfigureNotifierPersistenceObserver(Enterprise.Configuration.IInitializedPersistenceManagerConfigurator configurator, BasesStatusNotifier factory)
+        {
+            configurator.AddPersistedProperty(() => factory.EmailSendingSettingsSubset, false)
+                .AddPersistedProperty(() => factory.NotificationListSubset, false);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+using Enterprise.Common.Services.ServiceProcessManagement;
+
+namespace Renvilia.Containers.Watchdog
+{
+    public static class RenviliaMemoryUsageLimitationPolicyFactory
+    {
+		public static MemoryUsageLimitationPolicy GetKasScannerPolicy()
+		{
+			var policy = new MemoryUsageLimitationPolicy(
+				true,
+				4096,
+				6144,
+				true,
+				false,
+				false);
+
+			return policy;
+		}
+    }
+}
