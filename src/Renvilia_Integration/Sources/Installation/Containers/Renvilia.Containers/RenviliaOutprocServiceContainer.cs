@@ -8,6 +8,9 @@ namespace Renvilia.Containers
     using Enterprise.Common.Ksn;
     using Enterprise.Common.Localizing;
     using Enterprise.Common.Logging;
+    using Enterprise.Common.LiteContainer;
+    using Enterprise.Common.LiteContainer.EagerInitialization;
+    using Enterprise.Common.Services.ServiceProcessManagement;
     using Enterprise.Configuration;
     using Enterprise.Containers;
     using Enterprise.Logging.TraceListeners;
@@ -22,6 +25,30 @@ namespace Renvilia.Containers
         private readonly Func<IResourceProvider, string> _extractUnhandledExceptionText;
         private readonly Func<bool> _scannerSuspenderEnabled;
         private readonly StartupEnvironmentContainer _startupEnvironmentContainer;
+
+        public RenviliaOutprocServiceContainer(
+            ILiteContainerContentManager container,
+            IEagerObjectsInitializer eagerObjectsInitializer,
+            Func<IResourceProvider, string> extractUnhandledExceptionText,
+            string componentName,
+            ProcessCrashHandlerGetter processCrashHandlerGetter,
+            bool shouldWriteOnlyErrors,
+            string categoryName = null,
+            IEnumerable<Type> monitoredSubsetTypes = null,
+            Func<IConfigurationManager, MemoryUsageLimitationPolicy> memoryUsageLimitationPolicyGetter = null,
+            IEnumerable<Type> confidentialSettingNames = null)
+            : base(container, eagerObjectsInitializer, componentName, processCrashHandlerGetter, shouldWriteOnlyErrors, categoryName, monitoredSubsetTypes, memoryUsageLimitationPolicyGetter, confidentialSettingNames)
+        {
+            _extractUnhandledExceptionText = extractUnhandledExceptionText;
+            _startupEnvironmentContainer = new StartupEnvironmentContainer(container, c => new Events.LoggerEventsContainer(c));
+            _newObjectStoreContainer = new ObjectStoreContainer(container, GetObjectStoreFolder);
+            _kpsnPathProvider = RegisterSingleton(() => new KpsnPathProvider());
+            _scannerSuspenderEnabled = RegisterOverridableSingleton(() => _scannerSuspenderEnabled, () => false);
+            ReactiveTestsDefaultContainer = new ReactiveTestsDefaultContainer(container);
+            TestScannerSuspender = RegisterSingleton(() => new TestScannerProblemsEmulater(_scannerSuspenderEnabled()));
+            ServerInProfileWritableConfigurationManager = ConfigurationManager;
+            IgnoredForMemoryLogFlusherExceptions = RegisterSingleton<IEnumerable<Type>>(() => Type.EmptyTypes);
+        }
 
         public ReactiveTestsDefaultContainer ReactiveTestsDefaultContainer { get; }
         public Func<TestScannerProblemsEmulater> TestScannerSuspender { get; }

@@ -1,0 +1,18 @@
+// Stand-in for the maker's BackupServices.ClientFacade (not available here): plain.
+namespace BackupServices.ClientFacade
+{
+    public enum BackupLogEventType
+    {
+        BackupOperationFailedUnexpectedError,
+        RestoreOperationFailedUnexpectedError,
+        NotEnoughDiskSpace,
+        NotEnoughMemory,
+        BackupServerUnavailable,
+        CreateStackFileError,
+        UnsupportedFilterOnRemoteBackup,
+        NonLocalDatabaseNotFound,
+        CollectingDataError,
+        CollectingBackupDataFailedAsEwsIsNotAvailable,
+        CollectingRestoreDataFailedAsEwsIsNotAvailable
+    }
+}

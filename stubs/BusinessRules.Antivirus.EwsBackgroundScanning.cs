@@ -1,0 +1,88 @@
+// Stand-in for the maker's BusinessRules.Antivirus.EwsBackgroundScanning (not available here): plain.
+namespace BusinessRules.Antivirus.EwsBackgroundScanning
+{
+    public enum EwsScanningLoggerEvent
+    {
+        ExchangeImpersonationPermissionAreAbsent,
+        ExchangeServerIsOfNotSupportedVersion,
+        CouldNotConnectToUserMailbox,
+        ExecutingThreadSynchronizationFailed,
+        EwsConnectionInitializationRepeatAttemp,
+        EwsConnectionInitializationFailedForMailbox,
+        EwsStateLoggingError,
+        ErrorOutOfAttemptFixing,
+        UnhandledExchangeFaultExceptionReceived
+    }
+}
+
+namespace BusinessRules.Antivirus.EwsBackgroundScanning
+{
+    using BusinessRules.Antivirus.EwsBackgroundScanning.EwsApi;
+    using BusinessRules.Antivirus.OnScanActions;
+    using Enterprise.Common;
+    using Enterprise.Common.Localizing;
+    using Enterprise.Common.Logging;
+    using Enterprise.Common.Threading;
+    using Enterprise.ObjectStore;
+    using InterceptorContext;
+
+    public interface IMailboxScanningTasksManager
+    {
+    }
+
+    public sealed class MailboxScanningTasksManager : IMailboxScanningTasksManager
+    {
+        public MailboxScanningTasksManager(IJobExecuter jobExecuter, AntivirusMailboxScanner mailboxScanner)
+        {
+        }
+    }
+
+    public sealed class AntivirusMailboxScanner
+    {
+        public AntivirusMailboxScanner(MailboxEnumeratorFactory mailboxEnumeratorFactory, PublicFolderEnumeratorFactory publicFolderEnumeratorFactory, IComponentLogger logger, IResourceProvider resourceProvider, EwsConcurrentMessagesScanner messagesScanner)
+        {
+        }
+    }
+
+    public sealed class ItemSearchFilterCollectionFactory
+    {
+        public ItemSearchFilterCollectionFactory(ICurrentTimeProvider currentTimeProvider)
+        {
+        }
+    }
+
+    public sealed class MailboxEnumeratorFactory
+    {
+        public MailboxEnumeratorFactory(IExchangeServiceProvider exchangeServiceProvider, ItemSearchFilterCollectionFactory filterCollectionFactory, IComponentLogger logger)
+        {
+        }
+    }
+
+    public sealed class PublicFolderEnumeratorFactory
+    {
+        public PublicFolderEnumeratorFactory(IExchangeServiceProvider exchangeServiceProvider, ItemSearchFilterCollectionFactory filterCollectionFactory, IComponentLogger logger)
+        {
+        }
+    }
+
+    public sealed class EwsMessagePartScanner
+    {
+        public EwsMessagePartScanner(bool useBackgroundScanDelay, IAntivirusVsapiProcessor messageProcessor, IComponentLogger logger, IObjectStore objectStore)
+        {
+        }
+    }
+
+    public sealed class EwsMessageScanner
+    {
+        public EwsMessageScanner(EwsMessagePartScanner messagePartScanner, AntivirusDeletedAttachmentsInfoProvider deletedAttachmentsInfoProvider, IComponentLogger logger)
+        {
+        }
+    }
+
+    public sealed class EwsConcurrentMessagesScanner
+    {
+        public EwsConcurrentMessagesScanner(EwsMessageScanner messageScanner, IExchangeServiceProvider exchangeServiceProvider, int threadsCount, IJobExecuter jobExecuter, IComponentLogger logger)
+        {
+        }
+    }
+}

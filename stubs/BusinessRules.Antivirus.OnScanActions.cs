@@ -1,0 +1,14 @@
+// Stand-in for the maker's BusinessRules.Antivirus.OnScanActions (not available here): plain.
+namespace BusinessRules.Antivirus.OnScanActions
+{
+    using System.Globalization;
+    using Enterprise.Configuration;
+    using Enterprise.Notifications.Transformation;
+
+    public sealed class AntivirusDeletedAttachmentsInfoProvider
+    {
+        public AntivirusDeletedAttachmentsInfoProvider(CultureInfo productCulture, IConfigurationManager configurationManager, ITemplateTransformer templateTransformer)
+        {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for the maker's BusinessRules.Scanning.Logging (not available here): plain.
+namespace BusinessRules.Scanning.Logging
+{
+    public enum MessageHandlerLoggerEvents
+    {
+        MessageProcessingRescheduled,
+        MessageProcessingFailed,
+        MessageProcessingPostponed
+    }
+
+    public enum ScanningLoggerEvents
+    {
+        PermanentDatabaseException,
+        TransientDatabaseException
+    }
+
+    public enum AntivirusEngineLoggerEvents
+    {
+        AssemblerLogMessageForScripts
+    }
+
+    public enum AntispamOutboundMailEvents
+    {
+        DetectFailedMessage
+    }
+}

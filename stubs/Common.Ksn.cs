@@ -1,0 +1,86 @@
+// Stand-in for the maker's Common.Ksn (not available here): plain; the KSN cloud is not here.
+namespace Common.Ksn
+{
+    using System;
+    using System.Collections.Generic;
+    using Enterprise.Common.Logging;
+    using Enterprise.Configuration;
+    using Enterprise.Configuration.UpdateNotifications;
+    using Enterprise.Eka.Interfaces;
+
+    public abstract class RenviliaKsnOnOffSwitcherBase
+    {
+        public static readonly IEnumerable<Type> DefaultMonitoredSubsetTypes = Type.EmptyTypes;
+
+        protected RenviliaKsnOnOffSwitcherBase(Func<IInfrastructureFacade> infrastructureFacade, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        {
+        }
+    }
+
+    public sealed class KsnSenderOnOffSwitcher : RenviliaKsnOnOffSwitcherBase
+    {
+        public KsnSenderOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<RenviliaKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+            : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
+        {
+        }
+    }
+
+    public sealed class UpdaterKsnOnOffSwitcher : RenviliaKsnOnOffSwitcherBase
+    {
+        public UpdaterKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<RenviliaKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+            : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
+        {
+        }
+    }
+
+    public sealed class AntivirusKsnOnOffSwitcher : RenviliaKsnOnOffSwitcherBase
+    {
+        public static readonly IEnumerable<Type> MonitoredSubsetTypes = Type.EmptyTypes;
+
+        public AntivirusKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<AntivirusKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+            : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
+        {
+        }
+    }
+
+    public sealed class AntiphishingKsnOnOffSwitcher : RenviliaKsnOnOffSwitcherBase
+    {
+        public static readonly IEnumerable<Type> MonitoredSubsetTypes = Type.EmptyTypes;
+
+        public AntiphishingKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<AntiphishingKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+            : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
+        {
+        }
+    }
+
+    public class KsnStatisticsPermissionChecker
+    {
+        public KsnStatisticsPermissionChecker(Func<RenviliaKsnOnOffSwitcherBase> onOffSwitcher, IComponentLogger logger)
+        {
+        }
+    }
+
+    public sealed class RenviliaKsnStatisticsPermissionChecker : KsnStatisticsPermissionChecker
+    {
+        public RenviliaKsnStatisticsPermissionChecker(Func<RenviliaKsnOnOffSwitcherBase> onOffSwitcher, IComponentLogger logger)
+            : base(onOffSwitcher, logger)
+        {
+        }
+    }
+
+    public sealed class AntivirusKsnStatisticsPermissionChecker : KsnStatisticsPermissionChecker
+    {
+        public AntivirusKsnStatisticsPermissionChecker(Func<AntivirusKsnOnOffSwitcher> onOffSwitcher, IComponentLogger logger)
+            : base(onOffSwitcher, logger)
+        {
+        }
+    }
+
+    public sealed class AntiphishingKsnStatisticsPermissionChecker : KsnStatisticsPermissionChecker
+    {
+        public AntiphishingKsnStatisticsPermissionChecker(Func<AntiphishingKsnOnOffSwitcher> onOffSwitcher, IComponentLogger logger)
+            : base(onOffSwitcher, logger)
+        {
+        }
+    }
+}

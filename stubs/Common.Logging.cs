@@ -1,0 +1,128 @@
+// Stand-in for the maker's Common.Logging (not available here): a small working replacement for the event catalogue (component, event -> id, severity, logs).
+namespace Common.Logging
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Enterprise.Common.Logging;
+
+    public sealed class LogEventSettings
+    {
+        public LogEventSettings(Enum eventType, int eventId, EventSeverity severity, string[] logs)
+        {
+            EventType = eventType;
+            EventId = eventId;
+            Severity = severity;
+            Logs = logs;
+        }
+
+        public Enum EventType { get; }
+        public int EventId { get; }
+        public EventSeverity Severity { get; }
+        public string[] Logs { get; }
+    }
+
+    public sealed class SubsystemEventRegistry
+    {
+        public SubsystemEventRegistry(IEnumerable<LogEventSettings> settings)
+        {
+            Settings = settings.ToList();
+        }
+
+        public IReadOnlyList<LogEventSettings> Settings { get; }
+    }
+
+    public sealed class EventRegistry
+    {
+        private readonly Dictionary<string, SubsystemEventRegistry> _subsystems;
+
+        public EventRegistry(Dictionary<string, SubsystemEventRegistry> subsystems)
+        {
+            _subsystems = subsystems;
+        }
+
+        public IEnumerable<string> GetComponentIds()
+        {
+            return _subsystems.Keys;
+        }
+
+        public LogEventSettings Find(string componentId, Enum eventType)
+        {
+            SubsystemEventRegistry subsystem;
+            return _subsystems.TryGetValue(componentId, out subsystem)
+                ? subsystem.Settings.FirstOrDefault(s => Equals(s.EventType, eventType))
+                : null;
+        }
+    }
+
+    public static class LoggerEventsContainerUtils
+    {
+        public static SubsystemEventRegistry CreateSubsystemEventRegistry(params LogEventSettings[] settings)
+        {
+            return new SubsystemEventRegistry(settings);
+        }
+
+        public static SubsystemEventRegistry CreateSubsystemEventRegistry(IEnumerable<LogEventSettings> commonSettings, params LogEventSettings[] settings)
+        {
+            return new SubsystemEventRegistry(commonSettings.Concat(settings));
+        }
+
+        public static LogEventSettings CreateLogEventSettings(Enum eventType, int eventId, EventSeverity severity, params string[] logs)
+        {
+            return new LogEventSettings(eventType, eventId, severity, logs);
+        }
+
+        public static LogEventSettings CreatePureLogEventSettings(Enum eventType, int eventId, EventSeverity severity, params string[] logs)
+        {
+            return new LogEventSettings(eventType, eventId, severity, logs);
+        }
+    }
+}
+
+namespace Common.Logging
+{
+    public sealed class CategoryCodeLookuper
+    {
+    }
+}
+
+namespace Common.Logging
+{
+    public enum CustomNotificationEvents
+    {
+        Error
+    }
+
+    public enum KsnStateChangedEvent
+    {
+        KsnInitializationWarning,
+        PerformanceProblem,
+        KsnDisabled
+    }
+
+    public enum ConsoleLogEvents
+    {
+        ItemsGroupNotExists
+    }
+}
+
+namespace Common.Logging
+{
+    using Enterprise.Common.Logging.Reactive;
+
+    /// <summary>Hands out publishers that publish nothing.</summary>
+    public sealed class EmptyReactiveTestsEventPublisherFactory : IReactiveTestsEventPublisherFactory
+    {
+        public IReactiveEventPublisher<T> Create<T>(string componentName, IReactiveEventsProductLogger productLogger) where T : struct
+        {
+            return new EmptyPublisher<T>();
+        }
+
+        private sealed class EmptyPublisher<T> : IReactiveEventPublisher<T> where T : struct
+        {
+            public void Publish(T eventType)
+            {
+            }
+        }
+    }
+}

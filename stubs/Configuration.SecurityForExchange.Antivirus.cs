@@ -1,0 +1,7 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.Antivirus (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Configuration.SecurityForExchange.Antivirus
+{
+    public interface ICommonAntivirusSettings2
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's Enterprise.Common.ActiveDirectory (not available here): plain.
+namespace Enterprise.Common.ActiveDirectory
+{
+    public enum ActiveDirectoryLoggerEventType
+    {
+        ComponentLoadError,
+        SettingsExportToStorageError,
+        GroupPoliciesSchemaExtensionError,
+        SettingsLoadingError
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for the maker's Enterprise.Common.Ksn (not available here): plain; the KSN cloud is not here.
+namespace Enterprise.Common.Ksn
+{
+    using Enterprise.Eka.Interfaces.ZufLight;
+
+    public enum KsnProductInfo
+    {
+        Renvilia
+    }
+
+    public interface IKsnStateChangeNotifier
+    {
+    }
+
+    public sealed class ProcessCrashHandlerGetter
+    {
+        public ProcessCrashHandlerGetter(FailedComponentId? componentId)
+        {
+        }
+    }
+
+    public static class ProcessCrashHandlerGetterFactory
+    {
+        public static ProcessCrashHandlerGetter Create(FailedComponentId componentId)
+        {
+            return new ProcessCrashHandlerGetter(componentId);
+        }
+
+        public static ProcessCrashHandlerGetter CreateEmpty()
+        {
+            return new ProcessCrashHandlerGetter(null);
+        }
+    }
+
+    public sealed class KpsnPathProvider
+    {
+    }
+
+    public sealed class KpsnOverridableKsnPathProvider
+    {
+        public KpsnOverridableKsnPathProvider(string ksnDataPath, KpsnPathProvider kpsnPathProvider, KsnProductInfo productInfo)
+        {
+        }
+    }
+}

@@ -1,0 +1,146 @@
+// Stand-in for the maker's Enterprise.Common.LiteContainer (not available here): a small working replacement (lazy thread-safe singletons, overrides file, eager objects, disposal).
+namespace Enterprise.Common.LiteContainer
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq.Expressions;
+    using System.Xml.Linq;
+    using Enterprise.Common.Logging;
+
+    public interface ILiteContainerContentManager
+    {
+        Func<T> RegisterSingleton<T>(Func<T> createObject);
+
+        Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault);
+    }
+
+    public interface ILiteContainerLifeCycleManager
+    {
+        void OnProvidersRegistrationIsComplete();
+    }
+
+    public interface ILiteContainer : ILiteContainerContentManager, ILiteContainerLifeCycleManager, IDisposable
+    {
+    }
+
+    /// <summary>A named container: its overrides come from the file "name.xml" in the current (data) folder.</summary>
+    public sealed class LiteContainer : ILiteContainer
+    {
+        private readonly List<object> _created = new List<object>();
+        private readonly List<Action> _onRegistrationComplete = new List<Action>();
+        private readonly Dictionary<string, string> _overrides = new Dictionary<string, string>();
+
+        public LiteContainer(string name)
+        {
+            Name = name;
+            var overridesFile = Path.GetFullPath(name + ".xml");
+            if (File.Exists(overridesFile))
+            {
+                foreach (var element in XDocument.Load(overridesFile).Root.Elements())
+                {
+                    _overrides[element.Name.LocalName] = element.Value;
+                }
+            }
+        }
+
+        public string Name { get; }
+
+        public Func<T> RegisterSingleton<T>(Func<T> createObject)
+        {
+            var lazy = new Lazy<T>(() => Track(createObject()), System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
+            return () => lazy.Value;
+        }
+
+        public Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault)
+        {
+            var name = ((MemberExpression)member.Body).Member.Name.TrimStart('_');
+            string value;
+            if (_overrides.TryGetValue(name, out value) || _overrides.TryGetValue(char.ToUpperInvariant(name[0]) + name.Substring(1), out value))
+            {
+                return RegisterSingleton(() => (T)ConvertOverride(value, typeof(T)));
+            }
+            return RegisterSingleton(createDefault);
+        }
+
+        /// <summary>Runs at OnProvidersRegistrationIsComplete(), in the order added.</summary>
+        public void AddRegistrationCompleteHandler(Action handler)
+        {
+            _onRegistrationComplete.Add(handler);
+        }
+
+        public void OnProvidersRegistrationIsComplete()
+        {
+            foreach (var handler in _onRegistrationComplete.ToArray())
+            {
+                handler();
+            }
+        }
+
+        public void Dispose()
+        {
+            object[] created;
+            lock (_created)
+            {
+                created = _created.ToArray();
+                _created.Clear();
+            }
+            for (var i = created.Length - 1; i >= 0; i--)
+            {
+                (created[i] as IDisposable)?.Dispose();
+            }
+        }
+
+        private T Track<T>(T value)
+        {
+            if (value is IDisposable)
+            {
+                lock (_created)
+                {
+                    _created.Add(value);
+                }
+            }
+            return value;
+        }
+
+        private static object ConvertOverride(string value, Type type)
+        {
+            if (type == typeof(string)) return value;
+            if (type == typeof(TimeSpan)) return TimeSpan.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+            if (type.IsEnum) return Enum.Parse(type, value);
+            return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    public sealed class StrictXmlOverridableLiteContainerFactory
+    {
+        public StrictXmlOverridableLiteContainerFactory(IComponentLogger logger)
+        {
+        }
+
+        public ILiteContainer CreateContainer(string name)
+        {
+            return new LiteContainer(name);
+        }
+    }
+
+    public abstract class LiteContainerBase
+    {
+        protected LiteContainerBase(ILiteContainerContentManager container)
+        {
+            Container = container;
+        }
+
+        protected ILiteContainerContentManager Container { get; }
+
+        protected Func<T> RegisterSingleton<T>(Func<T> createObject)
+        {
+            return Container.RegisterSingleton(createObject);
+        }
+
+        protected Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault)
+        {
+            return Container.RegisterOverridableSingleton(member, createDefault);
+        }
+    }
+}

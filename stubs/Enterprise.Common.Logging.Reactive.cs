@@ -1,0 +1,44 @@
+// Stand-in for the maker's Enterprise.Common.Logging.Reactive (not available here): the reactive-tests loggers write to standard output like every logger; the reactive-tests hooks are plain.
+namespace Enterprise.Common.Logging.Reactive
+{
+    public interface IReactiveEventsProductLogger
+    {
+    }
+
+    public interface IEventRiser
+    {
+    }
+
+    public interface IReactiveEventPublisher<T> where T : struct
+    {
+        void Publish(T eventType);
+    }
+
+    public interface IReactiveTestsEventPublisherFactory
+    {
+        IReactiveEventPublisher<T> Create<T>(string componentName, IReactiveEventsProductLogger productLogger) where T : struct;
+    }
+
+    public sealed class ReactiveTestsComponentLoggerAdapter<T> where T : struct
+    {
+        public ReactiveTestsComponentLoggerAdapter(IEventRiser eventRiser, string componentName)
+        {
+        }
+    }
+
+    public sealed class ReactiveTestsUntypedComponentLogger<T> : ComponentLogger<T> where T : struct
+    {
+        public ReactiveTestsUntypedComponentLogger(IReactiveEventsProductLogger productLogger, string componentName, ReactiveTestsComponentLoggerAdapter<T> adapter)
+            : base(componentName)
+        {
+        }
+    }
+
+    public sealed class ReactiveTestsComponentLogger<T> : ComponentLogger<T> where T : struct
+    {
+        public ReactiveTestsComponentLogger(IComponentLogger<T> componentLogger, IEventRiser eventRiser, string componentName)
+            : base(componentName)
+        {
+        }
+    }
+}

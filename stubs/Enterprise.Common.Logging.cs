@@ -1,0 +1,153 @@
+// Stand-in for the maker's Enterprise.Common.Logging (not available here): a small working replacement; every logger writes one line to standard output: [component] Severity (event id): message.
+namespace Enterprise.Common.Logging
+{
+    using System;
+    using global::Common.Logging;
+
+    public enum EventSeverity
+    {
+        Critical,
+        Error,
+        Warning,
+        Information,
+        Verbose
+    }
+
+    public interface IComponentLogger
+    {
+        void Write(Enum eventType, string message = null);
+
+        void WriteVerbose(string message);
+
+        void WriteError(string message);
+
+        void WriteException(Exception exception);
+    }
+
+    public interface IComponentLogger<T> : IComponentLogger where T : struct
+    {
+        void Write(T eventType);
+    }
+
+    public interface IComponentIdAwareComponentLogger : IComponentLogger
+    {
+        string ComponentId { get; }
+    }
+
+    public interface IComponentIdAwareComponentLogger<T> : IComponentIdAwareComponentLogger, IComponentLogger<T> where T : struct
+    {
+    }
+
+    public static class ConsoleLog
+    {
+        private static readonly object Sync = new object();
+
+        public static void WriteLine(string component, EventSeverity severity, int eventId, string message)
+        {
+            lock (Sync)
+            {
+                Console.Out.WriteLine("[" + component + "] " + severity + " (" + eventId + "): " + message);
+                Console.Out.Flush();
+            }
+        }
+    }
+
+    /// <summary>Writes to standard output; the event registry, when given, supplies each event's id and severity.</summary>
+    public class ComponentLogger : IComponentIdAwareComponentLogger
+    {
+        private readonly EventRegistry _eventRegistry;
+
+        public ComponentLogger(string componentId, EventRegistry eventRegistry = null)
+        {
+            ComponentId = componentId;
+            _eventRegistry = eventRegistry;
+        }
+
+        public string ComponentId { get; }
+
+        public void Write(Enum eventType, string message = null)
+        {
+            var settings = _eventRegistry?.Find(ComponentId, eventType);
+            var severity = settings?.Severity ?? (eventType is EventSeverity ? (EventSeverity)eventType : EventSeverity.Information);
+            ConsoleLog.WriteLine(ComponentId, severity, settings?.EventId ?? 0, message ?? eventType.ToString());
+        }
+
+        public void WriteVerbose(string message)
+        {
+            Write(EventSeverity.Verbose, message);
+        }
+
+        public void WriteError(string message)
+        {
+            Write(EventSeverity.Error, message);
+        }
+
+        public void WriteException(Exception exception)
+        {
+            Write(EventSeverity.Error, exception.ToString());
+        }
+    }
+
+    public class ComponentLogger<T> : ComponentLogger, IComponentIdAwareComponentLogger<T> where T : struct
+    {
+        public ComponentLogger(string componentId, EventRegistry eventRegistry = null)
+            : base(componentId, eventRegistry)
+        {
+        }
+
+        public void Write(T eventType)
+        {
+            Write((Enum)(object)eventType);
+        }
+    }
+
+    public sealed class EmptyComponentLogger : IComponentLogger
+    {
+        public void Write(Enum eventType, string message = null)
+        {
+        }
+
+        public void WriteVerbose(string message)
+        {
+        }
+
+        public void WriteError(string message)
+        {
+        }
+
+        public void WriteException(Exception exception)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Common.Logging
+{
+    public interface ISupportInformationLogger
+    {
+        void Write(string message);
+    }
+
+    public sealed class SupportInformationLogger : ISupportInformationLogger
+    {
+        private readonly IComponentLogger _logger;
+
+        public SupportInformationLogger(IComponentLogger logger)
+        {
+            _logger = logger;
+        }
+
+        public void Write(string message)
+        {
+            _logger.WriteVerbose(message);
+        }
+    }
+}
+
+namespace Enterprise.Common.Logging
+{
+    public enum MessageProcessorEvents
+    {
+        MessageProcessed
+    }
+}

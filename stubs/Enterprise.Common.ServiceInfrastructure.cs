@@ -1,0 +1,84 @@
+// Stand-in for the maker's Enterprise.Common.ServiceInfrastructure (not available here): a small working replacement; published services go to the process's registry and are logged as "published <contract>".
+namespace Enterprise.Common.ServiceInfrastructure
+{
+    using System;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using Enterprise.Common.Aop;
+    using Enterprise.Common.Logging;
+    using Enterprise.Common.LiteContainer;
+    using Enterprise.Common.LiteContainer.EagerInitialization;
+    using Enterprise.Common.Services.Wcf;
+
+    public sealed class PublishedService
+    {
+        private PublishedService(Type contract, object instance)
+        {
+            Contract = contract;
+            Instance = instance;
+        }
+
+        public Type Contract { get; }
+
+        public object Instance { get; }
+
+        public static PublishedService CreatePublishedService<T>(T serviceInstance, bool isSingleInstance = true, bool isConcurrent = true) where T : class
+        {
+            return new PublishedService(typeof(T), serviceInstance);
+        }
+    }
+
+    /// <summary>The services this process published, by contract.</summary>
+    public static class PublishedServicesRegistry
+    {
+        private static readonly ConcurrentDictionary<Type, object> Services = new ConcurrentDictionary<Type, object>();
+
+        public static void Publish(PublishedService service, string security, Func<IComponentLogger> logger)
+        {
+            Services[service.Contract] = service.Instance;
+            logger().Write(EventSeverity.Information, "published " + service.Contract.Name + " (" + security + ")");
+        }
+
+        public static object Find(Type contract)
+        {
+            object instance;
+            return Services.TryGetValue(contract, out instance) ? instance : null;
+        }
+    }
+
+    public static class ServicePublishingExtensions
+    {
+        public static void PublishServices(
+            this ILiteContainerContentManager container,
+            Func<IEnumerable<PublishedService>> getServices,
+            IEagerObjectsInitializer eagerObjectsInitializer,
+            Func<IAspectApplier> aspectApplier,
+            Func<IComponentLogger> logger,
+            WcfServicePipeSecurityType securityType = WcfServicePipeSecurityType.System,
+            EventSeverity errorSeverity = EventSeverity.Error)
+        {
+            eagerObjectsInitializer.Add(() =>
+            {
+                foreach (var service in getServices())
+                {
+                    PublishedServicesRegistry.Publish(service, securityType.ToString(), logger);
+                }
+            });
+        }
+    }
+}
+
+namespace Enterprise.Common.ServiceInfrastructure
+{
+    public enum WatchdogLifeCycleLoggerEvents
+    {
+        Started,
+        Stopped,
+        OperationReturnedUnexpectedResult
+    }
+
+    public enum RoleBasedAuthorizationManagerLoggingEvents
+    {
+        FileAccessDenied
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for the maker's Enterprise.Common.Services.ServiceProcessManagement (not available here): plain.
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public sealed class MemoryUsageLimitationPolicy
+    {
+        public MemoryUsageLimitationPolicy(bool isEnabled, int warningLimitMegabytes, int limitMegabytes, bool restartOnLimit, bool saveDumpOnLimit, bool logOnLimit)
+        {
+        }
+    }
+
+    public static class MemoryUsageLimitationPolicyFactory
+    {
+        public static MemoryUsageLimitationPolicy GetDefaultPolicy()
+        {
+            return new MemoryUsageLimitationPolicy(false, 0, 0, false, false, false);
+        }
+    }
+}
+
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public enum ScannerFallbackModeEvents
+    {
+        Info
+    }
+}

@@ -1,0 +1,49 @@
+// Stand-in for the maker's persistence manager of Enterprise.Configuration (not available here): a small working replacement; each persisted property is set from its subset when the object is created and again when that subset is saved.
+namespace Enterprise.Configuration
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Reflection;
+    using Enterprise.Configuration.UpdateNotifications;
+
+    public interface IInitializedPersistenceManagerConfigurator
+    {
+        void AddProperty(object target, PropertyInfo property);
+    }
+
+    public static class PersistenceManagerConfiguratorExtensions
+    {
+        public static IInitializedPersistenceManagerConfigurator AddPersistedProperty<TSubset>(this IInitializedPersistenceManagerConfigurator configurator, Expression<Func<TSubset>> property, bool isRequired = true)
+        {
+            var member = (MemberExpression)property.Body;
+            var target = Expression.Lambda<Func<object>>(Expression.Convert(member.Expression, typeof(object))).Compile()();
+            configurator.AddProperty(target, (PropertyInfo)member.Member);
+            return configurator;
+        }
+    }
+
+    public sealed class PersistenceManager : IInitializedPersistenceManagerConfigurator
+    {
+        private readonly IConfigurationManager _configurationManager;
+        private readonly SubsetUpdatingNotifier _notifier;
+
+        public PersistenceManager(IConfigurationManager configurationManager, SubsetUpdatingNotifier notifier)
+        {
+            _configurationManager = configurationManager;
+            _notifier = notifier;
+        }
+
+        public void AddProperty(object target, PropertyInfo property)
+        {
+            var load = typeof(IConfigurationManager).GetMethod(nameof(IConfigurationManager.Load)).MakeGenericMethod(property.PropertyType);
+            property.SetValue(target, load.Invoke(_configurationManager, null));
+            _notifier.SubsetUpdated += (subsetType, subset) =>
+            {
+                if (property.PropertyType.IsAssignableFrom(subsetType))
+                {
+                    property.SetValue(target, subset);
+                }
+            };
+        }
+    }
+}

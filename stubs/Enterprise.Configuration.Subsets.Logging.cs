@@ -1,0 +1,8 @@
+// Stand-in for the maker's Enterprise.Configuration.Subsets.Logging (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Enterprise.Configuration.Subsets.Logging
+{
+    public interface ILoggerSettingsSubset2
+    {
+        int DaysToKeepLog { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in for the maker's Enterprise.Configuration.Subsets.Miscellaneous (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Enterprise.Configuration.Subsets.Miscellaneous
+{
+    public interface IDebuggingSettings
+    {
+        bool UseLastInstallationData { get; set; }
+    }
+
+    public interface IProxySettings2
+    {
+    }
+
+    public interface IProxyAuthenticationLoginSubset
+    {
+    }
+
+    public interface IProxyAuthenticationPasswordSubset
+    {
+    }
+
+    public sealed class ProxySettings
+    {
+    }
+
+    public static class ProxySettingsFactory
+    {
+        public static ProxySettings Create(IConfigurationManager configurationManager, bool useDefaultCredentials)
+        {
+            return new ProxySettings();
+        }
+    }
+}

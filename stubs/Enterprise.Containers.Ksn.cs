@@ -1,0 +1,28 @@
+// Stand-in for the maker's Enterprise.Containers.Ksn (not available here): plain; the KSN engine is not here.
+namespace Enterprise.Containers.Ksn
+{
+    using System;
+    using global::Common.Ksn;
+    using Enterprise.Common.Ksn;
+    using Enterprise.Common.LiteContainer;
+    using Enterprise.Eka.Interfaces;
+
+    public sealed class KsnContainer
+    {
+        public KsnContainer(
+            ILiteContainerContentManager container,
+            CommonOutprocServiceContainer commonOutprocContainer,
+            KsnProductInfo productInfo,
+            string productVersion,
+            Func<RenviliaKsnStatisticsPermissionChecker> statisticsPermissionChecker,
+            Func<string> getConfigurationFolder,
+            Func<string> getModuleCacheFolder,
+            string persistentQueueFolder,
+            Func<string, KpsnOverridableKsnPathProvider> createKsnPathProvider)
+        {
+            InfrastructureFacade = container.RegisterSingleton<IInfrastructureFacade>(() => new Enterprise.Eka.Interfaces.InfrastructureFacade());
+        }
+
+        public Func<IInfrastructureFacade> InfrastructureFacade { get; }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the maker's Enterprise.Eka.Interfaces.ZufLight (not available here): plain.
+namespace Enterprise.Eka.Interfaces.ZufLight
+{
+    public enum FailedComponentId
+    {
+        AntivirusScanner,
+        MailboxScanner,
+        Antiphishing,
+        EkaUpdater,
+        Licensing
+    }
+}
+
+namespace Enterprise.Eka.Interfaces.ZufLight
+{
+    public interface IZufLightStatisticsSender
+    {
+        void Send(byte[] statistics);
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the maker's Enterprise.Licensing (not available here): plain.
+namespace Enterprise.Licensing
+{
+    public enum LicensingEventType
+    {
+        NoLicense,
+        LicensePreExpirationWarning,
+        LicenseExpired,
+        NoCompatibleComponents,
+        NewLicenseInstalled,
+        KeyBlocked,
+        Shutdown,
+        ShutdownForTooManyBackedUpObjects
+    }
+}

@@ -1,0 +1,44 @@
+// Stand-in for the maker's Enterprise.Notifications.Transformation (not available here): a small working replacement; the template transformer replaces %NAME% markers with the values it is given.
+namespace Enterprise.Notifications.Transformation
+{
+    using System.Collections.Generic;
+
+    public sealed class Marker
+    {
+        public static readonly Marker PercentMarker = new Marker("%", "%");
+
+        private Marker(string prefix, string suffix)
+        {
+            Prefix = prefix;
+            Suffix = suffix;
+        }
+
+        public string Prefix { get; }
+
+        public string Suffix { get; }
+    }
+
+    public interface ITemplateTransformer
+    {
+        string Transform(string template, IDictionary<string, string> values);
+    }
+
+    public sealed class TemplateTransformer : ITemplateTransformer
+    {
+        private readonly Marker _marker;
+
+        public TemplateTransformer(Marker marker)
+        {
+            _marker = marker;
+        }
+
+        public string Transform(string template, IDictionary<string, string> values)
+        {
+            foreach (var pair in values)
+            {
+                template = template.Replace(_marker.Prefix + pair.Key + _marker.Suffix, pair.Value);
+            }
+            return template;
+        }
+    }
+}

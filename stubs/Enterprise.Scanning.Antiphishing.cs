@@ -1,0 +1,124 @@
+// Stand-in for the maker's Enterprise.Scanning.Antiphishing (not available here): plain; the antiphishing engine is not here.
+namespace Enterprise.Scanning.Antiphishing
+{
+    using System;
+    using BusinessRules.Antispam.Antiphishing;
+    using global::Common.Ksn;
+    using Enterprise.Antiphishing.Interop;
+    using Enterprise.Common.Ksn;
+    using Enterprise.Common.LiteContainer;
+    using Enterprise.Common.Logging;
+    using Enterprise.Configuration;
+    using Enterprise.Configuration.UpdateNotifications;
+    using Enterprise.Containers;
+    using Enterprise.Eka.Interfaces;
+    using Enterprise.ObjectStore;
+    using Enterprise.Scanning.Antiphishing.Wmuf;
+
+    public sealed class AntiphishingScannerContainer
+    {
+        public AntiphishingScannerContainer(
+            ILiteContainerContentManager container,
+            CommonOutprocServiceContainer commonOutprocContainer,
+            KsnProductInfo productInfo,
+            string productVersion,
+            Func<string> getBasesFolder,
+            Func<string> getCacheFolder,
+            Func<string> getPersistentQueueFolder,
+            Func<AntiphishingKsnStatisticsPermissionChecker> statisticsPermissionChecker,
+            Func<string, KpsnOverridableKsnPathProvider> createKsnPathProvider,
+            Func<IKsnStateChangeNotifier> ksnStateChangeNotifier)
+        {
+            InfrastructureFacade = container.RegisterSingleton<IInfrastructureFacade>(() => new Enterprise.Eka.Interfaces.InfrastructureFacade());
+            UrlNormalizer = container.RegisterSingleton(() => new UrlNormalizer());
+        }
+
+        public Func<IInfrastructureFacade> InfrastructureFacade { get; }
+
+        public Func<UrlNormalizer> UrlNormalizer { get; }
+    }
+
+    public sealed class AntiphishingUrlCheckerFacade
+    {
+        public AntiphishingUrlCheckerFacade(IInfrastructureFacade infrastructureFacade)
+        {
+        }
+    }
+
+    public sealed class AntiphishingMailCheckerFacade
+    {
+        public AntiphishingMailCheckerFacade(IInfrastructureFacade infrastructureFacade)
+        {
+        }
+    }
+
+    public sealed class UrlCheckExceptionProcessor
+    {
+        public UrlCheckExceptionProcessor(ISupportInformationLogger supportInformationLogger, IComponentLogger logger, MemoryLogFlusher memoryLogFlusher, bool alwaysSaveMemoryLog)
+        {
+        }
+    }
+
+    public sealed class AntiphishingUrlChecker
+    {
+        public AntiphishingUrlChecker(UrlCheckExceptionProcessor exceptionProcessor, AntiphishingUrlCheckerFacade facade, ISupportInformationLogger supportInformationLogger, UrlNormalizer urlNormalizer)
+        {
+        }
+    }
+
+    public sealed class MimePartsStorageReader
+    {
+        public MimePartsStorageReader(IComponentLogger logger, IObjectStore objectStore)
+        {
+        }
+    }
+
+    public interface IAntiphishingMailChecker
+    {
+    }
+
+    public sealed class AntiphishingMailChecker : IAntiphishingMailChecker
+    {
+        public AntiphishingMailChecker(UrlCheckExceptionProcessor exceptionProcessor, TimeSpan timeout, AntiphishingMailCheckerFacade facade, AntiphishingUrlChecker urlChecker, WmufUrlsChecker wmufUrlsChecker, MimePartsStorageReader mimePartsStorageReader, IObjectStore objectStore, IComponentIdAwareComponentLogger<AntiphishingScanningType> logger)
+        {
+        }
+    }
+
+    public sealed class TestableAntiphishingMailCheckerDecorator : IAntiphishingMailChecker
+    {
+        public TestableAntiphishingMailCheckerDecorator(IAntiphishingMailChecker mailChecker)
+        {
+            MailChecker = mailChecker;
+        }
+
+        public IAntiphishingMailChecker MailChecker { get; }
+    }
+
+    public sealed class AntiphishingKsnTimeoutApplier
+    {
+        public AntiphishingKsnTimeoutApplier(IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier, AntiphishingMailCheckerFacade facade)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Scanning.Antiphishing.Wmuf
+{
+    using Enterprise.Antiphishing.Interop;
+    using Enterprise.Common.Logging;
+    using Enterprise.Eka.Interfaces;
+
+    public sealed class WmufUrlCheckerFacade
+    {
+        public WmufUrlCheckerFacade(IInfrastructureFacade infrastructureFacade)
+        {
+        }
+    }
+
+    public sealed class WmufUrlsChecker
+    {
+        public WmufUrlsChecker(Enterprise.Scanning.Antiphishing.UrlCheckExceptionProcessor exceptionProcessor, WmufUrlCheckerFacade facade, IComponentLogger logger, UrlNormalizer urlNormalizer)
+        {
+        }
+    }
+}

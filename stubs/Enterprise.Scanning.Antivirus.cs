@@ -1,0 +1,11 @@
+// Stand-in for the maker's Enterprise.Scanning.Antivirus (not available here): plain; the antivirus engine is not here.
+namespace Enterprise.Scanning.Antivirus
+{
+    public interface IAntivirusScanner
+    {
+    }
+
+    public sealed class AntivirusScanner : IAntivirusScanner
+    {
+    }
+}

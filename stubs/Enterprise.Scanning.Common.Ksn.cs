@@ -1,0 +1,18 @@
+// Stand-in for the maker's Enterprise.Scanning.Common.Ksn (not available here): plain.
+namespace Enterprise.Scanning.Common.Ksn
+{
+    using System;
+    using System.Collections.Generic;
+    using Enterprise.Configuration;
+    using Enterprise.Configuration.UpdateNotifications;
+    using Enterprise.Eka.Interfaces;
+
+    public sealed class ProxySettingsUpdater
+    {
+        public static readonly IEnumerable<Type> ProxySettingsInvalidatingSubsets = Type.EmptyTypes;
+
+        public ProxySettingsUpdater(IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier, IInfrastructureFacade infrastructureFacade)
+        {
+        }
+    }
+}
