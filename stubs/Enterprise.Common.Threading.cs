@@ -17,3 +17,18 @@ namespace Enterprise.Common.Threading
         }
     }
 }
+
+namespace Enterprise.Common.Threading
+{
+    using System;
+
+    public interface ICancelableDelayedJob
+    {
+        void Cancel();
+    }
+
+    public interface IDelayedJobExecuter
+    {
+        ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job);
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.ExchangeServer (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Configuration.SecurityForExchange.ExchangeServer
+{
+    public interface IExchangeMailboxCountSubset
+    {
+        int Count { get; set; }
+
+        bool IsValid { get; set; }
+    }
+}
