@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Configuration.Storage (not available here): plain.
+namespace Enterprise.Configuration.Storage
+{
+    public interface ISubsetStorage
+    {
+    }
+}
