@@ -19,13 +19,11 @@ namespace Renvilia.Start
     public sealed class ServiceProcess : IDisposable
     {
         private readonly ILiteContainer _container;
-        private readonly IDisposable _commonContainer;
 
         private ServiceProcess(string name, ILiteContainer container, RenviliaOutprocServiceContainer commonContainer, object processContainer)
         {
             Name = name;
             _container = container;
-            _commonContainer = commonContainer;
             CommonContainer = commonContainer;
             ProcessContainer = processContainer;
         }
@@ -83,7 +81,7 @@ namespace Renvilia.Start
         {
             CommonContainer.ComponentLogger().Write(EventSeverity.Information, "stopped " + Name);
             _container.Dispose();
-            _commonContainer.Dispose();
+            CommonContainer.Dispose();
         }
     }
 }

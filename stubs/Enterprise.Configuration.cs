@@ -36,7 +36,7 @@ namespace Enterprise.Configuration
 
         public object Load(Type subsetType)
         {
-            var file = Path.Combine(_folder, subsetType.Name + ".json");
+            var file = FileOf(subsetType);
             var values = File.Exists(file)
                 ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file))
                 : new Dictionary<string, JsonElement>();
@@ -52,7 +52,7 @@ namespace Enterprise.Configuration
                 values[property.Name] = property.GetValue(subset);
             }
             Directory.CreateDirectory(_folder);
-            File.WriteAllText(Path.Combine(_folder, subsetType.Name + ".json"), JsonSerializer.Serialize(values));
+            File.WriteAllText(FileOf(subsetType), JsonSerializer.Serialize(values));
             _notifier.Notify(subsetType, subset);
         }
 
@@ -61,6 +61,11 @@ namespace Enterprise.Configuration
             var subset = Load<T>();
             modify(subset);
             Save(subset);
+        }
+
+        private string FileOf(Type subsetType)
+        {
+            return Path.Combine(_folder, subsetType.Name + ".json");
         }
     }
 

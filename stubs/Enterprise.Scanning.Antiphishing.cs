@@ -88,10 +88,7 @@ namespace Enterprise.Scanning.Antiphishing
     {
         public TestableAntiphishingMailCheckerDecorator(IAntiphishingMailChecker mailChecker)
         {
-            MailChecker = mailChecker;
         }
-
-        public IAntiphishingMailChecker MailChecker { get; }
     }
 
     public sealed class AntiphishingKsnTimeoutApplier
