@@ -1,6 +1,10 @@
 // Stand-in for the maker's BusinessRules.Antispam.Antiphishing (not available here): plain.
 namespace BusinessRules.Antispam.Antiphishing
 {
+    public interface IMelnotecAntiphishingScanner
+    {
+    }
+
     public enum AntiphishingScanningType
     {
         Mail,

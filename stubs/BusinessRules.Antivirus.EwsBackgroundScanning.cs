@@ -86,3 +86,10 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
         }
     }
 }
+
+namespace BusinessRules.Antivirus.EwsBackgroundScanning
+{
+    public interface IPublicFolderListProvider
+    {
+    }
+}

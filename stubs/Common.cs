@@ -4,5 +4,11 @@ namespace Common
     public static class Constants
     {
         public const string UpdaterApplicationName = "Updater";
+
+        public static readonly string[] AntispamUpdatedComponents = { "Antispam" };
+
+        public static readonly string[] AntiphishingUpdatedComponents = { "Antiphishing" };
+
+        public static readonly string[] AntivirusUpdatedComponents = { "Antivirus" };
     }
 }

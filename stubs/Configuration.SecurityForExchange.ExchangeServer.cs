@@ -1,6 +1,11 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.ExchangeServer (not available here): the subset interfaces, served by the configuration's property bag.
 namespace Configuration.SecurityForExchange.ExchangeServer
 {
+    public interface IServerProductInstallation3
+    {
+        string ServerIdentifier { get; set; }
+    }
+
     public interface IExchangeMailboxCountSubset
     {
         int Count { get; set; }

@@ -1,6 +1,19 @@
-// Stand-in for the maker's Enterprise.Common.Helpers (not available here): plain; the product version is this assembly's version.
+// Stand-in for the maker's Enterprise.Common.Helpers (not available here): plain; the product version is this assembly's version; the property extractor reads the property an expression names.
 namespace Enterprise.Common.Helpers
 {
+    using System;
+    using System.Linq.Expressions;
+    using System.Reflection;
+
+    public static class PropertyInfoExtractor<T>
+    {
+        public static PropertyInfo GetInfo(Expression<Func<T, object>> property)
+        {
+            var body = property.Body is UnaryExpression ? ((UnaryExpression)property.Body).Operand : property.Body;
+            return (PropertyInfo)((MemberExpression)body).Member;
+        }
+    }
+
     public static class AssemblyHelper
     {
         public static string GetProductVersion()

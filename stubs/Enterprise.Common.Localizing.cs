@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Common.Localizing (not available here): plain; the resource provider hands back the name of the string it is asked for.
+// Stand-in for the maker's Enterprise.Common.Localizing (not available here): plain; the resource provider hands back the name of the string it is asked for, followed by its arguments.
 namespace Enterprise.Common.Localizing
 {
     public interface IResourceProvider
@@ -24,6 +24,111 @@ namespace Enterprise.Common.Localizing
         public static string GetString_Antispam_UnhandledException(this IResourceProvider resourceProvider)
         {
             return resourceProvider.GetString("Antispam_UnhandledException");
+        }
+
+        public static string GetString_Licensing_ExpirationNotificationSubject(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_ExpirationNotificationSubject", arguments);
+        }
+
+        public static string GetString_Licensing_ExpirationNotificationBody(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_ExpirationNotificationBody", arguments);
+        }
+
+        public static string GetString_Licensing_ExpirationEventLogMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_ExpirationEventLogMessage", arguments);
+        }
+
+        public static string GetString_Licensing_OutdatedNotificationSubject(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_OutdatedNotificationSubject", arguments);
+        }
+
+        public static string GetString_Licensing_OutdatedNotificationBody(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_OutdatedNotificationBody", arguments);
+        }
+
+        public static string GetString_Licensing_OutdatedEventLogMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_OutdatedEventLogMessage", arguments);
+        }
+
+        public static string GetString_Licensing_TicketUpdateFailedNotificationSubject(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_TicketUpdateFailedNotificationSubject", arguments);
+        }
+
+        public static string GetString_Licensing_TicketUpdateFailedNotificationBody(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_TicketUpdateFailedNotificationBody", arguments);
+        }
+
+        public static string GetString_Licensing_TicketUpdateFailedEventLogMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_TicketUpdateFailedEventLogMessage", arguments);
+        }
+
+        public static string GetString_Licensing_TicketExpirationSubject(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_TicketExpirationSubject", arguments);
+        }
+
+        public static string GetString_Licensing_TicketExpirationNotificationBody(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_TicketExpirationNotificationBody", arguments);
+        }
+
+        public static string GetString_Licensing_TicketExpirationEventLogMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_TicketExpirationEventLogMessage", arguments);
+        }
+
+        public static string GetString_Licensing_NotInstalledNotificationSubject(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_NotInstalledNotificationSubject", arguments);
+        }
+
+        public static string GetString_Licensing_NotInstalledNotificationBody(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_NotInstalledNotificationBody", arguments);
+        }
+
+        public static string GetString_Licensing_NotInstalledEventLogMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_NotInstalledEventLogMessage", arguments);
+        }
+
+        public static string GetString_Licensing_BlacklistedNotificationSubject(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_BlacklistedNotificationSubject", arguments);
+        }
+
+        public static string GetString_Licensing_BlacklistedNotificationBody(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_BlacklistedNotificationBody", arguments);
+        }
+
+        public static string GetString_Licensing_BlacklistedEventLogMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_BlacklistedEventLogMessage", arguments);
+        }
+
+        public static string GetString_Licensing_SubsystemDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_SubsystemDescription", arguments);
+        }
+
+        public static string GetString_Licensing_KeyInfo(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return Format(resourceProvider, "Licensing_KeyInfo", arguments);
+        }
+
+        private static string Format(IResourceProvider resourceProvider, string name, object[] arguments)
+        {
+            return resourceProvider.GetString(name) + "(" + string.Join(", ", arguments) + ")";
         }
     }
 }

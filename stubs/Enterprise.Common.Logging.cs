@@ -38,6 +38,11 @@ namespace Enterprise.Common.Logging
     {
     }
 
+    public interface IEventLogLogger
+    {
+        void WriteEntry(string source, EventSeverity severity, int eventId, string message);
+    }
+
     public static class ConsoleLog
     {
         private static readonly object Sync = new object();

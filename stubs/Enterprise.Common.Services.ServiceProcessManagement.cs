@@ -24,3 +24,10 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
         Info
     }
 }
+
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public interface IProcessServiceInstanceController
+    {
+    }
+}

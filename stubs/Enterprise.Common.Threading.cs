@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Common.Threading (not available here): a small working replacement; the job executer runs the job on the thread pool.
+// Stand-in for the maker's Enterprise.Common.Threading (not available here): a small working replacement; the job executer runs the job on the thread pool; the read-write guard runs a guarded action alone.
 namespace Enterprise.Common.Threading
 {
     using System;
@@ -30,5 +30,29 @@ namespace Enterprise.Common.Threading
     public interface IDelayedJobExecuter
     {
         ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job);
+    }
+
+    public interface IReadWriteGuard
+    {
+        void ExecuteGuarded(Action action);
+    }
+
+    /// <summary>Runs each guarded action alone.</summary>
+    public sealed class ReadWriteGuard : IReadWriteGuard
+    {
+        private readonly System.Threading.ReaderWriterLockSlim _lock = new System.Threading.ReaderWriterLockSlim(System.Threading.LockRecursionPolicy.SupportsRecursion);
+
+        public void ExecuteGuarded(Action action)
+        {
+            _lock.EnterWriteLock();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                _lock.ExitWriteLock();
+            }
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Common (not available here): plain, but for the data-path resolver (paths under the current data folder) and the time provider.
+// Stand-in for the maker's Enterprise.Common (not available here): plain, but for the data-path resolver (paths under the current data folder), the time provider and the caller's login (the current user's).
 namespace Enterprise.Common
 {
     using System;
@@ -32,6 +32,23 @@ namespace Enterprise.Common
         public DateTime CurrentTime
         {
             get { return DateTime.UtcNow; }
+        }
+    }
+
+    public static class StringExtensions
+    {
+        public static bool IsNotBlank(this string value)
+        {
+            return !string.IsNullOrWhiteSpace(value);
+        }
+    }
+
+    /// <summary>The login of the caller of a service; calls here are made in-process, so it is the current user's.</summary>
+    public static class UserLoginExtractor
+    {
+        public static string GetWcfUserLogin()
+        {
+            return Environment.UserDomainName + "\\" + Environment.UserName;
         }
     }
 

@@ -35,7 +35,7 @@ namespace Enterprise.Configuration
 
         public void AddProperty(object target, PropertyInfo property)
         {
-            var load = typeof(IConfigurationManager).GetMethod(nameof(IConfigurationManager.Load)).MakeGenericMethod(property.PropertyType);
+            var load = typeof(IConfigurationLoader).GetMethod(nameof(IConfigurationLoader.Load)).MakeGenericMethod(property.PropertyType);
             property.SetValue(target, load.Invoke(_configurationManager, null));
             _notifier.SubsetUpdated += (subsetType, subset) =>
             {
@@ -45,5 +45,12 @@ namespace Enterprise.Configuration
                 }
             };
         }
+    }
+}
+
+namespace Enterprise.Configuration.Persistence
+{
+    public interface ISubsetTypeManager
+    {
     }
 }

@@ -4,4 +4,8 @@ namespace Enterprise.Configuration.Storage
     public interface ISubsetStorage
     {
     }
+
+    public interface IXmlSubsetSerializerProvider
+    {
+    }
 }

@@ -1,6 +1,9 @@
 // Stand-in for the maker's Enterprise.Configuration.Subsets.Miscellaneous (not available here): the subset interfaces, served by the configuration's property bag.
 namespace Enterprise.Configuration.Subsets.Miscellaneous
 {
+    using Enterprise.Configuration.SubsetTraits;
+
+    [FileStoredSubsetTrait]
     public interface IDebuggingSettings
     {
         bool UseLastInstallationData { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Configuration (not available here): a small working replacement; each subset interface is served by one property bag and kept as config/<subset type>.json in the data folder.
+// Stand-in for the maker's Enterprise.Configuration (not available here): a small working replacement; each subset interface is served by one property bag and kept as config/<subset type>.json in the data folder; the audit helpers, the licensing change logger and the subsets' difference provider work on that property bag.
 namespace Enterprise.Configuration
 {
     using System;
@@ -7,12 +7,20 @@ namespace Enterprise.Configuration
     using System.Reflection;
     using System.Linq;
     using System.Text.Json;
+    using Enterprise.Common.Localizing;
+    using Enterprise.Common.Logging;
+    using Enterprise.Configuration.Persistence;
+    using Enterprise.Configuration.Storage;
     using Enterprise.Configuration.UpdateNotifications;
+    using Renvilia.Ksc.Integration.Interfaces;
 
-    public interface IConfigurationManager
+    public interface IConfigurationLoader
     {
         T Load<T>() where T : class;
+    }
 
+    public interface IConfigurationManager : IConfigurationLoader
+    {
         void Save<T>(T subset) where T : class;
 
         void Modify<T>(Action<T> modify) where T : class;
@@ -46,13 +54,8 @@ namespace Enterprise.Configuration
         public void Save<T>(T subset) where T : class
         {
             var subsetType = typeof(T);
-            var values = new Dictionary<string, object>();
-            foreach (var property in SubsetProxy.Properties(subsetType))
-            {
-                values[property.Name] = property.GetValue(subset);
-            }
             Directory.CreateDirectory(_folder);
-            File.WriteAllText(FileOf(subsetType), JsonSerializer.Serialize(values));
+            File.WriteAllText(FileOf(subsetType), SubsetProxy.ToJson(subsetType, subset));
             _notifier.Notify(subsetType, subset);
         }
 
@@ -74,12 +77,29 @@ namespace Enterprise.Configuration
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
         private Dictionary<string, JsonElement> _stored;
+        private Type _subsetType;
 
         public static object Create(Type subsetType, Dictionary<string, JsonElement> stored)
         {
             var proxy = DispatchProxy.Create(subsetType, typeof(SubsetProxy));
             ((SubsetProxy)proxy)._stored = stored;
+            ((SubsetProxy)proxy)._subsetType = subsetType;
             return proxy;
+        }
+
+        public static string ToJson(Type subsetType, object subset)
+        {
+            var values = new Dictionary<string, object>();
+            foreach (var property in Properties(subsetType))
+            {
+                values[property.Name] = property.GetValue(subset);
+            }
+            return JsonSerializer.Serialize(values);
+        }
+
+        public static Type TypeOf(object subset)
+        {
+            return ((SubsetProxy)subset)._subsetType;
         }
 
         public static IEnumerable<PropertyInfo> Properties(Type subsetType)
@@ -129,6 +149,139 @@ namespace Enterprise.Configuration
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type != typeof(string) && !type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(type);
             return null;
+        }
+    }
+    public static class ConfigurationManagerExtensions
+    {
+        public static void ForceModify<T>(this IConfigurationManager configurationManager, Action<T> modify) where T : class
+        {
+            configurationManager.Modify(modify);
+        }
+    }
+
+    /// <summary>A subset that records who saved it last.</summary>
+    public interface IAuditDataHolder
+    {
+        string AuditDataUserLogin { get; set; }
+    }
+
+    public static class AuditDataHolderExtensions
+    {
+        public static IAuditDataHolder CastSubsetToAuditDataHolder(this object subset)
+        {
+            return (IAuditDataHolder)subset;
+        }
+    }
+
+    public sealed class UserChangedLicensingEventLogger
+    {
+        private readonly string _subsystemName;
+        private readonly IResourceProvider _resourceProvider;
+        private readonly IEventLogLogger _eventLog;
+
+        public UserChangedLicensingEventLogger(string subsystemName, IResourceProvider resourceProvider, IEventLogLogger eventLog, IRenviliaProductSpecificKscEventsNotifier eventsNotifier)
+        {
+            _subsystemName = subsystemName;
+            _resourceProvider = resourceProvider;
+            _eventLog = eventLog;
+        }
+
+        public void LogLicenseWasChangedByUser(string userLogin)
+        {
+            _eventLog.WriteEntry(_subsystemName, EventSeverity.Information, 0, _resourceProvider.GetString("Licensing_LicenseWasChangedByUser") + ": " + userLogin);
+        }
+    }
+
+    public interface ICollectionItemDescriber
+    {
+        string GetIdentifier(object item);
+
+        string GetHumanReadableName(object item);
+    }
+
+    /// <summary>Describes a scheduled task item by its type.</summary>
+    public sealed class TaskDescriber : ICollectionItemDescriber
+    {
+        public string GetIdentifier(object item)
+        {
+            return item.GetType().Name;
+        }
+
+        public string GetHumanReadableName(object item)
+        {
+            return "Task";
+        }
+    }
+
+    public interface ISubsetsDifferenceProvider
+    {
+        IEnumerable<string> GetDifferences(Type subsetType, object oldSubset, object newSubset);
+    }
+
+    public abstract class SubsetsDifferenceProviderFactoryBase
+    {
+        private readonly IResourceProvider _resourceProvider;
+
+        protected SubsetsDifferenceProviderFactoryBase(ISubsetTypeManager typeManager, IXmlSubsetSerializerProvider serializerProvider, IResourceProvider resourceProvider)
+        {
+            _resourceProvider = resourceProvider;
+        }
+
+        public ISubsetsDifferenceProvider CreateSubsetsDifferenceProvider()
+        {
+            return new SubsetsDifferenceProvider(GetSpecialCollectionPropertyFormatters(), GetProductIdentifiableItemDescribers());
+        }
+
+        protected abstract Dictionary<PropertyInfo, Func<object, string>> GetSpecialCollectionPropertyFormatters();
+
+        protected abstract Dictionary<Type, ICollectionItemDescriber> GetProductIdentifiableItemDescribers();
+
+        protected string FormatFileRecognizerFileType(uint fileType)
+        {
+            return _resourceProvider.GetString("FileRecognizerFileType_" + fileType);
+        }
+
+        /// <summary>Lists the properties whose values differ, items of collections formatted or described as the product says.</summary>
+        private sealed class SubsetsDifferenceProvider : ISubsetsDifferenceProvider
+        {
+            private readonly Dictionary<PropertyInfo, Func<object, string>> _formatters;
+            private readonly Dictionary<Type, ICollectionItemDescriber> _describers;
+
+            public SubsetsDifferenceProvider(Dictionary<PropertyInfo, Func<object, string>> formatters, Dictionary<Type, ICollectionItemDescriber> describers)
+            {
+                _formatters = formatters;
+                _describers = describers;
+            }
+
+            public IEnumerable<string> GetDifferences(Type subsetType, object oldSubset, object newSubset)
+            {
+                foreach (var property in SubsetProxy.Properties(subsetType))
+                {
+                    var oldValue = oldSubset == null ? string.Empty : Format(property, property.GetValue(oldSubset));
+                    var newValue = Format(property, property.GetValue(newSubset));
+                    if (oldValue != newValue)
+                    {
+                        yield return property.Name + ": " + oldValue + " -> " + newValue;
+                    }
+                }
+            }
+
+            private string Format(PropertyInfo property, object value)
+            {
+                if (value is string || !(value is System.Collections.IEnumerable))
+                {
+                    return Describe(value);
+                }
+                Func<object, string> formatter;
+                var format = _formatters.TryGetValue(property, out formatter) ? formatter : Describe;
+                return "[" + string.Join(", ", ((System.Collections.IEnumerable)value).Cast<object>().Select(format)) + "]";
+            }
+
+            private string Describe(object item)
+            {
+                var describer = item == null ? null : _describers.FirstOrDefault(pair => pair.Key.IsInstanceOfType(item)).Value;
+                return describer == null ? Convert.ToString(item) : describer.GetHumanReadableName(item) + " " + describer.GetIdentifier(item);
+            }
         }
     }
 }

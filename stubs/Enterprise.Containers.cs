@@ -144,3 +144,10 @@ namespace Enterprise.Containers
     {
     }
 }
+
+namespace Enterprise.Containers
+{
+    public sealed class CommonOutprocServiceFacadeContainer
+    {
+    }
+}

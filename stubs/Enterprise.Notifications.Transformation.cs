@@ -1,7 +1,9 @@
-// Stand-in for the maker's Enterprise.Notifications.Transformation (not available here): a small working replacement; the template transformer replaces %NAME% markers with the values it is given.
+// Stand-in for the maker's Enterprise.Notifications.Transformation (not available here): a small working replacement; the template transformer replaces %NAME% markers with the values it is given; the templated e-mail factory fills an e-mail template so.
 namespace Enterprise.Notifications.Transformation
 {
     using System.Collections.Generic;
+    using System.Net.Mail;
+    using Enterprise.Common.Mailing;
 
     public sealed class Marker
     {
@@ -39,6 +41,29 @@ namespace Enterprise.Notifications.Transformation
                 template = template.Replace(_marker.Prefix + pair.Key + _marker.Suffix, pair.Value);
             }
             return template;
+        }
+    }
+
+    public interface ITemplatedEmailFactory
+    {
+        MailMessage CreateEmail(EmailTemplate template, IEntityValueProvider entityValueProvider, string recipient);
+    }
+
+    public sealed class TemplatedEmailFactory : ITemplatedEmailFactory
+    {
+        private readonly ITemplateTransformer _templateTransformer;
+
+        public TemplatedEmailFactory(ITemplateTransformer templateTransformer)
+        {
+            _templateTransformer = templateTransformer;
+        }
+
+        public MailMessage CreateEmail(EmailTemplate template, IEntityValueProvider entityValueProvider, string recipient)
+        {
+            var values = entityValueProvider.GetValues();
+            var message = new MailMessage { Subject = _templateTransformer.Transform(template.Subject, values), Body = _templateTransformer.Transform(template.Body, values) };
+            message.To.Add(recipient);
+            return message;
         }
     }
 }

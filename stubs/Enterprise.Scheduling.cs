@@ -9,3 +9,31 @@ namespace Enterprise.Scheduling
         NoUpdatesWasFound
     }
 }
+
+namespace Enterprise.Scheduling
+{
+    public interface ITask
+    {
+    }
+}
+
+namespace Enterprise.Scheduling.Managing
+{
+    public interface IQuerableTaskFactory
+    {
+    }
+}
+
+namespace Enterprise.Scheduling.Managing.TaskFactories
+{
+    public sealed class StaticTaskFactory
+    {
+    }
+}
+
+namespace Enterprise.Scheduling.Remote
+{
+    public interface IProgressReporter
+    {
+    }
+}

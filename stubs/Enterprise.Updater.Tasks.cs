@@ -7,3 +7,33 @@ namespace Enterprise.Updater.Tasks
         ProductUpdateFailed
     }
 }
+
+namespace Enterprise.Updater.Tasks
+{
+    public interface IUpdateStatusSubsetRefresher
+    {
+    }
+
+    public interface IBasesStatus
+    {
+    }
+
+    public interface IBasesBackuper
+    {
+    }
+
+    public interface IUpdatedModulesApplier
+    {
+    }
+}
+
+namespace Enterprise.Updater.Tasks.UpdaterTransactions
+{
+    public interface IUpdaterTransactionManager
+    {
+    }
+
+    public interface IBasesSmokeTester
+    {
+    }
+}

@@ -164,3 +164,21 @@ namespace InterceptorContext.Containers
         protected abstract TProcessor CreateFallbackingMessageProcessor(FallbackServiceArguments<TProcessor> arguments);
     }
 }
+
+namespace InterceptorContext
+{
+    public interface IAntivirusTransportProcessor
+    {
+    }
+
+    public interface IAntispamTransportProcessor
+    {
+    }
+}
+
+namespace InterceptorContext.ContentReputation
+{
+    public interface IContentReputationService
+    {
+    }
+}

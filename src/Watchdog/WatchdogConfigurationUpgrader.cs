@@ -26,7 +26,7 @@ namespace Renvilia.Containers.Watchdog
 
         public override bool SubsetIsOutdated(Type subsetType)
         {
-            var subsetWithFileLocalStorageAndProductVersionOutdated = SubsetsInformation.TraitsHelper.SubsetHasTrait<FileStoredSubsetTrait>(Parameters.SubsetDescriptionProvider, subsetType)
+            var subsetWithFileLocalStorageAndProductVersionOutdated = TraitsHelper.SubsetHasTrait<FileStoredSubsetTrait>(Parameters.SubsetDescriptionProvider, subsetType)
                                                                       && _productVersionInConfigurationLocal.IsLessThan(ProductVersion) && _productVersionInConfigurationLocal != DefaultProductVersion;
 
             return subsetWithFileLocalStorageAndProductVersionOutdated || base.SubsetIsOutdated(subsetType);

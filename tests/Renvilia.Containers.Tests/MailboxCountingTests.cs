@@ -15,7 +15,7 @@ namespace Renvilia.Containers.Tests
         [Fact]
         public void UpdaterSavesTheCountOnlyWhenItChanged()
         {
-            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "renvilia-tests", Guid.NewGuid().ToString("N"))).FullName);
+            TestDoubles.UseFreshDataFolder();
             var notifier = new SubsetUpdatingNotifier();
             var saves = 0;
             notifier.SubsetUpdated += (type, subset) => saves++;
@@ -40,18 +40,9 @@ namespace Renvilia.Containers.Tests
         [Fact]
         public void CounterQueriesTheMailboxDatabasesOfTheServerItIsGiven()
         {
-            var originalOut = Console.Out;
-            var log = new StringWriter();
-            Console.SetOut(log);
-            try
-            {
-                Assert.Throws<FormatException>(() => new ExchangeMailboxCounter("ex'01", new ComponentLogger("Kernel")).CountExchangeMailboxes());
-            }
-            finally
-            {
-                Console.SetOut(originalOut);
-            }
-            Assert.Contains("Get-MailboxDatabase | ?{$_.Server.ToString() -eq 'ex''01'}", log.ToString());
+            var log = TestDoubles.CaptureConsole(() =>
+                Assert.Throws<FormatException>(() => new ExchangeMailboxCounter("ex'01", new ComponentLogger("Kernel")).CountExchangeMailboxes()));
+            Assert.Contains("Get-MailboxDatabase | ?{$_.Server.ToString() -eq 'ex''01'}", log);
         }
 
         private sealed class Counter : IExchangeMailboxCounter
@@ -61,21 +52,6 @@ namespace Renvilia.Containers.Tests
             public int CountExchangeMailboxes()
             {
                 return Count ?? throw new InvalidOperationException("Exchange is not reachable");
-            }
-        }
-
-        private sealed class ManualJobExecuter : IDelayedJobExecuter, ICancelableDelayedJob
-        {
-            public Action Job { get; private set; }
-
-            public ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job)
-            {
-                Job = job;
-                return this;
-            }
-
-            public void Cancel()
-            {
             }
         }
     }

@@ -9,7 +9,7 @@ namespace Renvilia.Containers.Licensing
 		{
 		}
 
-        public Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 ServerProductInstallation
+        public global::Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 ServerProductInstallation
         {
             get { throw new System.NotSupportedException(); }
             set
@@ -48,6 +48,6 @@ namespace Renvilia.Containers.Licensing
 		}
 
         private bool _isLicensingWatched;
-        private Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 _serverProductInstallation;
+        private global::Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 _serverProductInstallation;
 	}
 }

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Common.Configuration.Diagnostics (not available here): plain.
+namespace Common.Configuration.Diagnostics
+{
+    public interface IModuleChecker
+    {
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.AttachmentFiltering (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Configuration.SecurityForExchange.AttachmentFiltering
+{
+    using System.Collections.Generic;
+    using Common.Configuration.SubsetsInformation.Traits;
+    using Enterprise.Configuration;
+
+    [WatchableForAuditSubsetTrait]
+    public interface IAttachmentFilteringFormats : IAuditDataHolder
+    {
+        List<uint> List { get; set; }
+    }
+}

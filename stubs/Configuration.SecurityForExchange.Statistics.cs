@@ -1,0 +1,11 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.Statistics (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Configuration.SecurityForExchange.Statistics
+{
+    public interface IRenviliaReportGenerationTaskScheduleSettings
+    {
+    }
+
+    public interface IRenviliaReportGenerationTaskScheduleSettingsSubset
+    {
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for the maker's Enterprise.Common.Scheduling (not available here): a small working replacement; the delayed job executer runs a periodic job on a timer.
+namespace Enterprise.Common.Scheduling
+{
+    using System;
+    using System.Threading;
+    using Enterprise.Common.Threading;
+
+    public interface IScheduleProvider
+    {
+    }
+
+    public sealed class DelayedJobExecuter : IDelayedJobExecuter
+    {
+        private readonly IJobExecuter _jobExecuter;
+
+        public DelayedJobExecuter(IJobExecuter jobExecuter)
+        {
+            _jobExecuter = jobExecuter;
+        }
+
+        public ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job)
+        {
+            return new TimerJob(new Timer(state => _jobExecuter.Execute(job), null, TimeSpan.Zero, period));
+        }
+
+        private sealed class TimerJob : ICancelableDelayedJob
+        {
+            private readonly Timer _timer;
+
+            public TimerJob(Timer timer)
+            {
+                _timer = timer;
+            }
+
+            public void Cancel()
+            {
+                _timer.Dispose();
+            }
+        }
+    }
+}

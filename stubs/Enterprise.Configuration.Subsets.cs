@@ -1,0 +1,8 @@
+// Stand-in for the maker's Enterprise.Configuration.Subsets (not available here): plain.
+namespace Enterprise.Configuration.Subsets
+{
+    public interface IIdentifiable
+    {
+        string Id { get; }
+    }
+}

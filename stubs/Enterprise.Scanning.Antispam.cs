@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Scanning.Antispam (not available here; the antispam engine is not rebuilt): plain.
+namespace Enterprise.Scanning.Antispam
+{
+    public interface IAntispamScanner
+    {
+    }
+}

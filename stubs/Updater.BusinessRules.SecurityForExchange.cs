@@ -1,0 +1,7 @@
+// Stand-in for the maker's Updater.BusinessRules.SecurityForExchange (not available here): plain.
+namespace Updater.BusinessRules.SecurityForExchange
+{
+    public interface IAntispamScannerSmokeTester
+    {
+    }
+}
