@@ -16,3 +16,18 @@ namespace BackupServices.ClientFacade
         CollectingRestoreDataFailedAsEwsIsNotAvailable
     }
 }
+
+namespace BackupServices.ClientFacade
+{
+    public interface IBackupObjectSender
+    {
+    }
+
+    public interface IProfileBackupPresentation
+    {
+    }
+
+    public interface IServerBackupPresentation
+    {
+    }
+}

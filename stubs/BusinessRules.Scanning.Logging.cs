@@ -24,3 +24,10 @@ namespace BusinessRules.Scanning.Logging
         DetectFailedMessage
     }
 }
+
+namespace BusinessRules.Scanning.Logging
+{
+    public class ScanningTaskStartStopLoggingFacility
+    {
+    }
+}

@@ -7,3 +7,73 @@ namespace Common.ActiveDirectoryConfigurationStorage
         SyncWarning
     }
 }
+
+namespace Common.ActiveDirectoryConfigurationStorage
+{
+    public class ActiveDirectoryConfigurationStorageFactoryParameters
+    {
+    }
+
+    public class ActiveDirectorySubsetContainersManager
+    {
+    }
+
+    public class ClusteredSubsetsActiveDirectoryStorageFactory
+    {
+    }
+
+    public class CommonActiveDirectoryStorageParameters
+    {
+    }
+
+    public class EdgeSubsetStorageFactory
+    {
+    }
+
+    public class GlobalSubsetsActiveDirectoryStorageFactory
+    {
+    }
+
+    public interface IActiveDirectoryConfigurationPartitionResolver
+    {
+    }
+
+    public interface IActiveDirectoryPartitionResolver
+    {
+    }
+
+    public interface IActiveDirectorySubsetsCache
+    {
+    }
+
+    public interface IDirectoryEntryFactory
+    {
+    }
+
+    public interface IExplicitStorageFactoryProvider
+    {
+    }
+
+    public interface IWellKnownActiveDirectoryPathsProvider
+    {
+    }
+
+    public class IdentifiableSubsetStorageFactory
+    {
+    }
+
+    public class OverriddenFileStorageFactory
+    {
+    }
+
+    public class UserRole
+    {
+    }
+}
+
+namespace Common.ActiveDirectoryConfigurationStorage
+{
+    public class DomainUserMemberOfUserRoleChecker
+    {
+    }
+}

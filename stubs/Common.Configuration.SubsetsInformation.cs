@@ -38,3 +38,30 @@ namespace Common.Configuration.SubsetsInformation.Traits
     {
     }
 }
+
+namespace Common.Configuration.SubsetsInformation
+{
+    public class HardcodedSubsetsFactory
+    {
+    }
+
+    public interface IServerInformationSubset
+    {
+    }
+
+    public interface ISubsetLoader
+    {
+    }
+
+    public class RenviliaDefaultSubsetProvider
+    {
+    }
+
+    public class SubsetNameGetter
+    {
+    }
+
+    public class SubsetUserAccessProvider
+    {
+    }
+}

@@ -84,3 +84,10 @@ namespace Common.Containers
         }
     }
 }
+
+namespace Common.Containers
+{
+    public class SettingsContainer
+    {
+    }
+}

@@ -84,3 +84,10 @@ namespace Common.Ksn
         }
     }
 }
+
+namespace Common.Ksn
+{
+    public class KsnStateChangeNotifier
+    {
+    }
+}

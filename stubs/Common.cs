@@ -12,3 +12,14 @@ namespace Common
         public static readonly string[] AntivirusUpdatedComponents = { "Antivirus" };
     }
 }
+
+namespace Common
+{
+    public class ExchangeRolesProvider
+    {
+    }
+
+    public class ExchangeServerIdentityProvider
+    {
+    }
+}

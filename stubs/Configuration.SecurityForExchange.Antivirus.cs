@@ -5,3 +5,10 @@ namespace Configuration.SecurityForExchange.Antivirus
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Antivirus
+{
+    public interface ITransportAntivirusActionSettings2
+    {
+    }
+}

@@ -13,3 +13,10 @@ namespace Configuration.SecurityForExchange.ExchangeServer
         bool IsValid { get; set; }
     }
 }
+
+namespace Configuration.SecurityForExchange.ExchangeServer
+{
+    public interface IExchangeServerEnvironment
+    {
+    }
+}

@@ -9,3 +9,10 @@ namespace Enterprise.Common.ActiveDirectory
         SettingsLoadingError
     }
 }
+
+namespace Enterprise.Common.ActiveDirectory
+{
+    public interface IGroupMembersProvider
+    {
+    }
+}

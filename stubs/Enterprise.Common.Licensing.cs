@@ -37,3 +37,10 @@ namespace Enterprise.Common.Licensing
         }
     }
 }
+
+namespace Enterprise.Common.Licensing
+{
+    public interface ILicensingStatusRefresher
+    {
+    }
+}

@@ -144,3 +144,10 @@ namespace Enterprise.Common.LiteContainer
         }
     }
 }
+
+namespace Enterprise.Common.LiteContainer
+{
+    public interface ILoggingLiteContainer
+    {
+    }
+}

@@ -156,3 +156,10 @@ namespace Enterprise.Common.Logging
         MessageProcessed
     }
 }
+
+namespace Enterprise.Common.Logging
+{
+    public interface ILogger
+    {
+    }
+}

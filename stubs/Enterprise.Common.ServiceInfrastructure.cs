@@ -82,3 +82,10 @@ namespace Enterprise.Common.ServiceInfrastructure
         FileAccessDenied
     }
 }
+
+namespace Enterprise.Common.ServiceInfrastructure
+{
+    public class WcfServicesPublisher
+    {
+    }
+}

@@ -31,3 +31,34 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
     {
     }
 }
+
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public class CommonOutprocServiceFacadeSettings
+    {
+    }
+
+    public interface IFallbackManager
+    {
+    }
+
+    public interface IPersistenceManager
+    {
+    }
+
+    public class OutprocTimeoutBehaviour
+    {
+    }
+
+    public class ProcessResult
+    {
+    }
+
+    public class RoleBasedAuthorizationManager
+    {
+    }
+
+    public class ServiceSideFailureStatisticsSender
+    {
+    }
+}

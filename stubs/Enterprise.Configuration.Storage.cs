@@ -9,3 +9,18 @@ namespace Enterprise.Configuration.Storage
     {
     }
 }
+
+namespace Enterprise.Configuration.Storage
+{
+    public class SerializableConfigurationStorageFactoryParameters
+    {
+    }
+
+    public class TraitBasedFileStorageFactory
+    {
+    }
+
+    public class TraitBasedRegistryStorageFactory
+    {
+    }
+}

@@ -52,3 +52,14 @@ namespace Enterprise.Configuration.SubsetTraits
         }
     }
 }
+
+namespace Enterprise.Configuration.SubsetTraits
+{
+    public interface ISubsetRoleAccessProvider
+    {
+    }
+
+    public class ServerProductInstallationSubsetRefresher
+    {
+    }
+}

@@ -13,3 +13,10 @@ namespace Enterprise.Configuration.Subsets.DeploymentInformation
         List<DeploymentComponent> Components { get; set; }
     }
 }
+
+namespace Enterprise.Configuration.Subsets.DeploymentInformation
+{
+    public interface IBackendDatabaseConfiguration2
+    {
+    }
+}

@@ -301,3 +301,18 @@ namespace Enterprise.Configuration.UpdateNotifications
         }
     }
 }
+
+namespace Enterprise.Configuration
+{
+    public class ComponentsRetranslationConfiguration
+    {
+    }
+
+    public interface IGuard
+    {
+    }
+
+    public class UpdaterFacadeContainer
+    {
+    }
+}

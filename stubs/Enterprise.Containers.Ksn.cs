@@ -26,3 +26,10 @@ namespace Enterprise.Containers.Ksn
         public Func<IInfrastructureFacade> InfrastructureFacade { get; }
     }
 }
+
+namespace Enterprise.Containers.Ksn
+{
+    public class KsnFacadeContainer
+    {
+    }
+}

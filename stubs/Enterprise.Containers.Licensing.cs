@@ -18,3 +18,10 @@ namespace Enterprise.Containers.Licensing
         protected abstract Func<IConfigurationManager> ConfigurationManager { get; }
     }
 }
+
+namespace Enterprise.Containers.Licensing
+{
+    public class LicensingConsumptionContainer
+    {
+    }
+}

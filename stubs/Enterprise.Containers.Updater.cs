@@ -31,3 +31,10 @@ namespace Enterprise.Containers.Updater
         public Func<IInfrastructureFacade> UpdaterInfrastructure { get; }
     }
 }
+
+namespace Enterprise.Containers.Updater
+{
+    public class AntivirusUpdaterContainer
+    {
+    }
+}

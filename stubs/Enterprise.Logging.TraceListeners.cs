@@ -23,3 +23,14 @@ namespace Enterprise.Logging.TraceListeners
         }
     }
 }
+
+namespace Enterprise.Logging.TraceListeners
+{
+    public class ConfigurableRollingFileTraceListener
+    {
+    }
+
+    public class TraceListenerAggregatingDecorator
+    {
+    }
+}

@@ -29,3 +29,10 @@ namespace Enterprise.ObjectStore
         public Func<IObjectStore> ObjectStore { get; }
     }
 }
+
+namespace Enterprise.ObjectStore
+{
+    public interface IPersistentStore
+    {
+    }
+}

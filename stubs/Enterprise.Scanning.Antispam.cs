@@ -5,3 +5,17 @@ namespace Enterprise.Scanning.Antispam
     {
     }
 }
+
+namespace Enterprise.Scanning.Antispam
+{
+    public class AntispamScanResult
+    {
+    }
+}
+
+namespace Enterprise.Scanning.Antispam
+{
+    public class OutOfProcessAntispamCompiler
+    {
+    }
+}

@@ -37,3 +37,10 @@ namespace Enterprise.Scheduling.Remote
     {
     }
 }
+
+namespace Enterprise.Scheduling
+{
+    public class BasesStatusMonitoringDaemon
+    {
+    }
+}

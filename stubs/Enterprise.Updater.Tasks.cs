@@ -37,3 +37,10 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
     {
     }
 }
+
+namespace Enterprise.Updater.Tasks
+{
+    public class FileOperator
+    {
+    }
+}

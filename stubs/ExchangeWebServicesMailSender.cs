@@ -11,3 +11,38 @@ namespace ExchangeWebServicesMailSender
         ErrorOccured
     }
 }
+
+namespace ExchangeWebServicesMailSender
+{
+    public class ExchangeFolderHelper
+    {
+    }
+
+    public class ExchangeServiceFactory
+    {
+    }
+
+    public interface IExchangeFolderHelper
+    {
+    }
+
+    public interface IExchangeServiceFactory
+    {
+    }
+
+    public interface INotificationsSenderAddressProvider
+    {
+    }
+
+    public interface IReportSender
+    {
+    }
+
+    public interface IVerboseLogger
+    {
+    }
+
+    public class ReplayDirectoryBasedEmailSender
+    {
+    }
+}

@@ -182,3 +182,22 @@ namespace InterceptorContext.ContentReputation
     {
     }
 }
+
+namespace InterceptorContext
+{
+    public enum FilterActionApplyingEvents
+    {
+    }
+
+    public interface IAntispamTransportMessage
+    {
+    }
+
+    public interface IVsapiMessageScanContext
+    {
+    }
+
+    public class MessageHeadersWriter
+    {
+    }
+}

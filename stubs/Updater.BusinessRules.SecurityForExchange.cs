@@ -5,3 +5,10 @@ namespace Updater.BusinessRules.SecurityForExchange
     {
     }
 }
+
+namespace Updater.BusinessRules.SecurityForExchange
+{
+    public class AntispamCompiler
+    {
+    }
+}

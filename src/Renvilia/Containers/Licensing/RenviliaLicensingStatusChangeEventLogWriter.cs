@@ -9,7 +9,7 @@ namespace Renvilia.Containers.Licensing
 		{
 		}
 
-        public global::Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 ServerProductInstallation
+        public Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 ServerProductInstallation
         {
             get { throw new System.NotSupportedException(); }
             set
@@ -48,6 +48,6 @@ namespace Renvilia.Containers.Licensing
 		}
 
         private bool _isLicensingWatched;
-        private global::Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 _serverProductInstallation;
+        private Configuration.SecurityForExchange.ExchangeServer.IServerProductInstallation3 _serverProductInstallation;
 	}
 }

@@ -31,8 +31,8 @@ namespace Renvilia.Containers.Licensing
         private void UpdateLicensingStatus()
         {
             LicensingStatusInfo2 newLicensingInfo = _licensingStatusProvider.GetLicensingStatusInfo();
-            global::Configuration.SecurityForExchange.Licensing.ILicensingStatusSubset subset =
-                _configurationManager.Load<global::Configuration.SecurityForExchange.Licensing.ILicensingStatusSubset>();
+            Configuration.SecurityForExchange.Licensing.ILicensingStatusSubset subset =
+                _configurationManager.Load<Configuration.SecurityForExchange.Licensing.ILicensingStatusSubset>();
             if (subset.FunctionalityLevel != newLicensingInfo.FunctionalityLevel)
             {
                 subset.FunctionalityLevel = newLicensingInfo.FunctionalityLevel;

@@ -37,10 +37,10 @@ using Enterprise.Ui.Mmc.Presentation.TaskManaging;
 using Enterprise.Ui.Mmc.Presentation.View;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Renvilia.Common.Scheduling;
-using Renvilia.Configuration.SecurityForExchange.Antispam.Engine;
-using Renvilia.Configuration.SecurityForExchange.Antivirus;
-using Renvilia.Configuration.SecurityForExchange.AttachmentFiltering;
-using Renvilia.Configuration.SecurityForExchange.Profiles;
+using Configuration.SecurityForExchange.Antispam.Engine;
+using Configuration.SecurityForExchange.Antivirus;
+using Configuration.SecurityForExchange.AttachmentFiltering;
+using Configuration.SecurityForExchange.Profiles;
 
 
 namespace Renvilia.Containers.Mmc.ScopeNodes.Protection

@@ -17,7 +17,7 @@ using Enterprise.Containers;
 using Enterprise.Scanning.Antiphishing;
 using Enterprise.Scanning.Antiphishing.Wmuf;
 using Enterprise.Scanning.Common.Ksn;
-using Renvilia.Configuration.SecurityForExchange.Antispam.BusinessRules;
+using Configuration.SecurityForExchange.Antispam.BusinessRules;
 using Enterprise.Eka.Interfaces.ZufLight;
 using BusinessRules.Antispam.Antiphishing;
 

@@ -1,0 +1,23 @@
+// Stand-in for the maker's BackupServices.Utilities (not available here): plain.
+namespace BackupServices.Utilities
+{
+    public class BackupConfiguration
+    {
+    }
+
+    public class BackupFullnessReporter
+    {
+    }
+
+    public class BackuperParameters
+    {
+    }
+
+    public interface IBackupObjectDeleter
+    {
+    }
+
+    public interface IBackupPresentation
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's BusinessRules.Antispam.Antiphishing.OnScanActions (not available here): plain.
+namespace BusinessRules.Antispam.Antiphishing.OnScanActions
+{
+    public class AntiphishingScanResult
+    {
+    }
+}

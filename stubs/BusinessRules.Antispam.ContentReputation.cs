@@ -1,0 +1,15 @@
+// Stand-in for the maker's BusinessRules.Antispam.ContentReputation (not available here): plain.
+namespace BusinessRules.Antispam.ContentReputation
+{
+    public interface IContentReputationQuarantineRegistry
+    {
+    }
+
+    public interface IContentReputationServiceImplementation
+    {
+    }
+
+    public interface IContentReputationSwitcher
+    {
+    }
+}

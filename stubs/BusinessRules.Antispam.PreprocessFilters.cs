@@ -1,0 +1,7 @@
+// Stand-in for the maker's BusinessRules.Antispam.PreprocessFilters (not available here): plain.
+namespace BusinessRules.Antispam.PreprocessFilters
+{
+    public interface IAntispamPreprocessFilter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's BusinessRules.Antispam (not available here): plain.
+namespace BusinessRules.Antispam
+{
+    public class AntispamConfigurationProvider
+    {
+    }
+}

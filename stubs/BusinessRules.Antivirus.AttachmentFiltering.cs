@@ -1,0 +1,7 @@
+// Stand-in for the maker's BusinessRules.Antivirus.AttachmentFiltering (not available here): plain.
+namespace BusinessRules.Antivirus.AttachmentFiltering
+{
+    public interface IAttachmentFilteringSettings4
+    {
+    }
+}

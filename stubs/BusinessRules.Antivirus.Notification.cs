@@ -1,0 +1,7 @@
+// Stand-in for the maker's BusinessRules.Antivirus.Notification (not available here): plain.
+namespace BusinessRules.Antivirus.Notification
+{
+    public class AntivirusTransportMessageRecipientNotificationAddressListProvider
+    {
+    }
+}

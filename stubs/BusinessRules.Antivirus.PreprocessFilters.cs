@@ -1,0 +1,15 @@
+// Stand-in for the maker's BusinessRules.Antivirus.PreprocessFilters (not available here): plain.
+namespace BusinessRules.Antivirus.PreprocessFilters
+{
+    public class BusinessRulesAntivirusVerdict
+    {
+    }
+
+    public interface IAntivirusTransportPreprocessFilter
+    {
+    }
+
+    public interface IAntivirusVsapiPreprocessFilter
+    {
+    }
+}

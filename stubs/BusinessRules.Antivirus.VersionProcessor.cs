@@ -1,0 +1,11 @@
+// Stand-in for the maker's BusinessRules.Antivirus.VersionProcessor (not available here): plain.
+namespace BusinessRules.Antivirus.VersionProcessor
+{
+    public class AntivirusBasesStatusHolder
+    {
+    }
+
+    public interface IAntivirusActionSettings
+    {
+    }
+}

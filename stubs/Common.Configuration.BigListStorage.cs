@@ -1,0 +1,27 @@
+// Stand-in for the maker's Common.Configuration.BigListStorage (not available here): plain.
+namespace Common.Configuration.BigListStorage
+{
+    public class BigListStorageChooser
+    {
+    }
+
+    public class BigListSubsetStorageFactory
+    {
+    }
+
+    public class GlobalListFileStorageFactory
+    {
+    }
+
+    public class GlobalListStorageFactory
+    {
+    }
+
+    public interface ITransportBigListSubsetModifier
+    {
+    }
+
+    public class ServiceSideBigListSubsetModifierFactory
+    {
+    }
+}

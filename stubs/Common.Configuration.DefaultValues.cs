@@ -1,0 +1,7 @@
+// Stand-in for the maker's Common.Configuration.DefaultValues (not available here): plain.
+namespace Common.Configuration.DefaultValues
+{
+    public class ResetterSubsetToDefaultValues
+    {
+    }
+}

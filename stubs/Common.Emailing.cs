@@ -1,0 +1,11 @@
+// Stand-in for the maker's Common.Emailing (not available here): plain.
+namespace Common.Emailing
+{
+    public interface IAsyncEmailSender
+    {
+    }
+
+    public interface IRenviliaEmailSender
+    {
+    }
+}

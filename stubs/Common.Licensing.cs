@@ -1,0 +1,31 @@
+// Stand-in for the maker's Common.Licensing (not available here): plain.
+namespace Common.Licensing
+{
+    public class AggregatedBasesSmokeTester
+    {
+    }
+
+    public enum AggregatedBasesSmokeTesterEvents
+    {
+    }
+
+    public enum BasesBackuperEvents
+    {
+    }
+
+    public interface ILicensingNotificationTask
+    {
+    }
+
+    public class LicensingBlacklistedTask
+    {
+    }
+
+    public class PrefixingComponentLogger
+    {
+    }
+
+    public class TerminalBaseProperties
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's Common.Services (not available here): plain.
+namespace Common.Services
+{
+    public interface IProviderFactory
+    {
+    }
+
+    public class ServiceEventPublisher
+    {
+    }
+}

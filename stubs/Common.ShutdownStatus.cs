@@ -1,0 +1,19 @@
+// Stand-in for the maker's Common.ShutdownStatus (not available here): plain.
+namespace Common.ShutdownStatus
+{
+    public interface IExchangeClusterStatusProvider
+    {
+    }
+
+    public class ShutdownStatusManager
+    {
+    }
+
+    public class SignatureHeadersGenerator
+    {
+    }
+
+    public class SignatureHeadersValidator
+    {
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the maker's Common.Statistics (not available here): plain.
+namespace Common.Statistics
+{
+    public class AntivirusStatisticsElementSource
+    {
+    }
+
+    public class ComponentStatisticsFetcherParameters
+    {
+    }
+
+    public interface IAggregatedStatisticsFetcher
+    {
+    }
+
+    public interface IProductFolders
+    {
+    }
+}

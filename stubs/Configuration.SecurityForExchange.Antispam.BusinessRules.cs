@@ -1,0 +1,7 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.Antispam.BusinessRules (not available here): the subset interfaces, served by the configuration's property bag.
+namespace Configuration.SecurityForExchange.Antispam.BusinessRules
+{
+    public interface IAntispamAdvancedSettings2
+    {
+    }
+}

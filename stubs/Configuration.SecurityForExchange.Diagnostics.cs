@@ -1,0 +1,7 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.Diagnostics (not available here): plain.
+namespace Configuration.SecurityForExchange.Diagnostics
+{
+    public interface IModuleDiagnosticsSubset
+    {
+    }
+}

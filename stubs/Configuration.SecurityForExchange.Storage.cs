@@ -1,0 +1,7 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.Storage (not available here): plain.
+namespace Configuration.SecurityForExchange.Storage
+{
+    public class ExchangeStoragesSubsetUpdateNotifier
+    {
+    }
+}

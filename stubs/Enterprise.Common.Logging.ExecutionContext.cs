@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Common.Logging.ExecutionContext (not available here): plain.
+namespace Enterprise.Common.Logging.ExecutionContext
+{
+    public class ExecutionContext
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Common.Remoting (not available here): plain.
+namespace Enterprise.Common.Remoting
+{
+    public class RemoteCallsManager
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the maker's Enterprise.Configuration.Cryptography (not available here): plain.
+namespace Enterprise.Configuration.Cryptography
+{
+    public class CryptographyCodecProvider
+    {
+    }
+
+    public class TransparentCodec
+    {
+    }
+
+    public class UserSpecificCryptographyCodec
+    {
+    }
+}

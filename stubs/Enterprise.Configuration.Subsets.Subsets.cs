@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Configuration.Subsets.Subsets (not available here): plain.
+namespace Enterprise.Configuration.Subsets.Subsets
+{
+    public class LoggerConfiguration
+    {
+    }
+}

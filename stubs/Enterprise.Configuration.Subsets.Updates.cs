@@ -1,0 +1,18 @@
+// Stand-in for the maker's Enterprise.Configuration.Subsets.Updates (not available here): plain.
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public interface IAntispamUpdateStatusSubset
+    {
+    }
+
+    public interface IAntivirusUpdateStatusSubset
+    {
+    }
+}
+
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public class ProgressInfo
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the maker's Enterprise.Configuration.UpdateNotifications (not available here): plain.
+namespace Enterprise.Configuration.UpdateNotifications
+{
+    public interface ISubsetUpdatedEventRaiser
+    {
+    }
+
+    public interface ISubsetUpdatesEventSource
+    {
+    }
+
+    public class TransportSubsetUpdatingNotifier
+    {
+    }
+}

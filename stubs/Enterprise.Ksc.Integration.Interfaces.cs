@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Ksc.Integration.Interfaces (not available here): plain.
+namespace Enterprise.Ksc.Integration.Interfaces
+{
+    public class KscEventSettings
+    {
+    }
+}

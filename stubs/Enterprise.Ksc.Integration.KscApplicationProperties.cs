@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Ksc.Integration.KscApplicationProperties (not available here): plain.
+namespace Enterprise.Ksc.Integration.KscApplicationProperties
+{
+    public interface IKscApplicationPropertiesProvider
+    {
+    }
+}

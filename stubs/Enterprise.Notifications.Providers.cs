@@ -1,0 +1,15 @@
+// Stand-in for the maker's Enterprise.Notifications.Providers (not available here): plain.
+namespace Enterprise.Notifications.Providers
+{
+    public class EnvironmentEntityProvider
+    {
+    }
+
+    public interface IInterceptorSpecificInformationProvider
+    {
+    }
+
+    public class ReportBuilderProvider
+    {
+    }
+}

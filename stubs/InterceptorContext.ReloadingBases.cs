@@ -1,0 +1,7 @@
+// Stand-in for the maker's InterceptorContext.ReloadingBases (not available here): plain.
+namespace InterceptorContext.ReloadingBases
+{
+    public interface IEngineReloader
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Statistics.Reports.Model (not available here): plain.
+namespace Statistics.Reports.Model
+{
+    public class StatisticsReportModelBaseParameters
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's Watchdog.Implementation.Dashboard (not available here): plain.
+namespace Watchdog.Implementation.Dashboard
+{
+    public class DashboardDataBuilderEnvironment
+    {
+    }
+
+    public interface IDashboardDataProvider
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Watchdog.Implementation.Emailing (not available here): plain.
+namespace Watchdog.Implementation.Emailing
+{
+    public class EmailAddressesTester
+    {
+    }
+}
