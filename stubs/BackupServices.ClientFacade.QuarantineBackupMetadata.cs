@@ -9,3 +9,10 @@ namespace BackupServices.ClientFacade.QuarantineBackupMetadata
     {
     }
 }
+
+namespace BackupServices.ClientFacade.QuarantineBackupMetadata
+{
+    public class QuarantineBackupFacade
+    {
+    }
+}

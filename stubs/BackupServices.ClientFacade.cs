@@ -31,3 +31,17 @@ namespace BackupServices.ClientFacade
     {
     }
 }
+
+namespace BackupServices.ClientFacade
+{
+    public interface IBackupPresentation
+    {
+    }
+}
+
+namespace BackupServices.ClientFacade
+{
+    public class BackupPresentation
+    {
+    }
+}

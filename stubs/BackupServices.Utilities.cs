@@ -16,8 +16,4 @@ namespace BackupServices.Utilities
     public interface IBackupObjectDeleter
     {
     }
-
-    public interface IBackupPresentation
-    {
-    }
 }

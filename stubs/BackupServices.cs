@@ -9,3 +9,26 @@ namespace BackupServices
         BackupIsFull
     }
 }
+
+namespace BackupServices
+{
+    public class BackupCleaner
+    {
+    }
+
+    public class BackupObjectDeleter
+    {
+    }
+
+    public class BackupServiceFactory
+    {
+    }
+
+    public class ProfileBackupPresentation
+    {
+    }
+
+    public class ServerBackupPresentation
+    {
+    }
+}

@@ -5,3 +5,10 @@ namespace BusinessRules.Antispam.Antiphishing.OnScanActions
     {
     }
 }
+
+namespace BusinessRules.Antispam.Antiphishing.OnScanActions
+{
+    public class AntiphishingTransportScanningLogger
+    {
+    }
+}

@@ -17,3 +17,10 @@ namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
     {
     }
 }
+
+namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
+{
+    public class AntiphishingSizeBasedFilter
+    {
+    }
+}

@@ -11,3 +11,18 @@ namespace BusinessRules.Antispam.Antiphishing
         Url
     }
 }
+
+namespace BusinessRules.Antispam.Antiphishing
+{
+    public class AntiphishingMailCheckerStatusProvider
+    {
+    }
+
+    public class AntiphishingProcessor
+    {
+    }
+
+    public enum AntiphishingProcessorEvents
+    {
+    }
+}

@@ -17,3 +17,10 @@ namespace BusinessRules.Antispam.OnScanActions
     {
     }
 }
+
+namespace BusinessRules.Antispam.OnScanActions
+{
+    public class FilterActionChooser<T>
+    {
+    }
+}

@@ -5,3 +5,34 @@ namespace BusinessRules.Antispam.PreprocessFilters
     {
     }
 }
+
+namespace BusinessRules.Antispam.PreprocessFilters
+{
+    public class AntispamBasesStatusBasedFilter
+    {
+    }
+
+    public class AntispamEngineDisabledSwitchBasedFilter
+    {
+    }
+
+    public class AntispamOutboundFilter
+    {
+    }
+
+    public class AntispamSwitchBasedFilter
+    {
+    }
+
+    public class IpWhitelistBasedFilter
+    {
+    }
+
+    public class PostmasterFilter
+    {
+    }
+
+    public class RecipientAddressBasedFilter
+    {
+    }
+}

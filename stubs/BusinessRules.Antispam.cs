@@ -5,3 +5,29 @@ namespace BusinessRules.Antispam
     {
     }
 }
+
+namespace BusinessRules.Antispam
+{
+    public class AntispamMessageSclModifier<T>
+    {
+    }
+}
+
+namespace BusinessRules.Antispam
+{
+    public class AntispamBasesBackuper
+    {
+    }
+
+    public class AntispamTransportProcessor
+    {
+    }
+
+    public class AntispamUpdaterEventsHandlerParameters
+    {
+    }
+
+    public class GroupExpandedAntispamReceiversWhitelistSubsetProvider
+    {
+    }
+}

@@ -5,3 +5,14 @@ namespace BusinessRules.Antivirus.AttachmentFiltering
     {
     }
 }
+
+namespace BusinessRules.Antivirus.AttachmentFiltering
+{
+    public class AttachmentFilteringApplicableRulesProvider
+    {
+    }
+
+    public class AttachmentFilteringTransportBusinessRulesActionChooser
+    {
+    }
+}

@@ -9,3 +9,46 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
     {
     }
 }
+
+namespace BusinessRules.Antivirus.BulkMessagesFiltering
+{
+    public class AntivirusMessageEntityProviderFactory<T1, T2>
+    {
+    }
+
+    public class AntivirusMessageSclModifier
+    {
+    }
+
+    public class AntivirusTransportMessageBackuper
+    {
+    }
+
+    public class BulkMessagesFilter
+    {
+    }
+
+    public class BulkMessagesFilteringAddressBasedFilter
+    {
+    }
+
+    public class BulkMessagesFilteringNotifier
+    {
+    }
+
+    public class BulkMessagesFilteringProcessor
+    {
+    }
+
+    public class BulkMessagesFilteringSenderAddressMatcher
+    {
+    }
+
+    public class BulkMessagesFilteringSwitchBasedFilter
+    {
+    }
+
+    public class BulkMessagesTransportScanningLogger
+    {
+    }
+}

@@ -9,3 +9,22 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
     {
     }
 }
+
+namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
+{
+    public interface IOnDemandMailboxScanningSubset
+    {
+    }
+
+    public class MailboxListProvider
+    {
+    }
+
+    public class MailboxListProviderStub
+    {
+    }
+
+    public class MailboxProvider
+    {
+    }
+}

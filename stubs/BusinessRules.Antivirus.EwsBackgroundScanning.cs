@@ -93,3 +93,34 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
     {
     }
 }
+
+namespace BusinessRules.Antivirus.EwsBackgroundScanning
+{
+    public class AntivirusVsapiProcessor
+    {
+    }
+
+    public class BackgroundScanningScheduleProvider
+    {
+    }
+
+    public enum EwsBackgroundScannerEvent
+    {
+    }
+
+    public class EwsBackgroundScanningTask
+    {
+    }
+
+    public class EwsScanningLogger
+    {
+    }
+
+    public interface IVsapiBackgroundScanningLowerAgeLimitSettings
+    {
+    }
+
+    public class MailboxScanningTasksManagerAdapterForPool
+    {
+    }
+}

@@ -9,3 +9,25 @@ namespace BusinessRules.Antivirus.OnProcessedActions
     {
     }
 }
+
+namespace BusinessRules.Antivirus.OnProcessedActions
+{
+    public class AntivirusMessageProcessedNotifier<T1, T2>
+    {
+    }
+}
+
+namespace BusinessRules.Antivirus.OnProcessedActions
+{
+    public class AntivirusTransportFallbackProcessor
+    {
+    }
+
+    public class AntivirusTransportProcessorCore
+    {
+    }
+
+    public class AntivirusTransportProcessorLazyWrapper
+    {
+    }
+}

@@ -12,3 +12,14 @@ namespace BusinessRules.Antivirus.OnScanActions
         }
     }
 }
+
+namespace BusinessRules.Antivirus.OnScanActions
+{
+    public class AntivirusOnTransportBusinessRuleActionChooser
+    {
+    }
+
+    public interface IMailboxAntivirusActionSettings
+    {
+    }
+}

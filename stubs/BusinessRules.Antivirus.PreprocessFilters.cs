@@ -13,3 +13,26 @@ namespace BusinessRules.Antivirus.PreprocessFilters
     {
     }
 }
+
+namespace BusinessRules.Antivirus.PreprocessFilters
+{
+    public class AntivirusTransportAddressBasedFilter
+    {
+    }
+
+    public class AntivirusTransportBasesStatusBasedFilter
+    {
+    }
+
+    public class AntivirusTransportLicenseBasedFilter
+    {
+    }
+
+    public class AntivirusTransportStampBasedFilter
+    {
+    }
+
+    public class AntivirusTransportSwitchBasedFilter
+    {
+    }
+}

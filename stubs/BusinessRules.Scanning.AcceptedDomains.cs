@@ -12,12 +12,4 @@ namespace BusinessRules.Scanning.AcceptedDomains
     public interface IAcceptedDomainsProvider
     {
     }
-
-    public interface IAntivirusBackgroundScanningRemoteTaskManager
-    {
-    }
-
-    public interface IAntivirusOnDemandScanningRemoteTaskManager
-    {
-    }
 }

@@ -14,11 +14,6 @@ namespace BusinessRules.Scanning.Logging
         TransientDatabaseException
     }
 
-    public enum AntivirusEngineLoggerEvents
-    {
-        AssemblerLogMessageForScripts
-    }
-
     public enum AntispamOutboundMailEvents
     {
         DetectFailedMessage

@@ -5,3 +5,10 @@ namespace BusinessRules.Scanning.Transport
     {
     }
 }
+
+namespace BusinessRules.Scanning.Transport
+{
+    public class TransportFallbackProcessor<T>
+    {
+    }
+}

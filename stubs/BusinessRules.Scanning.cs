@@ -5,3 +5,54 @@ namespace BusinessRules.Scanning
     {
     }
 }
+
+namespace BusinessRules.Scanning
+{
+    public class AntivirusBackgroundScanningRemoteTaskManager
+    {
+    }
+
+    public class AntivirusOnDemandScanningRemoteTaskManager
+    {
+    }
+
+    public class AverageScanTimeSamplesCalculator
+    {
+    }
+
+    public class DeadlockWatcher
+    {
+    }
+
+    public interface IVsapiScanningSettings2
+    {
+    }
+
+    public interface IWatchdogCustomService
+    {
+    }
+
+    public class KsnServiceSideFailureStatisticsSenderTask
+    {
+    }
+
+    public class KsnStatisticSenderTask
+    {
+    }
+
+    public class KsnStatisticsFilter
+    {
+    }
+
+    public class KsnUsageStatisticSender
+    {
+    }
+
+    public class ProactiveOutOfMemoryExceptionThrowerTask
+    {
+    }
+
+    public class RemoteAccessTokenProvider
+    {
+    }
+}

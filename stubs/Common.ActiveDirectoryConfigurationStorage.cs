@@ -77,3 +77,46 @@ namespace Common.ActiveDirectoryConfigurationStorage
     {
     }
 }
+
+namespace Common.ActiveDirectoryConfigurationStorage
+{
+    public class ActiveDirectoryBigListSubsetStorageParameters
+    {
+    }
+
+    public class ActiveDirectorySubsetsCache
+    {
+    }
+
+    public class ActiveDirectorySubsetsCacheStub
+    {
+    }
+
+    public class DirectoryEntryUserAccessSetter
+    {
+    }
+
+    public class EdgeActiveDirectoryConfigurationPartitionResolver
+    {
+    }
+
+    public class ExchangeStoragesSettingsStorageProfiled
+    {
+    }
+
+    public class ProfileConsoleSubsetStorageFactoryResolver
+    {
+    }
+
+    public class ReadonlyInstanceBasedSubsetStorage<T>
+    {
+    }
+
+    public class TraitBasedExplicitStorageFactoryProvider
+    {
+    }
+
+    public class WellKnownActiveDirectoryPathsProvider
+    {
+    }
+}

@@ -21,3 +21,38 @@ namespace Common.ActiveDirectoryProviders
     {
     }
 }
+
+namespace Common.ActiveDirectoryProviders
+{
+    public class ActiveDirectoryDagClusterWatcher
+    {
+    }
+
+    public class AggregatedRoleSidProvider
+    {
+    }
+
+    public class DirectoryEntryFactoryWithDcRediscovery
+    {
+    }
+
+    public class DomainUserMemberOfUserRoleCheckerWithEdgeMode
+    {
+    }
+
+    public interface IRoleSidProvider
+    {
+    }
+
+    public class MailboxClusteringModeSubsetProvider
+    {
+    }
+
+    public class RenviliaDiagnosticsSubsetProvider
+    {
+    }
+
+    public class ServerProfileRoleSidProviderFactory
+    {
+    }
+}

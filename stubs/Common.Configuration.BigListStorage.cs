@@ -25,3 +25,29 @@ namespace Common.Configuration.BigListStorage
     {
     }
 }
+
+namespace Common.Configuration.BigListStorage
+{
+    public interface IClientSideBigListSubsetModifierFactory
+    {
+    }
+
+    public interface IServiceSideBigListSubsetModifierFactory
+    {
+    }
+}
+
+namespace Common.Configuration.BigListStorage
+{
+    public class LoggingTransportBigListSubsetModifierWrapper
+    {
+    }
+
+    public class ProfileListSubsetStorageFactory
+    {
+    }
+
+    public class TransportBigListSubsetModifierAdapter
+    {
+    }
+}

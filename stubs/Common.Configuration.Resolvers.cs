@@ -21,3 +21,10 @@ namespace Common.Configuration.Resolvers
     {
     }
 }
+
+namespace Common.Configuration.Resolvers
+{
+    public class PathResolver
+    {
+    }
+}

@@ -65,3 +65,41 @@ namespace Common.Configuration.SubsetsInformation
     {
     }
 }
+
+namespace Common.Configuration.SubsetsInformation
+{
+    public interface IDefaultSubsetProvider
+    {
+    }
+
+    public class SubsetEditableObjectProvider
+    {
+    }
+
+    public class SubsetInstantiator
+    {
+    }
+}
+
+namespace Common.Configuration.SubsetsInformation
+{
+    public class AntispamBlacklistViewAspectSubsetDefaultValuesProvider
+    {
+    }
+
+    public class AntispamWhitelistViewAspectSubsetDefaultValuesProvider
+    {
+    }
+
+    public class BackupViewAspectSubsetDefaultValuesProvider
+    {
+    }
+
+    public class ColumnDefinitionsSubsetFactory
+    {
+    }
+
+    public class DefaultSubsetsProvider
+    {
+    }
+}

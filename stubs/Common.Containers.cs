@@ -91,3 +91,37 @@ namespace Common.Containers
     {
     }
 }
+
+namespace Common.Containers
+{
+    public class CommonContainer
+    {
+    }
+}
+
+namespace Common.Containers
+{
+    public static class InlineInitializer
+    {
+    }
+}
+
+namespace Common.Containers
+{
+    using System;
+    using Enterprise.Common.Logging;
+
+    public abstract class CommonWatchdogClientContainerBase
+    {
+        protected abstract Func<IComponentLogger> ObjectStoreComponentLogger { get; }
+
+        protected abstract string GetDataFolderPath();
+    }
+}
+
+namespace Common.Containers
+{
+    public static class AntivirusContainer
+    {
+    }
+}

@@ -5,3 +5,14 @@ namespace Common.Dag
     {
     }
 }
+
+namespace Common.Dag
+{
+    public class DagClusterWatcher
+    {
+    }
+
+    public class DagClusterWatcherStub
+    {
+    }
+}

@@ -5,3 +5,17 @@ namespace Common.Dashboard
     {
     }
 }
+
+namespace Common.Dashboard
+{
+    public interface IDashboardDataProvider
+    {
+    }
+}
+
+namespace Common.Dashboard
+{
+    public class ContentReputationStatisticsProviderStub
+    {
+    }
+}

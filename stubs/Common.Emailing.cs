@@ -9,3 +9,10 @@ namespace Common.Emailing
     {
     }
 }
+
+namespace Common.Emailing
+{
+    public class EmailTextParser
+    {
+    }
+}

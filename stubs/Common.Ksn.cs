@@ -91,3 +91,14 @@ namespace Common.Ksn
     {
     }
 }
+
+namespace Common.Ksn
+{
+    public class NullSpecificComponentFailureStatisticsSender
+    {
+    }
+
+    public class RenviliaBasesDateForFailedComponentProvider
+    {
+    }
+}

@@ -29,3 +29,22 @@ namespace Common.Licensing
     {
     }
 }
+
+namespace Common.Licensing
+{
+    public class LicensingExpirationTask
+    {
+    }
+
+    public class LicensingOutdatedTask
+    {
+    }
+
+    public class LicensingTicketExpirationTask
+    {
+    }
+
+    public class LicensingTicketUpdateFailedTask
+    {
+    }
+}

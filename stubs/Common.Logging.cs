@@ -126,3 +126,34 @@ namespace Common.Logging
         }
     }
 }
+
+namespace Common.Logging
+{
+    public class EventLogLogger
+    {
+    }
+}
+
+namespace Common.Logging
+{
+    public class CommonLogHeader
+    {
+    }
+
+    public class DummyEventLogLogger
+    {
+    }
+}
+
+namespace Common.Logging
+{
+    public enum DataAccessLoggingEvents
+    {
+        DeadlockOnDatabaseAccess
+    }
+
+    public enum LoggingAndResourceCorruptionLoggingEvents
+    {
+        LogFileCorrupted
+    }
+}

@@ -6,3 +6,10 @@ namespace Common.PerformanceCounters
         public static readonly InterceptorCounterDescriptors MailboxAntivirus = new InterceptorCounterDescriptors();
     }
 }
+
+namespace Common.PerformanceCounters
+{
+    public class PerformanceCounterRepositoryWithVerdicts<T>
+    {
+    }
+}

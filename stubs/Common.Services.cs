@@ -9,3 +9,10 @@ namespace Common.Services
     {
     }
 }
+
+namespace Common.Services
+{
+    public class AspectedServiceProviderFactory
+    {
+    }
+}

@@ -1,10 +1,6 @@
 // Stand-in for the maker's Common.ShutdownStatus (not available here): plain.
 namespace Common.ShutdownStatus
 {
-    public interface IExchangeClusterStatusProvider
-    {
-    }
-
     public class ShutdownStatusManager
     {
     }
@@ -14,6 +10,17 @@ namespace Common.ShutdownStatus
     }
 
     public class SignatureHeadersValidator
+    {
+    }
+}
+
+namespace Common.ShutdownStatus
+{
+    public interface ILicensingStatusChangedHandler
+    {
+    }
+
+    public class ShutdownEventAndCancellationTokenTrigger
     {
     }
 }

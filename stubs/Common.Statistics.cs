@@ -12,8 +12,22 @@ namespace Common.Statistics
     public interface IAggregatedStatisticsFetcher
     {
     }
+}
 
-    public interface IProductFolders
+namespace Common.Statistics
+{
+    public interface IReportGenerationTaskRunner
+    {
+    }
+
+    public interface IReportBrowser
+    {
+    }
+}
+
+namespace Common.Statistics
+{
+    public class StatisticsWriter
     {
     }
 }

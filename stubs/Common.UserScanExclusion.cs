@@ -33,14 +33,6 @@ namespace Common.UserScanExclusion
     {
     }
 
-    public class LdapDcResolverPeriodicReloader
-    {
-    }
-
-    public class LdapDcResolverWithAdamSupport
-    {
-    }
-
     public class ProfileSettingsPullingSynchronizer
     {
     }
@@ -50,6 +42,32 @@ namespace Common.UserScanExclusion
     }
 
     public class TrustedMessageChecker
+    {
+    }
+}
+
+namespace Common.UserScanExclusion
+{
+    public class GroupExpandedUserScanExclusionsProviderArguments<T>
+    {
+    }
+}
+
+namespace Common.UserScanExclusion
+{
+    public class AntiphishingScannerBasesSmokeTester
+    {
+    }
+
+    public class NullGroupExpandedUserScanExclusionsProvider
+    {
+    }
+
+    public class OnDemandMailboxScanningPublicFolderPathsSubsetStorage
+    {
+    }
+
+    public class ScannerBasesSmokeTester
     {
     }
 }

@@ -23,3 +23,41 @@ namespace Common
     {
     }
 }
+
+namespace Common
+{
+    public interface IExchangeServerIdentityProvider
+    {
+    }
+}
+
+namespace Common
+{
+    public class CurrentWindowsIdentityAuditDataProvider
+    {
+    }
+
+    public interface IBasesDistributionSettings
+    {
+    }
+
+    public enum ProfileSettingsPullingSynchronizerEvents
+    {
+    }
+
+    public class ReleaseAsIsKeysInitializer
+    {
+    }
+
+    public class SqlDatabaseChecker
+    {
+    }
+
+    public class WatchdogPipelineEndpointDescriber
+    {
+    }
+
+    public class WcfAuditDataProvider
+    {
+    }
+}

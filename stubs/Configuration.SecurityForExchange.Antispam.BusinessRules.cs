@@ -5,3 +5,14 @@ namespace Configuration.SecurityForExchange.Antispam.BusinessRules
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Antispam.BusinessRules
+{
+    public interface IProfileSettingsForAntiPhishingService
+    {
+    }
+
+    public interface IProfileSettingsForAntiSpamService
+    {
+    }
+}

@@ -11,3 +11,30 @@ namespace Configuration.SecurityForExchange.AttachmentFiltering
         List<uint> List { get; set; }
     }
 }
+
+namespace Configuration.SecurityForExchange.AttachmentFiltering
+{
+    public class AttachmentFilterMessageBackuper
+    {
+    }
+
+    public class AttachmentFilteringDeletedAttachmentsInfoProvider
+    {
+    }
+
+    public class AttachmentFilteringMessageHeadersWriter
+    {
+    }
+
+    public class AttachmentFilteringMessageSubjectModifier
+    {
+    }
+
+    public class AttachmentFilteringNotificationBuilder
+    {
+    }
+
+    public class AttachmentFilteringSwitchBasedFilter
+    {
+    }
+}

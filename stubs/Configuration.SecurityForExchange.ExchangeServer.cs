@@ -20,3 +20,18 @@ namespace Configuration.SecurityForExchange.ExchangeServer
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.ExchangeServer
+{
+    public class ExchangeServerEnvironment
+    {
+    }
+
+    public class ExchangeStoragesSettingsStorageForVirtualServerOrStandalone
+    {
+    }
+
+    public class ServerInProfileSaveProtectorConfigurationManagerWrapper
+    {
+    }
+}

@@ -16,3 +16,10 @@ namespace Configuration.SecurityForExchange.Notifications
         string AdministratorEmailAddress { get; set; }
     }
 }
+
+namespace Configuration.SecurityForExchange.Notifications
+{
+    public class NotificationBuilderForAntivirusWithAttachmentRemoving<T1, T2, T3>
+    {
+    }
+}

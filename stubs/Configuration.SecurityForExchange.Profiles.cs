@@ -9,3 +9,48 @@ namespace Configuration.SecurityForExchange.Profiles
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Profiles
+{
+    public interface IProfileRoleSidProviderFactory
+    {
+    }
+
+    public interface IProfileSettingsProvider
+    {
+    }
+}
+
+namespace Configuration.SecurityForExchange.Profiles
+{
+    public interface IProfileSettings
+    {
+    }
+}
+
+namespace Configuration.SecurityForExchange.Profiles
+{
+    public interface IProfileCentralizationSubset
+    {
+    }
+
+    public interface IProfilesRoleManager
+    {
+    }
+
+    public class ProfileRoleSidProviderFactory
+    {
+    }
+
+    public class ProfileSubsetBasedSettingsProvider
+    {
+    }
+
+    public class ProfilesRoleManager
+    {
+    }
+
+    public class ProfilesRoleManagerStub
+    {
+    }
+}

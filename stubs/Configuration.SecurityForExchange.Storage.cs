@@ -5,3 +5,10 @@ namespace Configuration.SecurityForExchange.Storage
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Storage
+{
+    public class SettingsStorageStub
+    {
+    }
+}

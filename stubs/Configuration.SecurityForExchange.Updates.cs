@@ -9,3 +9,10 @@ namespace Configuration.SecurityForExchange.Updates
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Updates
+{
+    public interface IAntispamUpdaterTaskSubset
+    {
+    }
+}

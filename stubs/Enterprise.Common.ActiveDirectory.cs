@@ -16,3 +16,17 @@ namespace Enterprise.Common.ActiveDirectory
     {
     }
 }
+
+namespace Enterprise.Common.ActiveDirectory
+{
+    public class DirectoryEntryFactory
+    {
+    }
+}
+
+namespace Enterprise.Common.ActiveDirectory
+{
+    public class ActiveDirectoryGroupMembersProvider
+    {
+    }
+}

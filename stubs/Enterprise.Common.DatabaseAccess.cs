@@ -5,3 +5,10 @@ namespace Enterprise.Common.DatabaseAccess
     {
     }
 }
+
+namespace Enterprise.Common.DatabaseAccess
+{
+    public class ProductInstallationDataPathResolver
+    {
+    }
+}

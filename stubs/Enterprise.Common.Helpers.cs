@@ -22,3 +22,10 @@ namespace Enterprise.Common.Helpers
         }
     }
 }
+
+namespace Enterprise.Common.Helpers
+{
+    public static class PathHelper
+    {
+    }
+}

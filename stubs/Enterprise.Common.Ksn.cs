@@ -43,3 +43,21 @@ namespace Enterprise.Common.Ksn
         }
     }
 }
+
+namespace Enterprise.Common.Ksn
+{
+    public interface ISpecificComponentFailureStatisticsSender
+    {
+    }
+
+    public interface IProcessCrashStatisticsSender
+    {
+    }
+}
+
+namespace Enterprise.Common.Ksn
+{
+    public class SpecificComponentFailureStatisticsSender
+    {
+    }
+}

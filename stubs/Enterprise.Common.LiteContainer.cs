@@ -151,3 +151,26 @@ namespace Enterprise.Common.LiteContainer
     {
     }
 }
+
+namespace Enterprise.Common.LiteContainer
+{
+    public class ContainerUserAccessProvider
+    {
+    }
+
+    public class LiteContainerSetup
+    {
+    }
+
+    public class NamedLiteContainerContentManager
+    {
+    }
+
+    public class ProfileStatusProvider
+    {
+    }
+
+    public class ProfilesContainerRoleManager
+    {
+    }
+}

@@ -5,3 +5,10 @@ namespace Enterprise.Common.Logging.ExecutionContext
     {
     }
 }
+
+namespace Enterprise.Common.Logging.ExecutionContext
+{
+    public class ExecutionContextNameGenerator
+    {
+    }
+}

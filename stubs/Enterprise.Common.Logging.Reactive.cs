@@ -1,6 +1,8 @@
 // Stand-in for the maker's Enterprise.Common.Logging.Reactive (not available here): the reactive-tests loggers write to standard output like every logger; the reactive-tests hooks are plain.
 namespace Enterprise.Common.Logging.Reactive
 {
+    using Enterprise.Logging;
+
     public interface IReactiveEventsProductLogger
     {
     }
@@ -40,5 +42,16 @@ namespace Enterprise.Common.Logging.Reactive
             : base(componentName)
         {
         }
+    }
+}
+
+namespace Enterprise.Common.Logging.Reactive
+{
+    public class AlwaysLoggingReactiveEventsProductLogger
+    {
+    }
+
+    public class EmptyReactiveEventPublisher<T>
+    {
     }
 }

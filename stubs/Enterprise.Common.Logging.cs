@@ -58,54 +58,6 @@ namespace Enterprise.Common.Logging
     }
 
     /// <summary>Writes to standard output; the event registry, when given, supplies each event's id and severity.</summary>
-    public class ComponentLogger : IComponentIdAwareComponentLogger
-    {
-        private readonly EventRegistry _eventRegistry;
-
-        public ComponentLogger(string componentId, EventRegistry eventRegistry = null)
-        {
-            ComponentId = componentId;
-            _eventRegistry = eventRegistry;
-        }
-
-        public string ComponentId { get; }
-
-        public void Write(Enum eventType, string message = null)
-        {
-            var settings = _eventRegistry?.Find(ComponentId, eventType);
-            var severity = settings?.Severity ?? (eventType is EventSeverity ? (EventSeverity)eventType : EventSeverity.Information);
-            ConsoleLog.WriteLine(ComponentId, severity, settings?.EventId ?? 0, message ?? eventType.ToString());
-        }
-
-        public void WriteVerbose(string message)
-        {
-            Write(EventSeverity.Verbose, message);
-        }
-
-        public void WriteError(string message)
-        {
-            Write(EventSeverity.Error, message);
-        }
-
-        public void WriteException(Exception exception)
-        {
-            Write(EventSeverity.Error, exception.ToString());
-        }
-    }
-
-    public class ComponentLogger<T> : ComponentLogger, IComponentIdAwareComponentLogger<T> where T : struct
-    {
-        public ComponentLogger(string componentId, EventRegistry eventRegistry = null)
-            : base(componentId, eventRegistry)
-        {
-        }
-
-        public void Write(T eventType)
-        {
-            Write((Enum)(object)eventType);
-        }
-    }
-
     public sealed class EmptyComponentLogger : IComponentLogger
     {
         public void Write(Enum eventType, string message = null)
@@ -160,6 +112,25 @@ namespace Enterprise.Common.Logging
 namespace Enterprise.Common.Logging
 {
     public interface ILogger
+    {
+    }
+}
+
+namespace Enterprise.Common.Logging
+{
+    public class ErrorLoggingJobExecuter
+    {
+    }
+
+    public class EventLogWriter
+    {
+    }
+
+    public class RenviliaKscEventSettingsFactory
+    {
+    }
+
+    public class ServerReportStatisticsDataLoader
     {
     }
 }

@@ -14,3 +14,10 @@ namespace Enterprise.Common.OutprocInfrastructure
         }
     }
 }
+
+namespace Enterprise.Common.OutprocInfrastructure
+{
+    public class PdkOutprocControllersReloader
+    {
+    }
+}

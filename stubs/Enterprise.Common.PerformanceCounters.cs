@@ -13,3 +13,10 @@ namespace Enterprise.Common.PerformanceCounters
     {
     }
 }
+
+namespace Enterprise.Common.PerformanceCounters
+{
+    public class ScannerPerformanceCountersForZuf
+    {
+    }
+}

@@ -9,3 +9,14 @@ namespace Enterprise.Common.PostMortemDebugging
     {
     }
 }
+
+namespace Enterprise.Common.PostMortemDebugging
+{
+    public class NullInteropLogger
+    {
+    }
+
+    public class ProductCrashDumpCreator
+    {
+    }
+}

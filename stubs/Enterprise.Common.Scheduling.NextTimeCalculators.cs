@@ -5,3 +5,18 @@ namespace Enterprise.Common.Scheduling.NextTimeCalculators
     {
     }
 }
+
+namespace Enterprise.Common.Scheduling.NextTimeCalculators
+{
+    public class DaysOfWeekScheduleNextTimeCalculator
+    {
+    }
+
+    public class NeverRunNextTimeCalculator
+    {
+    }
+
+    public class PeriodicalScheduleNextTimeCalculator
+    {
+    }
+}

@@ -39,3 +39,10 @@ namespace Enterprise.Common.Scheduling
         }
     }
 }
+
+namespace Enterprise.Common.Scheduling
+{
+    public class AntivirusUpdaterScheduleProvider
+    {
+    }
+}

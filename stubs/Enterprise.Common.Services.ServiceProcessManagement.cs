@@ -62,3 +62,49 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
     {
     }
 }
+
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public interface IMessageProcessor<T>
+    {
+    }
+}
+
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public class AggregatedProcessReloaderOnRollback
+    {
+    }
+
+    public class BasesStatusDependentProcessServiceInstanceControllerDecorator
+    {
+    }
+
+    public class FallbackManager
+    {
+    }
+
+    public interface IConnectionManagementService
+    {
+    }
+
+    public interface IMainProcessDiagnosticsService
+    {
+    }
+
+    public enum ProcessLifeCycleEvents
+    {
+    }
+
+    public enum ProcessServiceInstanceControllerEvents
+    {
+    }
+
+    public class RsaSignatureManager
+    {
+    }
+
+    public class TempFoldersManager
+    {
+    }
+}

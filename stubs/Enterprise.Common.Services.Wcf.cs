@@ -4,6 +4,7 @@ namespace Enterprise.Common.Services.Wcf
     public enum WcfServicePipeSecurityType
     {
         System,
-        Common
+        Common,
+        Administrators
     }
 }

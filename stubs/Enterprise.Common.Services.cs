@@ -42,3 +42,10 @@ namespace Enterprise.Common.Services
         ServiceStopped
     }
 }
+
+namespace Enterprise.Common.Services
+{
+    public class ProcessServiceInstanceControllerStub
+    {
+    }
+}

@@ -13,3 +13,38 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
     {
     }
 }
+
+namespace Enterprise.Common.Threading.TimePollingExecutor
+{
+    public class DelegatingJobExecuterFactory
+    {
+    }
+
+    public class ExceptionHandlingJobExecuter
+    {
+    }
+
+    public class ExecutionContextAwareDelayedJobExecutorWrapper
+    {
+    }
+
+    public class IdleTime
+    {
+    }
+
+    public class InsideTransationProhibitingTimeoutingExecuterDecorator
+    {
+    }
+
+    public class OrderedJobExecuterFactory
+    {
+    }
+
+    public class TimeoutingExecuter
+    {
+    }
+
+    public class UnorderedJobExecuterFactory
+    {
+    }
+}

@@ -56,3 +56,21 @@ namespace Enterprise.Common.Threading
         }
     }
 }
+
+namespace Enterprise.Common.Threading
+{
+    public class CurrentProcessThreadsLogger
+    {
+    }
+
+    public class NotSynchronizingGuard
+    {
+    }
+}
+
+namespace Enterprise.Common.Threading
+{
+    public static class ThreadPoolConfigurer
+    {
+    }
+}

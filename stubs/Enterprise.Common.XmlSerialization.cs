@@ -1,10 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.XmlSerialization (not available here): plain.
 namespace Enterprise.Common.XmlSerialization
 {
-    public interface IExchangeServerIdentityProvider
-    {
-    }
-
     public interface IXmlSerializerProvider
     {
     }

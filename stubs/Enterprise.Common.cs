@@ -57,3 +57,21 @@ namespace Enterprise.Common
     {
     }
 }
+
+namespace Enterprise.Common
+{
+    public interface IProductUserRoles
+    {
+    }
+
+    public interface IProductUserRolesFactory
+    {
+    }
+}
+
+namespace Enterprise.Common
+{
+    public class CommonSclAndOutboundFilter
+    {
+    }
+}

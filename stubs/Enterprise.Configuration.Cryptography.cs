@@ -13,3 +13,10 @@ namespace Enterprise.Configuration.Cryptography
     {
     }
 }
+
+namespace Enterprise.Configuration.Cryptography
+{
+    public interface ICryptographyCodecProvider
+    {
+    }
+}

@@ -173,3 +173,10 @@ namespace Enterprise.Configuration.Logging
         }
     }
 }
+
+namespace Enterprise.Configuration.Logging
+{
+    public class LoggingConfigurationManagerWrapper
+    {
+    }
+}

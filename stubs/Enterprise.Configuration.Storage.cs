@@ -24,3 +24,41 @@ namespace Enterprise.Configuration.Storage
     {
     }
 }
+
+namespace Enterprise.Configuration.Storage
+{
+    public interface ISubsetStorageFactory
+    {
+    }
+
+    public class XmlSubsetSerializerProvider
+    {
+    }
+}
+
+namespace Enterprise.Configuration.Storage
+{
+    public class ExchangeStoragesSettingsStorage
+    {
+    }
+
+    public class ExchangeStoragesSettingsStorageBaseParameters
+    {
+    }
+
+    public class ExchangeStoragesSettingsStorageForDag
+    {
+    }
+
+    public class LocalConsoleSubsetStorageFactoryResolver
+    {
+    }
+
+    public class SubsetStorageFactoryStub
+    {
+    }
+
+    public class TraitBasedUserSpecificFileStorageFactory
+    {
+    }
+}

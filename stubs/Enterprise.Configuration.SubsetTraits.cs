@@ -35,31 +35,38 @@ namespace Enterprise.Configuration.SubsetTraits
 
         IEnumerable<Type> SubsetTypes { get; }
     }
+}
 
-    public sealed class SubsetDescriptionProvider : ISubsetDescriptionProvider
+namespace Enterprise.Configuration.SubsetTraits
+{
+    public class ServerProductInstallationSubsetRefresher
     {
-        public SubsetDescription this[Type subsetType]
-        {
-            get { return new SubsetDescription(subsetType); }
-        }
-
-        public IEnumerable<Type> SubsetTypes
-        {
-            get
-            {
-                return typeof(SubsetTrait).Assembly.GetTypes().Where(type => type.IsInterface && type.IsDefined(typeof(SubsetTrait), false));
-            }
-        }
     }
 }
 
 namespace Enterprise.Configuration.SubsetTraits
 {
-    public interface ISubsetRoleAccessProvider
+    public interface IBackupConfigurationSubset2
     {
     }
 
-    public class ServerProductInstallationSubsetRefresher
+    public class ProfilesSubsetRoleManager
+    {
+    }
+
+    public class ProtectedSubsetsInUiAwareConfigurationManagerWrapper
+    {
+    }
+
+    public class SubsetAccessPermissionsChecker
+    {
+    }
+
+    public class SubsetRoleAccessProvider
+    {
+    }
+
+    public class SubsetUpgraderTools
     {
     }
 }

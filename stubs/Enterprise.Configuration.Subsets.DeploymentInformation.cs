@@ -20,3 +20,14 @@ namespace Enterprise.Configuration.Subsets.DeploymentInformation
     {
     }
 }
+
+namespace Enterprise.Configuration.Subsets.DeploymentInformation
+{
+    public class ConfigurationDrivenSqlConnectionFactory
+    {
+    }
+
+    public class FailoverPartnerResolver<T>
+    {
+    }
+}

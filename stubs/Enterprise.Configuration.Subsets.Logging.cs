@@ -6,3 +6,10 @@ namespace Enterprise.Configuration.Subsets.Logging
         int DaysToKeepLog { get; set; }
     }
 }
+
+namespace Enterprise.Configuration.Subsets.Logging
+{
+    public class SubsetUpdatedAdvancedLogging
+    {
+    }
+}

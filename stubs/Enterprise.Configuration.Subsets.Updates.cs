@@ -16,3 +16,29 @@ namespace Enterprise.Configuration.Subsets.Updates
     {
     }
 }
+
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public interface IUpdaterTaskSettings
+    {
+    }
+}
+
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public interface IBasesDistributionUpdateStatusSubset
+    {
+    }
+
+    public interface IInstallationIdentitySubset
+    {
+    }
+}
+
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public enum UpdateResultCode
+    {
+        UpdateTransactionFailure
+    }
+}

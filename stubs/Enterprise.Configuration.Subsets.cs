@@ -6,3 +6,14 @@ namespace Enterprise.Configuration.Subsets
         string Id { get; }
     }
 }
+
+namespace Enterprise.Configuration.Subsets
+{
+    public class GroupExpandedMassMailReceiversWhitelistSubsetProvider
+    {
+    }
+
+    public class SubsetLogger
+    {
+    }
+}

@@ -16,3 +16,18 @@ namespace Enterprise.Configuration.Transport
         }
     }
 }
+
+namespace Enterprise.Configuration.Transport
+{
+    public class SettingsTransport
+    {
+    }
+
+    public class SettingsTransportSecurityWrapper
+    {
+    }
+
+    public class SubsetSizeRestrictingSettingsTransportWrapper
+    {
+    }
+}

@@ -13,3 +13,22 @@ namespace Enterprise.Configuration.UpdateNotifications
     {
     }
 }
+
+namespace Enterprise.Configuration.UpdateNotifications
+{
+    public class AggregatedSubsetUpdatesEventSource
+    {
+    }
+
+    public class GlobalListSubsetUpdatedEventRiser
+    {
+    }
+
+    public class LoggerFolderRegistrySettingsUpdater
+    {
+    }
+
+    public class NotSupportedCodec
+    {
+    }
+}

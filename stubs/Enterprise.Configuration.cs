@@ -316,3 +316,134 @@ namespace Enterprise.Configuration
     {
     }
 }
+
+namespace Enterprise.Configuration
+{
+    public class PersistedValueHolder<T>
+    {
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    public class SubsetTypeManager
+    {
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    public class BasesAgeStatusCalculator
+    {
+    }
+
+    public interface IProvider
+    {
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Enterprise.Configuration.SubsetTraits;
+
+    public sealed class SubsetDescriptionProvider : ISubsetDescriptionProvider
+    {
+        public SubsetDescription this[Type subsetType]
+        {
+            get { return new SubsetDescription(subsetType); }
+        }
+
+        public IEnumerable<Type> SubsetTypes
+        {
+            get
+            {
+                return typeof(SubsetTrait).Assembly.GetTypes().Where(type => type.IsInterface && type.IsDefined(typeof(SubsetTrait), false));
+            }
+        }
+    }
+}
+
+namespace Enterprise.Configuration.SubsetTraits
+{
+    public interface ISubsetRoleAccessProvider
+    {
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    public class AuditDataAddingConfigurationManagerWrapper
+    {
+    }
+
+    public class BasesStatusNotifierParameters
+    {
+    }
+
+    public class CheckingObsoleteConfigurationManager
+    {
+    }
+
+    public class ComponentLoggerUntypedWrapper<T>
+    {
+    }
+
+    public class ConfigurableLoggerDecorator
+    {
+    }
+
+    public class ConfigurationContainerAccessProvider
+    {
+    }
+
+    public class GlobalRoleSidProvider
+    {
+    }
+
+    public interface IHandler<T>
+    {
+    }
+
+    public interface IProductFolders
+    {
+    }
+
+    public class JobExecuteQueue
+    {
+    }
+
+    public class LdapDcResolverWithConfiguredDc
+    {
+    }
+
+    public class Logger
+    {
+    }
+
+    public class MirrorUpdateStarterOnConfigurationChange
+    {
+    }
+
+    public class ProvidingNiceErrorsConfigurationManagerWrapper
+    {
+    }
+
+    public class RemoteConfigManager
+    {
+    }
+
+    public class SupportInformationLoggerAdapter
+    {
+    }
+
+    public class SynchronizingGuard
+    {
+    }
+
+    public class UiRemoteConfigurationManagerFactory
+    {
+    }
+}

@@ -25,3 +25,10 @@ namespace Enterprise.Containers.Licensing
     {
     }
 }
+
+namespace Enterprise.Containers.Licensing
+{
+    public class LicensingFacadeContainer
+    {
+    }
+}

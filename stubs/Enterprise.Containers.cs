@@ -1,6 +1,7 @@
 // Stand-in for the maker's Enterprise.Containers (not available here): a small working replacement of the outproc process base containers (configuration, logging, data folder, object store, jobs, services); engine containers stay plain.
 namespace Enterprise.Containers
 {
+    using Enterprise.Logging;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

@@ -5,3 +5,18 @@ namespace Enterprise.Ksc.Integration.Events
     {
     }
 }
+
+namespace Enterprise.Ksc.Integration.Events
+{
+    public class KscEventsProvider
+    {
+    }
+
+    public enum KscEventsStorage
+    {
+    }
+
+    public class RenviliaProductSpecificKscEventsNotifier
+    {
+    }
+}

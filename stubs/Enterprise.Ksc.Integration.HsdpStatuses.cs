@@ -9,3 +9,14 @@ namespace Enterprise.Ksc.Integration.HsdpStatuses
     {
     }
 }
+
+namespace Enterprise.Ksc.Integration.HsdpStatuses
+{
+    public class RenviliaKscComponentsStatusProvider
+    {
+    }
+
+    public class RenviliaKscHsdpProvider
+    {
+    }
+}

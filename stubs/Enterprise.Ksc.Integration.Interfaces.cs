@@ -5,3 +5,10 @@ namespace Enterprise.Ksc.Integration.Interfaces
     {
     }
 }
+
+namespace Enterprise.Ksc.Integration.Interfaces
+{
+    public interface IProductSpecificKscEventsNotifier<T>
+    {
+    }
+}

@@ -5,3 +5,18 @@ namespace Enterprise.Ksc.Integration.KscApplicationProperties
     {
     }
 }
+
+namespace Enterprise.Ksc.Integration.KscApplicationProperties
+{
+    public enum KscApplicationInformationRequestEvents
+    {
+    }
+
+    public class RenviliaKscApplicationProblemsProvider
+    {
+    }
+
+    public class RenviliaKscApplicationPropertiesProvider
+    {
+    }
+}

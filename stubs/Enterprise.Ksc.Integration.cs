@@ -21,3 +21,26 @@ namespace Enterprise.Ksc.Integration
     {
     }
 }
+
+namespace Enterprise.Ksc.Integration
+{
+    public class KscLicenseProvider
+    {
+    }
+
+    public class RenviliaKscAntispamDetailedStatisticsProvider
+    {
+    }
+
+    public class RenviliaKscAntispamStatisticsProvider
+    {
+    }
+
+    public class RenviliaKscAntivirusDetailedStatisticsProvider
+    {
+    }
+
+    public class RenviliaKscAntivirusStatisticsProvider
+    {
+    }
+}

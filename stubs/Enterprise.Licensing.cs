@@ -102,3 +102,38 @@ namespace Enterprise.Licensing.LicensingStatus
         event Action LicensingStatusChanged;
     }
 }
+
+namespace Enterprise.Licensing
+{
+    public class ActivationTicketAutoRefresher
+    {
+    }
+
+    public class ActivationTicketRefresher
+    {
+    }
+
+    public class BasesStatusStub
+    {
+    }
+
+    public enum ComponentDataSinkEvents
+    {
+    }
+
+    public class LicenseBasedFilter
+    {
+    }
+
+    public class LicenseBasedFilterParameters<T>
+    {
+    }
+
+    public class LicensingAwareVsapiVersionUpdater
+    {
+    }
+
+    public class LicensingSmokeTester
+    {
+    }
+}

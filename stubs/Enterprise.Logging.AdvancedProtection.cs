@@ -29,3 +29,18 @@ namespace Enterprise.Logging.AdvancedProtection
     {
     }
 }
+
+namespace Enterprise.Logging.AdvancedProtection
+{
+    public class AdvancedProtectionEventFactory
+    {
+    }
+
+    public class ProductStartStopAdvancedProtectionLogger
+    {
+    }
+
+    public class ShutdownableAdvancedProtectionLogger
+    {
+    }
+}

@@ -5,3 +5,25 @@ namespace Enterprise.Logging.CsvFileLogger
     {
     }
 }
+
+namespace Enterprise.Logging.CsvFileLogger
+{
+    public interface ICsvDataLogger<T>
+    {
+    }
+}
+
+namespace Enterprise.Logging.CsvFileLogger
+{
+    public class AuditStatusLogger
+    {
+    }
+
+    public class ReactiveEventsProductLogger
+    {
+    }
+
+    public class SwappableLoggerWithDevotedStartupLogFile
+    {
+    }
+}

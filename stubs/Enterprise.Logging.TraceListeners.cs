@@ -34,3 +34,22 @@ namespace Enterprise.Logging.TraceListeners
     {
     }
 }
+
+namespace Enterprise.Logging.TraceListeners
+{
+    public class AggregateTraceListener
+    {
+    }
+
+    public enum ConfigurableRollingFileTraceListenerEvents
+    {
+    }
+
+    public class PostMortemAnalysisFacilitatingTraceListener
+    {
+    }
+
+    public class TraceListenerFilter
+    {
+    }
+}

@@ -13,3 +13,14 @@ namespace Enterprise.Notifications.Providers
     {
     }
 }
+
+namespace Enterprise.Notifications.Providers
+{
+    public class EmptyEntitiesProvider
+    {
+    }
+
+    public class TicksCountProvider
+    {
+    }
+}

@@ -67,3 +67,14 @@ namespace Enterprise.Notifications.Transformation
         }
     }
 }
+
+namespace Enterprise.Notifications.Transformation
+{
+    public class AntivirusTransportMessageProcessedNotifier
+    {
+    }
+
+    public class VsapiMessageRecipientNotificationAddressListProvider
+    {
+    }
+}

@@ -8,3 +8,10 @@ namespace Enterprise.Notifications
         IDictionary<string, string> GetValues();
     }
 }
+
+namespace Enterprise.Notifications
+{
+    public class LicenseNotInstalledNotificationTask
+    {
+    }
+}

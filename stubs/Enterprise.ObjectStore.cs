@@ -36,3 +36,22 @@ namespace Enterprise.ObjectStore
     {
     }
 }
+
+namespace Enterprise.ObjectStore
+{
+    public class BufferXorCodec
+    {
+    }
+
+    public class ObjectStoreTemporaryFolderCleaner
+    {
+    }
+
+    public class PersistentFileStore
+    {
+    }
+
+    public class PersistentObjectStorePathResolver
+    {
+    }
+}

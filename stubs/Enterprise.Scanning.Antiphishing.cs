@@ -119,3 +119,10 @@ namespace Enterprise.Scanning.Antiphishing.Wmuf
         }
     }
 }
+
+namespace Enterprise.Scanning.Antiphishing
+{
+    public class AntiphishingMailCheckerAdapterForPool
+    {
+    }
+}

@@ -19,3 +19,18 @@ namespace Enterprise.Scanning.Antispam
     {
     }
 }
+
+namespace Enterprise.Scanning.Antispam
+{
+    public class AntispamMassMailAfterScanProcessor
+    {
+    }
+
+    public class NullMimeParser
+    {
+    }
+
+    public class TimeoutHandlingAntispamScanner
+    {
+    }
+}

@@ -9,3 +9,10 @@ namespace Enterprise.Scanning.Antivirus
     {
     }
 }
+
+namespace Enterprise.Scanning.Antivirus
+{
+    public class AntivirusScannerStatusProvider
+    {
+    }
+}

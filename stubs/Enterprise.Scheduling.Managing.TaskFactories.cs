@@ -17,3 +17,10 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
     {
     }
 }
+
+namespace Enterprise.Scheduling.Managing.TaskFactories
+{
+    public class StaticTaskFactoryForDescriptors
+    {
+    }
+}

@@ -5,3 +5,10 @@ namespace Enterprise.Scheduling.Managing
     {
     }
 }
+
+namespace Enterprise.Scheduling.Managing
+{
+    public class NothingDoingTransactionManager
+    {
+    }
+}

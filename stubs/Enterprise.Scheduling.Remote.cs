@@ -5,3 +5,22 @@ namespace Enterprise.Scheduling.Remote
     {
     }
 }
+
+namespace Enterprise.Scheduling.Remote
+{
+    public class AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider
+    {
+    }
+
+    public class GroupExpandedAntivirusUserScanExclusionsSubsetProvider
+    {
+    }
+
+    public class GroupExpandedBulkMessagesFilteringSettingsProvider
+    {
+    }
+
+    public class RemoteTaskManager
+    {
+    }
+}

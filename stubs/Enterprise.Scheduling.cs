@@ -44,3 +44,53 @@ namespace Enterprise.Scheduling
     {
     }
 }
+
+namespace Enterprise.Scheduling
+{
+    public class BasesConsistencyLogger<T>
+    {
+    }
+}
+
+namespace Enterprise.Scheduling
+{
+    public class AggregatedRollbackActionsPerformer
+    {
+    }
+
+    public class BasesBackuperArguments
+    {
+    }
+
+    public class BasesSmokeTesterStub
+    {
+    }
+
+    public class BasesStatus
+    {
+    }
+
+    public class DayOfWeekSchedule
+    {
+    }
+
+    public interface IRollbackActionsPerformer
+    {
+    }
+
+    public class PeriodicalSchedule
+    {
+    }
+
+    public class ScheduleProviderAggregator
+    {
+    }
+
+    public class ScheduleProviderDrivenScheduler
+    {
+    }
+
+    public class StorageAwareBasesBackuper
+    {
+    }
+}

@@ -9,3 +9,10 @@ namespace Enterprise.Statistics.Core
     {
     }
 }
+
+namespace Enterprise.Statistics.Core
+{
+    public interface ISettingsSubset
+    {
+    }
+}

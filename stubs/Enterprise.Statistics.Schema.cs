@@ -25,3 +25,10 @@ namespace Enterprise.Statistics.Schema
     {
     }
 }
+
+namespace Enterprise.Statistics.Schema
+{
+    public interface IStatisticsComponentDataSink
+    {
+    }
+}

@@ -21,3 +21,10 @@ namespace Enterprise.Updater.Tasks.Interfaces
     {
     }
 }
+
+namespace Enterprise.Updater.Tasks.Interfaces
+{
+    public class TaskManager
+    {
+    }
+}

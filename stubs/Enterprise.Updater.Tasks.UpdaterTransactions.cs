@@ -21,3 +21,26 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
     {
     }
 }
+
+namespace Enterprise.Updater.Tasks.UpdaterTransactions
+{
+    public class AntispamUpdaterTransactionManager
+    {
+    }
+
+    public class AntivirusUpdaterTransactionManager
+    {
+    }
+
+    public class TransactionalAntivirusUpdaterEventsHandler
+    {
+    }
+
+    public class TransactionalUpdateController
+    {
+    }
+
+    public class TransactionalUpdateControllerParameters
+    {
+    }
+}

@@ -44,3 +44,30 @@ namespace Enterprise.Updater.Tasks
     {
     }
 }
+
+namespace Enterprise.Updater.Tasks
+{
+    public class TaskActionProxy
+    {
+    }
+
+    public class TaskDescription
+    {
+    }
+
+    public class UpdateTaskDescription
+    {
+    }
+
+    public class UpdateTaskLoggingWrapper
+    {
+    }
+
+    public class UpdateTaskLoggingWrapperParameters<T>
+    {
+    }
+
+    public class UpdatedModulesApplier
+    {
+    }
+}

@@ -10,3 +10,12 @@ namespace Enterprise.UpdaterFacade
         }
     }
 }
+
+namespace Enterprise.UpdaterFacade
+{
+    public enum BasesInstructionSet
+    {
+        Distribution,
+        Local
+    }
+}

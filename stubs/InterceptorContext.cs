@@ -106,32 +106,6 @@ namespace InterceptorContext.FallbackServices
 
         public Func<TService> GetEmergencyService { get; }
     }
-
-    public sealed class AntivirusVsapiFallbackProcessor : IAntivirusVsapiProcessor
-    {
-        private readonly FallbackServiceArguments<IAntivirusVsapiProcessor> _arguments;
-
-        public AntivirusVsapiFallbackProcessor(FallbackServiceArguments<IAntivirusVsapiProcessor> arguments)
-        {
-            _arguments = arguments;
-        }
-
-        public AntivirusVsapiProcessorResult Process(AntivirusVsapiProcessorRequest processorRequest)
-        {
-            var service = _arguments.GetService();
-            if (service != null)
-            {
-                try
-                {
-                    return service.Process(processorRequest);
-                }
-                catch (Exception)
-                {
-                }
-            }
-            return _arguments.GetEmergencyService().Process(processorRequest);
-        }
-    }
 }
 
 namespace InterceptorContext.Containers
@@ -198,6 +172,130 @@ namespace InterceptorContext
     }
 
     public class MessageHeadersWriter
+    {
+    }
+}
+
+namespace InterceptorContext
+{
+    public class GeneralFilterLogger<T>
+    {
+    }
+
+    public class HeaderWithSignatureBasedFilter<T>
+    {
+    }
+
+    public class MessageSubjectModifier<T>
+    {
+    }
+}
+
+namespace InterceptorContext
+{
+    public class AntispamScannerChecker
+    {
+    }
+
+    public class AntivirusTransportProcessor
+    {
+    }
+
+    public sealed class AntivirusVsapiFallbackProcessor : IAntivirusVsapiProcessor
+    {
+        private readonly FallbackServices.FallbackServiceArguments<IAntivirusVsapiProcessor> _arguments;
+
+        public AntivirusVsapiFallbackProcessor(FallbackServices.FallbackServiceArguments<IAntivirusVsapiProcessor> arguments)
+        {
+            _arguments = arguments;
+        }
+
+        public AntivirusVsapiProcessorResult Process(AntivirusVsapiProcessorRequest processorRequest)
+        {
+            var service = _arguments.GetService();
+            if (service != null)
+            {
+                try
+                {
+                    return service.Process(processorRequest);
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            return _arguments.GetEmergencyService().Process(processorRequest);
+        }
+    }
+
+    public class ContentReputationService
+    {
+    }
+
+    public class ContentReputationStatisticsProvider
+    {
+    }
+
+    public class FilterActionReactiveLogger
+    {
+    }
+
+    public class FullMachineNameProvider
+    {
+    }
+
+    public enum InterceptorEvents
+    {
+    }
+
+    public class LogsArchivingDaemon
+    {
+    }
+
+    public class LogsFolderCleanupDaemon
+    {
+    }
+
+    public class LogsFolderCleanuper
+    {
+    }
+
+    public class LogsFolderPathProvider
+    {
+    }
+
+    public enum LogsHandlingEvents
+    {
+    }
+
+    public class MessageProcessingResultLogger
+    {
+    }
+
+    public class NewHeaderNames
+    {
+    }
+
+    public class ProductFeaturesFunctionalityChecker
+    {
+    }
+
+    public class PublicFolderListProvider
+    {
+    }
+
+    public class PublicFolderListProviderStub
+    {
+    }
+
+    public class VsapiAttachmentContentFactory
+    {
+    }
+
+    public class VsapiBodyContentFactory
+    {
+    }
+
+    public class VsapiMessageContentReplacer
     {
     }
 }

@@ -5,3 +5,18 @@ namespace Statistics.Dashboard
     {
     }
 }
+
+namespace Statistics.Dashboard
+{
+    public class DashboardDataBuilder
+    {
+    }
+
+    public class DashboardDataProviderDaemon
+    {
+    }
+
+    public enum DashboardDateProviderEvents
+    {
+    }
+}

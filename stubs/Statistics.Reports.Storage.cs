@@ -13,3 +13,10 @@ namespace Statistics.Reports.Storage
     {
     }
 }
+
+namespace Statistics.Reports.Storage
+{
+    public class BasicTaskValueStorageKeySet
+    {
+    }
+}

@@ -9,3 +9,62 @@ namespace Statistics.Reports
     {
     }
 }
+
+namespace Statistics.Reports
+{
+    public class AggregatedReportBuilder
+    {
+    }
+
+    public class AntispamDetailedReportTransformer
+    {
+    }
+
+    public class AntispamStandardReportTransformer
+    {
+    }
+
+    public class AntivirusDetailedReportTransformer
+    {
+    }
+
+    public class AntivirusStandardReportTransformer
+    {
+    }
+
+    public class RenviliaReportGenerationSettingsContainer
+    {
+    }
+
+    public class ReportAreaDescriptorParameters
+    {
+    }
+
+    public class ReportAreaDescriptorProvider
+    {
+    }
+
+    public class ReportBrowser
+    {
+    }
+
+    public class ReportBuilder
+    {
+    }
+
+    public class ReportFileNameGenerator
+    {
+    }
+
+    public class ReportGenerationPerformer
+    {
+    }
+
+    public class ReportGenerationTaskRunner
+    {
+    }
+
+    public class ReportGenerator
+    {
+    }
+}

@@ -25,3 +25,18 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
     {
     }
 }
+
+namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
+{
+    public enum BasesDistributionEvents
+    {
+    }
+
+    public class BasesOperationsAdapter
+    {
+    }
+
+    public class BasesRetranslator
+    {
+    }
+}

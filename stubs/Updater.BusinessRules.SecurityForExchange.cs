@@ -12,3 +12,37 @@ namespace Updater.BusinessRules.SecurityForExchange
     {
     }
 }
+
+namespace Updater.BusinessRules.SecurityForExchange
+{
+    public class PersistedBasesStatusUpdater<T>
+    {
+    }
+}
+
+namespace Updater.BusinessRules.SecurityForExchange
+{
+    public class AntiphishingScannerChecker
+    {
+    }
+
+    public class BasesStatusUpdater<T>
+    {
+    }
+
+    public interface IPersistedBasesStatusUpdater
+    {
+    }
+
+    public interface IUpdateStatus
+    {
+    }
+
+    public interface IUpdatedModulesInstaller
+    {
+    }
+
+    public class UpdatedModulesInstallerAggregator
+    {
+    }
+}

@@ -4,8 +4,11 @@ namespace Watchdog.Implementation.Dashboard
     public class DashboardDataBuilderEnvironment
     {
     }
+}
 
-    public interface IDashboardDataProvider
+namespace Watchdog.Implementation.Dashboard
+{
+    public class ModulesStateMonitoringDaemon
     {
     }
 }

@@ -5,3 +5,14 @@ namespace Watchdog.Implementation.Emailing
     {
     }
 }
+
+namespace Watchdog.Implementation.Emailing
+{
+    public class EmailingQueueOverflownEventLogger
+    {
+    }
+
+    public class WatchdogEmailTraceListener
+    {
+    }
+}

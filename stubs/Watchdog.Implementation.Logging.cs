@@ -9,10 +9,6 @@ namespace Watchdog.Implementation.Logging
     {
     }
 
-    public interface IMethodInterceptor
-    {
-    }
-
     public interface IShouldLogVerboseDescriber
     {
     }

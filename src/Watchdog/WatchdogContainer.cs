@@ -41,8 +41,6 @@ using Enterprise.Updater.Tasks.Interfaces;
 using ExchangeWebServicesMailSender;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
-using Renvilia.Containers.Solveno;
-using Renvilia.Containers.Cytazo;
 using Renvilia.Containers.Licensing;
 using Renvilia.Containers.Updater;
 using Renvilia.Containers.Watchdog.ExchangeStorages;
@@ -64,7 +62,7 @@ namespace Renvilia.Containers.Watchdog
 		public WatchdogDashboardContainer WatchdogDashboardContainer { get; private set; }
 		public IAntispamFeatureContainer AntispamFeatureContainer { get; private set; }
 		public IAntivirusFeatureContainer AntivirusFeatureContainer { get; private set; }
-		public CytazoSenderFacadeContainer CytazoSenderFacadeContainer { get; private set; }
+		public Ksn.KsnSenderFacadeContainer KsnSenderFacadeContainer { get; private set; }
 		public WatchdogLoggingContainer WatchdogLoggingContainer { get; private set; }
 		public WatchdogStatisticsContainer WatchdogStatisticsContainer { get; private set; }
 		public RenviliaUpdaterFacadeContainer UpdaterFacadeContainer { get; private set; }
@@ -77,7 +75,7 @@ namespace Renvilia.Containers.Watchdog
 		public WatchdogTasksContainer WatchdogTasksContainer { get; private set; }
 		public IAntivirusCommonUpdaterContainer AntivirusCommonUpdaterContainer { get; private set; }
 		public RenviliaLicensingFacadeContainer LicensingFacadeContainer { get; private set; }
-		public SolvenoIntegrationContainer SolvenoIntegrationContainer { get; private set; }
+		public Ksc.KscIntegrationContainer KscIntegrationContainer { get; private set; }
 		public Func<IPersistentStore> PersistentObjectStore { get; private set; }
 		public Func<IDelayedJobExecuter> SchedulerDelayedJobExecuter { get; set; }
 		public Func<ITimeoutingExecuter> TimeoutingExecuter { get; }
@@ -86,7 +84,7 @@ namespace Renvilia.Containers.Watchdog
 		public Func<ILicensingProvider> BaseLicensingProviderForUi { get; private set; }
 		public Func<ILicensingStatusRefresher> LicensingStatusRefresher { get; private set; }
 		public Func<ICrashDumpCreator> CrashDumpCreator { get; private set; }
-		public Func<EventRegistry> EventRegistry { get; }
+		public Func<Common.Logging.EventRegistry> EventRegistry { get; }
 		public Func<IPathResolver> DataPathResolver { get; }
 		public Func<string> ServerHostName { get; }
 		public Func<string> ServerFqdn { get; }
@@ -130,7 +128,7 @@ namespace Renvilia.Containers.Watchdog
 		public Func<SignatureHeadersValidator> SignatureHeadersValidator { get; }
 		public Func<SignatureHeadersGenerator> SignatureHeadersGenerator { get; }
 		public Func<IExchangeFolderHelper> ExchangeFolderHelper { get; }
-		public Func<CytazoSettingsAwareOutprocReloader> CytazoSettingsAwareOutprocReloader { get; }
+		public Func<KsnSettingsAwareOutprocReloader> KsnSettingsAwareOutprocReloader { get; }
 		public Func<IExchangeServiceFactory> ExchangeServiceFactory { get; }
 		public Func<IProcessServiceInstanceController[]> CommonNativePdkUsingOutprocsControllers { get; }
 		public Func<IProcessFailureEventSaver> ProcessFailureEventSaver { get; }

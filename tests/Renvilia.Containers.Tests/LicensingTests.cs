@@ -1,3 +1,4 @@
+using Enterprise.Logging;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

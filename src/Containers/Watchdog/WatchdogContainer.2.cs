@@ -73,81 +73,6 @@ namespace Renvilia.Containers.Watchdog
 {
 	public sealed partial class WatchdogContainer : Enterprise.Common.LiteContainer.LiteContainerBase
 	{
-		private ILoggerEventsContainer _loggerEventsContainer;
-
-		private readonly Func<int> _maximumAllowedMemorySizeInMegabytes;
-		private readonly Func<ProactiveOutOfMemoryExceptionThrower> _proactiveOutOfMemoryExceptionThrower;
-		private readonly Func<TimeSpan> _deadlockInterval;
-		private readonly Func<ReportTextStorage> _reportTextStorage;
-		private readonly Func<int> _watchdogServicesTcpPort;
-		private readonly Func<ComponentLogger<RoleBasedAuthorizationManagerLoggingEvents>> _roleBasedAuthorizationManagerLogger;
-		private readonly Func<IRemoteTaskManager> _remoteTaskManager;
-		private readonly Func<TimeSpan> _logPathFallbackInterval;
-		private readonly Func<TimeSpan> _acceptedDomainsCacheResetInterval;
-		private readonly Func<TimeSpan> _updateExchangeFolderNamesTimeout;
-
-		public Func<IOutprocControllersReloader> NativePdkOutprocControllersReloader { get; }
-
-		public Func<IDelayedJobExecuter> SchedulerDelayedJobExecuter { get; set; }
-
-		public Func<ITimeoutingExecuter> TimeoutingExecuter { get; }
-
-		public Func<IDatabaseConnectionFactory> SqlConnectionFactory { get; }
-
-		public Func<IDeadlockWatcher> DeadlockWatcher { get; set; }
-
-		public Func<Common.Logging.EventRegistry> EventRegistry { get; }
-
-		public Func<IJobExecuter> GeneralExecuter { get; }
-
-		public Func<ITemplateTransformer> TemplateTransformer { get; }
-
-		public Func<IEventLogLogger> EventLog { get; set; }
-
-		public Func<AntivirusScanningTaskEventsLogger> AntivirusBackgroundScanningTaskEventsLogger { get; }
-
-		public Func<AntivirusScanningTaskEventsLogger> AntivirusOnDemandScanningTaskEventsLogger { get; }
-
-		public Func<ConfigurableRollingFileTraceListener> WatchdogRollingFileTraceListener { get; }
-
-		public Func<ITemplatedEmailFactory> TemplatedEmailFactory { get; }
-
-		public Func<IReportStorage> ReportStorage { get; }
-
-		public Func<IComponentIdAwareComponentLogger<LogEventType>> EmailSenderLogger { get; }
-
-		public Func<IComponentLogger> UpdaterLogger { get; }
-
-		public Func<ServiceEventPublisher> ServiceEventPublisher { get; }
-
-		public Func<IComponentIdAwareComponentLogger> KernelLogger { get; }
-
-		public Func<ISupportInformationLogger> SupportInformationLogger { get; }
-
-		public Func<ITaskManager> TaskManager { get; }
-
-		public Func<PerformanceCounterCategoriesManager> PerformanceCounterCategoriesManager { get; }
-
-		public Func<IStatisticsDataCleaner> StatisticsCleaner { get; }
-
-		public Func<SynchronizableJobExecuterFactory> SynchronizableJobExecuterFactory { get; }
-
-		public Func<TimePollingDelayedJobExecuter> TimePollingDelayedJobExecuter { get; }
-
-		public Func<IAcceptedDomainsProvider> AcceptedDomainsProvider { get; }
-
-		public Func<IAntivirusBackgroundScanningRemoteTaskManager> AntivirusBackgroundScanningRemoteTaskManager { get; }
-
-		public Func<IAntivirusOnDemandScanningRemoteTaskManager> AntivirusOnDemandScanningRemoteTaskManager { get; }
-
-		public Func<IExchangeFolderHelper> ExchangeFolderHelper { get; }
-
-		public Func<KsnSettingsAwareOutprocReloader> KsnSettingsAwareOutprocReloader { get; }
-
-		public Func<IExchangeServiceFactory> ExchangeServiceFactory { get; }
-
-		public Func<IProcessFailureEventSaver> ProcessFailureEventSaver { get; }
-
 		private WcfServicesPublisher CreateExternalServicePublisher(IEnumerable<PublishedService> publishedServices, IAspectApplier aspectApplier, params UserRole[] usersRoles)
 		{
 			return new WcfServicesPublisher(
@@ -186,9 +111,9 @@ namespace Renvilia.Containers.Watchdog
 			return CreateFailoverPartnerResolver<IBackendDatabaseConfiguration2>(SqlConnectionFactory());
 		}
 
-		private EventLogLogger CreateWindowsEventLogLogger()
+		private Enterprise.Logging.EventLogLogger CreateWindowsEventLogLogger()
 		{
-			return new EventLogLogger(
+			return new Enterprise.Logging.EventLogLogger(
 				"Daldario Security for Exchange Servers",
 				"RENVILIA",
 				_loggerEventsContainer.LoggerCategoryCodesLookuper(),

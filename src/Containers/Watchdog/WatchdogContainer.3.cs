@@ -11,12 +11,12 @@ namespace Renvilia.Containers.Watchdog {
 			global::Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorFullControl
 		); }
 
-		private global::Common.Cytazo.CytazoStateChangeNotifier creatingCytazoStateChangeNotifier() { return new global::Common.Cytazo.CytazoStateChangeNotifier(
+		private global::Common.Ksn.KsnStateChangeNotifier creatingKsnStateChangeNotifier() { return new global::Common.Ksn.KsnStateChangeNotifier(
 			CommonContainer.ResourceProvider(),
 			WatchdogLoggingContainer.AsyncEmailSender(),
-			this.WatchdogLoggingContainer.CreateComponentLogger<global::Common.Logging.CytazoStateChangedEvent>("Kernel"),
+			this.WatchdogLoggingContainer.CreateComponentLogger<global::Common.Logging.KsnStateChangedEvent>("Kernel"),
 			CommonContainer.CurrentTimeProvider(),
-			_cytazoStateChangeMessagesCooldownInterval(),
+			_ksnStateChangeMessagesCooldownInterval(),
 			ConfigurationContainer.ConfigManager()
 		); }
 
@@ -24,8 +24,8 @@ namespace Renvilia.Containers.Watchdog {
 			new global::Enterprise.Common.ServiceInfrastructure.PublishedService[] {
 				this.CreatePublishedService<global::Enterprise.Configuration.Transport.ISettingsService>(ConfigurationContainer.InternalSettingsTransport()),
 				this.CreatePublishedService<global::Renvilia.Containers.Licensing.IServerInProfileWritableSettingsService>(ConfigurationContainer.InternalServerInProfileWritableSettingsTransport()),
-				this.CreatePublishedService<global::Enterprise.Common.Cytazo.IProcessCrashStatisticsSender>(CytazoSenderFacadeContainer.ServiceSideFailureStatisticsSender()),
-				this.CreatePublishedService<global::Enterprise.Common.Cytazo.ICytazoStateChangeNotifier>(_cytazoStateChangeNotifier())
+				this.CreatePublishedService<global::Enterprise.Common.Ksn.IProcessCrashStatisticsSender>(KsnSenderFacadeContainer.ServiceSideFailureStatisticsSender()),
+				this.CreatePublishedService<global::Enterprise.Common.Ksn.IKsnStateChangeNotifier>(_ksnStateChangeNotifier())
 			},
 			global::Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorOrCustomGroupFullControl
 		); }

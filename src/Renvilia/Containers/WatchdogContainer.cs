@@ -9,7 +9,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 using Enterprise.ObjectStore;
 
-using Renvilia.Containers.Watchdog.AntivirusCommonUpdaterInersection;
 
 
 namespace Renvilia.Containers.Watchdog

@@ -14,7 +14,6 @@ using Common.Settings.MsSqlDatabase.Helpers;
 using Common.ShutdownStatus;
 using Common.Statistics;
 using ExchangeWebServicesMailSender;
-using Renvilia.Containers.ControlEventLog;
 using Enterprise.Common;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Aop;
@@ -89,8 +88,6 @@ using Common.Logging.UpdateSubsystem;
 using Common.Scheduling;
 using Renvilia.Containers.Ksn;
 using Renvilia.Containers.Licensing;
-using Renvilia.Containers.Notifications;
-using Renvilia.Containers.Statistics;
 
 
 

@@ -51,8 +51,6 @@ using InterceptorContext.Logging;
 using Renvilia.Constants;
 using Common.Configuration.Diagnostics;
 using Enterprise.Configuration.Subsets.CACore;
-using Renvilia.Containers.Exchange;
-using Renvilia.Containers.DaldarioUpdater;
 using Renvilia.Containers.Watchdog;
 using Renvilia.KscIntegration;
 

@@ -2,7 +2,6 @@ using Configuration.SecurityForExchange;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.LiteContainer.EagerInitialization;
 using Enterprise.Configuration.DeploymentInformation;
-using Renvilia.Containers.DaldarioUpdater;
 using Renvilia.Containers.Watchdog;
 
 namespace Renvilia.Containers.Antivirus

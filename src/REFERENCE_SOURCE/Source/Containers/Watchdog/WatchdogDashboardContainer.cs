@@ -43,7 +43,6 @@ namespace Renvilia.Containers.Watchdog
     using global::Enterprise.Updater.Subsets.Settings;
     using global::Configuration.SecurityForExchange.Ai;
 
-    using Containers.WatchDogModules.Events;
 
     using Exchange.Scanning.Antivirus.Bases;
 

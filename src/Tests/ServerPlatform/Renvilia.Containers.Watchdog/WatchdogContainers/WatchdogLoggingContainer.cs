@@ -30,8 +30,6 @@ using Enterprise.Logging.CsvFileLogger;
 using Enterprise.Logging.TraceListeners;
 using ExchangeWebServicesMailSender;
 using InterceptorContext;
-using Renvilia.Containers.Watchdog.Adapters;
-using Renvilia.Containers.Watchdog.Emailing;
 using Renvilia.Containers.Watchdog.Logging;
 using QuarantineBackup.Adapters;
 using Resources.Brand.Invariant;

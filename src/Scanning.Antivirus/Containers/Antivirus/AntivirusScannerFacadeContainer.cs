@@ -1,0 +1,6 @@
+namespace Renvilia.Containers.Antivirus
+{
+    public sealed class AntivirusScannerFacadeContainer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renvilia.Containers.Watchdog.Logging
+{
+	public sealed class CsvFileLoggerContainer<T>
+	{
+	}
+}

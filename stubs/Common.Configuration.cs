@@ -1,0 +1,11 @@
+// Stand-in for the maker's Common.Configuration (not available here): plain.
+namespace Common.Configuration
+{
+    public interface IServerProfileStatusProvider
+    {
+    }
+
+    public class ServerProfileStatus
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the maker's Common.Scheduling (not available here): plain.
+namespace Common.Scheduling
+{
+    public interface IAntivirusBackgroundScanningRemoteTaskManager
+    {
+    }
+
+    public interface IAntivirusOnDemandScanningRemoteTaskManager
+    {
+    }
+
+    public interface IResultPaneNavigationManagerFactory
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Common.Interop (not available here): plain.
+namespace Enterprise.Common.Interop
+{
+    public class ProcessTreeAutoKiller
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the maker's Enterprise.Configuration.Editing (not available here): plain.
+namespace Enterprise.Configuration.Editing
+{
+    public interface IBasesAgeStatusCalculator
+    {
+    }
+
+    public interface IRemoteConfigurationManagerFactory
+    {
+    }
+
+    public class ObjectModifier
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Logging.ComponentLogging (not available here): plain.
+namespace Enterprise.Logging.ComponentLogging
+{
+    public interface IComponentInformation
+    {
+    }
+}

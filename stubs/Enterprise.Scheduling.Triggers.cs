@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.Scheduling.Triggers (not available here): plain.
+namespace Enterprise.Scheduling.Triggers
+{
+    public class OnceTimeTrigger
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Enterprise.TcpPortPublishing (not available here): plain.
+namespace Enterprise.TcpPortPublishing
+{
+    public interface IComplianceInformationProvider
+    {
+    }
+}

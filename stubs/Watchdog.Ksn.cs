@@ -1,0 +1,7 @@
+// Stand-in for the maker's Watchdog.Ksn (not available here): plain.
+namespace Watchdog.Ksn
+{
+    public class WatchdogTcpEndpointDescriber
+    {
+    }
+}
