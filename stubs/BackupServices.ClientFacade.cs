@@ -1,4 +1,7 @@
 // Stand-in for the maker's BackupServices.ClientFacade (not available here): plain.
+using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using QuarantineBackup.Adapters.Events;
+
 namespace BackupServices.ClientFacade
 {
     public enum BackupLogEventType
@@ -43,5 +46,8 @@ namespace BackupServices.ClientFacade
 {
     public class BackupPresentation
     {
+        public BackupPresentation(object metadataProvider, TypedMetadataParser typedMetadataParser, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager)
+        {
+        }
     }
 }

@@ -1,16 +1,35 @@
 // Stand-in for the maker's BackupServices.Utilities (not available here): plain.
+using System;
+using BackupServices.ClientFacade;
+using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using BusinessRules.Scanning.AcceptedDomains;
+using Configuration.SecurityForExchange.ExchangeServer;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Logging;
+using Enterprise.ObjectStore;
+
 namespace BackupServices.Utilities
 {
     public class BackupConfiguration
     {
+        public object ConfigurationSubset { get; set; }
     }
 
     public class BackupFullnessReporter
     {
+        public BackupFullnessReporter(IBackupPresentation backupPresentation, BackupConfiguration backupConfiguration, ComponentLogger<BackupStoreEvent> componentLogger, IResourceProvider resourceProvider, BackupStoreEvent reportedEvent, Func<string, string> getReportedMessage, uint lowestReportableFillPercentage, uint highestReportableFillPercentage, Guid guid)
+        {
+        }
     }
 
     public class BackuperParameters
     {
+        public BackuperParameters(IExchangeServerEnvironment exchangeServerEnvironment, IConfigurationManager configurationManager, IComponentIdAwareComponentLogger<BackupLogEventType> componentIdAwareComponentLogger, IObjectStore objectStore, IQuarantineBackupFacade quarantineBackupFacade, TypedMetadataParser typedMetadataParser, ICurrentTimeProvider currentTimeProvider, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
     }
 
     public interface IBackupObjectDeleter

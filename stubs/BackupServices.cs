@@ -1,4 +1,9 @@
 // Stand-in for the maker's BackupServices (not available here): plain.
+using BackupServices.ClientFacade;
+using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using BackupServices.Utilities;
+using Common.ActiveDirectoryProviders;
+
 namespace BackupServices
 {
     public enum BackupStoreEvent
@@ -14,21 +19,38 @@ namespace BackupServices
 {
     public class BackupCleaner
     {
+        public BackupCleaner(BackupServiceFactory backupServiceFactory)
+        {
+        }
     }
 
     public class BackupObjectDeleter
     {
+        public BackupObjectDeleter(object metadataCleaner)
+        {
+        }
     }
 
     public class BackupServiceFactory
     {
+        public BackupServiceFactory(IQuarantineBackupFacade quarantineBackupFacade)
+        {
+        }
+
+        public BackupConfiguration ConfigSettings { get; set; }
     }
 
     public class ProfileBackupPresentation
     {
+        public ProfileBackupPresentation(IBackupPresentation backupPresentation, ServerProfileStatusProvider serverProfileStatusProvider)
+        {
+        }
     }
 
     public class ServerBackupPresentation
     {
+        public ServerBackupPresentation(IBackupPresentation backupPresentation, string v)
+        {
+        }
     }
 }

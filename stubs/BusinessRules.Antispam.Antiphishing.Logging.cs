@@ -1,7 +1,14 @@
 // Stand-in for the maker's BusinessRules.Antispam.Antiphishing.Logging (not available here): plain.
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Notifications.Transformation;
+
 namespace BusinessRules.Antispam.Antiphishing.Logging
 {
     public class AntiphishingMessageProcessedEventLogNotifier
     {
+        public AntiphishingMessageProcessedEventLogNotifier(IEventLogLogger eventLogLogger, ITemplateTransformer templateTransformer, string v1, object v2, IResourceProvider resourceProvider)
+        {
+        }
     }
 }

@@ -1,4 +1,9 @@
 // Stand-in for the maker's BusinessRules.Antispam.Antiphishing.OnScanActions (not available here): plain.
+using BusinessRules.Scanning.AcceptedDomains;
+using BusinessRules.Scanning.Logging;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+
 namespace BusinessRules.Antispam.Antiphishing.OnScanActions
 {
     public class AntiphishingScanResult
@@ -10,5 +15,8 @@ namespace BusinessRules.Antispam.Antiphishing.OnScanActions
 {
     public class AntiphishingTransportScanningLogger
     {
+        public AntiphishingTransportScanningLogger(IComponentIdAwareComponentLogger<ScanningLoggerEvents> componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
     }
 }

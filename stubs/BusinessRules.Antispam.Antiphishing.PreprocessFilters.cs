@@ -1,8 +1,25 @@
 // Stand-in for the maker's BusinessRules.Antispam.Antiphishing.PreprocessFilters (not available here): plain.
+using Common.Licensing;
+using Configuration.SecurityForExchange.Updates;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Subsets.Updates;
+using Enterprise.Updater.Tasks;
+using Enterprise.Updater.Tasks.Interfaces;
+using Enterprise.Updater.Tasks.UpdaterTransactions;
+using Enterprise.UpdaterFacade.UpdaterServices;
+using InterceptorContext;
+using Updater.BusinessRules.SecurityForExchange;
+
 namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 {
     public class AntiphishingSwitchBasedFilter
     {
+        public AntiphishingSwitchBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, object v)
+        {
+        }
     }
 
     public interface IAntiphishingProcessor
@@ -11,10 +28,16 @@ namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 
     public class TransactionalAntispamAndAntiphishingDownloadUpdateController
     {
+        public TransactionalAntispamAndAntiphishingDownloadUpdateController(TransactionalAntispamAndAntiphishingUpdateControllerParameters transactionalAntispamAndAntiphishingUpdateControllerParameters)
+        {
+        }
     }
 
     public class TransactionalAntispamAndAntiphishingUpdateControllerParameters
     {
+        public TransactionalAntispamAndAntiphishingUpdateControllerParameters(PersistedBasesStatusUpdater<IAntispamUpdateStatusSubset> persistedBasesStatusUpdater, IResourceProvider resourceProvider, IUpdaterTransactionManager updaterTransactionManager, AggregatedBasesSmokeTester aggregatedBasesSmokeTester, IUpdaterService updaterService1, IUpdaterService updaterService2, PrefixingComponentLogger prefixingComponentLogger, IComponentIdAwareComponentLogger<UpdaterOutprocControllersReloadManagerEvents> componentIdAwareComponentLogger, IReadWriteGuard readWriteGuard, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator1, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator2, AntispamUpdaterEventsHandler antispamUpdaterEventsHandler, UpdatedModulesApplier updatedModulesApplier, IProcessServiceInstanceController[] processServiceInstanceControllers1, IProcessServiceInstanceController[] processServiceInstanceControllers2, IProcessServiceInstanceController[] processServiceInstanceControllers3)
+        {
+        }
     }
 }
 
@@ -22,5 +45,8 @@ namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 {
     public class AntiphishingSizeBasedFilter
     {
+        public AntiphishingSizeBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, string v)
+        {
+        }
     }
 }

@@ -1,4 +1,11 @@
 // Stand-in for the maker's BusinessRules.Antispam.Antiphishing (not available here): plain.
+using BusinessRules.Antispam.Antiphishing.OnScanActions;
+using Common.UserScanExclusion;
+using Enterprise.Common.Logging;
+using Enterprise.ObjectStore;
+using Enterprise.Scanning.Antiphishing;
+using InterceptorContext;
+
 namespace BusinessRules.Antispam.Antiphishing
 {
     public interface IMelnotecAntiphishingScanner
@@ -16,10 +23,16 @@ namespace BusinessRules.Antispam.Antiphishing
 {
     public class AntiphishingMailCheckerStatusProvider
     {
+        public AntiphishingMailCheckerStatusProvider(IAntiphishingMailChecker antiphishingMailChecker, IObjectStore objectStore, ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 
     public class AntiphishingProcessor
     {
+        public AntiphishingProcessor(IObjectStore objectStore, IAntiphishingMailChecker antiphishingMailChecker, IMimeParser mimeParser, AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, AntiphishingTransportScanningLogger antiphishingTransportScanningLogger, IComponentIdAwareComponentLogger<AntiphishingProcessorEvents> componentIdAwareComponentLogger2, FilterActionReactiveLogger filterActionReactiveLogger)
+        {
+        }
     }
 
     public enum AntiphishingProcessorEvents

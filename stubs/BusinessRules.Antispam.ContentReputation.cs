@@ -7,6 +7,7 @@ namespace BusinessRules.Antispam.ContentReputation
 
     public interface IContentReputationServiceImplementation
     {
+        int OnMessageScanned { get; set; }
     }
 
     public interface IContentReputationSwitcher

@@ -1,4 +1,10 @@
 // Stand-in for the maker's BusinessRules.Antispam.OnScanActions (not available here): plain.
+using System;
+using BackupServices.Utilities;
+using Enterprise.Common.Localizing;
+using Enterprise.ObjectStore;
+using Enterprise.Scanning.Antispam;
+
 namespace BusinessRules.Antispam.OnScanActions
 {
     public enum AntispamMessagePostProcessorsEvents
@@ -7,6 +13,9 @@ namespace BusinessRules.Antispam.OnScanActions
 
     public class AntispamScannerBasesSmokeTester
     {
+        public AntispamScannerBasesSmokeTester(IAntispamScanner antispamScanner, AntispamConfigurationProvider antispamConfigurationProvider, TimeSpan timeSpan, IObjectStore objectStore)
+        {
+        }
     }
 
     public interface IAntispamAfterScanProcessor
@@ -15,6 +24,9 @@ namespace BusinessRules.Antispam.OnScanActions
 
     public class MessageBackuper
     {
+        public MessageBackuper(BackuperParameters backuperParameters, AntispamConfigurationProvider antispamConfigurationProvider, IResourceProvider resourceProvider)
+        {
+        }
     }
 }
 
@@ -22,5 +34,8 @@ namespace BusinessRules.Antispam.OnScanActions
 {
     public class FilterActionChooser<T>
     {
+        public FilterActionChooser(AntispamConfigurationProvider antispamConfigurationProvider)
+        {
+        }
     }
 }

@@ -1,7 +1,17 @@
 // Stand-in for the maker's BusinessRules.Antispam.PreprocessFilters.SenderIpFilter (not available here): plain.
+using System;
+using BusinessRules.Antispam.AddressMatching;
+using BusinessRules.Antispam.Statistics;
+using Enterprise.Common.Logging;
+using Enterprise.Statistics.Schema;
+using InterceptorContext;
+
 namespace BusinessRules.Antispam.PreprocessFilters.SenderIpFilter
 {
     public class SenderAddressBasedFilter
     {
+        public SenderAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, WhitelistSenderEmailAddressListMatcher whitelistSenderEmailAddressListMatcher, string v, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        {
+        }
     }
 }

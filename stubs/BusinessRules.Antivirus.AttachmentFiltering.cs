@@ -1,4 +1,8 @@
 // Stand-in for the maker's BusinessRules.Antivirus.AttachmentFiltering (not available here): plain.
+using BusinessRules.Scanning.AcceptedDomains;
+using Configuration.SecurityForExchange.AttachmentFiltering;
+using Enterprise.Common.Logging;
+
 namespace BusinessRules.Antivirus.AttachmentFiltering
 {
     public interface IAttachmentFilteringSettings4
@@ -10,9 +14,15 @@ namespace BusinessRules.Antivirus.AttachmentFiltering
 {
     public class AttachmentFilteringApplicableRulesProvider
     {
+        public AttachmentFilteringApplicableRulesProvider(TransportAntivirusSettings transportAntivirusSettings, IAcceptedDomainsProvider acceptedDomainsProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class AttachmentFilteringTransportBusinessRulesActionChooser
     {
+        public AttachmentFilteringTransportBusinessRulesActionChooser(AttachmentFilteringDeletedAttachmentsInfoProvider attachmentFilteringDeletedAttachmentsInfoProvider)
+        {
+        }
     }
 }

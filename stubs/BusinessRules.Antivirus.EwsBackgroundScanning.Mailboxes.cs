@@ -1,4 +1,8 @@
 // Stand-in for the maker's BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes (not available here): plain.
+using Common.ActiveDirectoryConfigurationStorage;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets;
+
 namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
 {
     public interface IMailboxListProvider
@@ -7,6 +11,13 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
 
     public class MailboxAntivirusSettings
     {
+        public object MailboxActionSettings { get; set; }
+        public object CommonSettings { get; set; }
+        public object KsnCloudSettingsSubset { get; set; }
+        public object ExclusionSettings { get; set; }
+        public object ExcludedEmailAddressesSettings { get; set; }
+        public object UpdateStatus { get; set; }
+        public object LicensingStatus { get; set; }
     }
 }
 
@@ -18,6 +29,9 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
 
     public class MailboxListProvider
     {
+        public MailboxListProvider(IDirectoryEntryFactory directoryEntryFactory, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v)
+        {
+        }
     }
 
     public class MailboxListProviderStub
@@ -26,5 +40,8 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
 
     public class MailboxProvider
     {
+        public MailboxProvider(IDirectoryEntryFactory directoryEntryFactory)
+        {
+        }
     }
 }

@@ -1,4 +1,10 @@
 // Stand-in for the maker's BusinessRules.Antivirus.EwsBackgroundScanning (not available here): plain.
+using System;
+using BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes;
+using BusinessRules.Antivirus.ScanningTaskEventHandlers;
+using BusinessRules.Scanning;
+using Common.Logging;
+
 namespace BusinessRules.Antivirus.EwsBackgroundScanning
 {
     public enum EwsScanningLoggerEvent
@@ -102,6 +108,12 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public class BackgroundScanningScheduleProvider
     {
+        public BackgroundScanningScheduleProvider(Enterprise.Common.ICurrentTimeProvider currentTimeProvider)
+        {
+        }
+
+        public string SchedulerTaskId { get; set; }
+        public object ScheduleSettings { get; set; }
     }
 
     public enum EwsBackgroundScannerEvent
@@ -110,10 +122,19 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public class EwsBackgroundScanningTask
     {
+        public EwsBackgroundScanningTask(EwsScanningTaskParameters scanningParameters, IMailboxListProvider mailboxListProvider)
+        {
+        }
+
+        public IVsapiScanningSettings2 MailBoxAntivirusSettings { get; set; }
+        public IVsapiBackgroundScanningLowerAgeLimitSettings MailboxLowerAgeLimitSettings { get; set; }
     }
 
     public class EwsScanningLogger
     {
+        public EwsScanningLogger(Enterprise.Common.Logging.IComponentLogger<EwsScanningLoggerEvent> componentLogger, DummyEventLogLogger dummyEventLogLogger, object value, string empty)
+        {
+        }
     }
 
     public interface IVsapiBackgroundScanningLowerAgeLimitSettings
@@ -122,5 +143,8 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public class MailboxScanningTasksManagerAdapterForPool
     {
+        public MailboxScanningTasksManagerAdapterForPool(object v1, object v2, Enterprise.Common.Logging.ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan)
+        {
+        }
     }
 }

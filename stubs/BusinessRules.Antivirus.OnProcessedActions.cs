@@ -1,4 +1,32 @@
 // Stand-in for the maker's BusinessRules.Antivirus.OnProcessedActions (not available here): plain.
+using System;
+using System.Collections.Generic;
+using BusinessRules.Antivirus.AttachmentFiltering;
+using BusinessRules.Antivirus.BulkMessagesFiltering;
+using BusinessRules.Antivirus.OnScanActions;
+using BusinessRules.Antivirus.OnScanActions.ContentFiltering;
+using BusinessRules.Antivirus.PreprocessFilters;
+using BusinessRules.Antivirus.ScanningTaskEventHandlers;
+using BusinessRules.Scanning;
+using BusinessRules.Scanning.AcceptedDomains;
+using BusinessRules.Scanning.Keywords;
+using Common.Emailing;
+using Common.PerformanceCounters;
+using Configuration.SecurityForExchange.AttachmentFiltering;
+using Configuration.SecurityForExchange.Notifications;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Configuration;
+using Enterprise.Logging;
+using Enterprise.Logging.AdvancedProtection;
+using Enterprise.Logging.TraceListeners;
+using Enterprise.Notifications.Transformation;
+using Enterprise.ObjectStore;
+using InterceptorContext;
+using Renvilia.Ksc.Integration.Interfaces;
+
 namespace BusinessRules.Antivirus.OnProcessedActions
 {
     public interface IAntivirusTransportMessageScanContext
@@ -7,6 +35,9 @@ namespace BusinessRules.Antivirus.OnProcessedActions
 
     public class TransportProcessor
     {
+        public TransportProcessor(TransportAntivirusSettings transportAntivirusSettings, AntivirusTransportScanningLogger antivirusTransportScanningLogger, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts, object value, KeywordsScanner keywordsScanner, KeywordsScanSettings keywordsScanSettings, IObjectStore objectStore, IResourceProvider resourceProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IEventLogLogger eventLogLogger, ICurrentTimeProvider currentTimeProvider, TimeSpan timeSpan)
+        {
+        }
     }
 }
 
@@ -14,6 +45,13 @@ namespace BusinessRules.Antivirus.OnProcessedActions
 {
     public class AntivirusMessageProcessedNotifier<T1, T2>
     {
+        public AntivirusMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, NotificationBuilderForAntivirusWithAttachmentRemoving<IVsapiMessage, IVsapiMessageScanContext, IMailboxAntivirusActionSettings> notificationBuilderForAntivirusWithAttachmentRemoving, VsapiMessageRecipientNotificationAddressListProvider vsapiMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IDetectLoggingFacility<IVsapiMessage, IVsapiMessageScanContext> detectLoggingFacility, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
+
+        public int HandleProcessedMessage { get; set; }
+        public object EmailSendingSettings { get; set; }
+        public object NotificationList { get; set; }
     }
 }
 
@@ -21,13 +59,24 @@ namespace BusinessRules.Antivirus.OnProcessedActions
 {
     public class AntivirusTransportFallbackProcessor
     {
+        public AntivirusTransportFallbackProcessor(FilterAction passThrough, object value)
+        {
+        }
     }
 
     public class AntivirusTransportProcessorCore
     {
+        public AntivirusTransportProcessorCore(HeaderWithSignatureBasedFilter<IAntivirusTransportMessage> headerWithSignatureBasedFilter, IAntivirusTransportPreprocessFilter antivirusTransportPreprocessFilter, AttachmentFilteringSwitchBasedFilter attachmentFilteringSwitchBasedFilter, List<IAntivirusTransportPreprocessFilter> antivirusTransportPreprocessFilters1, List<IAntivirusTransportPreprocessFilter> antivirusTransportPreprocessFilters2, List<IAntivirusTransportPreprocessFilter> antivirusTransportPreprocessFilters3, List<IHandler<AntivirusProcessorTask<IAntivirusTransportMessage>>> list, BulkMessagesFilteringProcessor bulkMessagesFilteringProcessor, IDeadlockWatcher deadlockWatcher, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, FilterActionReactiveLogger filterActionReactiveLogger, IResourceProvider resourceProvider, object v, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts, AttachmentFilteringApplicableRulesProvider attachmentFilteringApplicableRulesProvider, object value)
+        {
+        }
+
+        public object MessageHeadersWriteSettings { get; set; }
     }
 
     public class AntivirusTransportProcessorLazyWrapper
     {
+        public AntivirusTransportProcessorLazyWrapper(Func<AntivirusTransportProcessor> value)
+        {
+        }
     }
 }

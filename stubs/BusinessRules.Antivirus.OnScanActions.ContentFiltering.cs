@@ -1,7 +1,15 @@
 // Stand-in for the maker's BusinessRules.Antivirus.OnScanActions.ContentFiltering (not available here): plain.
+using BusinessRules.Scanning.AcceptedDomains;
+using BusinessRules.Scanning.Logging;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+
 namespace BusinessRules.Antivirus.OnScanActions.ContentFiltering
 {
     public class AntivirusTransportScanningLogger
     {
+        public AntivirusTransportScanningLogger(IComponentIdAwareComponentLogger<ScanningLoggerEvents> componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
     }
 }

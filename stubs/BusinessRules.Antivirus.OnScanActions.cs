@@ -17,6 +17,9 @@ namespace BusinessRules.Antivirus.OnScanActions
 {
     public class AntivirusOnTransportBusinessRuleActionChooser
     {
+        public AntivirusOnTransportBusinessRuleActionChooser(TransportAntivirusSettings transportAntivirusSettings, AntivirusDeletedAttachmentsInfoProvider antivirusDeletedAttachmentsInfoProvider)
+        {
+        }
     }
 
     public interface IMailboxAntivirusActionSettings

@@ -1,4 +1,11 @@
 // Stand-in for the maker's BusinessRules.Antivirus.PreprocessFilters (not available here): plain.
+using System;
+using BusinessRules.Antivirus.VersionProcessor;
+using Enterprise.Common.Logging;
+using Enterprise.Licensing;
+using Enterprise.Statistics.Schema;
+using InterceptorContext;
+
 namespace BusinessRules.Antivirus.PreprocessFilters
 {
     public class BusinessRulesAntivirusVerdict
@@ -18,21 +25,38 @@ namespace BusinessRules.Antivirus.PreprocessFilters
 {
     public class AntivirusTransportAddressBasedFilter
     {
+        public AntivirusTransportAddressBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, object value1, TransportAntivirusSettings transportAntivirusSettings, Func<LoggingComponentDataSink> value2, string v)
+        {
+        }
     }
 
     public class AntivirusTransportBasesStatusBasedFilter
     {
+        public AntivirusTransportBasesStatusBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, object value, AntivirusBasesStatusHolder antivirusBasesStatusHolder)
+        {
+        }
     }
 
     public class AntivirusTransportLicenseBasedFilter
     {
+        public AntivirusTransportLicenseBasedFilter(LicenseBasedFilterParameters<IAntivirusTransportMessage> filterParameters, object value)
+        {
+        }
     }
 
     public class AntivirusTransportStampBasedFilter
     {
+        public AntivirusTransportStampBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
+        {
+        }
+
+        public TransportAntivirusSettings AntivirusSettings { get; set; }
     }
 
     public class AntivirusTransportSwitchBasedFilter
     {
+        public AntivirusTransportSwitchBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, object value, TransportAntivirusSettings transportAntivirusSettings)
+        {
+        }
     }
 }

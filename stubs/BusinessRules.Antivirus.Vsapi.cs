@@ -1,12 +1,39 @@
 // Stand-in for the maker's BusinessRules.Antivirus.Vsapi (not available here): plain.
+using System;
+using System.Collections.Generic;
+using BackupServices.Utilities;
+using BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes;
+using BusinessRules.Antivirus.PreprocessFilters;
+using BusinessRules.Antivirus.ScanningTaskEventHandlers;
+using BusinessRules.Antivirus.VersionProcessor;
+using BusinessRules.Scanning;
+using BusinessRules.Scanning.AcceptedDomains;
+using BusinessRules.Scanning.Logging;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.PerformanceCounters;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Configuration;
+using Enterprise.Licensing;
+using Enterprise.ObjectStore;
+using Enterprise.Statistics.Schema;
+using ExchangeWebServicesMailSender;
+using InterceptorContext;
+
 namespace BusinessRules.Antivirus.Vsapi
 {
     public interface IVsapiProcessor
     {
+        int MessageScannedByAntivirus { get; set; }
     }
 
     public class VsapiScanningLogger
     {
+        public VsapiScanningLogger(IComponentIdAwareComponentLogger<ScanningLoggerEvents> componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
     }
 }
 
@@ -14,10 +41,16 @@ namespace BusinessRules.Antivirus.Vsapi
 {
     public class AntivirusVsapiBasesStatusBasedFilter
     {
+        public AntivirusVsapiBasesStatusBasedFilter(VsapiFilterLogger vsapiFilterLogger, IResourceProvider resourceProvider, AntivirusBasesStatusHolder antivirusBasesStatusHolder)
+        {
+        }
     }
 
     public class AntivirusVsapiFileNameBasedFilter
     {
+        public AntivirusVsapiFileNameBasedFilter(MailboxAntivirusSettings mailboxAntivirusSettings, VsapiFilterLogger vsapiFilterLogger)
+        {
+        }
     }
 
     public class AntivirusVsapiInternalPublicFolderMessagesFilter
@@ -26,37 +59,70 @@ namespace BusinessRules.Antivirus.Vsapi
 
     public class AntivirusVsapiLicenseBasedFilter
     {
+        public AntivirusVsapiLicenseBasedFilter(LicenseBasedFilterParameters<IVsapiMessage> licenseBasedFilterParameters)
+        {
+        }
     }
 
     public class AntivirusVsapiMessageEntityProviderFactory
     {
+        public AntivirusVsapiMessageEntityProviderFactory(IResourceProvider resourceProvider, object value)
+        {
+        }
+
+        public object UpdateStatusSubset { get; set; }
     }
 
     public class AntivirusVsapiProcessorCore
     {
+        public AntivirusVsapiProcessorCore(List<IHandler<IVsapiMessage>> list1, List<IHandler<AntivirusProcessorTask<IVsapiMessage>>> list2, IDeadlockWatcher deadlockWatcher, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, FilterActionReactiveLogger filterActionReactiveLogger, IResourceProvider resourceProvider, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts)
+        {
+        }
+
+        public object MessageHeadersWriteSettings { get; set; }
     }
 
     public class AntivirusVsapiRecipientAddressBasedFilter
     {
+        public AntivirusVsapiRecipientAddressBasedFilter(VsapiFilterLogger vsapiFilterLogger, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, Func<IStatisticsComponentDataSink> func, MailboxAntivirusSettings mailboxAntivirusSettings, string v)
+        {
+        }
     }
 
     public class HeaderWithSignatureBasedVsapiFilter
     {
+        public HeaderWithSignatureBasedVsapiFilter(string v, IExchangeFolderHelper exchangeFolderHelper, VsapiFilterLogger vsapiFilterLogger)
+        {
+        }
+
+        public object ExchangeAuthenticationLoginSubset { get; set; }
     }
 
     public class VsapiBusinessRuleActionsChooser
     {
+        public VsapiBusinessRuleActionsChooser(MailboxAntivirusSettings mailboxAntivirusSettings)
+        {
+        }
     }
 
     public class VsapiFilterLogger
     {
+        public VsapiFilterLogger(object value1, object value2, ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 
     public class VsapiMessageBackuper
     {
+        public VsapiMessageBackuper(BackuperParameters backuperParameters, MailboxAntivirusSettings mailboxAntivirusSettings, IResourceProvider resourceProvider, IDirectoryEntryFactory directoryEntryFactory, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class VsapiProcessor
     {
+        public VsapiProcessor(MailboxAntivirusSettings mailboxAntivirusSettings, VsapiScanningLogger vsapiScanningLogger, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts, object value1, IObjectStore objectStore, object value2, object value3)
+        {
+        }
     }
 }

@@ -1,4 +1,11 @@
 // Stand-in for the maker's BusinessRules.Antivirus (not available here): plain.
+using System;
+using BusinessRules.Antivirus.ScanningTaskEventHandlers;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Scanning.Antivirus;
+using InterceptorContext;
+
 namespace BusinessRules.Antivirus
 {
     public interface IAntivirusTransportMessage
@@ -10,6 +17,19 @@ namespace BusinessRules.Antivirus
 {
     public class TransportAntivirusSettings
     {
+        public object TransportAttachmentFilteringSettings { get; set; }
+        public object TransportRuleBasedGroupExpandedUsersAttachmentFilteringRules { get; set; }
+        public object TransportGeneralSettings { get; set; }
+        public object TransportActionSettings { get; set; }
+        public object CommonSettings { get; set; }
+        public object KsnCloudSettingsSubset { get; set; }
+        public object ExclusionSettings { get; set; }
+        public object ExcludedEmailAddressesSettings { get; set; }
+        public object UpdateStatus { get; set; }
+        public object LicensingStatus { get; set; }
+        public object AntivirusSubjectPrefixSettings { get; set; }
+        public object BulkMessagesFilteringSenderScanExclusions { get; set; }
+        public object BulkMessagesFilteringSettings { get; set; }
     }
 }
 
@@ -17,6 +37,9 @@ namespace BusinessRules.Antivirus
 {
     public class AntivirusSettings<T>
     {
+        public FilterAction ErrorFilterAction { get; set; }
+        public FilterAction TimeoutFilterAction { get; set; }
+        public AntivirusPerformanceSettings PerformanceSettings { get; set; }
     }
 }
 
@@ -24,18 +47,29 @@ namespace BusinessRules.Antivirus
 {
     public class AntivirusEngineLogger<T1, T2>
     {
+        public AntivirusEngineLogger(IComponentLogger<AntivirusEngineLoggerEvents> componentLogger, IResourceProvider resourceProvider, object value)
+        {
+        }
     }
 
     public class AntivirusModuleChecker
     {
+        public AntivirusModuleChecker(IComponentLogger<AntivirusEngineLoggerEvents> componentLogger, AntivirusScannerStatusProvider antivirusScannerStatusProvider, object v, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class AntivirusPerformanceSettings
     {
+        public bool SkipRepeatedScanning { get; set; }
+        public TimeSpan Timeout { get; set; }
     }
 
     public class AntivirusStampModifier<T>
     {
+        public AntivirusStampModifier(TransportAntivirusSettings transportAntivirusSettings)
+        {
+        }
     }
 }
 

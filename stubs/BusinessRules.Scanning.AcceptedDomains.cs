@@ -1,12 +1,25 @@
 // Stand-in for the maker's BusinessRules.Scanning.AcceptedDomains (not available here): plain.
+using System;
+using Common.ActiveDirectoryConfigurationStorage;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Renvilia.Ksc.Integration.Interfaces;
+
 namespace BusinessRules.Scanning.AcceptedDomains
 {
     public class AcceptedDomainsProvider
     {
+        public AcceptedDomainsProvider(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryConfigurationPartitionResolver activeDirectoryConfigurationPartitionResolver, IDelayedJobExecuter delayedJobExecuter, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan, IResourceProvider resourceProvider, bool v)
+        {
+        }
     }
 
     public class AntivirusScanningTaskEventsLogger
     {
+        public AntivirusScanningTaskEventsLogger(IEventLogLogger eventLogLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, AntivirusScanningTaskType backgroundScanning)
+        {
+        }
     }
 
     public interface IAcceptedDomainsProvider

@@ -1,4 +1,10 @@
 // Stand-in for the maker's BusinessRules.Scanning.Keywords (not available here): plain.
+using System;
+using Common.Emailing;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+using Enterprise.ObjectStore;
+
 namespace BusinessRules.Scanning.Keywords
 {
     public class KeywordsMatcher
@@ -7,9 +13,15 @@ namespace BusinessRules.Scanning.Keywords
 
     public class KeywordsScanSettings
     {
+        public KeywordsScanSettings(TimeSpan timeSpan1, TimeSpan timeSpan2)
+        {
+        }
     }
 
     public class KeywordsScanner
     {
+        public KeywordsScanner(EmailTextParser emailTextParser, KeywordsMatcher keywordsMatcher, IObjectStore objectStore, ICurrentTimeProvider currentTimeProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's BusinessRules.Scanning.Logging (not available here): plain.
+using Enterprise.Logging.AdvancedProtection;
+using Enterprise.Logging.CsvFileLogger;
+
 namespace BusinessRules.Scanning.Logging
 {
     public enum MessageHandlerLoggerEvents
@@ -24,5 +27,8 @@ namespace BusinessRules.Scanning.Logging
 {
     public class ScanningTaskStartStopLoggingFacility
     {
+        public ScanningTaskStartStopLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory, object value)
+        {
+        }
     }
 }

@@ -1,8 +1,19 @@
 // Stand-in for the maker's BusinessRules.Scanning.Transport (not available here): plain.
+using BusinessRules.Scanning.AcceptedDomains;
+using BusinessRules.Scanning.Logging;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+using InterceptorContext;
+
 namespace BusinessRules.Scanning.Transport
 {
     public class AntispamTransportScanningLogger
     {
+        public AntispamTransportScanningLogger(IComponentIdAwareComponentLogger<ScanningLoggerEvents> componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
+
+        public object ContentReputationSettings { get; set; }
     }
 }
 
@@ -10,5 +21,8 @@ namespace BusinessRules.Scanning.Transport
 {
     public class TransportFallbackProcessor<T>
     {
+        public TransportFallbackProcessor(FilterAction pass, string v)
+        {
+        }
     }
 }

@@ -1,4 +1,18 @@
 // Stand-in for the maker's BusinessRules.Scanning (not available here): plain.
+using System;
+using BusinessRules.Scanning.AcceptedDomains;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.PostMortemDebugging;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+using Enterprise.Logging;
+using Enterprise.Scheduling.Remote;
+using Enterprise.Statistics.Core;
+using ExchangeWebServicesMailSender;
+using Statistics;
+
 namespace BusinessRules.Scanning
 {
     public interface IDeadlockWatcher
@@ -10,10 +24,16 @@ namespace BusinessRules.Scanning
 {
     public class AntivirusBackgroundScanningRemoteTaskManager
     {
+        public AntivirusBackgroundScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, AntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
+        {
+        }
     }
 
     public class AntivirusOnDemandScanningRemoteTaskManager
     {
+        public AntivirusOnDemandScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, AntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
+        {
+        }
     }
 
     public class AverageScanTimeSamplesCalculator
@@ -22,6 +42,9 @@ namespace BusinessRules.Scanning
 
     public class DeadlockWatcher
     {
+        public DeadlockWatcher(IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, ICrashDumpCreator crashDumpCreator, ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver)
+        {
+        }
     }
 
     public interface IVsapiScanningSettings2
@@ -34,10 +57,23 @@ namespace BusinessRules.Scanning
 
     public class KsnServiceSideFailureStatisticsSenderTask
     {
+        public KsnServiceSideFailureStatisticsSenderTask(FailureStatisticsFilter failureStatisticsFilter, ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver)
+        {
+        }
+
+        public object Execute { get; set; }
     }
 
     public class KsnStatisticSenderTask
     {
+        public KsnStatisticSenderTask(Func<object> value1, object value2, RemoteAccessTokenProvider remoteAccessTokenProvider, AntivirusStatistics.ISettingsSubset settingsSubset1, BackgroundScanningStatistics.ISettingsSubset settingsSubset2, AntispamStatistics.ISettingsSubset settingsSubset3, AttachmentFilteringStatistics.ISettingsSubset settingsSubset4, AntiphishingStatistics.ISettingsSubset settingsSubset5, ISettingsSubset settingsSubset6, KsnStatisticsFilter ksnStatisticsFilter, KsnUsageStatisticSender ksnUsageStatisticSender, IStatisticsDataCleaner statisticsDataCleaner, BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, IVerboseLogger verboseLogger, object value3)
+        {
+        }
+
+        public static object DefaultExecuteInterval()
+        {
+            return default;
+        }
     }
 
     public class KsnStatisticsFilter
@@ -46,13 +82,76 @@ namespace BusinessRules.Scanning
 
     public class KsnUsageStatisticSender
     {
+        public KsnUsageStatisticSender(object value1, Func<bool> value2, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class ProactiveOutOfMemoryExceptionThrowerTask
     {
+        public ProactiveOutOfMemoryExceptionThrowerTask(ProactiveOutOfMemoryExceptionThrower proactiveOutOfMemoryExceptionThrower)
+        {
+        }
     }
 
     public class RemoteAccessTokenProvider
     {
+    }
+}
+
+namespace BusinessRules.Scanning
+{
+    public enum AntivirusScanningTaskType
+    {
+        BackgroundScanning,
+        OnDemandScanning
+    }
+
+    public static class ResourcesBrandInvariantResourceProviderHelper
+    {
+        public static string GetString_Antispam_NewHeaderName_Info(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Info", arguments);
+        }
+
+        public static string GetString_Antispam_NewHeaderName_InterceptorStatus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_InterceptorStatus", arguments);
+        }
+
+        public static string GetString_Antispam_NewHeaderName_Method(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Method", arguments);
+        }
+
+        public static string GetString_Antispam_NewHeaderName_OutboundInterceptorStatus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_OutboundInterceptorStatus", arguments);
+        }
+
+        public static string GetString_Antispam_NewHeaderName_Rate(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Rate", arguments);
+        }
+
+        public static string GetString_Antispam_NewHeaderName_Status(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Status", arguments);
+        }
+
+        public static string GetString_Antispam_NewHeaderName_Version(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Version", arguments);
+        }
+
+        public static string GetString_Logging_ServerLogPrefix(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Logging_ServerLogPrefix", arguments);
+        }
+
+        public static string GetString_PerformanceCounters_AntispamCategoryName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PerformanceCounters_AntispamCategoryName", arguments);
+        }
     }
 }

@@ -1,8 +1,18 @@
 // Stand-in for the maker's BusinessRules.Updates (not available here): plain.
+using System;
+
 namespace BusinessRules.Updates
 {
     public class AntivirusUpdateTask
     {
+        public AntivirusUpdateTask(object v)
+        {
+        }
+
+        public static object UpdateTaskDefaultInterval()
+        {
+            return default;
+        }
     }
 
     public static class UpdaterServiceUpdateJobNameCommon

@@ -1,4 +1,8 @@
 // Stand-in for the maker's ClusterAwareness.Interfaces (not available here): plain.
+using System;
+using Enterprise.Common.Logging.ExecutionContext;
+using Enterprise.Configuration;
+
 namespace ClusterAwareness.Interfaces
 {
     public interface IExchangeClusterStatusProvider
@@ -10,6 +14,9 @@ namespace ClusterAwareness.Interfaces
 {
     public class ExecutionContextAwareInterceptor
     {
+        public ExecutionContextAwareInterceptor(Func<object> value, ExecutionContextNameGenerator executionContextNameGenerator, object v)
+        {
+        }
     }
 
     public enum ExecutionCycleOnDefinedIntervalEvents
@@ -18,13 +25,22 @@ namespace ClusterAwareness.Interfaces
 
     public class ExecutionCycleOnDefinedIntervalTrigger
     {
+        public ExecutionCycleOnDefinedIntervalTrigger(IntervalOrEventTrigger intervalOrEventTrigger, Func<object> visibleIntervalInvalidChangedHandler, Func<object> visibleIntervalValidBackChangedHandler)
+        {
+        }
     }
 
     public class InterceptorSpecificInformationProvider
     {
+        public InterceptorSpecificInformationProvider(IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class IntervalOrEventTrigger
     {
+        public IntervalOrEventTrigger(TimeSpan timeSpan, object v)
+        {
+        }
     }
 }

@@ -1,15 +1,29 @@
 // Stand-in for the maker's ClusterAwareness (not available here): plain.
+using Common.Dag;
+
 namespace ClusterAwareness
 {
     public class ExchangeClusterStatusProvider
     {
+        public ExchangeClusterStatusProvider(IDagClusterWatcher dagClusterWatcher, string v)
+        {
+        }
     }
 
     public interface IMailboxClusteringModeSubset
     {
+        bool IsDagGroupMember { get; set; }
     }
 
     public class NotClusteredExchangeClusterStatusProvider
     {
+    }
+}
+
+namespace ClusterAwareness
+{
+    public static class HostAndDomainEnvironment
+    {
+        public static object FullMachineName { get; set; }
     }
 }

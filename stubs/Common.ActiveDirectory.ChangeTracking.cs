@@ -1,8 +1,16 @@
 // Stand-in for the maker's Common.ActiveDirectory.ChangeTracking (not available here): plain.
+using System;
+using Common.ActiveDirectoryConfigurationStorage;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+
 namespace Common.ActiveDirectory.ChangeTracking
 {
     public class ActiveDirectoryChangeTracker
     {
+        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, WellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public enum ActiveDirectoryChangeTrackerEvents
@@ -11,6 +19,9 @@ namespace Common.ActiveDirectory.ChangeTracking
 
     public class ActiveDirectoryChangeTrackerStub
     {
+        public ActiveDirectoryChangeTrackerStub(object value, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public interface IActiveDirectoryChangeTracker

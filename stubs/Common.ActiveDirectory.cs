@@ -1,11 +1,47 @@
 // Stand-in for the maker's Common.ActiveDirectory (not available here): plain.
+using System;
+using Common.Logging;
+using Enterprise.Common;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Logging;
+
 namespace Common.ActiveDirectory
 {
     public class ActiveDirectoryPartitionResolver
     {
+        public ActiveDirectoryPartitionResolver(DirectoryEntryFactory directoryEntryFactory, IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
     }
 
     public class LdapDcResolverWithAdamSupport
     {
+        public LdapDcResolverWithAdamSupport(LdapDcResolverWithConfiguredDc ldapDcResolverWithConfiguredDc, object v1, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider, bool v2)
+        {
+        }
+
+        public bool IsAdamModeEnabled { get; set; }
+    }
+}
+
+namespace Common.ActiveDirectory
+{
+    public static class AdamHelper
+    {
+        public static object GetDcName()
+        {
+            return default;
+        }
+    }
+
+    public static class LdapPathResolverHelpers
+    {
+        public static object CreateLdapPathResolver(object domainController, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v)
+        {
+            return default;
+        }
     }
 }

@@ -1,4 +1,17 @@
 // Stand-in for the maker's Common.ActiveDirectoryConfigurationStorage (not available here): plain.
+using System;
+using Common.ActiveDirectory;
+using Common.ActiveDirectory.ChangeTracking;
+using Common.Configuration.BigListStorage;
+using Common.Configuration.Resolvers;
+using Common.Configuration.SubsetsInformation;
+using Configuration.SecurityForExchange.ExchangeWebServices;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Storage;
+
 namespace Common.ActiveDirectoryConfigurationStorage
 {
     public enum ActiveDirectoryStorageLoggerEvents
@@ -12,26 +25,44 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class ActiveDirectoryConfigurationStorageFactoryParameters
     {
+        public ActiveDirectoryConfigurationStorageFactoryParameters(XmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetTypeManager subsetTypeManager, SubsetDescriptionProvider subsetDescriptionProvider, CommonActiveDirectoryStorageParameters commonActiveDirectoryStorageParameters, ActiveDirectorySubsetsCacheStub activeDirectorySubsetsCacheStub)
+        {
+        }
     }
 
     public class ActiveDirectorySubsetContainersManager
     {
+        public ActiveDirectorySubsetContainersManager(DirectoryEntryFactory directoryEntryFactory, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
+        {
+        }
     }
 
     public class ClusteredSubsetsActiveDirectoryStorageFactory
     {
+        public ClusteredSubsetsActiveDirectoryStorageFactory(object value)
+        {
+        }
     }
 
     public class CommonActiveDirectoryStorageParameters
     {
+        public CommonActiveDirectoryStorageParameters(ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper, IResourceProvider resourceProvider, ExchangeServerIdentityProviderStub exchangeServerIdentityProviderStub, DirectoryEntryFactory directoryEntryFactory, WellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, object fullMachineName, SubsetNameGetter subsetNameGetter, SubsetUserAccessProvider subsetUserAccessProvider, Func<IConfigurationManager> value, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager)
+        {
+        }
     }
 
     public class EdgeSubsetStorageFactory
     {
+        public EdgeSubsetStorageFactory(object value1, object value2, object value3, object value4)
+        {
+        }
     }
 
     public class GlobalSubsetsActiveDirectoryStorageFactory
     {
+        public GlobalSubsetsActiveDirectoryStorageFactory(ActiveDirectoryConfigurationStorageFactoryParameters activeDirectoryConfigurationStorageFactoryParameters)
+        {
+        }
     }
 
     public interface IActiveDirectoryConfigurationPartitionResolver
@@ -60,10 +91,16 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class IdentifiableSubsetStorageFactory
     {
+        public IdentifiableSubsetStorageFactory(ActiveDirectoryConfigurationStorageFactoryParameters activeDirectoryConfigurationStorageFactoryParameters)
+        {
+        }
     }
 
     public class OverriddenFileStorageFactory
     {
+        public OverriddenFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
+        {
+        }
     }
 
     public class UserRole
@@ -82,10 +119,16 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class ActiveDirectoryBigListSubsetStorageParameters
     {
+        public ActiveDirectoryBigListSubsetStorageParameters(DirectoryEntryFactory directoryEntryFactory, SubsetTypeManager subsetTypeManager, IServiceSideBigListSubsetModifierFactory serviceSideBigListSubsetModifierFactory)
+        {
+        }
     }
 
     public class ActiveDirectorySubsetsCache
     {
+        public ActiveDirectorySubsetsCache(IActiveDirectoryChangeTracker activeDirectoryChangeTracker, SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public class ActiveDirectorySubsetsCacheStub
@@ -98,25 +141,43 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class EdgeActiveDirectoryConfigurationPartitionResolver
     {
+        public EdgeActiveDirectoryConfigurationPartitionResolver(IDirectoryEntryFactory directoryEntryFactory, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class ExchangeStoragesSettingsStorageProfiled
     {
+        public ExchangeStoragesSettingsStorageProfiled(ExchangeStoragesSettingsStorageBaseParameters exchangeStoragesSettingsStorageBaseParameters, object profileName)
+        {
+        }
     }
 
     public class ProfileConsoleSubsetStorageFactoryResolver
     {
+        public ProfileConsoleSubsetStorageFactoryResolver(SubsetDescriptionProvider subsetDescriptionProvider, EmptyComponentLogger emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
+        {
+        }
     }
 
     public class ReadonlyInstanceBasedSubsetStorage<T>
     {
+        public ReadonlyInstanceBasedSubsetStorage(IServerInformationSubset serverInformationSubset)
+        {
+        }
     }
 
     public class TraitBasedExplicitStorageFactoryProvider
     {
+        public TraitBasedExplicitStorageFactoryProvider(SubsetDescriptionProvider subsetDescriptionProvider, ExchangeStoragesSettingsStorageProfiled exchangeStoragesSettingsStorageProfiled, ExchangeWebServicesSubsetStorage exchangeWebServicesSubsetStorage)
+        {
+        }
     }
 
     public class WellKnownActiveDirectoryPathsProvider
     {
+        public WellKnownActiveDirectoryPathsProvider(IResourceProvider resourceProvider, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
+        {
+        }
     }
 }

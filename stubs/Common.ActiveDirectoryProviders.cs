@@ -1,24 +1,51 @@
 // Stand-in for the maker's Common.ActiveDirectoryProviders (not available here): plain.
+using System;
+using Common.ActiveDirectory;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.UserScanExclusion;
+using Common.Configuration.Diagnostics;
+using Configuration.SecurityForExchange.ExchangeServer;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Logging;
+using Watchdog.Implementation.Configuration;
+
 namespace Common.ActiveDirectoryProviders
 {
     public class ActiveDirectoryGroupMembersDataProvider
     {
+        public ActiveDirectoryGroupMembersDataProvider(IComponentLogger<ActiveDirectoryLoggerEventType> componentLogger, IDirectoryEntryFactory directoryEntryFactory)
+        {
+        }
     }
 
     public class ActiveDirectoryMemberEmailsProvider
     {
+        public ActiveDirectoryMemberEmailsProvider(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, IDirectoryEntryFactory directoryEntryFactory)
+        {
+        }
     }
 
     public class ProfileCentralizationSubsetProvider
     {
+        public ProfileCentralizationSubsetProvider(SubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider)
+        {
+        }
     }
 
     public class RenviliaActiveDirectoryGroupMembersProvider
     {
+        public RenviliaActiveDirectoryGroupMembersProvider(ActiveDirectoryGroupMembersDataProvider activeDirectoryGroupMembersDataProvider)
+        {
+        }
     }
 
     public class ServerProfileStatusProvider
     {
+        public ServerProfileStatusProvider(Func<CachingConfigurationManager> value, IExchangeServerEnvironment exchangeServerEnvironment, string v, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        {
+        }
     }
 }
 
@@ -26,18 +53,30 @@ namespace Common.ActiveDirectoryProviders
 {
     public class ActiveDirectoryDagClusterWatcher
     {
+        public ActiveDirectoryDagClusterWatcher(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, string v)
+        {
+        }
     }
 
     public class AggregatedRoleSidProvider
     {
+        public AggregatedRoleSidProvider(IRoleSidProvider[] roleSidProviders)
+        {
+        }
     }
 
     public class DirectoryEntryFactoryWithDcRediscovery
     {
+        public DirectoryEntryFactoryWithDcRediscovery(DirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport)
+        {
+        }
     }
 
     public class DomainUserMemberOfUserRoleCheckerWithEdgeMode
     {
+        public DomainUserMemberOfUserRoleCheckerWithEdgeMode(LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, Func<DomainUserMemberOfUserRoleCheckerMemoizerDecorator> value1, Func<IDomainUserMemberOfUserRoleChecker> value2)
+        {
+        }
     }
 
     public interface IRoleSidProvider
@@ -46,13 +85,34 @@ namespace Common.ActiveDirectoryProviders
 
     public class MailboxClusteringModeSubsetProvider
     {
+        public MailboxClusteringModeSubsetProvider(SubsetTypeManager subsetTypeManager, IExchangeServerEnvironment exchangeServerEnvironment)
+        {
+        }
     }
 
     public class RenviliaDiagnosticsSubsetProvider
     {
+        public RenviliaDiagnosticsSubsetProvider(SubsetTypeManager subsetTypeManager, Func<AggregatedModuleChecker> value, Func<IModuleChecker> antivirusScannerChecker, Func<IModuleChecker> sqlDatabaseChecker)
+        {
+        }
     }
 
     public class ServerProfileRoleSidProviderFactory
+    {
+        public ServerProfileRoleSidProviderFactory(ServerProfileStatusProvider serverProfileStatusProvider, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        {
+        }
+
+        public object Create()
+        {
+            return default;
+        }
+    }
+}
+
+namespace Common.ActiveDirectoryProviders
+{
+    public class DomainUserMemberOfUserRoleCheckerMemoizerDecorator
     {
     }
 }

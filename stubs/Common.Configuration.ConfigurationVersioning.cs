@@ -3,6 +3,7 @@ namespace Common.Configuration.ConfigurationVersioning
 {
     using System;
     using System.Linq;
+    using Common.Configuration.Resolvers;
     using Enterprise.Common.Logging;
     using Enterprise.Configuration;
     using Enterprise.Configuration.SubsetTraits;
@@ -20,6 +21,9 @@ namespace Common.Configuration.ConfigurationVersioning
 
     public sealed class PreviousVersionSubsetStotageFactory
     {
+        public PreviousVersionSubsetStotageFactory(ISubsetDescriptionProvider subsetDescriptionProvider, SubsetStorageFactoryResolverAdapter[] subsetStorageFactoryResolverAdapters)
+        {
+        }
     }
 
     public sealed class ShortVersion : IEquatable<ShortVersion>

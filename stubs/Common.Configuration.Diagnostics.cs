@@ -5,3 +5,10 @@ namespace Common.Configuration.Diagnostics
     {
     }
 }
+
+namespace Common.Configuration.Diagnostics
+{
+    public class AggregatedModuleChecker : IModuleChecker
+    {
+    }
+}

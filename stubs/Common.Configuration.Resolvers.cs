@@ -1,24 +1,47 @@
 // Stand-in for the maker's Common.Configuration.Resolvers (not available here): plain.
+using System;
+using Common.ActiveDirectory;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.Configuration.BigListStorage;
+using Configuration.SecurityForExchange.Profiles;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration.Storage;
+
 namespace Common.Configuration.Resolvers
 {
     public class SubsetStorageFactoryGlobalResolverArguments
     {
+        public SubsetStorageFactoryGlobalResolverArguments(IServerProfileStatusProvider profileStatusProvider, bool v, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<object, object> value, TraitBasedFileStorageFactory traitBasedFileStorageFactory, OverriddenProfileStorageFactory overriddenProfileStorageFactory, TraitBasedExplicitStorageFactoryProvider traitBasedExplicitStorageFactoryProvider, ProfileListSubsetStorageFactory profileListSubsetStorageFactory, GlobalListFileStorageFactory globalListFileStorageFactory, GlobalSubsetsActiveDirectoryStorageFactory globalSubsetsActiveDirectoryStorageFactory, ProfileStorageFactory profileStorageFactory, GlobalListStorageFactory globalListStorageFactory, OverriddenFileStorageFactory overriddenFileStorageFactory, IdentifiableSubsetStorageFactory identifiableSubsetStorageFactory, BigListSubsetStorageFactory bigListSubsetStorageFactory)
+        {
+        }
     }
 
     public class SubsetStorageFactoryResolverAdapter
     {
+        public SubsetStorageFactoryResolverAdapter(ProfileConsoleSubsetStorageFactoryResolver profileConsoleSubsetStorageFactoryResolver, EmptyComponentLogger emptyComponentLogger)
+        {
+        }
     }
 
     public class WatchdogOnEdgeSubsetStorageFactoryResolver
     {
+        public WatchdogOnEdgeSubsetStorageFactoryResolver(object value1, object value2, object value3, object value4, object value5, object value6, object value7)
+        {
+        }
     }
 
     public class WatchdogSubsetStorageFactoryResolver
     {
+        public WatchdogSubsetStorageFactoryResolver(object value1, object value2, object value3)
+        {
+        }
     }
 
     public class WatchdogWithAdSubsetStorageFactoryResolver
     {
+        public WatchdogWithAdSubsetStorageFactoryResolver(object value1, object value2, object value3, object value4, object value5, object value6)
+        {
+        }
     }
 }
 
@@ -26,5 +49,13 @@ namespace Common.Configuration.Resolvers
 {
     public class PathResolver
     {
+        public PathResolver(object installationPath)
+        {
+        }
+
+        public object Resolve(string v)
+        {
+            return default;
+        }
     }
 }

@@ -1,4 +1,13 @@
 // Stand-in for the maker's Common.Configuration.SubsetsInformation (not available here): a small working replacement; the subset lists and trait checks read the subsets' trait attributes.
+using ClusterAwareness;
+using Common.Configuration.ConfigurationVersioning;
+using Common.Configuration.Resolvers;
+using Configuration.SecurityForExchange;
+using Configuration.SecurityForExchange.Profiles;
+using Enterprise.Common.Localizing;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Updates;
+
 namespace Common.Configuration.SubsetsInformation
 {
     using System;
@@ -43,10 +52,15 @@ namespace Common.Configuration.SubsetsInformation
 {
     public class HardcodedSubsetsFactory
     {
+        public HardcodedSubsetsFactory(SubsetTypeManager subsetTypeManager, IRenviliaDeploymentInformation renviliaDeploymentInformation, IServerInformationSubset serverInformationSubset, IMailboxClusteringModeSubset mailboxClusteringModeSubset, IAntispamUpdateStatusSubset antispamUpdateStatusSubset, IAntivirusUpdateStatusSubset antivirusUpdateStatusSubset, IBasesDistributionUpdateStatusSubset basesDistributionUpdateStatusSubset, Enterprise.Configuration.SubsetTraits.IBackupConfigurationSubset2 backupConfigurationSubset2, IBasesDistributionSettings basesDistributionSettings, IProfileCentralizationSubset profileCentralizationSubset)
+        {
+        }
     }
 
     public interface IServerInformationSubset
     {
+        string InstallationPath { get; set; }
+        string Version { get; set; }
     }
 
     public interface ISubsetLoader
@@ -55,14 +69,23 @@ namespace Common.Configuration.SubsetsInformation
 
     public class RenviliaDefaultSubsetProvider
     {
+        public RenviliaDefaultSubsetProvider(SubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class SubsetNameGetter
     {
+        public SubsetNameGetter(SubsetDescriptionProvider subsetDescriptionProvider, object v)
+        {
+        }
     }
 
     public class SubsetUserAccessProvider
     {
+        public SubsetUserAccessProvider(IProfileRoleSidProviderFactory profileRoleSidProviderFactory, GlobalRoleSidProvider globalRoleSidProvider, Enterprise.Configuration.SubsetTraits.SubsetRoleAccessProvider subsetRoleAccessProvider, SubsetDescriptionProvider subsetDescriptionProvider)
+        {
+        }
     }
 }
 
@@ -70,14 +93,23 @@ namespace Common.Configuration.SubsetsInformation
 {
     public interface IDefaultSubsetProvider
     {
+        object CreateDefaultSubset(System.Type type);
     }
 
     public class SubsetEditableObjectProvider
     {
+        public SubsetEditableObjectProvider(SubsetTypeManager subsetTypeManager1, SubsetTypeManager subsetTypeManager2)
+        {
+        }
     }
 
     public class SubsetInstantiator
     {
+        public SubsetInstantiator(SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, SubsetTypeManager subsetTypeManager)
+        {
+        }
+
+        public RenviliaDefaultSubsetProvider DefaultSubsetsProvider { get; set; }
     }
 }
 
@@ -85,21 +117,47 @@ namespace Common.Configuration.SubsetsInformation
 {
     public class AntispamBlacklistViewAspectSubsetDefaultValuesProvider
     {
+        public AntispamBlacklistViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
+        {
+        }
     }
 
     public class AntispamWhitelistViewAspectSubsetDefaultValuesProvider
     {
+        public AntispamWhitelistViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
+        {
+        }
     }
 
     public class BackupViewAspectSubsetDefaultValuesProvider
     {
+        public BackupViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
+        {
+        }
     }
 
     public class ColumnDefinitionsSubsetFactory
     {
+        public ColumnDefinitionsSubsetFactory(SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public class DefaultSubsetsProvider
     {
+        public DefaultSubsetsProvider(SubsetTypeManager subsetTypeManager, object value1, object value2, object value3)
+        {
+        }
+    }
+}
+
+namespace Common.Configuration.SubsetsInformation
+{
+    public static class SubsetUpgradersCreator
+    {
+        public static ISubsetUpgrader[] CreateSubsetUpgraders(Enterprise.Configuration.SubsetTraits.SubsetUpgraderTools subsetUpgraderTools, SubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
+        {
+            return default;
+        }
     }
 }

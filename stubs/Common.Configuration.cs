@@ -3,9 +3,11 @@ namespace Common.Configuration
 {
     public interface IServerProfileStatusProvider
     {
+        object GetServerProfileStatus();
     }
 
     public class ServerProfileStatus
     {
+        public static ServerProfileStatus DisabledProfile { get; set; }
     }
 }

@@ -1,4 +1,15 @@
 // Stand-in for the maker's Common.Containers (not available here): a small working replacement of the startup environment (event catalogue, event-log trace listener) and of the optional-container loader.
+using System.Collections.Generic;
+using System.Globalization;
+using ClusterAwareness.Interfaces;
+using Common.Statistics;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
+using Enterprise.Configuration.UpdateNotifications;
+using InterceptorContext;
+
 namespace Common.Containers
 {
     using System;
@@ -57,9 +68,35 @@ namespace Common.Containers
         public ILoggerEventsContainer LoggerEventsContainer { get; }
 
         public Func<ITraceListener> AggregatedEventLogTraceListener { get; }
+        public CommonContainer CommonContainer { get; set; }
 
         public void Dispose()
         {
+        }
+
+        public object ActiveDirectoryDomainControllerSubset()
+        {
+            return default;
+        }
+
+        public object DebuggingSettings()
+        {
+            return default;
+        }
+
+        public IDeploymentInformation DeploymentInformation()
+        {
+            return default;
+        }
+
+        public Enterprise.Common.Logging.ILogger EmergencyLogger()
+        {
+            return default;
+        }
+
+        public object StartupEnvironmentLogger()
+        {
+            return default;
         }
     }
 
@@ -89,6 +126,7 @@ namespace Common.Containers
 {
     public class SettingsContainer
     {
+        public IEnumerable<object> ContainedSettings { get; set; }
     }
 }
 
@@ -96,6 +134,76 @@ namespace Common.Containers
 {
     public class CommonContainer
     {
+        public object Proxy { get; set; }
+        public object ProxyFactory { get; set; }
+        public object DeferredCallback { get; set; }
+        public object BinaryConverter { get; set; }
+        public object ObjectFactory { get; set; }
+
+        public ICurrentTimeProvider CurrentTimeProvider()
+        {
+            return default;
+        }
+
+        public object ExecutionContextManager()
+        {
+            return default;
+        }
+
+        public object InstallationPath()
+        {
+            return default;
+        }
+
+        public object InstallationPathResolver()
+        {
+            return default;
+        }
+
+        public IntervalOrEventTrigger KsnStatisticsCronIntervalProvider()
+        {
+            return default;
+        }
+
+        public object LogFileTimeSeriesLogCountWatcher()
+        {
+            return default;
+        }
+
+        public object ProductVersion()
+        {
+            return default;
+        }
+
+        public object RegionalSettingsCulture()
+        {
+            return default;
+        }
+
+        public IResourceProvider ResourceProvider()
+        {
+            return default;
+        }
+
+        public object ShutdownEvent()
+        {
+            return default;
+        }
+
+        public CultureInfo UiCulture()
+        {
+            return default;
+        }
+
+        public IntervalOrEventTrigger UpdatesCronIntervalProvider()
+        {
+            return default;
+        }
+
+        public object XmlSerializerProvider()
+        {
+            return default;
+        }
     }
 }
 
@@ -103,6 +211,20 @@ namespace Common.Containers
 {
     public static class InlineInitializer
     {
+        public static T Initialize<T>(T messageHeadersWriter, System.Func<object, object> value)
+        {
+            return default;
+        }
+
+        public static object Initialize(StatisticsWriter statisticsWriter, System.Func<object, object> value)
+        {
+            return default;
+        }
+
+        public static MessageHeadersWriter Initialize(MessageHeadersWriter messageHeadersWriter, System.Func<object, object> value)
+        {
+            return default;
+        }
     }
 }
 
@@ -123,5 +245,43 @@ namespace Common.Containers
 {
     public static class AntivirusContainer
     {
+    }
+}
+
+namespace Common.Containers
+{
+    using System;
+    using System.Linq.Expressions;
+    using Enterprise.Common.LiteContainer;
+    using Enterprise.Common.Services.ServiceProcessManagement;
+    using Enterprise.Configuration;
+    using Enterprise.Configuration.UpdateNotifications;
+
+    /// <summary>Registers objects whose persisted properties the persistence manager keeps current.</summary>
+    public static class ContainerUtilities
+    {
+        public static Func<TInterface> RegisterSingletonWithPersistenceManager<TInterface, TClass>(ILiteContainerContentManager container, Func<SubsetTypeManager> subsetTypeManager, Func<SubsetTypeManager> subsetTypeProvider,
+            Func<IConfigurationManager> configurationManager, Func<ISubsetUpdatesEventSource> subsetUpdatesEventSource, Func<TClass> createObject, Action<IInitializedPersistenceManagerConfigurator, TClass> configurePersistenceManager) where TClass : TInterface
+        {
+            return container.RegisterSingleton<TInterface>(() =>
+            {
+                var created = createObject();
+                configurePersistenceManager(new PersistenceManager(configurationManager(), subsetUpdatesEventSource()), created);
+                return created;
+            });
+        }
+
+        public static Func<TInterface> RegisterSingletonWithPersistenceManager<TInterface, TClass>(ILiteContainerContentManager container, Func<SubsetTypeManager> subsetTypeManager, Func<SubsetTypeManager> subsetTypeProvider,
+            Func<IConfigurationManager> configurationManager, Func<ISubsetUpdatesEventSource> subsetUpdatesEventSource, Expression<Func<Func<TInterface>>> member,
+            Func<IPersistenceManager, TClass> createObject, Action<IInitializedPersistenceManagerConfigurator, TClass> configurePersistenceManager) where TClass : TInterface
+        {
+            return container.RegisterOverridableSingleton<TInterface>(member, () =>
+            {
+                var persistenceManager = new PersistenceManager(configurationManager(), subsetUpdatesEventSource());
+                var created = createObject(persistenceManager);
+                configurePersistenceManager(persistenceManager, created);
+                return created;
+            });
+        }
     }
 }

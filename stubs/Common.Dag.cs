@@ -1,4 +1,9 @@
 // Stand-in for the maker's Common.Dag (not available here): plain.
+using System;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Logging;
+
 namespace Common.Dag
 {
     public interface IDagClusterWatcher
@@ -10,6 +15,9 @@ namespace Common.Dag
 {
     public class DagClusterWatcher
     {
+        public DagClusterWatcher(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, IDagClusterWatcher dagClusterWatcher, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan)
+        {
+        }
     }
 
     public class DagClusterWatcherStub

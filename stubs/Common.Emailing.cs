@@ -16,3 +16,10 @@ namespace Common.Emailing
     {
     }
 }
+
+namespace Common.Emailing
+{
+    public class SigningEmailSenderWrapper
+    {
+    }
+}

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Common.Ksn (not available here): plain; the KSN cloud is not here.
+using Common.Emailing;
+using Common.Logging;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+
 namespace Common.Ksn
 {
     using System;
@@ -89,6 +94,15 @@ namespace Common.Ksn
 {
     public class KsnStateChangeNotifier
     {
+        public KsnStateChangeNotifier(IResourceProvider resourceProvider, IAsyncEmailSender asyncEmailSender, Enterprise.Common.Logging.IComponentIdAwareComponentLogger<KsnStateChangedEvent> componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, System.TimeSpan timeSpan, Enterprise.Configuration.IConfigurationManager configurationManager)
+        {
+        }
+
+        public object EmailSendingSettings { get; set; }
+        public object NotificationListSubset { get; set; }
+        public object LicensingStatusSubset { get; set; }
+        public object KsnCloudSettingsSubset { get; set; }
+        public object KsnNotificatedStateSubset { get; set; }
     }
 }
 
@@ -100,5 +114,8 @@ namespace Common.Ksn
 
     public class RenviliaBasesDateForFailedComponentProvider
     {
+        public RenviliaBasesDateForFailedComponentProvider(Enterprise.Configuration.IConfigurationManager configurationManager)
+        {
+        }
     }
 }

@@ -1,8 +1,19 @@
 // Stand-in for the maker's Common.Licensing (not available here): plain.
+using Common.Notifications;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Logging;
+using Enterprise.Scheduling.Remote;
+using Enterprise.Updater.Tasks.UpdaterTransactions;
+
 namespace Common.Licensing
 {
     public class AggregatedBasesSmokeTester
     {
+        public AggregatedBasesSmokeTester(IBasesSmokeTester[] basesSmokeTesters, IComponentIdAwareComponentLogger<AggregatedBasesSmokeTesterEvents> currentAntivirusBasesSmokeTesterLogger)
+        {
+        }
     }
 
     public enum AggregatedBasesSmokeTesterEvents
@@ -19,14 +30,23 @@ namespace Common.Licensing
 
     public class LicensingBlacklistedTask
     {
+        public LicensingBlacklistedTask(INotifier notifier, object v, IProgressReporter updater, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class PrefixingComponentLogger
     {
+        public PrefixingComponentLogger(ComponentLogger componentLogger, string v)
+        {
+        }
     }
 
     public class TerminalBaseProperties
     {
+        public TerminalBaseProperties(IReadWriteGuard readWriteGuard, object v1, string v2)
+        {
+        }
     }
 }
 
@@ -34,6 +54,7 @@ namespace Common.Licensing
 {
     public class LicensingExpirationTask
     {
+        public object NotificationsSubset { get; set; }
     }
 
     public class LicensingOutdatedTask
@@ -42,9 +63,13 @@ namespace Common.Licensing
 
     public class LicensingTicketExpirationTask
     {
+        public object NotificationsSubset { get; set; }
+        public object ActivationTicketRefreshStatus { get; set; }
     }
 
     public class LicensingTicketUpdateFailedTask
     {
+        public object NotificationsSubset { get; set; }
+        public object ActivationTicketRefreshStatus { get; set; }
     }
 }

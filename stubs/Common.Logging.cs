@@ -1,4 +1,7 @@
 // Stand-in for the maker's Common.Logging (not available here): a small working replacement for the event catalogue (component, event -> id, severity, logs).
+using Enterprise.Common;
+using Enterprise.Logging;
+
 namespace Common.Logging
 {
     using System;
@@ -52,6 +55,11 @@ namespace Common.Logging
             return _subsystems.TryGetValue(componentId, out subsystem)
                 ? subsystem.Settings.FirstOrDefault(s => Equals(s.EventType, eventType))
                 : null;
+        }
+
+        public object GetEventFilter(string v)
+        {
+            return default;
         }
     }
 
@@ -138,6 +146,9 @@ namespace Common.Logging
 {
     public class CommonLogHeader
     {
+        public CommonLogHeader(ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 
     public class DummyEventLogLogger
@@ -155,5 +166,44 @@ namespace Common.Logging
     public enum LoggingAndResourceCorruptionLoggingEvents
     {
         LogFileCorrupted
+    }
+}
+
+namespace Common.Logging
+{
+    public static class Actions
+    {
+        public static void DoNothing(object t)
+        {
+        }
+    }
+
+    public static class EventLogCategorySettings
+    {
+        public static object ApplicationNameIdentificator { get; set; }
+    }
+
+    public static class FileLoggerFactory
+    {
+        public static IDisposableLogger CreateFileLogger(object v1, string v2, ICurrentTimeProvider currentTimeProvider, ProductNameAndVersionLogHeader productNameAndVersionLogHeader, object v3)
+        {
+            return default;
+        }
+    }
+
+    public static class LoggingConstants
+    {
+        public static System.TimeSpan DefaultLogPathFallbackInterval { get; set; }
+        public static object MaxLogFileSizeInBytes { get; set; }
+        public static object MaxLogFileCount { get; set; }
+        public static object SpaceRequiredInLogFolderInBytes { get; set; }
+        public static object DataAccessOperationAttempts { get; set; }
+        public static object DataAccessOperationSleepIntervalCount { get; set; }
+        public static object DataAccessOperationSleepInterval { get; set; }
+    }
+
+    public enum LoggingFileKind
+    {
+        WatchdogLogLogicalName
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Common.Notifications (not available here): a small working replacement; a notifier made by NotifierFactory mails the administrator when its settings ask for it and writes its event-log, KSC and product-log notifications.
+using Enterprise.Common.Services.ServiceProcessManagement;
+
 namespace Common.Notifications
 {
     using global::Configuration.SecurityForExchange.Notifications;
@@ -22,7 +24,9 @@ namespace Common.Notifications
         NotInstalledEmailEventId,
         NotInstalledEventLogEventId,
         BlacklistedEmailEventId,
-        BlacklistedEventLogEventId
+        BlacklistedEventLogEventId,
+        AvBasesOutdated,
+        AvBasesUpdated
     }
 
     public interface INotifier
@@ -88,5 +92,18 @@ namespace Common.Notifications
                 _factory._productLogNotifier.Notify(entityValueProvider);
             }
         }
+    }
+}
+
+namespace Common.Notifications
+{
+    public static class EmptyArray<T>
+    {
+        public static IProcessServiceInstanceController[] Instance { get; set; }
+    }
+
+    public static class TriggerSourceInformationNotifierDescription
+    {
+        public static object InformationSourceUpdateCronKey { get; set; }
     }
 }

@@ -13,3 +13,12 @@ namespace Common.Scheduling
     {
     }
 }
+
+namespace Common.Scheduling
+{
+    public enum PeriodType
+    {
+        Minute,
+        Hour
+    }
+}

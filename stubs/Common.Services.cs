@@ -1,4 +1,7 @@
 // Stand-in for the maker's Common.Services (not available here): plain.
+using Enterprise.Common.Aop;
+using Enterprise.Logging;
+
 namespace Common.Services
 {
     public interface IProviderFactory
@@ -14,5 +17,8 @@ namespace Common.Services
 {
     public class AspectedServiceProviderFactory
     {
+        public AspectedServiceProviderFactory(DisposableProviderFactoryAdapter disposableProviderFactoryAdapter, AspectApplier aspectApplier)
+        {
+        }
     }
 }

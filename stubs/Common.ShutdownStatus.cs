@@ -1,4 +1,8 @@
 // Stand-in for the maker's Common.ShutdownStatus (not available here): plain.
+using Enterprise.Common;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+
 namespace Common.ShutdownStatus
 {
     public class ShutdownStatusManager
@@ -7,10 +11,21 @@ namespace Common.ShutdownStatus
 
     public class SignatureHeadersGenerator
     {
+        public SignatureHeadersGenerator(RsaSignatureManager rsaSignatureManager, IDelayedJobExecuter delayedJobExecuter)
+        {
+        }
+
+        public object PrivateKeySubset { get; set; }
+        public object ServerProductInstallation { get; set; }
     }
 
     public class SignatureHeadersValidator
     {
+        public SignatureHeadersValidator(ICurrentTimeProvider currentTimeProvider, object value, RsaSignatureManager rsaSignatureManager, IDelayedJobExecuter delayedJobExecuter)
+        {
+        }
+
+        public object PublicKeyListSubset { get; set; }
     }
 }
 
@@ -22,5 +37,8 @@ namespace Common.ShutdownStatus
 
     public class ShutdownEventAndCancellationTokenTrigger
     {
+        public ShutdownEventAndCancellationTokenTrigger(object v)
+        {
+        }
     }
 }

@@ -1,12 +1,21 @@
 // Stand-in for the maker's Common.Statistics (not available here): plain.
+using Enterprise.Statistics.Schema;
+using Statistics.Dashboard;
+
 namespace Common.Statistics
 {
     public class AntivirusStatisticsElementSource
     {
+        public static object MailboxAntivirus { get; set; }
+        public static object TransportAntivirus { get; set; }
+        public static object AntivirusEws { get; set; }
     }
 
     public class ComponentStatisticsFetcherParameters
     {
+        public ComponentStatisticsFetcherParameters(StatisticsSchema schema, DashboardStatisticsReportModelParameters dashboardStatisticsReportModelParameters, IAggregatedStatisticsFetcher aggregatedStatisticsFetcher, object v)
+        {
+        }
     }
 
     public interface IAggregatedStatisticsFetcher
@@ -29,5 +38,8 @@ namespace Common.Statistics
 {
     public class StatisticsWriter
     {
+        public StatisticsWriter(object transport, LoggingComponentDataSink loggingComponentDataSink, string v)
+        {
+        }
     }
 }

@@ -1,20 +1,50 @@
 // Stand-in for the maker's Common.UserScanExclusion (not available here): plain.
+using System;
+using BusinessRules.Antispam;
+using BusinessRules.Antivirus.EwsBackgroundScanning;
+using Common.ActiveDirectory.ChangeTracking;
+using Common.ActiveDirectoryProviders;
+using Common.Configuration.Resolvers;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Scanning;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.Subsets.Updates;
+using Enterprise.Configuration.SubsetTraits;
+using Enterprise.Configuration.UpdateNotifications;
+using Enterprise.Scanning.Antivirus;
+using Enterprise.Updater.Tasks;
+
 namespace Common.UserScanExclusion
 {
     public class AggregatedBasesBackuper
     {
+        public AggregatedBasesBackuper(IBasesBackuper[] basesBackupers)
+        {
+        }
     }
 
     public class BasesBackuperDisablerWrapper
     {
+        public BasesBackuperDisablerWrapper(AggregatedBasesBackuper aggregatedBasesBackuper)
+        {
+        }
     }
 
     public class BasesIssueDateFormatter
     {
+        public BasesIssueDateFormatter(object value1, object value2)
+        {
+        }
     }
 
     public class BasesIssueDateProvider
     {
+        public BasesIssueDateProvider(Func<IAntivirusUpdateStatusSubset> value, IResourceProvider resourceProvider, ISupportInformationLogger supportInformationLogger, BasesIssueDateFormatter basesIssueDateFormatter)
+        {
+        }
     }
 
     public interface IAntivirusExclusionSettings3
@@ -35,6 +65,11 @@ namespace Common.UserScanExclusion
 
     public class ProfileSettingsPullingSynchronizer
     {
+        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentIdAwareComponentLogger<ProfileSettingsPullingSynchronizerEvents> componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        {
+        }
+
+        public object ProductInstallationList { get; set; }
     }
 
     public class SubnetMaskParser
@@ -43,6 +78,9 @@ namespace Common.UserScanExclusion
 
     public class TrustedMessageChecker
     {
+        public TrustedMessageChecker(AntispamConfigurationProvider antispamConfigurationProvider)
+        {
+        }
     }
 }
 
@@ -50,6 +88,9 @@ namespace Common.UserScanExclusion
 {
     public class GroupExpandedUserScanExclusionsProviderArguments<T>
     {
+        public GroupExpandedUserScanExclusionsProviderArguments(SubsetTypeManager subsetTypeManager, ISubsetUpdatedEventRaiser subsetChangesNotifier, RenviliaActiveDirectoryGroupMembersProvider activeDirectoryGroupMembersProvider, ActiveDirectoryMemberEmailsProvider activeDirectoryMemberEmailsProvider, PersistedValueHolder<object> userScanExclusionSubsetHolder, IDelayedJobExecuter scheduler, IComponentLogger logger, TimeSpan invalidationInterval)
+        {
+        }
     }
 }
 
@@ -57,6 +98,9 @@ namespace Common.UserScanExclusion
 {
     public class AntiphishingScannerBasesSmokeTester
     {
+        public AntiphishingScannerBasesSmokeTester(IEngineStatusProvider engineStatusProvider)
+        {
+        }
     }
 
     public class NullGroupExpandedUserScanExclusionsProvider
@@ -65,9 +109,15 @@ namespace Common.UserScanExclusion
 
     public class OnDemandMailboxScanningPublicFolderPathsSubsetStorage
     {
+        public OnDemandMailboxScanningPublicFolderPathsSubsetStorage(IPublicFolderListProvider publicFolderListProvider, SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public class ScannerBasesSmokeTester
     {
+        public ScannerBasesSmokeTester(AntivirusScannerStatusProvider antivirusScannerStatusProvider)
+        {
+        }
     }
 }

@@ -1,4 +1,12 @@
 // Stand-in for the maker's Common (not available here): plain.
+using System;
+using Common.Dag;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Services.Wcf;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Logging;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
+
 namespace Common
 {
     public static class Constants
@@ -17,10 +25,14 @@ namespace Common
 {
     public class ExchangeRolesProvider
     {
+        public bool IsMailboxRoleExist { get; set; }
     }
 
     public class ExchangeServerIdentityProvider
     {
+        public ExchangeServerIdentityProvider(IDagClusterWatcher dagClusterWatcher)
+        {
+        }
     }
 }
 
@@ -35,6 +47,9 @@ namespace Common
 {
     public class CurrentWindowsIdentityAuditDataProvider
     {
+        public CurrentWindowsIdentityAuditDataProvider(SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public interface IBasesDistributionSettings
@@ -47,17 +62,40 @@ namespace Common
 
     public class ReleaseAsIsKeysInitializer
     {
+        public ReleaseAsIsKeysInitializer(IConfigurationManager configurationManager, SubsetTypeManager subsetTypeManager, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, string v)
+        {
+        }
+
+        public void Initialize()
+        {
+        }
     }
 
     public class SqlDatabaseChecker
     {
+        public SqlDatabaseChecker(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, ConfigurationDrivenSqlConnectionFactory configurationDrivenSqlConnectionFactory, object value1, object value2, TimeSpan timeSpan)
+        {
+        }
     }
 
     public class WatchdogPipelineEndpointDescriber
     {
+        public WatchdogPipelineEndpointDescriber(WcfServicePipeSecurityType securityType)
+        {
+        }
     }
 
     public class WcfAuditDataProvider
+    {
+        public WcfAuditDataProvider(object value)
+        {
+        }
+    }
+}
+
+namespace Common
+{
+    public class ExchangeServerIdentityProviderStub : IExchangeServerIdentityProvider
     {
     }
 }

@@ -1,7 +1,15 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Antispam.Engine (not available here): plain.
+using Enterprise.Common.Logging;
+using InterceptorContext.ReloadingBases;
+
 namespace Configuration.SecurityForExchange.Antispam.Engine
 {
     public class AntispamEngineLoggingSwitcher
     {
+        public AntispamEngineLoggingSwitcher(IEngineReloader engineReloader, string v, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
+
+        public object LoggerSettings { get; set; }
     }
 }

@@ -3,5 +3,6 @@ namespace Configuration.SecurityForExchange.Diagnostics
 {
     public interface IModuleDiagnosticsSubset
     {
+        bool IsModuleWorkingCorrectly { get; set; }
     }
 }

@@ -1,4 +1,13 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.ExchangeServer (not available here): the subset interfaces, served by the configuration's property bag.
+using Common.ActiveDirectoryProviders;
+using Common.Dag;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Logging;
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.SubsetTraits;
+using Watchdog.Implementation.Configuration;
+
 namespace Configuration.SecurityForExchange.ExchangeServer
 {
     public interface IServerProductInstallation3
@@ -25,13 +34,22 @@ namespace Configuration.SecurityForExchange.ExchangeServer
 {
     public class ExchangeServerEnvironment
     {
+        public ExchangeServerEnvironment(IDagClusterWatcher dagClusterWatcher)
+        {
+        }
     }
 
     public class ExchangeStoragesSettingsStorageForVirtualServerOrStandalone
     {
+        public ExchangeStoragesSettingsStorageForVirtualServerOrStandalone(ExchangeStoragesSettingsStorageBaseParameters exchangeStoragesSettingsStorageBaseParameters)
+        {
+        }
     }
 
     public class ServerInProfileSaveProtectorConfigurationManagerWrapper
     {
+        public ServerInProfileSaveProtectorConfigurationManagerWrapper(CachingConfigurationManager cachingConfigurationManager, ISubsetDescriptionProvider subsetDescriptionProvider, SubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        {
+        }
     }
 }

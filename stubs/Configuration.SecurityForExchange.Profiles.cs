@@ -1,12 +1,26 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Profiles (not available here): plain.
+using System;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.Configuration;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.SubsetTraits;
+
 namespace Configuration.SecurityForExchange.Profiles
 {
     public class OverriddenProfileStorageFactory
     {
+        public OverriddenProfileStorageFactory(object v1, IServerProfileStatusProvider profileStatusProvider, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider, bool v2)
+        {
+        }
     }
 
     public class ProfileStorageFactory
     {
+        public ProfileStorageFactory(ActiveDirectoryConfigurationStorageFactoryParameters activeDirectoryConfigurationStorageFactoryParameters, IServerProfileStatusProvider profileStatusProvider)
+        {
+        }
     }
 }
 
@@ -32,6 +46,7 @@ namespace Configuration.SecurityForExchange.Profiles
 {
     public interface IProfileCentralizationSubset
     {
+        object ProfileEnvironment { get; set; }
     }
 
     public interface IProfilesRoleManager
@@ -40,17 +55,35 @@ namespace Configuration.SecurityForExchange.Profiles
 
     public class ProfileRoleSidProviderFactory
     {
+        public ProfileRoleSidProviderFactory(IProfileSettingsProvider profileSettingsProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
+        {
+        }
     }
 
     public class ProfileSubsetBasedSettingsProvider
     {
+        public ProfileSubsetBasedSettingsProvider(Func<IConfigurationManager> value)
+        {
+        }
     }
 
     public class ProfilesRoleManager
     {
+        public ProfilesRoleManager(ProfilesContainerRoleManager profilesContainerRoleManager, ProfilesSubsetRoleManager profilesSubsetRoleManager)
+        {
+        }
     }
 
     public class ProfilesRoleManagerStub
     {
+    }
+}
+
+namespace Configuration.SecurityForExchange.Profiles
+{
+    public static class ProfileCentralizationEnvironment
+    {
+        public static object Profile { get; set; }
+        public static object StandaloneServer { get; set; }
     }
 }

@@ -1,8 +1,14 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Storage (not available here): plain.
+using Enterprise.Configuration;
+using Enterprise.Configuration.UpdateNotifications;
+
 namespace Configuration.SecurityForExchange.Storage
 {
     public class ExchangeStoragesSubsetUpdateNotifier
     {
+        public ExchangeStoragesSubsetUpdateNotifier(ISubsetUpdatesEventSource subsetUpdatesEventSource, ISubsetUpdatedEventRaiser subsetUpdatedEventRaiser)
+        {
+        }
     }
 }
 
@@ -10,5 +16,8 @@ namespace Configuration.SecurityForExchange.Storage
 {
     public class SettingsStorageStub
     {
+        public SettingsStorageStub(SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 }

@@ -1,12 +1,22 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Updates (not available here): plain.
+using System.Collections.Generic;
+using BusinessRules.Antispam;
+using Enterprise.Scheduling;
+
 namespace Configuration.SecurityForExchange.Updates
 {
     public class AntispamUpdaterEventsHandler
     {
+        public AntispamUpdaterEventsHandler(AntispamUpdaterEventsHandlerParameters antispamUpdaterEventsHandlerParameters)
+        {
+        }
     }
 
     public class BasesStatusWithUpdaterAggregator
     {
+        public BasesStatusWithUpdaterAggregator(IEnumerable<BasesStatus> enumerable)
+        {
+        }
     }
 }
 

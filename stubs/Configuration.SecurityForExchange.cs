@@ -1,4 +1,6 @@
 // Stand-in for the maker's Configuration.SecurityForExchange (not available here): the product's deployment subset, served by the configuration's property bag, and its component check.
+using System;
+
 namespace Configuration.SecurityForExchange
 {
     using System.Linq;
@@ -13,6 +15,22 @@ namespace Configuration.SecurityForExchange
         public static bool IsComponentInstalled(this IDeploymentInformation deploymentInformation, string componentId)
         {
             return deploymentInformation.Components.Any(component => component.ComponentId == componentId);
+        }
+    }
+}
+
+namespace Configuration.SecurityForExchange
+{
+    public static class ServerNameProvider
+    {
+        public static string ServerName { get; set; }
+    }
+
+    public static class TextFormatterFactory
+    {
+        public static object CreateOrdinalProductLogFormatter()
+        {
+            return default;
         }
     }
 }

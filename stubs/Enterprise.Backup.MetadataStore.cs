@@ -1,4 +1,10 @@
 // Stand-in for the maker's Enterprise.Backup.MetadataStore (not available here): plain.
+using System.Transactions;
+using Enterprise.Backup.MetadataStore.Internal.AsynchronousMetadataInserter;
+using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Logging;
+using QuarantineBackup.Adapters.Events;
+
 namespace Enterprise.Backup.MetadataStore
 {
     public interface IMetadataStoreFacade
@@ -7,17 +13,29 @@ namespace Enterprise.Backup.MetadataStore
 
     public class MetadataStoreFacade
     {
+        public MetadataStoreFacade(IDatabaseConnectionFactory databaseConnectionFactory, int v1, ProductMetadataStoreSchemaDefinitions productMetadataStoreSchemaDefinitions, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IComponentIdAwareComponentLogger<MetadataInserterEvents> componentIdAwareComponentLogger, string v2, bool v3)
+        {
+        }
     }
 
     public class MetadataStoreFacadeLoggingDecorator
     {
+        public MetadataStoreFacadeLoggingDecorator(TransactionScopeDecoratedMetadataStoreFacade transactionScopeDecoratedMetadataStoreFacade, object logMetadataInserted)
+        {
+        }
     }
 
     public class ProductMetadataStoreSchemaDefinitions
     {
+        public ProductMetadataStoreSchemaDefinitions(object v)
+        {
+        }
     }
 
     public class TransactionScopeDecoratedMetadataStoreFacade
     {
+        public TransactionScopeDecoratedMetadataStoreFacade(MetadataStoreFacade metadataStoreFacade, IsolationLevel readUncommitted)
+        {
+        }
     }
 }

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Enterprise.Common.ActiveDirectory (not available here): plain.
+using Common.ActiveDirectory;
+using Common.ActiveDirectoryProviders;
+using Common.Logging;
+using Enterprise.Common.Logging;
+
 namespace Enterprise.Common.ActiveDirectory
 {
     public enum ActiveDirectoryLoggerEventType
@@ -21,6 +26,9 @@ namespace Enterprise.Common.ActiveDirectory
 {
     public class DirectoryEntryFactory
     {
+        public DirectoryEntryFactory(IComponentLogger<ConsoleLogEvents> componentLogger, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, bool v)
+        {
+        }
     }
 }
 
@@ -28,5 +36,8 @@ namespace Enterprise.Common.ActiveDirectory
 {
     public class ActiveDirectoryGroupMembersProvider
     {
+        public ActiveDirectoryGroupMembersProvider(ActiveDirectoryGroupMembersDataProvider activeDirectoryGroupMembersDataProvider)
+        {
+        }
     }
 }

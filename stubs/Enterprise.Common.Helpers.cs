@@ -27,5 +27,9 @@ namespace Enterprise.Common.Helpers
 {
     public static class PathHelper
     {
+        public static object GetExecutingAssemblyDirectoryFullPath()
+        {
+            return default;
+        }
     }
 }

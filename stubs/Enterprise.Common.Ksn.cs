@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.Ksn (not available here): plain; the KSN cloud is not here.
+using Enterprise.Common.Services.ServiceProcessManagement;
+
 namespace Enterprise.Common.Ksn
 {
     using Enterprise.Eka.Interfaces.ZufLight;
@@ -59,5 +61,8 @@ namespace Enterprise.Common.Ksn
 {
     public class SpecificComponentFailureStatisticsSender
     {
+        public SpecificComponentFailureStatisticsSender(ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, Eka.Interfaces.ZufLight.FailedComponentId antiphishing)
+        {
+        }
     }
 }

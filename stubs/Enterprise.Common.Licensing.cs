@@ -42,5 +42,6 @@ namespace Enterprise.Common.Licensing
 {
     public interface ILicensingStatusRefresher
     {
+        void RefreshLicensingStatus();
     }
 }

@@ -1,4 +1,15 @@
 // Stand-in for the maker's Enterprise.Common.LiteContainer (not available here): a small working replacement (lazy thread-safe singletons, overrides file, eager objects, disposal).
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using Common.ActiveDirectory;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.Logging;
+using Configuration.SecurityForExchange.Profiles;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Localizing;
+using Enterprise.Configuration;
+
 namespace Enterprise.Common.LiteContainer
 {
     using System;
@@ -156,21 +167,49 @@ namespace Enterprise.Common.LiteContainer
 {
     public class ContainerUserAccessProvider
     {
+        public ContainerUserAccessProvider(IProfileRoleSidProviderFactory profileRoleSidProviderFactory, GlobalRoleSidProvider globalRoleSidProvider, ConfigurationContainerAccessProvider configurationContainerAccessProvider)
+        {
+        }
     }
 
     public class LiteContainerSetup
     {
+        public LiteContainerSetup(ILiteContainer container)
+        {
+        }
     }
 
-    public class NamedLiteContainerContentManager
+    public sealed class NamedLiteContainerContentManager : ILiteContainerContentManager
     {
+        private readonly ILiteContainerContentManager _container;
+
+        public NamedLiteContainerContentManager(ILiteContainerContentManager container, string componentName)
+        {
+            _container = container;
+        }
+
+        public Func<T> RegisterSingleton<T>(Func<T> createObject)
+        {
+            return _container.RegisterSingleton(createObject);
+        }
+
+        public Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault)
+        {
+            return _container.RegisterOverridableSingleton(member, createDefault);
+        }
     }
 
     public class ProfileStatusProvider
     {
+        public ProfileStatusProvider(IProfileSettings profileSettings)
+        {
+        }
     }
 
     public class ProfilesContainerRoleManager
     {
+        public ProfilesContainerRoleManager(DirectoryEntryFactory directoryEntryFactory, IResourceProvider resourceProvider, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, ContainerUserAccessProvider containerUserAccessProvider, Logging.IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.Localizing (not available here): plain; the resource provider hands back the name of the string it is asked for, followed by its arguments.
+using System;
+
 namespace Enterprise.Common.Localizing
 {
     public interface IResourceProvider
@@ -126,7 +128,59 @@ namespace Enterprise.Common.Localizing
             return Format(resourceProvider, "Licensing_KeyInfo", arguments);
         }
 
+        public static string GetString_Antiphishing_NewHeaderName_InterceptorStatus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antiphishing_NewHeaderName_InterceptorStatus", arguments);
+        }
+
+        public static string GetString_Interceptor_Vsapi_Antivirus_ActOnMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Interceptor_Vsapi_Antivirus_ActOnMessage", arguments);
+        }
+
+        public static string GetString_Service_Scanning_Antivirus_Engine_ScanningEventRaised(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Service_Scanning_Antivirus_Engine_ScanningEventRaised", arguments);
+        }
+
         private static string Format(IResourceProvider resourceProvider, string name, object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, name, arguments);
+        }
+
+        public static string GetString_Backup_Source_Antivirus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_Source_Antivirus", arguments);
+        }
+
+        public static string GetString_Interceptor_Transport_Antispam_ActOnMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Interceptor_Transport_Antispam_ActOnMessage", arguments);
+        }
+
+        public static string GetString_Backup_Source_Antispam(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_Source_Antispam", arguments);
+        }
+
+        public static string GetString_Report_EmailSubjectTemplate(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Report_EmailSubjectTemplate", arguments);
+        }
+
+        public static string GetString_Report_EmailBodyTemplate(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Report_EmailBodyTemplate", arguments);
+        }
+    }
+}
+
+namespace Enterprise.Common.Localizing
+{
+    /// <summary>The text of a product string: its name, followed by its arguments.</summary>
+    public static class ResourceText
+    {
+        public static string Format(IResourceProvider resourceProvider, string name, object[] arguments)
         {
             return resourceProvider.GetString(name) + "(" + string.Join(", ", arguments) + ")";
         }

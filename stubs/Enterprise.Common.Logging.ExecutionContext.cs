@@ -10,5 +10,8 @@ namespace Enterprise.Common.Logging.ExecutionContext
 {
     public class ExecutionContextNameGenerator
     {
+        public ExecutionContextNameGenerator(string v)
+        {
+        }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.Logging.Reactive (not available here): the reactive-tests loggers write to standard output like every logger; the reactive-tests hooks are plain.
+using Enterprise.Configuration;
+
 namespace Enterprise.Common.Logging.Reactive
 {
     using Enterprise.Logging;
@@ -49,6 +51,9 @@ namespace Enterprise.Common.Logging.Reactive
 {
     public class AlwaysLoggingReactiveEventsProductLogger
     {
+        public AlwaysLoggingReactiveEventsProductLogger(SupportInformationLoggerAdapter supportInformationLoggerAdapter)
+        {
+        }
     }
 
     public class EmptyReactiveEventPublisher<T>

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Enterprise.Common.Logging (not available here): a small working replacement; every logger writes one line to standard output: [component] Severity (event id): message.
+using Common.Logging;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Statistics.Schema;
+
 namespace Enterprise.Common.Logging
 {
     using System;
@@ -10,7 +15,10 @@ namespace Enterprise.Common.Logging
         Error,
         Warning,
         Information,
-        Verbose
+        Verbose,
+        Debug,
+        Notice,
+        Resources
     }
 
     public interface IComponentLogger
@@ -120,17 +128,34 @@ namespace Enterprise.Common.Logging
 {
     public class ErrorLoggingJobExecuter
     {
+        public ErrorLoggingJobExecuter(ExceptionHandlingJobExecuter exceptionHandlingJobExecuter, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class EventLogWriter
     {
+        public EventLogWriter(IEventLogLogger eventLogLogger, EventSeverity warning, int v1, string v2)
+        {
+        }
+
+        public static object CreateEventLogTraceListener(string v1, string v2, CategoryCodeLookuper categoryCodeLookuper, object v3)
+        {
+            return default;
+        }
     }
 
     public class RenviliaKscEventSettingsFactory
     {
+        public RenviliaKscEventSettingsFactory(IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class ServerReportStatisticsDataLoader
     {
+        public ServerReportStatisticsDataLoader(IStatisticsDataLoader statisticsDataLoader, string v)
+        {
+        }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Common.OutprocInfrastructure (not available here): plain; the reload contract of the outproc controllers (no engine processes here).
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+
 namespace Enterprise.Common.OutprocInfrastructure
 {
     public interface IOutprocControllersReloader
@@ -19,5 +22,8 @@ namespace Enterprise.Common.OutprocInfrastructure
 {
     public class PdkOutprocControllersReloader
     {
+        public PdkOutprocControllersReloader(IProcessServiceInstanceController processServiceInstanceController1, IProcessServiceInstanceController processServiceInstanceController2, IProcessServiceInstanceController processServiceInstanceController3, IReadWriteGuard readWriteGuard1, object value, IReadWriteGuard readWriteGuard2, IProcessServiceInstanceController processServiceInstanceController4, IProcessServiceInstanceController processServiceInstanceController5, IProcessServiceInstanceController processServiceInstanceController6)
+        {
+        }
     }
 }

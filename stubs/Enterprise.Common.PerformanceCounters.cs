@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Common.PerformanceCounters (not available here): plain.
+using BusinessRules.Scanning;
+using Enterprise.Common.Logging;
+
 namespace Enterprise.Common.PerformanceCounters
 {
     public interface ITicksCountProvider
@@ -7,10 +10,16 @@ namespace Enterprise.Common.PerformanceCounters
 
     public class PerformanceCounterCategoriesManager
     {
+        public PerformanceCounterCategoriesManager(IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class PerformanceCounterFactory
     {
+        public PerformanceCounterFactory(object value, PerformanceCounterCategoriesManager performanceCounterCategoriesManager, ITicksCountProvider ticksCountProvider)
+        {
+        }
     }
 }
 
@@ -18,5 +27,8 @@ namespace Enterprise.Common.PerformanceCounters
 {
     public class ScannerPerformanceCountersForZuf
     {
+        public ScannerPerformanceCountersForZuf(AverageScanTimeSamplesCalculator averageScanTimeSamplesCalculator1, AverageScanTimeSamplesCalculator averageScanTimeSamplesCalculator2, AverageScanTimeSamplesCalculator averageScanTimeSamplesCalculator3)
+        {
+        }
     }
 }

@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Common.PostMortemDebugging (not available here): plain.
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Logging;
+
 namespace Enterprise.Common.PostMortemDebugging
 {
     public interface ICrashDumpCreator
@@ -7,6 +11,11 @@ namespace Enterprise.Common.PostMortemDebugging
 
     public class ProactiveOutOfMemoryExceptionThrower
     {
+        public ProactiveOutOfMemoryExceptionThrower(IDelayedJobExecuter delayedJobExecuter, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v1, bool v2)
+        {
+        }
+
+        public int MaximumAllowedMemorySizeInMegabytes { get; set; }
     }
 }
 
@@ -18,5 +27,8 @@ namespace Enterprise.Common.PostMortemDebugging
 
     public class ProductCrashDumpCreator
     {
+        public ProductCrashDumpCreator(CrashDumpCreatorOutprocDecorator crashDumpCreatorOutprocDecorator, object v)
+        {
+        }
     }
 }

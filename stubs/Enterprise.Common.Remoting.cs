@@ -1,7 +1,13 @@
 // Stand-in for the maker's Enterprise.Common.Remoting (not available here): plain.
+using System;
+
 namespace Enterprise.Common.Remoting
 {
     public class RemoteCallsManager
     {
+        public object Initialize(Action<object> value)
+        {
+            return default;
+        }
     }
 }

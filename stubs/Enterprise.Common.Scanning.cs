@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Common.Scanning (not available here): plain.
+using BusinessRules.Antispam;
+using BusinessRules.Antispam.OnScanActions;
+using Enterprise.Common.Logging;
+
 namespace Enterprise.Common.Scanning
 {
     public interface IEngineStatusProvider
@@ -7,5 +11,8 @@ namespace Enterprise.Common.Scanning
 
     public class MessagePclModifier
     {
+        public MessagePclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.Scheduling.NextTimeCalculators (not available here): plain.
+using Enterprise.Scheduling;
+
 namespace Enterprise.Common.Scheduling.NextTimeCalculators
 {
     public interface INextTimeCalculator
@@ -10,6 +12,9 @@ namespace Enterprise.Common.Scheduling.NextTimeCalculators
 {
     public class DaysOfWeekScheduleNextTimeCalculator
     {
+        public DaysOfWeekScheduleNextTimeCalculator(DayOfWeekSchedule dayOfWeekSchedule, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 
     public class NeverRunNextTimeCalculator
@@ -18,5 +23,8 @@ namespace Enterprise.Common.Scheduling.NextTimeCalculators
 
     public class PeriodicalScheduleNextTimeCalculator
     {
+        public PeriodicalScheduleNextTimeCalculator(PeriodicalSchedule periodicalSchedule, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 }

@@ -44,5 +44,11 @@ namespace Enterprise.Common.Scheduling
 {
     public class AntivirusUpdaterScheduleProvider
     {
+        public AntivirusUpdaterScheduleProvider(ICurrentTimeProvider currentTimeProvider)
+        {
+        }
+
+        public string UpdaterId { get; set; }
+        public object AntivirusUpdaterTaskSubset { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.ServiceInfrastructure (not available here): a small working replacement; published services go to the process's registry and are logged as "published <contract>".
+using Common;
+
 namespace Enterprise.Common.ServiceInfrastructure
 {
     using System;
@@ -87,5 +89,8 @@ namespace Enterprise.Common.ServiceInfrastructure
 {
     public class WcfServicesPublisher
     {
+        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber)
+        {
+        }
     }
 }

@@ -5,6 +5,12 @@ namespace Enterprise.Common.Services.Wcf
     {
         System,
         Common,
-        Administrators
+        Administrators,
+        AuthenticatedUsers,
+        InternalUsers,
+        InternalKsc,
+        InternalUsersAndQuarantine,
+        AdministratorFullControl,
+        AdministratorOrCustomGroupFullControl
     }
 }

@@ -49,3 +49,11 @@ namespace Enterprise.Common.Services
     {
     }
 }
+
+namespace Enterprise.Common.Services
+{
+    public enum OutprocServicesRestoreOptions
+    {
+        All
+    }
+}

@@ -1,4 +1,12 @@
 // Stand-in for the maker's Enterprise.Common.Threading.TimePollingExecutor (not available here): plain.
+using System;
+using Common.Logging;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Scheduling;
+using Enterprise.Configuration;
+using Enterprise.Logging;
+using ExchangeWebServicesMailSender;
+
 namespace Enterprise.Common.Threading.TimePollingExecutor
 {
     public interface ITimeoutingExecuter
@@ -7,10 +15,21 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class SynchronizableJobExecuterFactory
     {
+        public SynchronizableJobExecuterFactory(CurrentProcessThreadsLogger currentProcessThreadsLogger)
+        {
+        }
+
+        public IJobExecuter CreateSynchronizableJobExecuterDecorator(object v)
+        {
+            return default;
+        }
     }
 
     public class TimePollingDelayedJobExecuter
     {
+        public TimePollingDelayedJobExecuter(DelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 }
 
@@ -18,14 +37,28 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 {
     public class DelegatingJobExecuterFactory
     {
+        public object GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, string v)
+        {
+            return default;
+        }
     }
 
     public class ExceptionHandlingJobExecuter
     {
+        public ExceptionHandlingJobExecuter(JobExecuteQueue jobExecuteQueue, BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy)
+        {
+        }
+
+        public ExceptionHandlingJobExecuter(object executer, BackgroundTaskJobExceptionHandlingStrategy jobExceptionHandler)
+        {
+        }
     }
 
     public class ExecutionContextAwareDelayedJobExecutorWrapper
     {
+        public ExecutionContextAwareDelayedJobExecutorWrapper(TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, object v1, object v2)
+        {
+        }
     }
 
     public class IdleTime
@@ -34,17 +67,48 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class InsideTransationProhibitingTimeoutingExecuterDecorator
     {
+        public InsideTransationProhibitingTimeoutingExecuterDecorator(TimeoutingExecuter timeoutingExecuter)
+        {
+        }
     }
 
     public class OrderedJobExecuterFactory
     {
+        public OrderedJobExecuterFactory(JobExecuterCleanupBehaviour executeAllJobs)
+        {
+        }
     }
 
     public class TimeoutingExecuter
     {
+        public TimeoutingExecuter(IJobExecuter jobExecuter, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 
     public class UnorderedJobExecuterFactory
     {
+        public object CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+            return default;
+        }
+    }
+}
+
+namespace Enterprise.Common.Threading.TimePollingExecutor
+{
+    public enum JobExecuterCleanupBehaviour
+    {
+        StopWhenJobThrowsException,
+        ExecuteAllJobs,
+        All
+    }
+
+    public static class ProhibitExecutionInSynchronizationContextAspect
+    {
+        public static IMethodInterceptor CreateAspectForRemoteServicesCalls(object arg)
+        {
+            return default;
+        }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Common.Threading (not available here): a small working replacement; the job executer runs the job on the thread pool; the read-write guard runs a guarded action alone.
+using Common.Logging;
+using Enterprise.Common.Logging;
+
 namespace Enterprise.Common.Threading
 {
     using System;
@@ -6,12 +9,18 @@ namespace Enterprise.Common.Threading
 
     public interface IJobExecuter
     {
+        void Add(Action job);
         void Execute(Action job);
     }
 
     public sealed class JobExecuter : IJobExecuter
     {
         public void Execute(Action job)
+        {
+            Task.Run(job);
+        }
+
+        public void Add(Action job)
         {
             Task.Run(job);
         }
@@ -61,6 +70,9 @@ namespace Enterprise.Common.Threading
 {
     public class CurrentProcessThreadsLogger
     {
+        public CurrentProcessThreadsLogger(IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
     }
 
     public class NotSynchronizingGuard
@@ -71,6 +83,16 @@ namespace Enterprise.Common.Threading
 namespace Enterprise.Common.Threading
 {
     public static class ThreadPoolConfigurer
+    {
+        public static void DecreaseMaximumThreads(int v)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Common.Threading
+{
+    public class QueuedJobExecuterFactory
     {
     }
 }

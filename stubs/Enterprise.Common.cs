@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Common (not available here): plain, but for the data-path resolver (paths under the current data folder), the time provider and the caller's login (the current user's).
+using BusinessRules.Antispam;
+using BusinessRules.Scanning.AcceptedDomains;
+using InterceptorContext;
+
 namespace Enterprise.Common
 {
     using System;
@@ -73,5 +77,8 @@ namespace Enterprise.Common
 {
     public class CommonSclAndOutboundFilter
     {
+        public CommonSclAndOutboundFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IAcceptedDomainsProvider acceptedDomainsProvider, AntispamConfigurationProvider antispamConfigurationProvider)
+        {
+        }
     }
 }

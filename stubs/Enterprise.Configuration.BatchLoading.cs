@@ -3,5 +3,11 @@ namespace Enterprise.Configuration.BatchLoading
 {
     public class PersistenceManagerBatchingDecorator
     {
+        public PersistenceManagerBatchingDecorator(object value)
+        {
+        }
+
+        public object DomainsToLoad { get; set; }
+        public PersistenceManagerBatchingDecorator Downstream { get; set; }
     }
 }

@@ -3,6 +3,9 @@ namespace Enterprise.Configuration.Cryptography
 {
     public class CryptographyCodecProvider
     {
+        public CryptographyCodecProvider(TransparentCodec transparentCodec1, TransparentCodec transparentCodec2)
+        {
+        }
     }
 
     public class TransparentCodec

@@ -11,5 +11,8 @@ namespace Enterprise.Configuration.Editing
 
     public class ObjectModifier
     {
+        public ObjectModifier(SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Configuration.Logging (not available here): a small working replacement; the subsets version watcher rechecks its subsets on a schedule and on each save and hands each change to its product class; the audit logger writes a change's differences and author to the event log.
+using Enterprise.Configuration.Cryptography;
+using Ui.Mmc.Implementation;
+
 namespace Enterprise.Configuration.Logging
 {
     using System;
@@ -23,6 +26,9 @@ namespace Enterprise.Configuration.Logging
 
     public sealed class SubsetsVersionWatcherLogger
     {
+        public SubsetsVersionWatcherLogger(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, CryptographyCodecProvider cryptographyCodecProvider)
+        {
+        }
     }
 
     public sealed class SubsetsVersionWatcherParams
@@ -178,5 +184,8 @@ namespace Enterprise.Configuration.Logging
 {
     public class LoggingConfigurationManagerWrapper
     {
+        public LoggingConfigurationManagerWrapper(ProvidingNiceErrorsConfigurationManagerWrapper providingNiceErrorsConfigurationManagerWrapper, object v, MmcVerboseLogger mmcVerboseLogger)
+        {
+        }
     }
 }

@@ -22,12 +22,12 @@ namespace Enterprise.Configuration
         }
     }
 
-    public sealed class PersistenceManager : IInitializedPersistenceManagerConfigurator
+    public sealed class PersistenceManager : IInitializedPersistenceManagerConfigurator, Enterprise.Common.Services.ServiceProcessManagement.IPersistenceManager
     {
         private readonly IConfigurationManager _configurationManager;
-        private readonly SubsetUpdatingNotifier _notifier;
+        private readonly ISubsetUpdatesEventSource _notifier;
 
-        public PersistenceManager(IConfigurationManager configurationManager, SubsetUpdatingNotifier notifier)
+        public PersistenceManager(IConfigurationManager configurationManager, ISubsetUpdatesEventSource notifier)
         {
             _configurationManager = configurationManager;
             _notifier = notifier;
@@ -52,5 +52,6 @@ namespace Enterprise.Configuration.Persistence
 {
     public interface ISubsetTypeManager
     {
+        T CreateObject<T>() where T : class;
     }
 }

@@ -1,4 +1,14 @@
 // Stand-in for the maker's Enterprise.Configuration.Storage (not available here): plain.
+using System;
+using Common.ActiveDirectory;
+using Common.Dag;
+using Common.Logging;
+using Configuration.SecurityForExchange.ExchangeServer;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration.Cryptography;
+using Enterprise.Configuration.Loader;
+
 namespace Enterprise.Configuration.Storage
 {
     public interface ISubsetStorage
@@ -14,14 +24,23 @@ namespace Enterprise.Configuration.Storage
 {
     public class SerializableConfigurationStorageFactoryParameters
     {
+        public SerializableConfigurationStorageFactoryParameters(XmlSubsetSerializerProvider xmlSubsetSerializerProvider, CryptographyCodecProvider cryptographyCodecProvider, ConfigurationLogger configurationLogger)
+        {
+        }
     }
 
     public class TraitBasedFileStorageFactory
     {
+        public TraitBasedFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
+        {
+        }
     }
 
     public class TraitBasedRegistryStorageFactory
     {
+        public TraitBasedRegistryStorageFactory(SubsetTypeManager subsetTypeManager, SubsetDescriptionProvider subsetDescriptionProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
     }
 }
 
@@ -33,6 +52,9 @@ namespace Enterprise.Configuration.Storage
 
     public class XmlSubsetSerializerProvider
     {
+        public XmlSubsetSerializerProvider(SubsetTypeManager subsetTypeManager, object value)
+        {
+        }
     }
 }
 
@@ -40,18 +62,30 @@ namespace Enterprise.Configuration.Storage
 {
     public class ExchangeStoragesSettingsStorage
     {
+        public ExchangeStoragesSettingsStorage(IDagClusterWatcher dagClusterWatcher, ExchangeStoragesSettingsStorageForVirtualServerOrStandalone exchangeStoragesSettingsStorageForVirtualServerOrStandalone, ExchangeStoragesSettingsStorageForDag exchangeStoragesSettingsStorageForDag)
+        {
+        }
     }
 
     public class ExchangeStoragesSettingsStorageBaseParameters
     {
+        public ExchangeStoragesSettingsStorageBaseParameters(IComponentLogger<ConsoleLogEvents> componentLogger, SubsetTypeManager subsetTypeManager, DirectoryEntryFactory directoryEntryFactory, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<IConfigurationManager> configurationManager, string v1, bool v2)
+        {
+        }
     }
 
     public class ExchangeStoragesSettingsStorageForDag
     {
+        public ExchangeStoragesSettingsStorageForDag(ExchangeStoragesSettingsStorageBaseParameters exchangeStoragesSettingsStorageBaseParameters, IDagClusterWatcher dagClusterWatcher)
+        {
+        }
     }
 
     public class LocalConsoleSubsetStorageFactoryResolver
     {
+        public LocalConsoleSubsetStorageFactoryResolver(SubsetDescriptionProvider subsetDescriptionProvider, EmptyComponentLogger emptyComponentLogger, TraitBasedFileStorageFactory traitBasedFileStorageFactory, TraitBasedUserSpecificFileStorageFactory traitBasedUserSpecificFileStorageFactory, TraitBasedRegistryStorageFactory traitBasedRegistryStorageFactory)
+        {
+        }
     }
 
     public class SubsetStorageFactoryStub
@@ -60,5 +94,8 @@ namespace Enterprise.Configuration.Storage
 
     public class TraitBasedUserSpecificFileStorageFactory
     {
+        public TraitBasedUserSpecificFileStorageFactory(object value1, object value2, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
+        {
+        }
     }
 }

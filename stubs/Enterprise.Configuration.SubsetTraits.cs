@@ -1,4 +1,17 @@
 // Stand-in for the maker's Enterprise.Configuration.SubsetTraits (not available here): a small working replacement; a subset's traits are the trait attributes on its interface, and the description provider knows the subset interfaces (all stand-ins here) that carry any.
+using ClusterAwareness.Interfaces;
+using Common.ActiveDirectory;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.Configuration.SubsetsInformation;
+using Common.Logging;
+using Common.UserScanExclusion;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Logging;
+using Enterprise.Configuration.Storage;
+
 namespace Enterprise.Configuration.SubsetTraits
 {
     using System;
@@ -29,11 +42,28 @@ namespace Enterprise.Configuration.SubsetTraits
         }
     }
 
+    public sealed class SubsetTypeSelection
+    {
+        private readonly Type[] _subsetTypes;
+
+        public SubsetTypeSelection(IEnumerable<Type> subsetTypes)
+        {
+            _subsetTypes = subsetTypes.ToArray();
+        }
+
+        public Type[] SubsetTypes()
+        {
+            return _subsetTypes;
+        }
+    }
+
     public interface ISubsetDescriptionProvider
     {
         SubsetDescription this[Type subsetType] { get; }
 
         IEnumerable<Type> SubsetTypes { get; }
+
+        SubsetTypeSelection WhereHasTrait<T>() where T : SubsetTrait;
     }
 }
 
@@ -41,6 +71,9 @@ namespace Enterprise.Configuration.SubsetTraits
 {
     public class ServerProductInstallationSubsetRefresher
     {
+        public ServerProductInstallationSubsetRefresher(IExchangeClusterStatusProvider exchangeClusterStatusProvider, string v, IConfigurationManager configurationManager, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, IDelayedJobExecuter delayedJobExecuter, object value, System.TimeSpan timeSpan)
+        {
+        }
     }
 }
 
@@ -52,21 +85,36 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class ProfilesSubsetRoleManager
     {
+        public ProfilesSubsetRoleManager(DirectoryEntryFactory directoryEntryFactory, SubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
     }
 
     public class ProtectedSubsetsInUiAwareConfigurationManagerWrapper
     {
+        public ProtectedSubsetsInUiAwareConfigurationManagerWrapper(ConfigurationManager configurationManager, SubsetInstantiator subsetInstantiator)
+        {
+        }
     }
 
     public class SubsetAccessPermissionsChecker
     {
+        public SubsetAccessPermissionsChecker(IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, SubsetRoleAccessProvider subsetRoleAccessProvider)
+        {
+        }
     }
 
     public class SubsetRoleAccessProvider
     {
+        public SubsetRoleAccessProvider(SubsetDescriptionProvider subsetDescriptionProvider)
+        {
+        }
     }
 
     public class SubsetUpgraderTools
     {
+        public SubsetUpgraderTools(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        {
+        }
     }
 }

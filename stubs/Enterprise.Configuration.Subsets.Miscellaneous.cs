@@ -7,6 +7,7 @@ namespace Enterprise.Configuration.Subsets.Miscellaneous
     public interface IDebuggingSettings
     {
         bool UseLastInstallationData { get; set; }
+        bool IsDebugModeEnabled { get; set; }
     }
 
     public interface IProxySettings2

@@ -3,5 +3,8 @@ namespace Enterprise.Configuration.Subsets.Subsets
 {
     public class LoggerConfiguration
     {
+        public object RelativeLogPath { get; set; }
+        public object LogNamePrefix { get; set; }
+        public string LogExtensionWithDot { get; set; }
     }
 }

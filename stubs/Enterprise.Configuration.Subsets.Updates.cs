@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Configuration.Subsets.Updates (not available here): plain.
+using System;
+
 namespace Enterprise.Configuration.Subsets.Updates
 {
     public interface IAntispamUpdateStatusSubset
@@ -14,6 +16,9 @@ namespace Enterprise.Configuration.Subsets.Updates
 {
     public class ProgressInfo
     {
+        public ProgressInfo(int v)
+        {
+        }
     }
 }
 
@@ -32,6 +37,7 @@ namespace Enterprise.Configuration.Subsets.Updates
 
     public interface IInstallationIdentitySubset
     {
+        Guid InstallationIdentifier { get; set; }
     }
 }
 
@@ -40,5 +46,16 @@ namespace Enterprise.Configuration.Subsets.Updates
     public enum UpdateResultCode
     {
         UpdateTransactionFailure
+    }
+}
+
+namespace Enterprise.Configuration.Subsets.Updates
+{
+    public interface IUpdateSourceSettings
+    {
+    }
+
+    public interface IUpdaterConnectionSettingsSubset3
+    {
     }
 }

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Enterprise.Configuration.Subsets (not available here): plain.
+using BusinessRules.Antispam.Statistics;
+using Common.UserScanExclusion;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration.Storage;
+
 namespace Enterprise.Configuration.Subsets
 {
     public interface IIdentifiable
@@ -11,9 +16,15 @@ namespace Enterprise.Configuration.Subsets
 {
     public class GroupExpandedMassMailReceiversWhitelistSubsetProvider
     {
+        public GroupExpandedMassMailReceiversWhitelistSubsetProvider(GroupExpandedUserScanExclusionsProviderArguments<IAntispamWhitelistSettings2> groupExpandedUserScanExclusionsProviderArguments)
+        {
+        }
     }
 
     public class SubsetLogger
     {
+        public SubsetLogger(IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        {
+        }
     }
 }

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Enterprise.Configuration.Transport (not available here): plain; the settings service contract and the adapter that serves it from a settings transport.
+using Enterprise.Common.Logging;
+using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.SubsetTraits;
+using Enterprise.Logging;
+
 namespace Enterprise.Configuration.Transport
 {
     public interface ISettingsService
@@ -21,13 +26,22 @@ namespace Enterprise.Configuration.Transport
 {
     public class SettingsTransport
     {
+        public SettingsTransport(IConfigurationManager configurationManager1, IConfigurationManager configurationManager2, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        {
+        }
     }
 
     public class SettingsTransportSecurityWrapper
     {
+        public SettingsTransportSecurityWrapper(ISettingsTransport settingsTransport, SubsetAccessPermissionsChecker subsetAccessPermissionsChecker, object value, ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 
     public class SubsetSizeRestrictingSettingsTransportWrapper
     {
+        public SubsetSizeRestrictingSettingsTransportWrapper(LoggingSettingsTransportDecorator loggingSettingsTransportDecorator, uint v, object value)
+        {
+        }
     }
 }

@@ -1,4 +1,27 @@
 // Stand-in for the maker's Enterprise.Configuration (not available here): a small working replacement; each subset interface is served by one property bag and kept as config/<subset type>.json in the data folder; the audit helpers, the licensing change logger and the subsets' difference provider work on that property bag.
+using BusinessRules.Antispam.Statistics;
+using BusinessRules.Antivirus.AttachmentFiltering;
+using BusinessRules.Antivirus.BulkMessagesFiltering;
+using Common.Configuration.SubsetsInformation;
+using Common.Logging;
+using Common.Notifications;
+using Common.Services;
+using Common.UserScanExclusion;
+using Configuration.SecurityForExchange.ExchangeServer;
+using Enterprise.Common;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Common.Mailing;
+using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Configuration.Editing;
+using Enterprise.Configuration.Logging;
+using Enterprise.Configuration.Subsets.Logging;
+using Enterprise.Configuration.Transport;
+using Enterprise.Containers;
+using Enterprise.Ksc.Integration.Interfaces;
+using Enterprise.Logging;
+using Updater.BusinessRules.SecurityForExchange;
+
 namespace Enterprise.Configuration
 {
     using System;
@@ -24,14 +47,15 @@ namespace Enterprise.Configuration
         void Save<T>(T subset) where T : class;
 
         void Modify<T>(Action<T> modify) where T : class;
+        T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class;
     }
 
-    public sealed class JsonFileConfigurationManager : IConfigurationManager
+    public sealed class ConfigurationManager : IConfigurationManager
     {
         private readonly string _folder;
         private readonly SubsetUpdatingNotifier _notifier;
 
-        public JsonFileConfigurationManager(SubsetUpdatingNotifier notifier)
+        public ConfigurationManager(SubsetUpdatingNotifier notifier)
         {
             _folder = Path.GetFullPath("config");
             _notifier = notifier;
@@ -40,6 +64,11 @@ namespace Enterprise.Configuration
         public T Load<T>() where T : class
         {
             return (T)Load(typeof(T));
+        }
+
+        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        {
+            return Load<T>();
         }
 
         public object Load(Type subsetType)
@@ -291,7 +320,7 @@ namespace Enterprise.Configuration.UpdateNotifications
     using System;
 
     /// <summary>Raised after a subset is saved: its type and its new value.</summary>
-    public sealed class SubsetUpdatingNotifier
+    public sealed class SubsetUpdatingNotifier : ISubsetUpdatesEventSource, ISubsetUpdatedEventRaiser
     {
         public event Action<Type, object> SubsetUpdated;
 
@@ -306,6 +335,9 @@ namespace Enterprise.Configuration
 {
     public class ComponentsRetranslationConfiguration
     {
+        public ComponentsRetranslationConfiguration(string[] strings)
+        {
+        }
     }
 
     public interface IGuard
@@ -314,6 +346,19 @@ namespace Enterprise.Configuration
 
     public class UpdaterFacadeContainer
     {
+        public UpdaterFacadeContainer(ILiteContainerContentManager container, CommonOutprocServiceFacadeContainer outprocServiceFacadeContainer, System.Func<Common.Logging.ISupportInformationLogger> value)
+        {
+        }
+
+        public object BasesInformationService()
+        {
+            return default;
+        }
+
+        public object UpdaterService()
+        {
+            return default;
+        }
     }
 }
 
@@ -321,6 +366,23 @@ namespace Enterprise.Configuration
 {
     public class PersistedValueHolder<T>
     {
+        public PersistedValueHolder(IAntivirusExclusionSettings3 antivirusExclusionSettings3)
+        {
+        }
+
+        public PersistedValueHolder(IAttachmentFilteringSettings4 attachmentFilteringSettings4)
+        {
+        }
+
+        public PersistedValueHolder(IBulkMessagesFilteringSettings bulkMessagesFilteringSettings)
+        {
+        }
+
+        public PersistedValueHolder(IAntispamWhitelistSettings2 antispamWhitelistSettings2)
+        {
+        }
+
+        public object Value { get; set; }
     }
 }
 
@@ -328,6 +390,10 @@ namespace Enterprise.Configuration
 {
     public class SubsetTypeManager
     {
+        public T CreateObject<T>()
+        {
+            return default;
+        }
     }
 }
 
@@ -335,6 +401,15 @@ namespace Enterprise.Configuration
 {
     public class BasesAgeStatusCalculator
     {
+        public static IBasesAgeStatusCalculator CreateAntispamBasesAgeCalculator(ICurrentTimeProvider currentTimeProvider)
+        {
+            return default;
+        }
+
+        public static IBasesAgeStatusCalculator CreateAntivirusBasesAgeCalculator(ICurrentTimeProvider currentTimeProvider)
+        {
+            return default;
+        }
     }
 
     public interface IProvider
@@ -363,6 +438,11 @@ namespace Enterprise.Configuration
                 return typeof(SubsetTrait).Assembly.GetTypes().Where(type => type.IsInterface && type.IsDefined(typeof(SubsetTrait), false));
             }
         }
+
+        public SubsetTypeSelection WhereHasTrait<T>() where T : SubsetTrait
+        {
+            return new SubsetTypeSelection(SubsetTypes.Where(type => this[type].HasTrait<T>()));
+        }
     }
 }
 
@@ -377,22 +457,37 @@ namespace Enterprise.Configuration
 {
     public class AuditDataAddingConfigurationManagerWrapper
     {
+        public AuditDataAddingConfigurationManagerWrapper(LoggingConfigurationManagerWrapper loggingConfigurationManagerWrapper)
+        {
+        }
     }
 
     public class BasesStatusNotifierParameters
     {
+        public BasesStatusNotifierParameters(IEmailSender emailSender, Common.Logging.IComponentIdAwareComponentLogger<NotificationEvents> componentIdAwareComponentLogger, NotificationEvents avBasesOutdated, NotificationEvents avBasesUpdated, Common.Logging.IEventLogLogger eventLogLogger, Renvilia.Ksc.Integration.Interfaces.IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, KscEventSettings kscEventSettings1, KscEventSettings kscEventSettings2, int v1, int v2)
+        {
+        }
     }
 
     public class CheckingObsoleteConfigurationManager
     {
+        public CheckingObsoleteConfigurationManager(ServerInProfileSaveProtectorConfigurationManagerWrapper serverInProfileSaveProtectorConfigurationManagerWrapper)
+        {
+        }
     }
 
     public class ComponentLoggerUntypedWrapper<T>
     {
+        public ComponentLoggerUntypedWrapper(Common.Logging.IComponentLogger<ConsoleLogEvents> componentLogger, Common.Logging.EventSeverity debug)
+        {
+        }
     }
 
     public class ConfigurableLoggerDecorator
     {
+        public ConfigurableLoggerDecorator(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, Logger logger, bool shouldWriteOnlyErrors)
+        {
+        }
     }
 
     public class ConfigurationContainerAccessProvider
@@ -401,6 +496,9 @@ namespace Enterprise.Configuration
 
     public class GlobalRoleSidProvider
     {
+        public GlobalRoleSidProvider(DirectoryEntryFactory directoryEntryFactory, Common.Localizing.IResourceProvider resourceProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryLoggerEventType> componentLoggerUntypedWrapper)
+        {
+        }
     }
 
     public interface IHandler<T>
@@ -409,34 +507,56 @@ namespace Enterprise.Configuration
 
     public interface IProductFolders
     {
+        string DataFolderPath { get; set; }
     }
 
     public class JobExecuteQueue
     {
+        public JobExecuteQueue(JobExecuterCleanupBehaviour stopWhenJobThrowsException)
+        {
+        }
     }
 
     public class LdapDcResolverWithConfiguredDc
     {
+        public LdapDcResolverWithConfiguredDc(object v)
+        {
+        }
     }
 
     public class Logger
     {
+        public Logger(object v1, bool v2)
+        {
+        }
     }
 
     public class MirrorUpdateStarterOnConfigurationChange
     {
+        public MirrorUpdateStarterOnConfigurationChange(object v)
+        {
+        }
     }
 
     public class ProvidingNiceErrorsConfigurationManagerWrapper
     {
+        public ProvidingNiceErrorsConfigurationManagerWrapper(SubsetTraits.ProtectedSubsetsInUiAwareConfigurationManagerWrapper protectedSubsetsInUiAwareConfigurationManagerWrapper, Common.Localizing.IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class RemoteConfigManager
     {
+        public RemoteConfigManager(ISettingsService settingsService, Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, UpdateNotifications.SubsetUpdatingNotifier subsetUpdatingNotifier, SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public class SupportInformationLoggerAdapter
     {
+        public SupportInformationLoggerAdapter(Common.Logging.IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
     }
 
     public class SynchronizingGuard
@@ -445,5 +565,19 @@ namespace Enterprise.Configuration
 
     public class UiRemoteConfigurationManagerFactory
     {
+        public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, Storage.XmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    public static class ConfigurationLoaderExtensions
+    {
+        public static IUpdateStatus Load<T>(IConfigurationManager configurationManager)
+        {
+            return default;
+        }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Containers.Ksn (not available here): plain; the KSN engine is not here.
+using Enterprise.Common.Logging;
+using Enterprise.Eka.Interfaces.ZufLight;
+
 namespace Enterprise.Containers.Ksn
 {
     using System;
@@ -31,5 +34,13 @@ namespace Enterprise.Containers.Ksn
 {
     public class KsnFacadeContainer
     {
+        public KsnFacadeContainer(Common.LiteContainer.ILiteContainerContentManager container, CommonOutprocServiceFacadeContainer outprocServiceFacadeContainer, System.Func<ISupportInformationLogger> value)
+        {
+        }
+
+        public IZufLightStatisticsSender ZufLightStatisticsSender()
+        {
+            return default;
+        }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Containers.Updater (not available here): plain; the bases updater is not here.
+using Enterprise.UpdaterFacade.UpdaterServices;
+
 namespace Enterprise.Containers.Updater
 {
     using System;
@@ -36,5 +38,18 @@ namespace Enterprise.Containers.Updater
 {
     public class AntivirusUpdaterContainer
     {
+        public AntivirusUpdaterContainer(Common.LiteContainer.ILiteContainerContentManager container, System.Func<UpdaterServiceArguments> value)
+        {
+        }
+
+        public object AntivirusBasesOperations()
+        {
+            return default;
+        }
+
+        public object AntivirusUpdaterService()
+        {
+            return default;
+        }
     }
 }

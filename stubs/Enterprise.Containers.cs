@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Containers (not available here): a small working replacement of the outproc process base containers (configuration, logging, data folder, object store, jobs, services); engine containers stay plain.
+using Enterprise.Common.PostMortemDebugging;
+using Enterprise.Common.Threading.TimePollingExecutor;
+using Renvilia.Ksc.Integration.Interfaces;
+
 namespace Enterprise.Containers
 {
     using Enterprise.Logging;
@@ -36,7 +40,7 @@ namespace Enterprise.Containers
             : base(container)
         {
             SubsetUpdatingNotifier = RegisterSingleton(() => new SubsetUpdatingNotifier());
-            ConfigurationManager = RegisterSingleton<IConfigurationManager>(() => new JsonFileConfigurationManager(SubsetUpdatingNotifier()));
+            ConfigurationManager = RegisterSingleton<IConfigurationManager>(() => new ConfigurationManager(SubsetUpdatingNotifier()));
             PersistenceManager = RegisterSingleton(() => new PersistenceManager(ConfigurationManager(), SubsetUpdatingNotifier()));
             ComponentLogger = RegisterSingleton<IComponentLogger>(() => CreateComponentLogger(componentName));
             DataPathResolver = RegisterSingleton(() => new DataPathResolver());
@@ -150,5 +154,28 @@ namespace Enterprise.Containers
 {
     public sealed class CommonOutprocServiceFacadeContainer
     {
+        public CommonOutprocServiceFacadeContainer(Common.LiteContainer.ILiteContainerContentManager container, Common.LiteContainer.EagerInitialization.IEagerObjectsInitializer eagerObjectsInitializer, System.Func<Common.Threading.IJobExecuter> value1, System.Func<Common.Threading.IDelayedJobExecuter> value2, System.Func<Common.ICurrentTimeProvider> currentTimeProvider, System.Func<ITimeoutingExecuter> value3, System.Func<Configuration.IConfigurationManager> value4, System.Func<Common.Logging.IComponentLogger<Common.Services.ServiceProcessManagement.ScannerFallbackModeEvents>> value5, System.Func<Common.Logging.IComponentLogger<Common.Services.ServiceProcessManagement.ProcessServiceInstanceControllerEvents>> func1, System.Func<Common.Logging.IComponentLogger<Common.Services.ServiceProcessManagement.ProcessLifeCycleEvents>> func2, System.Func<object> value6, System.Func<Common.Threading.IReadWriteGuard> serviceStartDuringUpdateBlocker, System.Func<ICrashDumpCreator> value7, System.Func<Common.Aop.NoAspectApplier> value8, string componentName, string serviceExecutableName, Common.Services.ServiceProcessManagement.CommonOutprocServiceFacadeSettings settings, System.Func<Common.Services.ServiceProcessManagement.MemoryUsageLimitationPolicy> getMemoryUsageLimitationPolicy, System.Func<Common.Logging.ISupportInformationLogger> value9, System.Func<Common.Services.ServiceProcessManagement.OutprocTimeoutBehaviour> timeoutTerminationMode, System.Func<Configuration.IGuard> serviceStartGuard, System.Func<object> value10, string v1, bool createDumpOfParentServiceOnHang, bool createDumpIfServiceIsStoppingTooLong, System.Func<Common.Ksn.ISpecificComponentFailureStatisticsSender> failureStatisticsSender, System.Func<IRenviliaProductSpecificKscEventsNotifier> value11, System.Func<Common.IProcessFailureEventSaver> value12, string v2)
+        {
+        }
+
+        public object FallbackManager()
+        {
+            return default;
+        }
+
+        public object GetServicePool<T>(bool v)
+        {
+            return default;
+        }
+
+        public Common.Services.ServiceProcessManagement.IProcessServiceInstanceController ServiceInstanceController()
+        {
+            return default;
+        }
+
+        public object ServiceOutprocControllerWithState()
+        {
+            return default;
+        }
     }
 }

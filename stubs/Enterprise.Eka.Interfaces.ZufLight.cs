@@ -7,7 +7,11 @@ namespace Enterprise.Eka.Interfaces.ZufLight
         MailboxScanner,
         Antiphishing,
         EkaUpdater,
-        Licensing
+        Licensing,
+        AntivirusBasesFailure,
+        Ksc,
+        UpdaterService,
+        InterceptAntispam
     }
 }
 

@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Ksc.Integration.Events (not available here): plain.
+using System;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+
 namespace Enterprise.Ksc.Integration.Events
 {
     public interface IKscEventsProvider
@@ -10,6 +14,11 @@ namespace Enterprise.Ksc.Integration.Events
 {
     public class KscEventsProvider
     {
+        public KscEventsProvider(ICurrentTimeProvider currentTimeProvider, IComponentLogger<KscEventsStorage> componentLogger, TimeSpan timeSpan, int v)
+        {
+        }
+
+        public static TimeSpan DefaultMaximumEventAge { get; set; }
     }
 
     public enum KscEventsStorage
@@ -18,5 +27,8 @@ namespace Enterprise.Ksc.Integration.Events
 
     public class RenviliaProductSpecificKscEventsNotifier
     {
+        public RenviliaProductSpecificKscEventsNotifier(KscEventsProvider kscEventsProvider, RenviliaKscEventSettingsFactory renviliaKscEventSettingsFactory)
+        {
+        }
     }
 }

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Enterprise.Ksc.Integration.HsdpStatuses (not available here): plain.
+using Common.Dashboard;
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Configuration;
+using Enterprise.Ksc.Integration.KscApplicationProperties;
+
 namespace Enterprise.Ksc.Integration.HsdpStatuses
 {
     public interface IKscHsdpProvider
@@ -14,9 +19,15 @@ namespace Enterprise.Ksc.Integration.HsdpStatuses
 {
     public class RenviliaKscComponentsStatusProvider
     {
+        public RenviliaKscComponentsStatusProvider(IDashboardDataProvider dashboardDataProvider, IReactiveEventPublisher<KscApplicationInformationRequestEvents> reactiveEventPublisher)
+        {
+        }
     }
 
     public class RenviliaKscHsdpProvider
     {
+        public RenviliaKscHsdpProvider(RenviliaKscApplicationProblemsProvider renviliaKscApplicationProblemsProvider, IDashboardDataProvider dashboardDataProvider, IReactiveEventPublisher<KscApplicationInformationRequestEvents> reactiveEventPublisher, IConfigurationManager configurationManager)
+        {
+        }
     }
 }

@@ -10,5 +10,6 @@ namespace Enterprise.Ksc.Integration.Interfaces
 {
     public interface IProductSpecificKscEventsNotifier<T>
     {
+        object KscEventSettingsFactory { get; set; }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Ksc.Integration (not available here): plain.
+using Enterprise.Configuration;
+using Statistics.Automation;
+
 namespace Enterprise.Ksc.Integration
 {
     public interface IKscLicenseProvider
@@ -26,21 +29,36 @@ namespace Enterprise.Ksc.Integration
 {
     public class KscLicenseProvider
     {
+        public KscLicenseProvider(object v, UserChangedLicensingEventLogger userChangedLicensingEventLogger, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class RenviliaKscAntispamDetailedStatisticsProvider
     {
+        public RenviliaKscAntispamDetailedStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antispamStatisticsSchema, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class RenviliaKscAntispamStatisticsProvider
     {
+        public RenviliaKscAntispamStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antispamStatisticsSchema, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class RenviliaKscAntivirusDetailedStatisticsProvider
     {
+        public RenviliaKscAntivirusDetailedStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antivirusStatisticsSchema, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class RenviliaKscAntivirusStatisticsProvider
     {
+        public RenviliaKscAntivirusStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antivirusStatisticsSchema, IConfigurationManager configurationManager)
+        {
+        }
     }
 }

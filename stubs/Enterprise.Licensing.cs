@@ -1,4 +1,13 @@
 // Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each licensing status change with the key info its product class builds.
+using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.Vsapi;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Logging;
+using Enterprise.Statistics.Schema;
+using Enterprise.Updater.Tasks;
+using InterceptorContext;
+
 namespace Enterprise.Licensing
 {
     using System;
@@ -107,6 +116,9 @@ namespace Enterprise.Licensing
 {
     public class ActivationTicketAutoRefresher
     {
+        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger, System.TimeSpan timeSpan)
+        {
+        }
     }
 
     public class ActivationTicketRefresher
@@ -123,17 +135,33 @@ namespace Enterprise.Licensing
 
     public class LicenseBasedFilter
     {
+        public LicenseBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, Common.Localizing.IResourceProvider resourceProvider, System.Func<object> value, System.Func<Common.Logging.IComponentLogger<LicensingEventType>> licensingComponentLogger, string v)
+        {
+        }
     }
 
     public class LicenseBasedFilterParameters<T>
     {
+        public LicenseBasedFilterParameters(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, string serverFqdn, Common.Localizing.IResourceProvider resourceProvider, System.Func<object> licensingStatusProvider, System.Func<ComponentLogger<LicensingEventType>> value1, System.Func<LoggingComponentDataSink> value2)
+        {
+        }
+
+        public LicenseBasedFilterParameters(VsapiFilterLogger vsapiFilterLogger, string v, Common.Localizing.IResourceProvider resourceProvider, System.Func<Common.Licensing.ILicensingStatusProvider> licensingStatusProvider, System.Func<Common.Logging.IComponentLogger<LicensingEventType>> licensingComponentLogger, System.Func<IStatisticsComponentDataSink> func)
+        {
+        }
     }
 
     public class LicensingAwareVsapiVersionUpdater
     {
+        public LicensingAwareVsapiVersionUpdater(IConfigurationManager configurationManager, LicensingStatus.LicensingStatusChangedEventManager licensingStatusChangedEventManager, System.Func<object> value)
+        {
+        }
     }
 
     public class LicensingSmokeTester
     {
+        public LicensingSmokeTester(IUpdateStatusSubsetRefresher updateStatusSubsetRefresher, Common.Licensing.ILicensingStatusRefresher licensingStatusRefresher, object v)
+        {
+        }
     }
 }

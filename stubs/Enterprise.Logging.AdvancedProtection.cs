@@ -1,4 +1,14 @@
 // Stand-in for the maker's Enterprise.Logging.AdvancedProtection (not available here): plain.
+using BusinessRules.Scanning.Logging;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Logging.CsvFileLogger;
+using Enterprise.Notifications.Transformation;
+using InterceptorContext;
+using Renvilia.Ksc.Integration.Interfaces;
+
 namespace Enterprise.Logging.AdvancedProtection
 {
     public class AdvancedProtectionCsvLogEntry
@@ -7,18 +17,30 @@ namespace Enterprise.Logging.AdvancedProtection
 
     public class AdvancedProtectionLoggingFacility
     {
+        public AdvancedProtectionLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory, object value)
+        {
+        }
     }
 
     public class AntispamLogLevelProvider
     {
+        public AntispamLogLevelProvider(IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class AntispamMessageProcessedEventLogNotifier
     {
+        public AntispamMessageProcessedEventLogNotifier(IEventLogLogger eventLogLogger, ITemplateTransformer templateTransformer, string v1, object v2, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class AntivirusProtectionStateChangeLoggingFacility
     {
+        public AntivirusProtectionStateChangeLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory)
+        {
+        }
     }
 
     public interface ILogWriter
@@ -27,6 +49,9 @@ namespace Enterprise.Logging.AdvancedProtection
 
     public class OutboundMailDetectsLogWriter
     {
+        public OutboundMailDetectsLogWriter(IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IComponentIdAwareComponentLogger<AntispamOutboundMailEvents> componentIdAwareComponentLogger, IResourceProvider resourceProvider, string v1, bool v2)
+        {
+        }
     }
 }
 
@@ -34,13 +59,22 @@ namespace Enterprise.Logging.AdvancedProtection
 {
     public class AdvancedProtectionEventFactory
     {
+        public AdvancedProtectionEventFactory(FullMachineNameProvider fullMachineNameProvider, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 
     public class ProductStartStopAdvancedProtectionLogger
     {
+        public ProductStartStopAdvancedProtectionLogger(AdvancedProtectionLoggingFacility advancedProtectionLoggingFacility)
+        {
+        }
     }
 
     public class ShutdownableAdvancedProtectionLogger
     {
+        public ShutdownableAdvancedProtectionLogger(object value, IConfigurationManager configurationManager)
+        {
+        }
     }
 }

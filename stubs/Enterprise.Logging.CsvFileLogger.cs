@@ -1,4 +1,11 @@
 // Stand-in for the maker's Enterprise.Logging.CsvFileLogger (not available here): plain.
+using System;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Configuration.UpdateNotifications;
+using Enterprise.Logging.AdvancedProtection;
+
 namespace Enterprise.Logging.CsvFileLogger
 {
     public class ScanningLoggerMessage
@@ -17,13 +24,37 @@ namespace Enterprise.Logging.CsvFileLogger
 {
     public class AuditStatusLogger
     {
+        public AuditStatusLogger(ISubsetUpdatesEventSource subsetUpdatesEventSource, object value, AdvancedProtectionEventFactory advancedProtectionEventFactory, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class ReactiveEventsProductLogger
     {
+        public ReactiveEventsProductLogger(ISupportInformationLogger supportInformationLogger, ICurrentTimeProvider currentTimeProvider, object v1, int v2)
+        {
+        }
     }
 
     public class SwappableLoggerWithDevotedStartupLogFile
     {
+        public SwappableLoggerWithDevotedStartupLogFile(SwappableLogger swappableLogger, object value)
+        {
+        }
+
+        public void SetFullblownImplementation(ILogger logger)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Logging.CsvFileLogger
+{
+    public static class FilesExcludedFromCleanupProvider
+    {
+        public static object GetFileNamesExcludedFromCleanup(object value)
+        {
+            return default;
+        }
     }
 }

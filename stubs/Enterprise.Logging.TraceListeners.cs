@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Logging.TraceListeners (not available here): a small working replacement; a trace listener writes one line to standard output.
+using Common.Logging;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Logging.Aggregation;
+
 namespace Enterprise.Logging.TraceListeners
 {
     using Enterprise.Common.Logging;
@@ -28,10 +32,19 @@ namespace Enterprise.Logging.TraceListeners
 {
     public class ConfigurableRollingFileTraceListener
     {
+        public ConfigurableRollingFileTraceListener(LoggingFileKind watchdogLogLogicalName, object relativeLogPath, object logNamePrefix, string logExtensionWithDot, object maxLogFileSizeInBytes, object maxLogFileCount, object spaceRequiredInLogFolderInBytes, bool v1, object v2, object value, ConfigurableRollingFileTraceListenerEvents configurableRollingFileTraceListenerEvents, IFallbackManager sequentialWriteFallbackManager, IFallbackManager randomWriteFallbackManager)
+        {
+        }
+
+        public object LoggerFolderSettingsSubset { get; set; }
+        public object DebuggingSettings { get; set; }
     }
 
     public class TraceListenerAggregatingDecorator
     {
+        public TraceListenerAggregatingDecorator(ITraceListener traceListener, AggregatingSameTextEntriesGrouperFactory aggregatingSameTextEntriesGrouperFactory, TraceListenerFilter traceListenerFilter)
+        {
+        }
     }
 }
 
@@ -39,6 +52,9 @@ namespace Enterprise.Logging.TraceListeners
 {
     public class AggregateTraceListener
     {
+        public AggregateTraceListener(ITraceListener[] traceListeners)
+        {
+        }
     }
 
     public enum ConfigurableRollingFileTraceListenerEvents
@@ -47,9 +63,15 @@ namespace Enterprise.Logging.TraceListeners
 
     public class PostMortemAnalysisFacilitatingTraceListener
     {
+        public PostMortemAnalysisFacilitatingTraceListener(object v)
+        {
+        }
     }
 
     public class TraceListenerFilter
     {
+        public TraceListenerFilter(object v, Common.Logging.EventSeverity warning)
+        {
+        }
     }
 }

@@ -1,4 +1,17 @@
 // Stand-in for the maker's Enterprise.Logging (not available here): a small working replacement; a component logger writes each event as one line to standard output, with the severity and event id its registry gives.
+using BusinessRules.Scanning.Logging;
+using Common.ActiveDirectory;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.PostMortemDebugging;
+using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Logging;
+using Enterprise.Configuration.UpdateNotifications;
+using Enterprise.Logging.AdvancedProtection;
+using Enterprise.Logging.CsvFileLogger;
+using ExchangeWebServicesMailSender;
+using Ui.Mmc.Implementation;
+
 namespace Enterprise.Logging
 {
     using System;
@@ -72,6 +85,12 @@ namespace Enterprise.Logging
 
     public class ShouldLogVerboseDescriber<T>
     {
+        public object Configuration { get; set; }
+
+        public object CreateIsVerboseLoggingEnabledForCategory(string v)
+        {
+            return default;
+        }
     }
 }
 
@@ -79,6 +98,9 @@ namespace Enterprise.Logging
 {
     public class EventLogLogger
     {
+        public EventLogLogger(string v1, string v2, global::Common.Logging.CategoryCodeLookuper categoryCodeLookuper, bool v3)
+        {
+        }
     }
 }
 
@@ -86,6 +108,9 @@ namespace Enterprise.Logging
 {
     public class ErrorsInterceptor
     {
+        public ErrorsInterceptor(SwappableLogger swappableLogger, object v)
+        {
+        }
     }
 }
 
@@ -93,14 +118,27 @@ namespace Enterprise.Logging
 {
     public class AggregateLogger
     {
+        public AggregateLogger(MmcLogger mmcLogger, Logger logger)
+        {
+        }
     }
 
     public class AntivirusTransportDetectLoggingFacility<T1, T2>
     {
+        public AntivirusTransportDetectLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory, IResourceProvider resourceProvider)
+        {
+        }
+
+        public object AntivirusActionSettings { get; set; }
     }
 
     public class AntivirusVsapiDetectLoggingFacility<T1, T2>
     {
+        public AntivirusVsapiDetectLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory, IResourceProvider resourceProvider, ScanningTaskStartStopLoggingFacility scanningTaskStartStopLoggingFacility)
+        {
+        }
+
+        public object AntivirusActionSettings { get; set; }
     }
 
     public class BackgroundTaskJobExceptionHandlingStrategy
@@ -109,14 +147,25 @@ namespace Enterprise.Logging
 
     public class CrashDumpCreatorOutprocDecorator
     {
+        public CrashDumpCreatorOutprocDecorator(NullInteropLogger interopLogger, object v)
+        {
+        }
+
+        public object LoggerFolderSettings { get; set; }
     }
 
     public class DisposableProviderFactoryAdapter
     {
+        public DisposableProviderFactoryAdapter(WatchdogProviderFactory watchdogProviderFactory)
+        {
+        }
     }
 
     public class FailureLogTasksClearer
     {
+        public FailureLogTasksClearer(object failureLogStorage)
+        {
+        }
     }
 
     public interface IApplicationFailureLogStorage
@@ -133,14 +182,23 @@ namespace Enterprise.Logging
 
     public class LdapDcResolverPeriodicReloader
     {
+        public LdapDcResolverPeriodicReloader(TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
+        {
+        }
     }
 
     public class LoggingInterceptor
     {
+        public LoggingInterceptor(object service, MmcVerboseLogger mmcVerboseLogger, Common.Logging.IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger, bool isDebugModeEnabled)
+        {
+        }
     }
 
     public class LoggingSettingsTransportDecorator
     {
+        public LoggingSettingsTransportDecorator(TransportSubsetUpdatingNotifier transportSubsetUpdatingNotifier, IVerboseLogger verboseLogger)
+        {
+        }
     }
 
     public class NullDisposableLogger
@@ -153,6 +211,9 @@ namespace Enterprise.Logging
 
     public class ProductNameAndVersionLogHeader
     {
+        public ProductNameAndVersionLogHeader(string v, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public enum SupportInformationEvent
@@ -161,9 +222,30 @@ namespace Enterprise.Logging
 
     public class SwappableLogger
     {
+        public SwappableLogger(NullDisposableLogger nullDisposableLogger)
+        {
+        }
+
+        public void SetFullblownImplementation(AggregateLogger aggregateLogger)
+        {
+        }
     }
 
     public class WatchdogProviderFactory
     {
+        public WatchdogProviderFactory(int v)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Logging
+{
+    public static class LoggingInterceptorFactory
+    {
+        public static IVerboseLogger CreateVerboseLoggerForComponent(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+            return default;
+        }
     }
 }

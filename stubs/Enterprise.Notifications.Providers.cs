@@ -1,8 +1,15 @@
 // Stand-in for the maker's Enterprise.Notifications.Providers (not available here): plain.
+using System;
+using Enterprise.Common.Localizing;
+using Enterprise.Statistics.Reports;
+
 namespace Enterprise.Notifications.Providers
 {
     public class EnvironmentEntityProvider
     {
+        public EnvironmentEntityProvider(EmptyEntitiesProvider emptyEntitiesProvider, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public interface IInterceptorSpecificInformationProvider
@@ -11,6 +18,9 @@ namespace Enterprise.Notifications.Providers
 
     public class ReportBuilderProvider
     {
+        public ReportBuilderProvider(IReportBuilder reportBuilder1, IReportBuilder reportBuilder2, IReportBuilder reportBuilder3, IReportBuilder reportBuilder4, IReportBuilder reportBuilder5, IReportBuilder reportBuilder6)
+        {
+        }
     }
 }
 
@@ -22,5 +32,16 @@ namespace Enterprise.Notifications.Providers
 
     public class TicksCountProvider
     {
+    }
+}
+
+namespace Enterprise.Notifications.Providers
+{
+    public static class EnterpriseResourcesStringsResourceProviderHelper
+    {
+        public static string GetString_Antivirus_BackgroundScanTask(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antivirus_BackgroundScanTask", arguments);
+        }
     }
 }

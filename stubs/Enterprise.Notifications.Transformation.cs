@@ -1,4 +1,17 @@
 // Stand-in for the maker's Enterprise.Notifications.Transformation (not available here): a small working replacement; the template transformer replaces %NAME% markers with the values it is given; the templated e-mail factory fills an e-mail template so.
+using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.Notification;
+using BusinessRules.Antivirus.OnProcessedActions;
+using BusinessRules.Scanning.AcceptedDomains;
+using Common.Emailing;
+using Configuration.SecurityForExchange.Antivirus;
+using Configuration.SecurityForExchange.Notifications;
+using Enterprise.Common.Logging;
+using Enterprise.Logging;
+using Enterprise.Logging.AdvancedProtection;
+using Enterprise.Logging.TraceListeners;
+using Renvilia.Ksc.Integration.Interfaces;
+
 namespace Enterprise.Notifications.Transformation
 {
     using System.Collections.Generic;
@@ -72,6 +85,12 @@ namespace Enterprise.Notifications.Transformation
 {
     public class AntivirusTransportMessageProcessedNotifier
     {
+        public AntivirusTransportMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, NotificationBuilderForAntivirusWithAttachmentRemoving<IAntivirusTransportMessage, IAntivirusTransportMessageScanContext, ITransportAntivirusActionSettings2> notificationBuilderForAntivirusWithAttachmentRemoving, AntivirusTransportMessageRecipientNotificationAddressListProvider antivirusTransportMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IDetectLoggingFacility<IAntivirusTransportMessage, IAntivirusTransportMessageScanContext> detectLoggingFacility, IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
+
+        public object EmailSendingSettings { get; set; }
+        public object NotificationList { get; set; }
     }
 
     public class VsapiMessageRecipientNotificationAddressListProvider

@@ -3,6 +3,7 @@ namespace Enterprise.ObjectStore
 {
     using System;
     using Enterprise.Common.LiteContainer;
+    using Enterprise.Common.Logging;
 
     public interface IObjectStore
     {
@@ -26,7 +27,16 @@ namespace Enterprise.ObjectStore
             ObjectStore = container.RegisterSingleton<IObjectStore>(() => new FolderObjectStore(getObjectStoreRootPath()));
         }
 
+        public ObjectStoreContainer(ILiteContainerContentManager container, Func<string> getObjectStoreRootPath, Func<IComponentIdAwareComponentLogger> getObjectStoreLogger) : this(container, getObjectStoreRootPath)
+        {
+        }
+
         public Func<IObjectStore> ObjectStore { get; }
+
+        public object ObjectStorePathResolver()
+        {
+            return default;
+        }
     }
 }
 
@@ -45,13 +55,26 @@ namespace Enterprise.ObjectStore
 
     public class ObjectStoreTemporaryFolderCleaner
     {
+        public ObjectStoreTemporaryFolderCleaner(object v, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
+
+        public void Clean()
+        {
+        }
     }
 
     public class PersistentFileStore
     {
+        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class PersistentObjectStorePathResolver
     {
+        public PersistentObjectStorePathResolver(string v)
+        {
+        }
     }
 }

@@ -124,5 +124,8 @@ namespace Enterprise.Scanning.Antiphishing
 {
     public class AntiphishingMailCheckerAdapterForPool
     {
+        public AntiphishingMailCheckerAdapterForPool(object v1, System.TimeSpan timeSpan, object v2, Enterprise.Common.Logging.ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 }

@@ -1,4 +1,16 @@
 // Stand-in for the maker's Enterprise.Scanning.Antispam (not available here; the antispam engine is not rebuilt): plain.
+using System;
+using BusinessRules.Antispam.AddressMatching;
+using BusinessRules.Antispam.Statistics;
+using Enterprise.Common;
+using Enterprise.Common.Ksn;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.PostMortemDebugging;
+using Enterprise.Logging.AdvancedProtection;
+using Enterprise.Scanning.Antispam.Adapters;
+using Exchange.Scanning.Antispam.Interfaces;
+
 namespace Enterprise.Scanning.Antispam
 {
     public interface IAntispamScanner
@@ -10,6 +22,7 @@ namespace Enterprise.Scanning.Antispam
 {
     public class AntispamScanResult
     {
+        public static AntispamScanResult Error { get; set; }
     }
 }
 
@@ -17,6 +30,9 @@ namespace Enterprise.Scanning.Antispam
 {
     public class OutOfProcessAntispamCompiler
     {
+        public OutOfProcessAntispamCompiler(IComponentIdAwareComponentLogger<AntispamCompilerEvents> componentIdAwareComponentLogger, IComponentLogger<LogLevel> componentLogger, ICrashDumpCreator crashDumpCreator, SpecificComponentFailureStatisticsSender specificComponentFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver, AntispamLogLevelProvider antispamLogLevelProvider, Func<TimeSpan> value, object v1, string v2, string v3, string v4, string v5)
+        {
+        }
     }
 }
 
@@ -24,6 +40,9 @@ namespace Enterprise.Scanning.Antispam
 {
     public class AntispamMassMailAfterScanProcessor
     {
+        public AntispamMassMailAfterScanProcessor(IResourceProvider resourceProvider, EmailAddressChecker emailAddressChecker1, EmailAddressChecker emailAddressChecker2, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class NullMimeParser
@@ -32,5 +51,8 @@ namespace Enterprise.Scanning.Antispam
 
     public class TimeoutHandlingAntispamScanner
     {
+        public TimeoutHandlingAntispamScanner(AntispamScannerAdapterForPool antispamScannerAdapterForPool)
+        {
+        }
     }
 }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's Enterprise.Scanning.Antivirus (not available here): plain; the antivirus engine is not here.
+using Enterprise.Common.Logging;
+using Enterprise.ObjectStore;
+
 namespace Enterprise.Scanning.Antivirus
 {
     public interface IAntivirusScanner
@@ -14,5 +17,8 @@ namespace Enterprise.Scanning.Antivirus
 {
     public class AntivirusScannerStatusProvider
     {
+        public AntivirusScannerStatusProvider(object value, IObjectStore objectStore, ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 }

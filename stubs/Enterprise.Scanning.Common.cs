@@ -1,7 +1,12 @@
 // Stand-in for the maker's Enterprise.Scanning.Common (not available here): plain.
+using Enterprise.Common.Services.ServiceProcessManagement;
+
 namespace Enterprise.Scanning.Common
 {
     public class ScannerProcessAdapter
     {
+        public ScannerProcessAdapter(IProcessServiceInstanceController processServiceInstanceController)
+        {
+        }
     }
 }

@@ -1,7 +1,13 @@
 // Stand-in for the maker's Enterprise.Scheduling.Configuration (not available here): plain.
+using Enterprise.Common;
+using Enterprise.Scheduling.Managing.TaskFactories;
+
 namespace Enterprise.Scheduling.Configuration
 {
     public class ScheduleProvider
     {
+        public ScheduleProvider(ICurrentTimeProvider currentTimeProvider, TaskSchedule[] taskSchedules)
+        {
+        }
     }
 }

@@ -1,20 +1,43 @@
 // Stand-in for the maker's Enterprise.Scheduling.Managing.TaskFactories (not available here): plain.
+using System;
+using System.Collections.Generic;
+using Enterprise.Common.Scheduling;
+using Enterprise.Common.Scheduling.NextTimeCalculators;
+using Enterprise.Common.Threading;
+using Updater.BusinessRules.SecurityForExchange.BasesDistribution;
+
 namespace Enterprise.Scheduling.Managing.TaskFactories
 {
     public class LazyTaskDescription
     {
+        public LazyTaskDescription(Func<ITask> basesUpdater, Func<IJobExecuter> updaterExecuter)
+        {
+        }
     }
 
     public class ScheduledTaskDescriptor
     {
+        public ScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, BasesDistributionUpdaterScheduleProvider basesDistributionUpdaterScheduleProvider)
+        {
+        }
+
+        public IScheduleProvider ScheduleProvider { get; set; }
     }
 
     public class StaticScheduledTaskDescriptor
     {
+        public StaticScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, NeverRunNextTimeCalculator neverRunNextTimeCalculator)
+        {
+        }
+
+        public object NextTimeCalculator { get; set; }
     }
 
     public class TaskSchedule
     {
+        public TaskSchedule(object nextTimeCalculator, string key)
+        {
+        }
     }
 }
 
@@ -22,5 +45,8 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
 {
     public class StaticTaskFactoryForDescriptors
     {
+        public StaticTaskFactoryForDescriptors(Dictionary<string, Func<StaticScheduledTaskDescriptor>> staticTaskDescriptors, Dictionary<string, Func<ScheduledTaskDescriptor>> taskDescriptors)
+        {
+        }
     }
 }

@@ -1,4 +1,9 @@
 // Stand-in for the maker's Enterprise.Scheduling.Remote (not available here): plain.
+using BusinessRules.Antivirus.AttachmentFiltering;
+using BusinessRules.Antivirus.BulkMessagesFiltering;
+using Common.UserScanExclusion;
+using Enterprise.Updater.Tasks.Interfaces;
+
 namespace Enterprise.Scheduling.Remote
 {
     public interface IRemoteTaskManager
@@ -10,17 +15,29 @@ namespace Enterprise.Scheduling.Remote
 {
     public class AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider
     {
+        public AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider(GroupExpandedUserScanExclusionsProviderArguments<IAttachmentFilteringSettings4> groupExpandedUserScanExclusionsProviderArguments)
+        {
+        }
     }
 
     public class GroupExpandedAntivirusUserScanExclusionsSubsetProvider
     {
+        public GroupExpandedAntivirusUserScanExclusionsSubsetProvider(GroupExpandedUserScanExclusionsProviderArguments<IAntivirusExclusionSettings3> groupExpandedUserScanExclusionsProviderArguments)
+        {
+        }
     }
 
     public class GroupExpandedBulkMessagesFilteringSettingsProvider
     {
+        public GroupExpandedBulkMessagesFilteringSettingsProvider(GroupExpandedUserScanExclusionsProviderArguments<IBulkMessagesFilteringSettings> groupExpandedUserScanExclusionsProviderArguments)
+        {
+        }
     }
 
     public class RemoteTaskManager
     {
+        public RemoteTaskManager(ITaskManager taskManager, object v)
+        {
+        }
     }
 }

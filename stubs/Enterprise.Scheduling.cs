@@ -1,4 +1,18 @@
 // Stand-in for the maker's Enterprise.Scheduling (not available here): plain.
+using System;
+using System.Collections.Generic;
+using Common.Licensing;
+using Common.Scheduling;
+using Configuration.SecurityForExchange.Updates;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Scheduling;
+using Enterprise.Common.Threading;
+using Enterprise.Common.Utilities;
+using Enterprise.Updater.Tasks;
+using Enterprise.Updater.Tasks.Interfaces;
+using Exchange.Scanning.Antispam.Interfaces;
+
 namespace Enterprise.Scheduling
 {
     public enum ExecutionState
@@ -28,6 +42,9 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
 {
     public sealed class StaticTaskFactory
     {
+        public StaticTaskFactory(KeyValuePair<string, TaskDescription>[] keyValuePairs)
+        {
+        }
     }
 }
 
@@ -42,6 +59,11 @@ namespace Enterprise.Scheduling
 {
     public class BasesStatusMonitoringDaemon
     {
+        public BasesStatusMonitoringDaemon(string v, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator)
+        {
+        }
+
+        public object BasesStatusCheckPeriod { get; set; }
     }
 }
 
@@ -49,6 +71,15 @@ namespace Enterprise.Scheduling
 {
     public class BasesConsistencyLogger<T>
     {
+        public BasesConsistencyLogger(PrefixingComponentLogger prefixingComponentLogger)
+        {
+        }
+
+        public BasesConsistencyLogger(IComponentLogger<LogLevel> componentLogger)
+        {
+        }
+
+        public object UpdateStatus { get; set; }
     }
 }
 
@@ -56,10 +87,16 @@ namespace Enterprise.Scheduling
 {
     public class AggregatedRollbackActionsPerformer
     {
+        public AggregatedRollbackActionsPerformer(IRollbackActionsPerformer[] rollbackActionsPerformers)
+        {
+        }
     }
 
     public class BasesBackuperArguments
     {
+        public BasesBackuperArguments(FileOperator fileOperator, string v1, string antivirusBackupFolder, string v2, IStoppable stoppable, IComponentIdAwareComponentLogger<BasesBackuperEvents> componentIdAwareComponentLogger, UpdatedModulesInstaller updatedModulesInstaller)
+        {
+        }
     }
 
     public class BasesSmokeTesterStub
@@ -68,10 +105,16 @@ namespace Enterprise.Scheduling
 
     public class BasesStatus
     {
+        public BasesStatus(TerminalBaseProperties terminalBaseProperties, ISupportInformationLogger supportInformationLogger, bool v)
+        {
+        }
     }
 
     public class DayOfWeekSchedule
     {
+        public DayOfWeekSchedule(TimeSpan timeSpan)
+        {
+        }
     }
 
     public interface IRollbackActionsPerformer
@@ -80,17 +123,29 @@ namespace Enterprise.Scheduling
 
     public class PeriodicalSchedule
     {
+        public PeriodicalSchedule(PeriodType minute, int v)
+        {
+        }
     }
 
     public class ScheduleProviderAggregator
     {
+        public ScheduleProviderAggregator(IScheduleProvider[] scheduleProviders)
+        {
+        }
     }
 
     public class ScheduleProviderDrivenScheduler
     {
+        public ScheduleProviderDrivenScheduler(ITaskManager taskManager, ICurrentTimeProvider currentTimeProvider, IDelayedJobExecuter delayedJobExecuter, ScheduleProviderAggregator scheduleProviderAggregator)
+        {
+        }
     }
 
     public class StorageAwareBasesBackuper
     {
+        public StorageAwareBasesBackuper(BasesBackuperArguments basesBackuperArguments)
+        {
+        }
     }
 }

@@ -1,15 +1,27 @@
 // Stand-in for the maker's Enterprise.Statistics.DataAccessLayer (not available here): plain.
+using Enterprise.Common.DatabaseAccess;
+using Enterprise.Statistics.Schema;
+
 namespace Enterprise.Statistics.DataAccessLayer
 {
     public class StatisticsDataCleaner
     {
+        public StatisticsDataCleaner(IRenviliaStatisticsSchemaRegistry renviliaStatisticsSchemaRegistry, IDatabaseConnectionFactory databaseConnectionFactory)
+        {
+        }
     }
 
     public class StatisticsDataLoader
     {
+        public StatisticsDataLoader(IDatabaseConnectionFactory databaseConnectionFactory)
+        {
+        }
     }
 
     public class StatisticsDataSaver
     {
+        public StatisticsDataSaver(IDatabaseConnectionFactory databaseConnectionFactory)
+        {
+        }
     }
 }

@@ -1,4 +1,14 @@
 // Stand-in for the maker's Enterprise.Statistics.Reports (not available here): plain.
+using System;
+using Common.Statistics;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using ExchangeWebServicesMailSender;
+using Statistics;
+using Statistics.Reports;
+
 namespace Enterprise.Statistics.Reports
 {
     public interface IReportBuilder
@@ -11,6 +21,9 @@ namespace Enterprise.Statistics.Reports
 
     public class ReportBuilderArguments
     {
+        public ReportBuilderArguments(object antispamStatisticsSchema, IReportTransformer transformer, ReportType antispam, object v, ICurrentTimeProvider currentTimeProvider, IReportAreaDescriptorProvider reportAreaDescriptorProvider, IAggregatedStatisticsFetcher aggregatedStatisticsFetcher)
+        {
+        }
     }
 
     public class ReportDetalization
@@ -19,13 +32,22 @@ namespace Enterprise.Statistics.Reports
 
     public class ReportGenerationTaskArguments
     {
+        public ReportGenerationTaskArguments(AggregatedReportBuilder aggregatedReportBuilder, ICurrentTimeProvider currentTimeProvider, object v, ReportGenerationPerformer reportGenerationPerformer, IReportSender reportSender)
+        {
+        }
     }
 
     public class ReportGenerationTaskFactory
     {
+        public ReportGenerationTaskFactory(IComponentLogger<ReportLoggingEvents> componentLogger, IResourceProvider resourceProvider, Func<object> value, ReportGenerationTaskArguments reportGenerationTaskArguments)
+        {
+        }
     }
 
     public class ReportGenerationTasksSchedulesProvider
     {
+        public ReportGenerationTasksSchedulesProvider(NextTimeCalculatorFactory nextTimeCalculatorFactory, string v, SubsetTypeManager subsetTypeManager, RenviliaReportGenerationSettingsContainer renviliaReportGenerationSettingsContainer, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 }

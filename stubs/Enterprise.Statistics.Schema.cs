@@ -1,8 +1,14 @@
 // Stand-in for the maker's Enterprise.Statistics.Schema (not available here): plain.
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Licensing;
+
 namespace Enterprise.Statistics.Schema
 {
     public interface IRenviliaStatisticsSchemaRegistry
     {
+        object AntivirusStatisticsSchema { get; set; }
+        object AntispamStatisticsSchema { get; set; }
+        object AntispamDeferredStatisticsSchema { get; set; }
     }
 
     public interface IStatisticsDataLoader
@@ -15,6 +21,9 @@ namespace Enterprise.Statistics.Schema
 
     public class LoggingComponentDataSink
     {
+        public LoggingComponentDataSink(IReactiveEventPublisher<ComponentDataSinkEvents> reactiveEventPublisher, IStatisticsComponentDataSink statisticsComponentDataSink)
+        {
+        }
     }
 
     public enum MessageFilterEvents

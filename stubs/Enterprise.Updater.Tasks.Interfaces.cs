@@ -1,4 +1,10 @@
 // Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain.
+using System;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Scheduling;
+
 namespace Enterprise.Updater.Tasks.Interfaces
 {
     public interface IFileOperator
@@ -7,14 +13,27 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
     public interface ITaskManager
     {
+        object GetTaskOperator(string v);
+        void RegisterTask(UpdateTaskDescription updateTaskDescription);
     }
 
     public class TaskStateLogger
     {
+        public TaskStateLogger(IComponentIdAwareComponentLogger<ExecutionState> componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        {
+        }
+
+        public object Initialize(Action<object> value)
+        {
+            return default;
+        }
     }
 
     public class UpdatedModulesInstaller
     {
+        public UpdatedModulesInstaller(ISupportInformationLogger supportInformationLogger, object v1, string v2, string v3, object v4, IFileOperator fileOperator)
+        {
+        }
     }
 
     public enum UpdaterOutprocControllersReloadManagerEvents
@@ -26,5 +45,10 @@ namespace Enterprise.Updater.Tasks.Interfaces
 {
     public class TaskManager
     {
+        public TaskManager(TaskActionProxy taskActionProxy, object v1, object v2, IDelayedJobExecuter delayedJobExecuter, object v3, object connectionProvider)
+        {
+        }
+
+        public object JobStateChangingPipeline { get; set; }
     }
 }

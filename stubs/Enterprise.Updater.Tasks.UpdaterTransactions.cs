@@ -1,8 +1,25 @@
 // Stand-in for the maker's Enterprise.Updater.Tasks.UpdaterTransactions (not available here): plain.
+using Common.Licensing;
+using Common.UserScanExclusion;
+using Enterprise.Common.Licensing;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Licensing;
+using Enterprise.Scheduling;
+using Enterprise.Updater.Tasks.Interfaces;
+using Enterprise.UpdaterFacade.UpdaterServices;
+using Updater.BusinessRules.SecurityForExchange;
+
 namespace Enterprise.Updater.Tasks.UpdaterTransactions
 {
     public class AntivirusVersionSettingsUpdater
     {
+        public AntivirusVersionSettingsUpdater(UpdateTaskLoggingWrapper updateTaskLoggingWrapper, LicensingAwareVsapiVersionUpdater licensingAwareVsapiVersionUpdater)
+        {
+        }
     }
 
     public class TaskStartReason
@@ -11,10 +28,16 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
     public class TransactionalUpdater
     {
+        public TransactionalUpdater(TransactionalUpdaterParameters transactionalUpdaterParameters)
+        {
+        }
     }
 
     public class TransactionalUpdaterParameters
     {
+        public TransactionalUpdaterParameters(string v1, IConfigurationManager configurationManager, object v2, IPersistedBasesStatusUpdater persistedBasesStatusUpdater, ILicensingStatusRefresher licensingStatusRefresher, IResourceProvider resourceProvider, PrefixingComponentLogger prefixingComponentLogger, TransactionalUpdateController transactionalUpdateController)
+        {
+        }
     }
 
     public enum UpdaterTransactionManagerEvents
@@ -26,21 +49,36 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 {
     public class AntispamUpdaterTransactionManager
     {
+        public AntispamUpdaterTransactionManager(BasesBackuperDisablerWrapper basesBackuperDisablerWrapper, AggregatedProcessReloaderOnRollback aggregatedProcessReloaderOnRollback, IConfigurationManager configurationManager, IComponentIdAwareComponentLogger<UpdaterTransactionManagerEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class AntivirusUpdaterTransactionManager
     {
+        public AntivirusUpdaterTransactionManager(IBasesBackuper basesBackuper, AggregatedRollbackActionsPerformer aggregatedRollbackActionsPerformer, IConfigurationManager configurationManager, IComponentIdAwareComponentLogger<UpdaterTransactionManagerEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class TransactionalAntivirusUpdaterEventsHandler
     {
+        public TransactionalAntivirusUpdaterEventsHandler(LoggingUpdateServiceDecorator loggingUpdateServiceDecorator)
+        {
+        }
     }
 
     public class TransactionalUpdateController
     {
+        public TransactionalUpdateController(TransactionalUpdateControllerParameters transactionalUpdateControllerParameters)
+        {
+        }
     }
 
     public class TransactionalUpdateControllerParameters
     {
+        public TransactionalUpdateControllerParameters(IPersistedBasesStatusUpdater persistedBasesStatusUpdater, IResourceProvider resourceProvider, IUpdaterTransactionManager updaterTransactionManager, AggregatedBasesSmokeTester aggregatedBasesSmokeTester, object v, PrefixingComponentLogger prefixingComponentLogger, IComponentIdAwareComponentLogger<UpdaterOutprocControllersReloadManagerEvents> componentIdAwareComponentLogger, IReadWriteGuard readWriteGuard, BasesStatus basesStatus1, BasesStatus basesStatus2, TransactionalAntivirusUpdaterEventsHandler transactionalAntivirusUpdaterEventsHandler, IUpdatedModulesApplier updatedModulesApplier, IProcessServiceInstanceController[] processServiceInstanceControllers1, IProcessServiceInstanceController[] processServiceInstanceControllers2)
+        {
+        }
     }
 }

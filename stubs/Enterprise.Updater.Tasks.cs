@@ -1,4 +1,24 @@
 // Stand-in for the maker's Enterprise.Updater.Tasks (not available here): plain.
+using System;
+using BusinessRules.Scanning;
+using BusinessRules.Updates;
+using ClusterAwareness.Interfaces;
+using Common.UserScanExclusion;
+using Enterprise.Common;
+using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Subsets.DeploymentInformation;
+using Enterprise.Configuration.Subsets.Updates;
+using Enterprise.Logging;
+using Enterprise.Logging.AdvancedProtection;
+using Enterprise.Scheduling.Remote;
+using Enterprise.Updater.Tasks.Interfaces;
+using Renvilia.Ksc.Integration.Interfaces;
+using Statistics.Reports.Storage;
+
 namespace Enterprise.Updater.Tasks
 {
     public enum UpdaterEventType
@@ -12,6 +32,7 @@ namespace Enterprise.Updater.Tasks
 {
     public interface IUpdateStatusSubsetRefresher
     {
+        void UpdateBasesStatus();
     }
 
     public interface IBasesStatus
@@ -31,6 +52,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 {
     public interface IUpdaterTransactionManager
     {
+        void RollbackUncompletedTransaction(UpdateResultCode updateTransactionFailure);
     }
 
     public interface IBasesSmokeTester
@@ -42,6 +64,9 @@ namespace Enterprise.Updater.Tasks
 {
     public class FileOperator
     {
+        public FileOperator(IPathResolver pathResolver, ISupportInformationLogger supportInformationLogger, string v)
+        {
+        }
     }
 }
 
@@ -49,6 +74,9 @@ namespace Enterprise.Updater.Tasks
 {
     public class TaskActionProxy
     {
+        public TaskActionProxy(object attempts, object overflowAttempts, object sleepIntervalCount, object sleepInterval, object breakpoints, IJobExecuter jobExecuter, IComponentIdAwareComponentLogger logger, object retryableExceptionsProvider, ServiceSideFailureStatisticsSender exceptionStatisticSender, IDeadlockWatcher deadlockWatcher, FailoverPartnerResolver<IBackendDatabaseConfiguration2> failoverPartnerResolver)
+        {
+        }
     }
 
     public class TaskDescription
@@ -57,17 +85,67 @@ namespace Enterprise.Updater.Tasks
 
     public class UpdateTaskDescription
     {
+        public UpdateTaskDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, BasicTaskValueStorageKeySet basicTaskValueStorageKeySet, AntivirusUpdateTask antivirusUpdateTask)
+        {
+        }
     }
 
     public class UpdateTaskLoggingWrapper
     {
+        public UpdateTaskLoggingWrapper(UpdateTaskLoggingWrapperParameters<IRenviliaProductSpecificKscEventsNotifier> updateTaskLoggingWrapperParameters, object value)
+        {
+        }
     }
 
     public class UpdateTaskLoggingWrapperParameters<T>
     {
+        public UpdateTaskLoggingWrapperParameters(BasesIssueDateProvider basesIssueDateProvider, Func<IAntivirusUpdateStatusSubset> value, IResourceProvider resourceProvider, IComponentLogger<UpdaterEventType> componentLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IProgressReporter progressReporter, AdvancedProtectionLoggingFacility advancedProtectionLoggingFacility, object v)
+        {
+        }
     }
 
     public class UpdatedModulesApplier
     {
+        public UpdatedModulesApplier(UpdatedModulesInstaller updatedModulesInstaller)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Updater.Tasks
+{
+    public static class TaskManagerFactory
+    {
+        public static object CreateBuilder(TaskManager tm, Func<object, IMethodInterceptor> func)
+        {
+            return default;
+        }
+
+        public static object TaskLoggerProvider(IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+            return default;
+        }
+
+        public static object TaskStorageProvider(IDatabaseConnectionFactory databaseConnectionFactory, IJobExecuter jobExecuter)
+        {
+            return default;
+        }
+    }
+
+    public static class TaskManagerTaskIdentifiers
+    {
+    }
+
+    public enum TaskPriority
+    {
+        OverallMinimum
+    }
+
+    public static class UpdateTaskPresets
+    {
+        public static object UpdateExecutionCycleOnDefinedIntervalEvents()
+        {
+            return default;
+        }
     }
 }

@@ -3,5 +3,8 @@ namespace Enterprise.UpdaterFacade.DistributedSourceAddressResolver
 {
     public class DistributedSourceAddressResolver
     {
+        public DistributedSourceAddressResolver(string v)
+        {
+        }
     }
 }

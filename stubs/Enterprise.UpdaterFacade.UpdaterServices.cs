@@ -1,4 +1,11 @@
 // Stand-in for the maker's Enterprise.UpdaterFacade.UpdaterServices (not available here): plain.
+using System;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Subsets.Miscellaneous;
+using Updater.BusinessRules.SecurityForExchange.BasesDistribution;
+
 namespace Enterprise.UpdaterFacade.UpdaterServices
 {
     public interface IBasesInformationService
@@ -11,6 +18,9 @@ namespace Enterprise.UpdaterFacade.UpdaterServices
 
     public class LoggingUpdateServiceDecorator
     {
+        public LoggingUpdateServiceDecorator(object v, IComponentLogger componentLogger, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class UpdateResult
@@ -19,5 +29,10 @@ namespace Enterprise.UpdaterFacade.UpdaterServices
 
     public class UpdaterServiceArguments
     {
+        public UpdaterServiceArguments(object v1, Func<IDelayedJobExecuter> schedulerDelayedJobExecuter, Func<BasesParametersWithInstructionSet> getBasesParameters, DistributedSourceAddressResolver.DistributedSourceAddressResolver distributedSourceAddressResolver, object v2, Func<Configuration.Subsets.Updates.IUpdateSourceSettings> value1, Func<IProxySettings2> value2, Func<Configuration.Subsets.Updates.IUpdaterConnectionSettingsSubset3> value3, Func<IBasesOperations> getBasesOperations)
+        {
+        }
+
+        public IBasesOperations BasesOperations { get; set; }
     }
 }

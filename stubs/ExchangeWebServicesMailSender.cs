@@ -1,4 +1,22 @@
 // Stand-in for the maker's ExchangeWebServicesMailSender (not available here): plain.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using BackupServices;
+using BackupServices.ClientFacade;
+using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using Common.ActiveDirectoryConfigurationStorage;
+using Common.Emailing;
+using Common.ShutdownStatus;
+using Common.UserScanExclusion;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using QuarantineBackup.Adapters.Events;
+using Watchdog.Implementation.Logging;
+
 namespace ExchangeWebServicesMailSender
 {
     public enum LogEventType
@@ -16,10 +34,22 @@ namespace ExchangeWebServicesMailSender
 {
     public class ExchangeFolderHelper
     {
+        public ExchangeFolderHelper(IExchangeServiceFactory exchangeServiceFactory, ICurrentTimeProvider currentTimeProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan)
+        {
+        }
+
+        public object EmailSendingSettingsSubset { get; set; }
     }
 
     public class ExchangeServiceFactory
     {
+        public ExchangeServiceFactory(CultureInfo cultureInfo, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        {
+        }
+
+        public object EmailSendingSettingsSubset { get; set; }
+        public object AuthenticationLoginSubset { get; set; }
+        public object AuthenticationPasswordSubset { get; set; }
     }
 
     public interface IExchangeFolderHelper
@@ -44,6 +74,9 @@ namespace ExchangeWebServicesMailSender
 
     public class ReplayDirectoryBasedEmailSender
     {
+        public ReplayDirectoryBasedEmailSender(ReplayDirectoryProvider replayDirectoryProvider, MimeCopier mimeCopier)
+        {
+        }
     }
 }
 
@@ -55,34 +88,58 @@ namespace ExchangeWebServicesMailSender
 {
     public class AnyOfGroupMembershipChecker
     {
+        public AnyOfGroupMembershipChecker(List<UserRoleMembershipChecker> membershipCheckers)
+        {
+        }
     }
 
     public class AsyncEmailSender
     {
+        public AsyncEmailSender(IRenviliaEmailSender renviliaEmailSender, IJobExecuter jobExecuter)
+        {
+        }
     }
 
     public class BackupObjectMailer
     {
+        public BackupObjectMailer(IRenviliaEmailSender renviliaEmailSender, ReplayDirectoryBasedBackupObjectMailer replayDirectoryBasedBackupObjectMailer, ClimeNotVirusMessageFactory climeNotVirusMessageFactory, ClimeNotSpamMessageFactory climeNotSpamMessageFactory, MessageWithSignatureHeadersFactory messageWithSignatureHeadersFactory, IResourceProvider resourceProvider, IComponentLogger<BackupLogEventType> componentLogger)
+        {
+        }
     }
 
     public class BackupObjectSender
     {
+        public BackupObjectSender(BackupServiceFactory backupServiceFactory, BackupObjectMailer backupObjectMailer, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IResourceProvider resourceProvider, IComponentLogger<BackupLogEventType> componentLogger)
+        {
+        }
     }
 
     public class ClimeNotSpamMessageFactory
     {
+        public ClimeNotSpamMessageFactory(SendClaimNotSpamForAnalysisSettings sendClaimNotSpamForAnalysisSettings, TypedMetadataParser typedMetadataParser)
+        {
+        }
     }
 
     public class ClimeNotVirusMessageFactory
     {
+        public ClimeNotVirusMessageFactory(SendForAnalysisSettings sendForAnalysisSettings)
+        {
+        }
     }
 
     public class ConfigurableEmailSender
     {
+        public ConfigurableEmailSender(IExchangeServiceFactory exchangeServiceFactory, EwsMessageBuilderFactory ewsMessageBuilderFactory, IConfigurationManager configurationManager, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IExchangeFolderHelper exchangeFolderHelper, object value, TimeSpan zero1, TimeSpan zero2, object @default, ICurrentTimeProvider currentTimeProvider, IResourceProvider resourceProvider, bool sendToInboxAndInboxRuleAssursion, bool markAsRead, object folderMailPathProviderParameters)
+        {
+        }
     }
 
     public class EwsNotificationsSenderAddressProvider
     {
+        public EwsNotificationsSenderAddressProvider(IExchangeServiceFactory exchangeServiceFactory)
+        {
+        }
     }
 
     public class ExchangeClusterStatusProvider
@@ -91,10 +148,16 @@ namespace ExchangeWebServicesMailSender
 
     public class ExchangeMailSenderFacadeWrapper
     {
+        public ExchangeMailSenderFacadeWrapper(IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider, EwsMessageBuilderFactory ewsMessageBuilderFactory, Func<SigningEmailSenderWrapper> value)
+        {
+        }
     }
 
     public class ExchangeWebServiceTester
     {
+        public ExchangeWebServiceTester(IConfigurationManager configurationManager, IExchangeServiceFactory exchangeServiceFactory, EwsMessageBuilderFactory ewsMessageBuilderFactory, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public interface ICrashDumpArchiveRemoteAccessService
@@ -123,6 +186,9 @@ namespace ExchangeWebServicesMailSender
 
     public class MessageWithSignatureHeadersFactory
     {
+        public MessageWithSignatureHeadersFactory(SignatureHeadersGenerator signatureHeadersGenerator, INotificationsSenderAddressProvider notificationsSenderAddressProvider, RecipientNameResolverFactory recipientNameResolverFactory, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class MimeCopier
@@ -131,26 +197,49 @@ namespace ExchangeWebServicesMailSender
 
     public class RecipientNameResolverFactory
     {
+        public RecipientNameResolverFactory(IExchangeServiceFactory exchangeServiceFactory, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class ReplayDirectoryBasedBackupObjectMailer
     {
+        public ReplayDirectoryBasedBackupObjectMailer(ReplayDirectoryBasedEmailSender replayDirectoryBasedEmailSender, SignatureHeadersGenerator signatureHeadersGenerator)
+        {
+        }
     }
 
     public class ReplayDirectoryProvider
     {
+        public ReplayDirectoryProvider(TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class ReportSender
     {
+        public ReportSender(object value1, IConfigurationManager configurationManager, IResourceProvider resourceProvider, object value2, object sender, bool reportNameAsSubject)
+        {
+        }
+
+        public object AdministratorEmail { get; set; }
     }
 
     public class SendClaimNotSpamForAnalysisSettings
     {
+        public string EmailAddress { get; set; }
+        public string Subject { get; set; }
+        public string Body { get; set; }
+        public string StoreObjectInAttachmentName { get; set; }
+        public string HeadersAttachmentName { get; set; }
     }
 
     public class SendForAnalysisSettings
     {
+        public string EmailAddress { get; set; }
+        public string Subject { get; set; }
+        public string Body { get; set; }
+        public string StoreObjectInAttachmentName { get; set; }
     }
 
     public class ServiceExiter
@@ -159,5 +248,16 @@ namespace ExchangeWebServicesMailSender
 
     public class UserRoleMembershipChecker
     {
+        public UserRoleMembershipChecker(IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, UserRole userRole)
+        {
+        }
+    }
+}
+
+namespace ExchangeWebServicesMailSender
+{
+    public static class UserRoleResolver
+    {
+        public static object Default { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's InterceptorContext.MessageProperties (not available here): plain.
+using System;
+
 namespace InterceptorContext.MessageProperties
 {
     public class AntispamTransportMessageProperties
@@ -7,5 +9,9 @@ namespace InterceptorContext.MessageProperties
 
     public class MessageContentReputationAnalyzingResult
     {
+        public static MessageContentReputationAnalyzingResult CreateToSkipMessage()
+        {
+            return default;
+        }
     }
 }

@@ -1,4 +1,25 @@
 // Stand-in for the maker's InterceptorContext (not available here): a small working replacement of the message-processor contracts and of the emergency processor, which answers its fixed filter action.
+using BusinessRules.Antispam;
+using BusinessRules.Antispam.ContentReputation;
+using BusinessRules.Antispam.OnScanActions;
+using BusinessRules.Antispam.Statistics;
+using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.Vsapi;
+using BusinessRules.Scanning.Logging;
+using Common.ShutdownStatus;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets;
+using Enterprise.Logging;
+using Enterprise.Statistics.Schema;
+using Exchange.Scanning.Antispam.Interfaces;
+using InterceptorContext.Containers;
+
 namespace InterceptorContext
 {
     using InterceptorContext.MessageProperties;
@@ -7,7 +28,9 @@ namespace InterceptorContext
     {
         Pass,
         Block,
-        DeferOrRecheck
+        DeferOrRecheck,
+        PassThrough,
+        Accept
     }
 
     public interface IVsapiMessage
@@ -173,6 +196,9 @@ namespace InterceptorContext
 
     public class MessageHeadersWriter
     {
+        public MessageHeadersWriter(IResourceProvider resourceProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 }
 
@@ -180,14 +206,27 @@ namespace InterceptorContext
 {
     public class GeneralFilterLogger<T>
     {
+        public GeneralFilterLogger(ICurrentTimeProvider currentTimeProvider, object value, ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 
     public class HeaderWithSignatureBasedFilter<T>
     {
+        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, object value, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
+        {
+        }
+
+        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, string v, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger)
+        {
+        }
     }
 
     public class MessageSubjectModifier<T>
     {
+        public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 }
 
@@ -195,10 +234,16 @@ namespace InterceptorContext
 {
     public class AntispamScannerChecker
     {
+        public AntispamScannerChecker(System.Func<AntispamScannerBasesSmokeTester> value, IResourceProvider resourceProvider, IComponentLogger<LogLevel> componentLogger, object v)
+        {
+        }
     }
 
     public class AntivirusTransportProcessor
     {
+        public AntivirusTransportProcessor(IMessageProcessor<IAntivirusTransportMessage> messageProcessor, EmptyReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
+        {
+        }
     }
 
     public sealed class AntivirusVsapiFallbackProcessor : IAntivirusVsapiProcessor
@@ -229,14 +274,25 @@ namespace InterceptorContext
 
     public class ContentReputationService
     {
+        public ContentReputationService(IContentReputationQuarantineRegistry contentReputationQuarantineRegistry, AntispamStatisticsWriter antispamStatisticsWriter, IContentReputationSwitcher contentReputationSwitcher)
+        {
+        }
+
+        public System.TimeSpan DeferPeriod { get; set; }
     }
 
     public class ContentReputationStatisticsProvider
     {
+        public ContentReputationStatisticsProvider(IContentReputationQuarantineRegistry contentReputationQuarantineRegistry, IStatisticsDataLoader statisticsDataLoader, ICurrentTimeProvider currentTimeProvider, string v, object antispamDeferredStatisticsSchema)
+        {
+        }
     }
 
     public class FilterActionReactiveLogger
     {
+        public FilterActionReactiveLogger(IComponentIdAwareComponentLogger<FilterActionApplyingEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class FullMachineNameProvider
@@ -249,18 +305,30 @@ namespace InterceptorContext
 
     public class LogsArchivingDaemon
     {
+        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentIdAwareComponentLogger componentIdAwareComponentLogger2)
+        {
+        }
     }
 
     public class LogsFolderCleanupDaemon
     {
+        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentIdAwareComponentLogger componentIdAwareComponentLogger2)
+        {
+        }
     }
 
     public class LogsFolderCleanuper
     {
+        public LogsFolderCleanuper(System.Func<int> value, ICurrentTimeProvider currentTimeProvider, object v)
+        {
+        }
     }
 
     public class LogsFolderPathProvider
     {
+        public LogsFolderPathProvider(object v, object logsFolder)
+        {
+        }
     }
 
     public enum LogsHandlingEvents
@@ -269,18 +337,33 @@ namespace InterceptorContext
 
     public class MessageProcessingResultLogger
     {
+        public MessageProcessingResultLogger(IComponentLogger<MessageHandlerLoggerEvents> componentLogger, object v)
+        {
+        }
     }
 
     public class NewHeaderNames
     {
+        public object Status { get; set; }
+        public object Method { get; set; }
+        public object Rate { get; set; }
+        public object Info { get; set; }
+        public string InterceptorStatus { get; set; }
+        public object OutboundInterceptorStatus { get; set; }
     }
 
     public class ProductFeaturesFunctionalityChecker
     {
+        public ProductFeaturesFunctionalityChecker(object v)
+        {
+        }
     }
 
     public class PublicFolderListProvider
     {
+        public PublicFolderListProvider(IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
+        {
+        }
     }
 
     public class PublicFolderListProviderStub
@@ -289,13 +372,35 @@ namespace InterceptorContext
 
     public class VsapiAttachmentContentFactory
     {
+        public VsapiAttachmentContentFactory(string v, IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class VsapiBodyContentFactory
     {
+        public VsapiBodyContentFactory(IResourceProvider resourceProvider)
+        {
+        }
     }
 
     public class VsapiMessageContentReplacer
     {
+        public VsapiMessageContentReplacer(IResourceProvider resourceProvider, System.Func<AntivirusVsapiMessageEntityProviderFactory> value1, System.Func<VsapiBodyContentFactory> value2, System.Func<VsapiAttachmentContentFactory> value3)
+        {
+        }
+    }
+}
+
+namespace InterceptorContext
+{
+    public static class BasesStatusMonitoringSettings
+    {
+        public static object BasesStatusCheckPeriod { get; set; }
+    }
+
+    public static class SpecialBehaviourInfoProvider
+    {
+        public static bool IsKasUrlParserDisabled { get; set; }
     }
 }

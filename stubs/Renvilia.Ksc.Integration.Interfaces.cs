@@ -3,5 +3,6 @@ namespace Renvilia.Ksc.Integration.Interfaces
 {
     public interface IRenviliaProductSpecificKscEventsNotifier
     {
+        object KscEventSettingsFactory { get; set; }
     }
 }

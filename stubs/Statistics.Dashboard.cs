@@ -1,8 +1,20 @@
 // Stand-in for the maker's Statistics.Dashboard (not available here): plain.
+using System;
+using System.Collections.Generic;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Watchdog.Implementation.Dashboard;
+
 namespace Statistics.Dashboard
 {
     public class DashboardStatisticsReportModelParameters
     {
+        public DashboardStatisticsReportModelParameters(IResourceProvider resourceProvider, object v, int[] good, IEnumerable<int> uncertain, int[] bad, int[] @unchecked)
+        {
+        }
     }
 }
 
@@ -10,10 +22,16 @@ namespace Statistics.Dashboard
 {
     public class DashboardDataBuilder
     {
+        public DashboardDataBuilder(DashboardDataBuilderEnvironment dashboardDataBuilderEnvironment)
+        {
+        }
     }
 
     public class DashboardDataProviderDaemon
     {
+        public DashboardDataProviderDaemon(IDelayedJobExecuter delayedJobExecuter, DashboardDataBuilder dashboardDataBuilder, IReactiveEventPublisher<DashboardDateProviderEvents> reactiveEventPublisher, IConfigurationManager configurationManager, TimeSpan timeSpan, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public enum DashboardDateProviderEvents

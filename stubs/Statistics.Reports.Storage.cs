@@ -1,4 +1,9 @@
 // Stand-in for the maker's Statistics.Reports.Storage (not available here): plain.
+using Enterprise.Common;
+using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+
 namespace Statistics.Reports.Storage
 {
     public interface IReportStorage
@@ -7,10 +12,16 @@ namespace Statistics.Reports.Storage
 
     public class ReportStorage
     {
+        public ReportStorage(ReportTextStorage reportTextStorage, IConfigurationManager configurationManager, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
     }
 
     public class ReportTextStorage
     {
+        public ReportTextStorage(IDatabaseConnectionFactory databaseConnectionFactory)
+        {
+        }
     }
 }
 
@@ -18,5 +29,8 @@ namespace Statistics.Reports.Storage
 {
     public class BasicTaskValueStorageKeySet
     {
+        public BasicTaskValueStorageKeySet(object update, IJobExecuter jobExecuter, IConfigurationManager configurationManager)
+        {
+        }
     }
 }

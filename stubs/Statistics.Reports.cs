@@ -1,12 +1,27 @@
 // Stand-in for the maker's Statistics.Reports (not available here): plain.
+using Common.Statistics;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration;
+using Enterprise.Notifications.Providers;
+using Enterprise.Statistics.Reports;
+using Profiles;
+using Statistics.Reports.Logging;
+using Statistics.Reports.Model;
+using Statistics.Reports.Storage;
+
 namespace Statistics.Reports
 {
     public interface IReportAreaDescriptorProvider
     {
+        object GetReportAreaDescriptor(ReportArea dashboard);
     }
 
     public class ModelBasedReportTransformerParameters
     {
+        public ModelBasedReportTransformerParameters(StatisticsReportModelBaseParameters statisticsReportModelBaseParameters)
+        {
+        }
     }
 }
 
@@ -14,22 +29,37 @@ namespace Statistics.Reports
 {
     public class AggregatedReportBuilder
     {
+        public AggregatedReportBuilder(IReportBuilder reportBuilder1, IReportBuilder reportBuilder2, IReportBuilder reportBuilder3, IReportBuilder reportBuilder4, IReportBuilder reportBuilder5, IReportBuilder reportBuilder6)
+        {
+        }
     }
 
     public class AntispamDetailedReportTransformer
     {
+        public AntispamDetailedReportTransformer(string reportPath, ModelBasedReportTransformerParameters reportTransformerParameters)
+        {
+        }
     }
 
     public class AntispamStandardReportTransformer
     {
+        public AntispamStandardReportTransformer(string reportPath, ModelBasedReportTransformerParameters reportTransformerParameters)
+        {
+        }
     }
 
     public class AntivirusDetailedReportTransformer
     {
+        public AntivirusDetailedReportTransformer(object reportPath, ModelBasedReportTransformerParameters modelBasedReportTransformerParameters, AntivirusStatisticsElementSource source, bool keepAggregatedAntivirusStatistics)
+        {
+        }
     }
 
     public class AntivirusStandardReportTransformer
     {
+        public AntivirusStandardReportTransformer(object value, ModelBasedReportTransformerParameters modelBasedReportTransformerParameters, AntivirusStatisticsElementSource source)
+        {
+        }
     }
 
     public class RenviliaReportGenerationSettingsContainer
@@ -38,18 +68,30 @@ namespace Statistics.Reports
 
     public class ReportAreaDescriptorParameters
     {
+        public ReportAreaDescriptorParameters(IResourceProvider resourceProvider, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class ReportAreaDescriptorProvider
     {
+        public ReportAreaDescriptorProvider(ReportAreaDescriptorParameters reportAreaDescriptorParameters)
+        {
+        }
     }
 
     public class ReportBrowser
     {
+        public ReportBrowser(IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class ReportBuilder
     {
+        public ReportBuilder(ReportBuilderArguments arguments)
+        {
+        }
     }
 
     public class ReportFileNameGenerator
@@ -58,13 +100,32 @@ namespace Statistics.Reports
 
     public class ReportGenerationPerformer
     {
+        public ReportGenerationPerformer(IReportStorage reportStorage, IComponentIdAwareComponentLogger<ReportEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 
     public class ReportGenerationTaskRunner
     {
+        public ReportGenerationTaskRunner(ReportGenerationTaskArguments reportGenerationTaskArguments, IConfigurationManager configurationManager)
+        {
+        }
     }
 
     public class ReportGenerator
     {
+        public ReportGenerator(object value, ReportBuilderProvider reportBuilderProvider)
+        {
+        }
+    }
+}
+
+namespace Statistics.Reports
+{
+    public enum ReportType
+    {
+        Antispam,
+        Transport,
+        Mailbox
     }
 }

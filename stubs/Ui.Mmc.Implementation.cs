@@ -1,8 +1,18 @@
 // Stand-in for the maker's Ui.Mmc.Implementation (not available here): plain.
+using System;
+using Common.Logging;
+using Enterprise.Common.Logging;
+using Enterprise.Logging;
+
 namespace Ui.Mmc.Implementation
 {
     public class MmcVerboseLogger
     {
+        public MmcVerboseLogger(IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
+
+        public object LoggerSubset { get; set; }
     }
 }
 
@@ -10,5 +20,10 @@ namespace Ui.Mmc.Implementation
 {
     public class MmcLogger
     {
+        public MmcLogger(Func<IDisposableLogger> loggerPrototype, object v)
+        {
+        }
+
+        public object Subset { get; set; }
     }
 }

@@ -1,20 +1,46 @@
 // Stand-in for the maker's Updater.BusinessRules.SecurityForExchange.BasesDistribution (not available here): plain.
+using System;
+using Enterprise.Common;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.UpdaterFacade;
+using Enterprise.UpdaterFacade.DistributedSourceAddressResolver;
+using Enterprise.UpdaterFacade.UpdaterServices;
+
 namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
 {
     public class BasesDistributionSettingsApplier
     {
+        public BasesDistributionSettingsApplier(BasesRetranslationController basesRetranslationController, MirrorUpdateStarterOnConfigurationChange mirrorUpdateStarterOnConfigurationChange)
+        {
+        }
+
+        public object BasesDistributionSettings { get; set; }
     }
 
     public class BasesDistributionUpdaterScheduleProvider
     {
+        public BasesDistributionUpdaterScheduleProvider(ICurrentTimeProvider currentTimeProvider)
+        {
+        }
+
+        public string UpdaterId { get; set; }
+        public object BasesDistributionSettings { get; set; }
     }
 
     public class BasesParametersWithInstructionSet
     {
+        public BasesParametersWithInstructionSet(string v1, bool v2, bool v3, string[] strings, BasesInstructionSet local, string v4)
+        {
+        }
     }
 
     public class BasesRetranslationController
     {
+        public BasesRetranslationController(IBasesRetranslator basesRetranslator, ICurrentTimeProvider currentTimeProvider, ComponentsRetranslationConfiguration[] componentsRetranslationConfigurations, LoggingUpdateServiceDecorator loggingUpdateServiceDecorator, string v1, string v2, SynchronizingGuard synchronizingGuard, IConfigurationManager configurationManager, object v3, DistributedSourceAddressResolver distributedSourceAddressResolver, object v4, object v5, IComponentLogger componentLogger)
+        {
+        }
     }
 
     public interface IBasesOperations
@@ -34,9 +60,15 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
 
     public class BasesOperationsAdapter
     {
+        public BasesOperationsAdapter(object v, Func<BasesParametersWithInstructionSet> value)
+        {
+        }
     }
 
     public class BasesRetranslator
     {
+        public BasesRetranslator(IJobExecuter jobExecuter, string v, object tempFolderPath, DistributedSourceAddressResolver distributedSourceAddressResolver, IComponentIdAwareComponentLogger<BasesDistributionEvents> componentIdAwareComponentLogger)
+        {
+        }
     }
 }

@@ -1,4 +1,16 @@
 // Stand-in for the maker's Updater.BusinessRules.SecurityForExchange (not available here): plain.
+using System;
+using BusinessRules.Antispam.Statistics;
+using Common.Licensing;
+using Configuration.SecurityForExchange.Updates;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Scanning;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Scheduling;
+
 namespace Updater.BusinessRules.SecurityForExchange
 {
     public interface IAntispamScannerSmokeTester
@@ -10,6 +22,9 @@ namespace Updater.BusinessRules.SecurityForExchange
 {
     public class AntispamCompiler
     {
+        public AntispamCompiler(IAntispamDataBaseCompiler antispamDataBaseCompiler, string v)
+        {
+        }
     }
 }
 
@@ -17,6 +32,9 @@ namespace Updater.BusinessRules.SecurityForExchange
 {
     public class PersistedBasesStatusUpdater<T>
     {
+        public PersistedBasesStatusUpdater(PrefixingComponentLogger prefixingComponentLogger, ICurrentTimeProvider currentTimeProvider, IConfigurationManager configurationManager)
+        {
+        }
     }
 }
 
@@ -24,10 +42,20 @@ namespace Updater.BusinessRules.SecurityForExchange
 {
     public class AntiphishingScannerChecker
     {
+        public AntiphishingScannerChecker(IEngineStatusProvider engineStatusProvider, IResourceProvider resourceProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, object v)
+        {
+        }
     }
 
     public class BasesStatusUpdater<T>
     {
+        public BasesStatusUpdater(IConfigurationManager configurationManager, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, BasesStatus basesStatus, IReadWriteGuard readWriteGuard, SubsetTypeManager subsetTypeManager)
+        {
+        }
+
+        public BasesStatusUpdater(IConfigurationManager configurationManager, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator, IReadWriteGuard readWriteGuard, SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public interface IPersistedBasesStatusUpdater
@@ -44,5 +72,24 @@ namespace Updater.BusinessRules.SecurityForExchange
 
     public class UpdatedModulesInstallerAggregator
     {
+        public UpdatedModulesInstallerAggregator(IUpdatedModulesInstaller[] updatedModulesInstallers)
+        {
+        }
+    }
+}
+
+namespace Updater.BusinessRules.SecurityForExchange
+{
+    public static class UpdatingModulesProvider
+    {
+        public static object CreateProviderWithCryptoSsl64Module(object v1, string v2)
+        {
+            return default;
+        }
+
+        public static object CreateProviderWithCryptoSslModule(object v1, string v2)
+        {
+            return default;
+        }
     }
 }

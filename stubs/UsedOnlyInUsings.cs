@@ -19,7 +19,6 @@ namespace Common.ApplicationLogging { internal static class NamespaceMarker { } 
 namespace Common.Configuration.Subsets { internal static class NamespaceMarker { } }
 namespace Common.Logging.Antispam { internal static class NamespaceMarker { } }
 namespace Common.Logging.Antivirus { internal static class NamespaceMarker { } }
-namespace Common.Logging.Ksn { internal static class NamespaceMarker { } }
 namespace Common.Logging.ShutdownStatus { internal static class NamespaceMarker { } }
 namespace Common.Logging.UpdateSubsystem { internal static class NamespaceMarker { } }
 namespace Common.Logging.UpdaterCommon { internal static class NamespaceMarker { } }
@@ -134,7 +133,6 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpd
 namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater.ReadableBasesProvider { internal static class NamespaceMarker { } }
 namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.RollbaskUpdates.RollbackBasesUpdater { internal static class NamespaceMarker { } }
 namespace Enterprise.UpdaterFacade.UpdaterServices.Adapters { internal static class NamespaceMarker { } }
-namespace Exchange.Scanning.Antivirus.Bases { internal static class NamespaceMarker { } }
 namespace InterceptorContext.ExternalApi.Handlers { internal static class NamespaceMarker { } }
 namespace QuarantineBackup.Adapters.AdaptersImplementation { internal static class NamespaceMarker { } }
 namespace Resources.Strings { internal static class NamespaceMarker { } }
@@ -142,7 +140,6 @@ namespace Statistics.Merging { internal static class NamespaceMarker { } }
 namespace Statistics.Reports.Model.StatisticsInformation { internal static class NamespaceMarker { } }
 namespace Watchdog.Implementation.Events.Antispam { internal static class NamespaceMarker { } }
 namespace Watchdog.Implementation.Events.Antivirus { internal static class NamespaceMarker { } }
-namespace Profiles { internal static class NamespaceMarker { } }
 namespace Common.Processes { internal static class NamespaceMarker { } }
 namespace Configuration.SecurityForExchange.Backup { internal static class NamespaceMarker { } }
 namespace Enterprise.Common.Backup { internal static class NamespaceMarker { } }

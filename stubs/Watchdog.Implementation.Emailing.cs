@@ -1,8 +1,21 @@
 // Stand-in for the maker's Watchdog.Implementation.Emailing (not available here): plain.
+using System;
+using Common.Emailing;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
+using Enterprise.Logging;
+using ExchangeWebServicesMailSender;
+using Statistics;
+
 namespace Watchdog.Implementation.Emailing
 {
     public class EmailAddressesTester
     {
+        public EmailAddressesTester(IRenviliaEmailSender renviliaEmailSender, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        {
+        }
     }
 }
 
@@ -10,9 +23,22 @@ namespace Watchdog.Implementation.Emailing
 {
     public class EmailingQueueOverflownEventLogger
     {
+        public EmailingQueueOverflownEventLogger(LimitedQueue<Job> limitedQueue, TimeSpan timeSpan1, TimeSpan timeSpan2, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
+
+        public void StartChecking(IJobExecuter jobExecuter)
+        {
+        }
     }
 
     public class WatchdogEmailTraceListener
     {
+        public WatchdogEmailTraceListener(IAsyncEmailSender asyncEmailSender, ComponentLogger componentLogger, IResourceProvider resourceProvider)
+        {
+        }
+
+        public object EmailSendingSettingsSubset { get; set; }
+        public object NotificationListSubset { get; set; }
     }
 }

@@ -1,12 +1,42 @@
 // Stand-in for the maker's Watchdog.Implementation.Logging (not available here): plain.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using BackupServices.ClientFacade;
+using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using Common.ActiveDirectory;
+using Common.Dag;
+using Common.Logging;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Logging.Reactive;
+using Enterprise.Common.ServiceInfrastructure;
+using Enterprise.Common.Threading;
+using Enterprise.Logging;
+using ExchangeWebServicesMailSender;
+using QuarantineBackup.Adapters.Events;
+using Renvilia.Ksc.Integration.Interfaces;
+
 namespace Watchdog.Implementation.Logging
 {
     public class BackupLoggingExecuter
     {
+        public BackupLoggingExecuter(QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IComponentLogger<BackupLogEventType> componentLogger, TypedMetadataParser typedMetadataParser, IResourceProvider resourceProvider, IReactiveEventPublisher<BackupLogEventType> reactiveEventPublisher, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, bool v)
+        {
+        }
+
+        public object LogMetadataInserted { get; set; }
     }
 
     public class EwsMessageBuilderFactory
     {
+        public EwsMessageBuilderFactory(CultureInfo cultureInfo, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        {
+        }
+
+        public object EmailSendingSettingsSubset { get; set; }
+        public object AuthenticationLoginSubset { get; set; }
+        public object AuthenticationPasswordSubset { get; set; }
     }
 
     public interface IShouldLogVerboseDescriber
@@ -15,13 +45,31 @@ namespace Watchdog.Implementation.Logging
 
     public class LogHeader
     {
+        public LogHeader(IEnumerable<string> enumerable, object value, IDagClusterWatcher dagClusterWatcher, object v, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, CommonLogHeader commonLogHeader)
+        {
+        }
+
+        public object AntivirusUpdateStatusSubset { get; set; }
+        public object AntispamUpdateStatusSubset { get; set; }
+        public object LoggerSettings { get; set; }
+        public object BackendDatabaseConfiguration { get; set; }
     }
 
     public class MemoryUsageLoggingDaemon
     {
+        public MemoryUsageLoggingDaemon(IDelayedJobExecuter delayedJobExecuter, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, bool v)
+        {
+        }
+
+        public void StartAsync()
+        {
+        }
     }
 
     public class WatchdogLifeCycleLogger
     {
+        public WatchdogLifeCycleLogger(ComponentLogger<WatchdogLifeCycleLoggerEvents> componentLogger, IResourceProvider resourceProvider)
+        {
+        }
     }
 }

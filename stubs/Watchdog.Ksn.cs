@@ -3,5 +3,8 @@ namespace Watchdog.Ksn
 {
     public class WatchdogTcpEndpointDescriber
     {
+        public WatchdogTcpEndpointDescriber(string v1, int v2)
+        {
+        }
     }
 }

@@ -29,12 +29,12 @@ namespace Renvilia.Containers.Tests
     public class LicensingTests
     {
         private readonly SubsetUpdatingNotifier _notifier = new SubsetUpdatingNotifier();
-        private readonly JsonFileConfigurationManager _configuration;
+        private readonly ConfigurationManager _configuration;
 
         public LicensingTests()
         {
             TestDoubles.UseFreshDataFolder();
-            _configuration = new JsonFileConfigurationManager(_notifier);
+            _configuration = new ConfigurationManager(_notifier);
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace Renvilia.Containers.Tests
             var notifier = new SubsetUpdatingNotifier();
             var saves = 0;
             notifier.SubsetUpdated += (type, subset) => saves++;
-            var configuration = new JsonFileConfigurationManager(notifier);
+            var configuration = new ConfigurationManager(notifier);
             var counter = new Counter { Count = 5 };
             var executer = new ManualJobExecuter();
             new ExchangeMailboxCountUpdater(executer, counter, configuration, new ComponentLogger("Kernel"), new ComponentLogger<ExchangeMailboxCountUpdater.ReactiveEvent>("Kernel"));

@@ -24,12 +24,12 @@ namespace Renvilia.Containers.Tests
     public class SettingsTests
     {
         private readonly SubsetUpdatingNotifier _notifier = new SubsetUpdatingNotifier();
-        private readonly JsonFileConfigurationManager _configuration;
+        private readonly ConfigurationManager _configuration;
 
         public SettingsTests()
         {
             TestDoubles.UseFreshDataFolder();
-            _configuration = new JsonFileConfigurationManager(_notifier);
+            _configuration = new ConfigurationManager(_notifier);
         }
 
         [Fact]
