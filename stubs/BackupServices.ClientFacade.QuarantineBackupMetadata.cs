@@ -23,10 +23,13 @@ namespace BackupServices.ClientFacade.QuarantineBackupMetadata
 
 namespace BackupServices.ClientFacade.QuarantineBackupMetadata
 {
-    public class QuarantineBackupFacade
+    public class QuarantineBackupFacade : global::BackupServices.ClientFacade.QuarantineBackupMetadata.IQuarantineBackupFacade
     {
         public QuarantineBackupFacade(IMetadataStoreFacade metadataStoreFacadeInstance, IPersistentStore persistentObjectStore, TypedMetadataParser metadataParser, ICurrentTimeProvider currentTimeProvider, Guid installationId, QuarantineBackupAdaptersEventManager backupEventsManagerInstance)
         {
         }
+
+        public object MetadataProvider { get; set; }
+        public object MetadataCleaner { get; set; }
     }
 }

@@ -44,7 +44,7 @@ namespace BackupServices.ClientFacade
 
 namespace BackupServices.ClientFacade
 {
-    public class BackupPresentation
+    public class BackupPresentation : global::BackupServices.ClientFacade.IBackupPresentation
     {
         public BackupPresentation(object metadataProvider, TypedMetadataParser typedMetadataParser, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager)
         {

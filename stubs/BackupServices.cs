@@ -17,7 +17,7 @@ namespace BackupServices
 
 namespace BackupServices
 {
-    public class BackupCleaner
+    public class BackupCleaner : global::Enterprise.Scheduling.ITask
     {
         public BackupCleaner(BackupServiceFactory backupServiceFactory)
         {
@@ -40,14 +40,14 @@ namespace BackupServices
         public BackupConfiguration ConfigSettings { get; set; }
     }
 
-    public class ProfileBackupPresentation
+    public class ProfileBackupPresentation : global::BackupServices.ClientFacade.IProfileBackupPresentation
     {
         public ProfileBackupPresentation(IBackupPresentation backupPresentation, ServerProfileStatusProvider serverProfileStatusProvider)
         {
         }
     }
 
-    public class ServerBackupPresentation
+    public class ServerBackupPresentation : global::BackupServices.ClientFacade.IServerBackupPresentation
     {
         public ServerBackupPresentation(IBackupPresentation backupPresentation, string v)
         {

@@ -32,7 +32,7 @@ namespace BusinessRules.Antispam.AddressMatching
         }
     }
 
-    public class MassMailRecipientsWhitelistEmailAddressListMatcher
+    public class MassMailRecipientsWhitelistEmailAddressListMatcher : global::BusinessRules.Antispam.AddressMatching.MassMailSenderWhitelistAddressListMatcher
     {
         public MassMailRecipientsWhitelistEmailAddressListMatcher(AntispamConfigurationProvider antispamConfigurationProvider)
         {
@@ -41,6 +41,10 @@ namespace BusinessRules.Antispam.AddressMatching
 
     public class MassMailSenderWhitelistAddressListMatcher
     {
+        protected MassMailSenderWhitelistAddressListMatcher()
+        {
+        }
+
         public MassMailSenderWhitelistAddressListMatcher(AntispamConfigurationProvider antispamConfigurationProvider)
         {
         }

@@ -10,5 +10,7 @@ namespace BusinessRules.Antispam.Antiphishing.Logging
         public AntiphishingMessageProcessedEventLogNotifier(IEventLogLogger eventLogLogger, ITemplateTransformer templateTransformer, string v1, object v2, IResourceProvider resourceProvider)
         {
         }
+
+        public object AntispamNotificationSubset { get; set; }
     }
 }

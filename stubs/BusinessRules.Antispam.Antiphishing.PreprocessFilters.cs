@@ -15,7 +15,7 @@ using Updater.BusinessRules.SecurityForExchange;
 
 namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 {
-    public class AntiphishingSwitchBasedFilter
+    public class AntiphishingSwitchBasedFilter : global::Enterprise.Configuration.IHandler<InterceptorContext.IAntispamTransportMessage>
     {
         public AntiphishingSwitchBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, object v)
         {
@@ -24,9 +24,10 @@ namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 
     public interface IAntiphishingProcessor
     {
+        int MessageScanned { get; set; }
     }
 
-    public class TransactionalAntispamAndAntiphishingDownloadUpdateController
+    public class TransactionalAntispamAndAntiphishingDownloadUpdateController : global::Enterprise.Updater.Tasks.UpdaterTransactions.TransactionalUpdateController
     {
         public TransactionalAntispamAndAntiphishingDownloadUpdateController(TransactionalAntispamAndAntiphishingUpdateControllerParameters transactionalAntispamAndAntiphishingUpdateControllerParameters)
         {
@@ -43,7 +44,7 @@ namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 
 namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 {
-    public class AntiphishingSizeBasedFilter
+    public class AntiphishingSizeBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public AntiphishingSizeBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, string v)
         {

@@ -21,7 +21,7 @@ namespace BusinessRules.Antispam.Antiphishing
 
 namespace BusinessRules.Antispam.Antiphishing
 {
-    public class AntiphishingMailCheckerStatusProvider
+    public class AntiphishingMailCheckerStatusProvider : global::Enterprise.Common.Scanning.IEngineStatusProvider
     {
         public AntiphishingMailCheckerStatusProvider(IAntiphishingMailChecker antiphishingMailChecker, IObjectStore objectStore, ISupportInformationLogger supportInformationLogger)
         {

@@ -5,7 +5,7 @@ namespace BusinessRules.Antispam.ContentReputation
     {
     }
 
-    public interface IContentReputationServiceImplementation
+    public interface IContentReputationServiceImplementation : global::InterceptorContext.ContentReputation.IContentReputationService
     {
         int OnMessageScanned { get; set; }
     }

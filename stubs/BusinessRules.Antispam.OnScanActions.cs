@@ -11,7 +11,7 @@ namespace BusinessRules.Antispam.OnScanActions
     {
     }
 
-    public class AntispamScannerBasesSmokeTester
+    public class AntispamScannerBasesSmokeTester : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester, global::Updater.BusinessRules.SecurityForExchange.IAntispamScannerSmokeTester
     {
         public AntispamScannerBasesSmokeTester(IAntispamScanner antispamScanner, AntispamConfigurationProvider antispamConfigurationProvider, TimeSpan timeSpan, IObjectStore objectStore)
         {

@@ -8,7 +8,7 @@ using InterceptorContext;
 
 namespace BusinessRules.Antispam.PreprocessFilters.SenderIpFilter
 {
-    public class SenderAddressBasedFilter
+    public class SenderAddressBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public SenderAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, WhitelistSenderEmailAddressListMatcher whitelistSenderEmailAddressListMatcher, string v, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {

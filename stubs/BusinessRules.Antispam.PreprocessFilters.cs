@@ -10,56 +10,56 @@ using InterceptorContext;
 
 namespace BusinessRules.Antispam.PreprocessFilters
 {
-    public interface IAntispamPreprocessFilter
+    public interface IAntispamPreprocessFilter : global::Enterprise.Configuration.IHandler<InterceptorContext.IAntispamTransportMessage>
     {
     }
 }
 
 namespace BusinessRules.Antispam.PreprocessFilters
 {
-    public class AntispamBasesStatusBasedFilter
+    public class AntispamBasesStatusBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public AntispamBasesStatusBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, string v, AntispamConfigurationProvider antispamConfigurationProvider)
         {
         }
     }
 
-    public class AntispamEngineDisabledSwitchBasedFilter
+    public class AntispamEngineDisabledSwitchBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public AntispamEngineDisabledSwitchBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, string v)
         {
         }
     }
 
-    public class AntispamOutboundFilter
+    public class AntispamOutboundFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public AntispamOutboundFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IAcceptedDomainsProvider acceptedDomainsProvider, AntispamConfigurationProvider antispamConfigurationProvider, TrustedMessageChecker trustedMessageChecker, string v, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory, Func<LoggingComponentDataSink> value)
         {
         }
     }
 
-    public class AntispamSwitchBasedFilter
+    public class AntispamSwitchBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public AntispamSwitchBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, string v)
         {
         }
     }
 
-    public class IpWhitelistBasedFilter
+    public class IpWhitelistBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public IpWhitelistBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IpAddressListMatcher ipAddressListMatcher, string v, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }
 
-    public class PostmasterFilter
+    public class PostmasterFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public PostmasterFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }
 
-    public class RecipientAddressBasedFilter
+    public class RecipientAddressBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public RecipientAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, AntispamConfigurationProvider antispamConfigurationProvider, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {

@@ -14,7 +14,7 @@ using InterceptorContext;
 
 namespace BusinessRules.Antispam.Statistics
 {
-    public class AntispamCompilationArtifactsCheckingBasesSmokeTester
+    public class AntispamCompilationArtifactsCheckingBasesSmokeTester : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester
     {
         public AntispamCompilationArtifactsCheckingBasesSmokeTester(string v)
         {
@@ -37,6 +37,8 @@ namespace BusinessRules.Antispam.Statistics
         public AntispamProcessor(IAntispamScanner antispamScanner, BlacklistedAddressChecker blacklistedAddressChecker, IAntispamAfterScanProcessor antispamAfterScanProcessor, AntispamConfigurationProvider antispamConfigurationProvider, AntispamTransportScanningLogger antispamTransportScanningLogger, PerformanceCounterRepositoryWithVerdicts<KasStatus> performanceCounterRepositoryWithVerdicts, IObjectStore objectStore, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, FilterActionReactiveLogger filterActionReactiveLogger, IContentReputationSwitcher contentReputationSwitcher)
         {
         }
+
+        public int MessageScanned { get; set; }
     }
 
     public class AntispamStatisticsComponentDataFactory

@@ -1,4 +1,5 @@
 // Stand-in for the maker's BusinessRules.Antispam (not available here): plain.
+using System;
 using BusinessRules.Antispam.OnScanActions;
 using BusinessRules.Antispam.Statistics;
 using Common.UserScanExclusion;
@@ -33,6 +34,12 @@ namespace BusinessRules.Antispam
         public object KsnCloudSettingsSubset { get; set; }
         public object MoebiusSettings { get; set; }
         public object UpdateStatus { get; set; }
+        public object SenderIpAddressBlacklist { get; set; }
+
+        public object GetClientIPWhitelist()
+        {
+            return default;
+        }
     }
 }
 
@@ -55,7 +62,7 @@ namespace BusinessRules.Antispam
         }
     }
 
-    public class AntispamTransportProcessor
+    public class AntispamTransportProcessor : global::InterceptorContext.IAntispamTransportProcessor
     {
         public AntispamTransportProcessor(IMessageProcessor<IAntispamTransportMessage> messageProcessor, EmptyReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
         {
@@ -69,7 +76,7 @@ namespace BusinessRules.Antispam
         }
     }
 
-    public class GroupExpandedAntispamReceiversWhitelistSubsetProvider
+    public class GroupExpandedAntispamReceiversWhitelistSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public GroupExpandedAntispamReceiversWhitelistSubsetProvider(GroupExpandedUserScanExclusionsProviderArguments<IAntispamWhitelistSettings2> groupExpandedUserScanExclusionsProviderArguments)
         {

@@ -2,8 +2,10 @@
 using System;
 using BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes;
 using BusinessRules.Antivirus.ScanningTaskEventHandlers;
+using BusinessRules.Antivirus.Vsapi;
 using BusinessRules.Scanning;
 using Common.Logging;
+using Enterprise.Common.Logging.Reactive;
 
 namespace BusinessRules.Antivirus.EwsBackgroundScanning
 {
@@ -104,9 +106,12 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 {
     public class AntivirusVsapiProcessor
     {
+        public AntivirusVsapiProcessor(AntivirusVsapiProcessorCore antivirusVsapiProcessorCore, IReactiveEventPublisher<InterceptorContext.InterceptorEvents> reactiveEventPublisher, object value, InterceptorContext.MessageProcessingResultLogger messageProcessingResultLogger)
+        {
+        }
     }
 
-    public class BackgroundScanningScheduleProvider
+    public class BackgroundScanningScheduleProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
         public BackgroundScanningScheduleProvider(Enterprise.Common.ICurrentTimeProvider currentTimeProvider)
         {
@@ -120,7 +125,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
     {
     }
 
-    public class EwsBackgroundScanningTask
+    public class EwsBackgroundScanningTask : global::Enterprise.Scheduling.ITask
     {
         public EwsBackgroundScanningTask(EwsScanningTaskParameters scanningParameters, IMailboxListProvider mailboxListProvider)
         {
@@ -141,7 +146,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
     {
     }
 
-    public class MailboxScanningTasksManagerAdapterForPool
+    public class MailboxScanningTasksManagerAdapterForPool : global::BusinessRules.Antivirus.EwsBackgroundScanning.IMailboxScanningTasksManager
     {
         public MailboxScanningTasksManagerAdapterForPool(object v1, object v2, Enterprise.Common.Logging.ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan)
         {

@@ -33,11 +33,13 @@ namespace BusinessRules.Antivirus.OnProcessedActions
     {
     }
 
-    public class TransportProcessor
+    public class TransportProcessor : global::Enterprise.Configuration.IHandler<BusinessRules.Antivirus.ScanningTaskEventHandlers.AntivirusProcessorTask<BusinessRules.Antivirus.IAntivirusTransportMessage>>
     {
         public TransportProcessor(TransportAntivirusSettings transportAntivirusSettings, AntivirusTransportScanningLogger antivirusTransportScanningLogger, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts, object value, KeywordsScanner keywordsScanner, KeywordsScanSettings keywordsScanSettings, IObjectStore objectStore, IResourceProvider resourceProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IEventLogLogger eventLogLogger, ICurrentTimeProvider currentTimeProvider, TimeSpan timeSpan)
         {
         }
+
+        public int MessageScannedByAntivirus { get; set; }
     }
 }
 
@@ -45,6 +47,10 @@ namespace BusinessRules.Antivirus.OnProcessedActions
 {
     public class AntivirusMessageProcessedNotifier<T1, T2>
     {
+        protected AntivirusMessageProcessedNotifier()
+        {
+        }
+
         public AntivirusMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, NotificationBuilderForAntivirusWithAttachmentRemoving<IVsapiMessage, IVsapiMessageScanContext, IMailboxAntivirusActionSettings> notificationBuilderForAntivirusWithAttachmentRemoving, VsapiMessageRecipientNotificationAddressListProvider vsapiMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IDetectLoggingFacility<IVsapiMessage, IVsapiMessageScanContext> detectLoggingFacility, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
@@ -64,7 +70,7 @@ namespace BusinessRules.Antivirus.OnProcessedActions
         }
     }
 
-    public class AntivirusTransportProcessorCore
+    public class AntivirusTransportProcessorCore : global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<BusinessRules.Antivirus.IAntivirusTransportMessage>
     {
         public AntivirusTransportProcessorCore(HeaderWithSignatureBasedFilter<IAntivirusTransportMessage> headerWithSignatureBasedFilter, IAntivirusTransportPreprocessFilter antivirusTransportPreprocessFilter, AttachmentFilteringSwitchBasedFilter attachmentFilteringSwitchBasedFilter, List<IAntivirusTransportPreprocessFilter> antivirusTransportPreprocessFilters1, List<IAntivirusTransportPreprocessFilter> antivirusTransportPreprocessFilters2, List<IAntivirusTransportPreprocessFilter> antivirusTransportPreprocessFilters3, List<IHandler<AntivirusProcessorTask<IAntivirusTransportMessage>>> list, BulkMessagesFilteringProcessor bulkMessagesFilteringProcessor, IDeadlockWatcher deadlockWatcher, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, FilterActionReactiveLogger filterActionReactiveLogger, IResourceProvider resourceProvider, object v, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts, AttachmentFilteringApplicableRulesProvider attachmentFilteringApplicableRulesProvider, object value)
         {

@@ -22,7 +22,7 @@ namespace BusinessRules.Antivirus.OnScanActions
         }
     }
 
-    public interface IMailboxAntivirusActionSettings
+    public interface IMailboxAntivirusActionSettings : global::BusinessRules.Antivirus.VersionProcessor.IAntivirusActionSettings
     {
     }
 }

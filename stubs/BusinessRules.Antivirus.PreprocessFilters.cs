@@ -16,7 +16,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
     {
     }
 
-    public interface IAntivirusVsapiPreprocessFilter
+    public interface IAntivirusVsapiPreprocessFilter : global::Enterprise.Configuration.IHandler<InterceptorContext.IVsapiMessage>
     {
     }
 }
@@ -30,7 +30,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
         }
     }
 
-    public class AntivirusTransportBasesStatusBasedFilter
+    public class AntivirusTransportBasesStatusBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public AntivirusTransportBasesStatusBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, object value, AntivirusBasesStatusHolder antivirusBasesStatusHolder)
         {
@@ -44,7 +44,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
         }
     }
 
-    public class AntivirusTransportStampBasedFilter
+    public class AntivirusTransportStampBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public AntivirusTransportStampBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
         {

@@ -23,7 +23,7 @@ namespace BusinessRules.Antivirus.ScanningTaskEventHandlers
     {
     }
 
-    public class EwsOnDemandScanningTask
+    public class EwsOnDemandScanningTask : global::Enterprise.Scheduling.ITask
     {
         public EwsOnDemandScanningTask(EwsScanningTaskParameters scanningParameters, MailboxProvider mailboxProvider)
         {

@@ -24,7 +24,7 @@ using InterceptorContext;
 
 namespace BusinessRules.Antivirus.Vsapi
 {
-    public interface IVsapiProcessor
+    public interface IVsapiProcessor : global::Enterprise.Configuration.IHandler<BusinessRules.Antivirus.ScanningTaskEventHandlers.AntivirusProcessorTask<InterceptorContext.IVsapiMessage>>
     {
         int MessageScannedByAntivirus { get; set; }
     }
@@ -39,25 +39,25 @@ namespace BusinessRules.Antivirus.Vsapi
 
 namespace BusinessRules.Antivirus.Vsapi
 {
-    public class AntivirusVsapiBasesStatusBasedFilter
+    public class AntivirusVsapiBasesStatusBasedFilter : global::Enterprise.Configuration.IHandler<InterceptorContext.IVsapiMessage>
     {
         public AntivirusVsapiBasesStatusBasedFilter(VsapiFilterLogger vsapiFilterLogger, IResourceProvider resourceProvider, AntivirusBasesStatusHolder antivirusBasesStatusHolder)
         {
         }
     }
 
-    public class AntivirusVsapiFileNameBasedFilter
+    public class AntivirusVsapiFileNameBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusVsapiPreprocessFilter
     {
         public AntivirusVsapiFileNameBasedFilter(MailboxAntivirusSettings mailboxAntivirusSettings, VsapiFilterLogger vsapiFilterLogger)
         {
         }
     }
 
-    public class AntivirusVsapiInternalPublicFolderMessagesFilter
+    public class AntivirusVsapiInternalPublicFolderMessagesFilter : global::Enterprise.Configuration.IHandler<InterceptorContext.IVsapiMessage>
     {
     }
 
-    public class AntivirusVsapiLicenseBasedFilter
+    public class AntivirusVsapiLicenseBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusVsapiPreprocessFilter
     {
         public AntivirusVsapiLicenseBasedFilter(LicenseBasedFilterParameters<IVsapiMessage> licenseBasedFilterParameters)
         {
@@ -82,14 +82,14 @@ namespace BusinessRules.Antivirus.Vsapi
         public object MessageHeadersWriteSettings { get; set; }
     }
 
-    public class AntivirusVsapiRecipientAddressBasedFilter
+    public class AntivirusVsapiRecipientAddressBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusVsapiPreprocessFilter
     {
         public AntivirusVsapiRecipientAddressBasedFilter(VsapiFilterLogger vsapiFilterLogger, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, Func<IStatisticsComponentDataSink> func, MailboxAntivirusSettings mailboxAntivirusSettings, string v)
         {
         }
     }
 
-    public class HeaderWithSignatureBasedVsapiFilter
+    public class HeaderWithSignatureBasedVsapiFilter : global::Enterprise.Configuration.IHandler<InterceptorContext.IVsapiMessage>
     {
         public HeaderWithSignatureBasedVsapiFilter(string v, IExchangeFolderHelper exchangeFolderHelper, VsapiFilterLogger vsapiFilterLogger)
         {

@@ -22,14 +22,14 @@ namespace BusinessRules.Scanning
 
 namespace BusinessRules.Scanning
 {
-    public class AntivirusBackgroundScanningRemoteTaskManager
+    public class AntivirusBackgroundScanningRemoteTaskManager : global::Common.Scheduling.IAntivirusBackgroundScanningRemoteTaskManager
     {
         public AntivirusBackgroundScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, AntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
         {
         }
     }
 
-    public class AntivirusOnDemandScanningRemoteTaskManager
+    public class AntivirusOnDemandScanningRemoteTaskManager : global::Common.Scheduling.IAntivirusOnDemandScanningRemoteTaskManager
     {
         public AntivirusOnDemandScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, AntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
         {
@@ -38,9 +38,13 @@ namespace BusinessRules.Scanning
 
     public class AverageScanTimeSamplesCalculator
     {
+        public object ClearSamples()
+        {
+            return default;
+        }
     }
 
-    public class DeadlockWatcher
+    public class DeadlockWatcher : global::BusinessRules.Scanning.IDeadlockWatcher
     {
         public DeadlockWatcher(IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, ICrashDumpCreator crashDumpCreator, ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver)
         {
@@ -92,6 +96,8 @@ namespace BusinessRules.Scanning
         public ProactiveOutOfMemoryExceptionThrowerTask(ProactiveOutOfMemoryExceptionThrower proactiveOutOfMemoryExceptionThrower)
         {
         }
+
+        public object Execute { get; set; }
     }
 
     public class RemoteAccessTokenProvider

@@ -12,7 +12,7 @@ namespace ClusterAwareness.Interfaces
 
 namespace ClusterAwareness.Interfaces
 {
-    public class ExecutionContextAwareInterceptor
+    public class ExecutionContextAwareInterceptor : global::Enterprise.Logging.IMethodInterceptor
     {
         public ExecutionContextAwareInterceptor(Func<object> value, ExecutionContextNameGenerator executionContextNameGenerator, object v)
         {
@@ -30,7 +30,7 @@ namespace ClusterAwareness.Interfaces
         }
     }
 
-    public class InterceptorSpecificInformationProvider
+    public class InterceptorSpecificInformationProvider : global::Enterprise.Notifications.Providers.IInterceptorSpecificInformationProvider
     {
         public InterceptorSpecificInformationProvider(IConfigurationManager configurationManager)
         {

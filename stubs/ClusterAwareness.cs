@@ -3,7 +3,7 @@ using Common.Dag;
 
 namespace ClusterAwareness
 {
-    public class ExchangeClusterStatusProvider
+    public class ExchangeClusterStatusProvider : global::ClusterAwareness.Interfaces.IExchangeClusterStatusProvider
     {
         public ExchangeClusterStatusProvider(IDagClusterWatcher dagClusterWatcher, string v)
         {

@@ -2,6 +2,7 @@
 using System;
 using Common.ActiveDirectory;
 using Common.ActiveDirectory.ChangeTracking;
+using Common.ActiveDirectoryProviders;
 using Common.Configuration.BigListStorage;
 using Common.Configuration.Resolvers;
 using Common.Configuration.SubsetsInformation;
@@ -11,6 +12,7 @@ using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Storage;
+using Enterprise.Configuration.SubsetTraits;
 
 namespace Common.ActiveDirectoryConfigurationStorage
 {
@@ -101,6 +103,11 @@ namespace Common.ActiveDirectoryConfigurationStorage
         public OverriddenFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
         {
         }
+
+        public object IsSubsetOverridden(object type)
+        {
+            return default;
+        }
     }
 
     public class UserRole
@@ -112,6 +119,9 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class DomainUserMemberOfUserRoleChecker
     {
+        public DomainUserMemberOfUserRoleChecker(IDirectoryEntryFactory directoryEntryFactory, IComponentLogger<ActiveDirectoryLoggerEventType> componentLogger, object value, IGroupMembersProvider groupMembersProvider, AggregatedRoleSidProvider aggregatedRoleSidProvider)
+        {
+        }
     }
 }
 
@@ -131,7 +141,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
         }
     }
 
-    public class ActiveDirectorySubsetsCacheStub
+    public class ActiveDirectorySubsetsCacheStub : global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectorySubsetsCache
     {
     }
 
@@ -155,12 +165,16 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class ProfileConsoleSubsetStorageFactoryResolver
     {
+        protected ProfileConsoleSubsetStorageFactoryResolver()
+        {
+        }
+
         public ProfileConsoleSubsetStorageFactoryResolver(SubsetDescriptionProvider subsetDescriptionProvider, EmptyComponentLogger emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
         {
         }
     }
 
-    public class ReadonlyInstanceBasedSubsetStorage<T>
+    public class ReadonlyInstanceBasedSubsetStorage<T> : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public ReadonlyInstanceBasedSubsetStorage(IServerInformationSubset serverInformationSubset)
         {
@@ -169,6 +183,10 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class TraitBasedExplicitStorageFactoryProvider
     {
+        public TraitBasedExplicitStorageFactoryProvider(ISubsetDescriptionProvider subsetDescriptionProvider, ISubsetStorage[] subsetStorages)
+        {
+        }
+
         public TraitBasedExplicitStorageFactoryProvider(SubsetDescriptionProvider subsetDescriptionProvider, ExchangeStoragesSettingsStorageProfiled exchangeStoragesSettingsStorageProfiled, ExchangeWebServicesSubsetStorage exchangeWebServicesSubsetStorage)
         {
         }

@@ -10,6 +10,7 @@ using Enterprise.Common.Logging;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Logging;
 using Watchdog.Implementation.Configuration;
+using Enterprise.Common.Threading;
 
 namespace Common.ActiveDirectoryProviders
 {
@@ -27,7 +28,7 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class ProfileCentralizationSubsetProvider
+    public class ProfileCentralizationSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public ProfileCentralizationSubsetProvider(SubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider)
         {
@@ -83,7 +84,7 @@ namespace Common.ActiveDirectoryProviders
     {
     }
 
-    public class MailboxClusteringModeSubsetProvider
+    public class MailboxClusteringModeSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public MailboxClusteringModeSubsetProvider(SubsetTypeManager subsetTypeManager, IExchangeServerEnvironment exchangeServerEnvironment)
         {
@@ -114,5 +115,8 @@ namespace Common.ActiveDirectoryProviders
 {
     public class DomainUserMemberOfUserRoleCheckerMemoizerDecorator
     {
+        public DomainUserMemberOfUserRoleCheckerMemoizerDecorator(DomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, IDelayedJobExecuter delayedJobExecuter)
+        {
+        }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Common.Configuration.Diagnostics (not available here): plain.
+using System;
+
 namespace Common.Configuration.Diagnostics
 {
     public interface IModuleChecker
@@ -10,5 +12,8 @@ namespace Common.Configuration.Diagnostics
 {
     public class AggregatedModuleChecker : IModuleChecker
     {
+        public AggregatedModuleChecker(Func<IModuleChecker>[] funcs)
+        {
+        }
     }
 }

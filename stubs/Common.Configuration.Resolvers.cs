@@ -16,8 +16,12 @@ namespace Common.Configuration.Resolvers
         }
     }
 
-    public class SubsetStorageFactoryResolverAdapter
+    public class SubsetStorageFactoryResolverAdapter : global::Common.Configuration.ConfigurationVersioning.ISubsetStorageFactoryResolver, global::Enterprise.Configuration.Storage.ISubsetStorageFactory
     {
+        protected SubsetStorageFactoryResolverAdapter()
+        {
+        }
+
         public SubsetStorageFactoryResolverAdapter(ProfileConsoleSubsetStorageFactoryResolver profileConsoleSubsetStorageFactoryResolver, EmptyComponentLogger emptyComponentLogger)
         {
         }

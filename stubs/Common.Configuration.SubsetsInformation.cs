@@ -52,6 +52,10 @@ namespace Common.Configuration.SubsetsInformation
 {
     public class HardcodedSubsetsFactory
     {
+        public HardcodedSubsetsFactory(object value, object[] objects)
+        {
+        }
+
         public HardcodedSubsetsFactory(SubsetTypeManager subsetTypeManager, IRenviliaDeploymentInformation renviliaDeploymentInformation, IServerInformationSubset serverInformationSubset, IMailboxClusteringModeSubset mailboxClusteringModeSubset, IAntispamUpdateStatusSubset antispamUpdateStatusSubset, IAntivirusUpdateStatusSubset antivirusUpdateStatusSubset, IBasesDistributionUpdateStatusSubset basesDistributionUpdateStatusSubset, Enterprise.Configuration.SubsetTraits.IBackupConfigurationSubset2 backupConfigurationSubset2, IBasesDistributionSettings basesDistributionSettings, IProfileCentralizationSubset profileCentralizationSubset)
         {
         }
@@ -103,7 +107,7 @@ namespace Common.Configuration.SubsetsInformation
         }
     }
 
-    public class SubsetInstantiator
+    public class SubsetInstantiator : global::Common.Configuration.SubsetsInformation.ISubsetLoader
     {
         public SubsetInstantiator(SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, SubsetTypeManager subsetTypeManager)
         {
@@ -120,6 +124,11 @@ namespace Common.Configuration.SubsetsInformation
         public AntispamBlacklistViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
         {
         }
+
+        public object Build()
+        {
+            return default;
+        }
     }
 
     public class AntispamWhitelistViewAspectSubsetDefaultValuesProvider
@@ -127,12 +136,22 @@ namespace Common.Configuration.SubsetsInformation
         public AntispamWhitelistViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
         {
         }
+
+        public object Build()
+        {
+            return default;
+        }
     }
 
     public class BackupViewAspectSubsetDefaultValuesProvider
     {
         public BackupViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
         {
+        }
+
+        public object Build()
+        {
+            return default;
         }
     }
 

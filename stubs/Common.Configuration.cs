@@ -3,11 +3,11 @@ namespace Common.Configuration
 {
     public interface IServerProfileStatusProvider
     {
-        object GetServerProfileStatus();
+        ServerProfileStatus GetServerProfileStatus();
     }
 
-    public class ServerProfileStatus
+    public enum ServerProfileStatus
     {
-        public static ServerProfileStatus DisabledProfile { get; set; }
+        DisabledProfile
     }
 }

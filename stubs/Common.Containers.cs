@@ -245,6 +245,7 @@ namespace Common.Containers
 {
     public static class AntivirusContainer
     {
+        public static object UniqueNumberProvider { get; set; }
     }
 }
 

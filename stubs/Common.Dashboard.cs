@@ -15,7 +15,7 @@ namespace Common.Dashboard
 
 namespace Common.Dashboard
 {
-    public class ContentReputationStatisticsProviderStub
+    public class ContentReputationStatisticsProviderStub : global::Common.Dashboard.IContentReputationStatisticsProvider
     {
     }
 }

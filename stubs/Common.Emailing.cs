@@ -1,4 +1,7 @@
 // Stand-in for the maker's Common.Emailing (not available here): plain.
+using Common.ShutdownStatus;
+using ExchangeWebServicesMailSender;
+
 namespace Common.Emailing
 {
     public interface IAsyncEmailSender
@@ -19,7 +22,14 @@ namespace Common.Emailing
 
 namespace Common.Emailing
 {
+    public class RenviliaEmailSender : IRenviliaEmailSender
+    {
+    }
+
     public class SigningEmailSenderWrapper
     {
+        public SigningEmailSenderWrapper(RenviliaEmailSender renviliaEmailSender, SignatureHeadersGenerator signatureHeadersGenerator, INotificationsSenderAddressProvider notificationsSenderAddressProvider)
+        {
+        }
     }
 }

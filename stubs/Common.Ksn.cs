@@ -92,7 +92,7 @@ namespace Common.Ksn
 
 namespace Common.Ksn
 {
-    public class KsnStateChangeNotifier
+    public class KsnStateChangeNotifier : global::Enterprise.Common.Ksn.IKsnStateChangeNotifier
     {
         public KsnStateChangeNotifier(IResourceProvider resourceProvider, IAsyncEmailSender asyncEmailSender, Enterprise.Common.Logging.IComponentIdAwareComponentLogger<KsnStateChangedEvent> componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, System.TimeSpan timeSpan, Enterprise.Configuration.IConfigurationManager configurationManager)
         {

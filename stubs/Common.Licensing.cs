@@ -28,7 +28,7 @@ namespace Common.Licensing
     {
     }
 
-    public class LicensingBlacklistedTask
+    public class LicensingBlacklistedTask : global::Enterprise.Scheduling.ITask
     {
         public LicensingBlacklistedTask(INotifier notifier, object v, IProgressReporter updater, IResourceProvider resourceProvider)
         {

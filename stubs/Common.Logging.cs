@@ -139,6 +139,9 @@ namespace Common.Logging
 {
     public class EventLogLogger
     {
+        public EventLogLogger(Enterprise.Logging.EventLogLogger eventLogLogger, object applicationNameIdentificator, EventRegistry eventRegistry)
+        {
+        }
     }
 }
 

@@ -10,6 +10,8 @@ namespace Common.Services
 
     public class ServiceEventPublisher
     {
+        public int ServiceStopped { get; set; }
+        public int ServiceStarted { get; set; }
     }
 }
 

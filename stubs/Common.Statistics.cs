@@ -9,6 +9,7 @@ namespace Common.Statistics
         public static object MailboxAntivirus { get; set; }
         public static object TransportAntivirus { get; set; }
         public static object AntivirusEws { get; set; }
+        public static object Transport { get; set; }
     }
 
     public class ComponentStatisticsFetcherParameters

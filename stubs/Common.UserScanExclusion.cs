@@ -96,18 +96,18 @@ namespace Common.UserScanExclusion
 
 namespace Common.UserScanExclusion
 {
-    public class AntiphishingScannerBasesSmokeTester
+    public class AntiphishingScannerBasesSmokeTester : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester
     {
         public AntiphishingScannerBasesSmokeTester(IEngineStatusProvider engineStatusProvider)
         {
         }
     }
 
-    public class NullGroupExpandedUserScanExclusionsProvider
+    public class NullGroupExpandedUserScanExclusionsProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
     }
 
-    public class OnDemandMailboxScanningPublicFolderPathsSubsetStorage
+    public class OnDemandMailboxScanningPublicFolderPathsSubsetStorage : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public OnDemandMailboxScanningPublicFolderPathsSubsetStorage(IPublicFolderListProvider publicFolderListProvider, SubsetTypeManager subsetTypeManager)
         {

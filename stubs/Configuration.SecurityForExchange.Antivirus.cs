@@ -8,7 +8,7 @@ namespace Configuration.SecurityForExchange.Antivirus
 
 namespace Configuration.SecurityForExchange.Antivirus
 {
-    public interface ITransportAntivirusActionSettings2
+    public interface ITransportAntivirusActionSettings2 : global::BusinessRules.Antivirus.VersionProcessor.IAntivirusActionSettings
     {
     }
 }

@@ -46,6 +46,7 @@ namespace Configuration.SecurityForExchange.AttachmentFiltering
 
     public class AttachmentFilteringMessageSubjectModifier
     {
+        public static int OnMessageScanned { get; set; }
     }
 
     public class AttachmentFilteringNotificationBuilder

@@ -27,7 +27,7 @@ namespace Configuration.SecurityForExchange.ExchangeWebServices
     {
     }
 
-    public class ExchangeWebServicesSubsetStorage
+    public class ExchangeWebServicesSubsetStorage : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public ExchangeWebServicesSubsetStorage(ExchangeWebServiceListProvider exchangeWebServiceListProvider, SubsetTypeManager subsetTypeManager)
         {

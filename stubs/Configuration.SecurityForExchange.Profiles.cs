@@ -67,14 +67,14 @@ namespace Configuration.SecurityForExchange.Profiles
         }
     }
 
-    public class ProfilesRoleManager
+    public class ProfilesRoleManager : global::Configuration.SecurityForExchange.Profiles.IProfilesRoleManager
     {
         public ProfilesRoleManager(ProfilesContainerRoleManager profilesContainerRoleManager, ProfilesSubsetRoleManager profilesSubsetRoleManager)
         {
         }
     }
 
-    public class ProfilesRoleManagerStub
+    public class ProfilesRoleManagerStub : global::Configuration.SecurityForExchange.Profiles.IProfilesRoleManager
     {
     }
 }

@@ -14,7 +14,7 @@ namespace Configuration.SecurityForExchange.Storage
 
 namespace Configuration.SecurityForExchange.Storage
 {
-    public class SettingsStorageStub
+    public class SettingsStorageStub : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public SettingsStorageStub(SubsetTypeManager subsetTypeManager)
         {

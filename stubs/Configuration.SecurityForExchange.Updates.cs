@@ -12,7 +12,7 @@ namespace Configuration.SecurityForExchange.Updates
         }
     }
 
-    public class BasesStatusWithUpdaterAggregator
+    public class BasesStatusWithUpdaterAggregator : global::Enterprise.Updater.Tasks.IBasesStatus
     {
         public BasesStatusWithUpdaterAggregator(IEnumerable<BasesStatus> enumerable)
         {
@@ -22,7 +22,7 @@ namespace Configuration.SecurityForExchange.Updates
 
 namespace Configuration.SecurityForExchange.Updates
 {
-    public interface IAntispamUpdaterTaskSubset
+    public interface IAntispamUpdaterTaskSubset : global::Enterprise.Configuration.Subsets.Updates.IUpdaterTaskSettings
     {
     }
 }

@@ -18,7 +18,7 @@ namespace Enterprise.Backup.MetadataStore
         }
     }
 
-    public class MetadataStoreFacadeLoggingDecorator
+    public class MetadataStoreFacadeLoggingDecorator : global::Enterprise.Backup.MetadataStore.IMetadataStoreFacade
     {
         public MetadataStoreFacadeLoggingDecorator(TransactionScopeDecoratedMetadataStoreFacade transactionScopeDecoratedMetadataStoreFacade, object logMetadataInserted)
         {

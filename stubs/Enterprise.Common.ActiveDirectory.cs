@@ -34,7 +34,7 @@ namespace Enterprise.Common.ActiveDirectory
 
 namespace Enterprise.Common.ActiveDirectory
 {
-    public class ActiveDirectoryGroupMembersProvider
+    public class ActiveDirectoryGroupMembersProvider : global::Enterprise.Common.ActiveDirectory.IGroupMembersProvider
     {
         public ActiveDirectoryGroupMembersProvider(ActiveDirectoryGroupMembersDataProvider activeDirectoryGroupMembersDataProvider)
         {

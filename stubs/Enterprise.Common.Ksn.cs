@@ -59,7 +59,7 @@ namespace Enterprise.Common.Ksn
 
 namespace Enterprise.Common.Ksn
 {
-    public class SpecificComponentFailureStatisticsSender
+    public class SpecificComponentFailureStatisticsSender : global::Enterprise.Common.Ksn.ISpecificComponentFailureStatisticsSender
     {
         public SpecificComponentFailureStatisticsSender(ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, Eka.Interfaces.ZufLight.FailedComponentId antiphishing)
         {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
+using Common.Configuration;
 using Common.Logging;
 using Configuration.SecurityForExchange.Profiles;
 using Enterprise.Common.ActiveDirectory;
@@ -199,10 +200,15 @@ namespace Enterprise.Common.LiteContainer
         }
     }
 
-    public class ProfileStatusProvider
+    public class ProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider
     {
         public ProfileStatusProvider(IProfileSettings profileSettings)
         {
+        }
+
+        public ServerProfileStatus GetServerProfileStatus()
+        {
+            return default;
         }
     }
 

@@ -6,6 +6,7 @@ namespace Enterprise.Common.Localizing
     public interface IResourceProvider
     {
         string GetString(string name);
+        string GetString_Backup_StoreIsAlmostFullWarning(string percent);
     }
 
     public sealed class ResourceProvider : IResourceProvider
@@ -13,6 +14,81 @@ namespace Enterprise.Common.Localizing
         public string GetString(string name)
         {
             return name;
+        }
+
+        public object GetString_AntivirusAttachmentFilter_NewHeaderName_InterceptorStatus()
+        {
+            return default;
+        }
+
+        public object GetString_Antivirus_NewHeaderName_InterceptorStatus()
+        {
+            return default;
+        }
+
+        public object GetString_AttachmentFiltering_NewHeaderName_InterceptorStatus()
+        {
+            return default;
+        }
+
+        public string GetString_Backup_StoreIsAlmostFullWarning(string percent)
+        {
+            return default;
+        }
+
+        public string GetString_Backup_StoreIsFullError()
+        {
+            return default;
+        }
+
+        public object GetString_BulkMessagesFiltering_NewHeaderName_ScanResult()
+        {
+            return default;
+        }
+
+        public object GetString_Common_ProductName()
+        {
+            return default;
+        }
+
+        public object GetString_Installation_ProductId()
+        {
+            return default;
+        }
+
+        public object GetString_Installer_InstallationLogFileName()
+        {
+            return default;
+        }
+
+        public object GetString_Installer_InstallDirName()
+        {
+            return default;
+        }
+
+        public object GetString_Installer_Manufacturer()
+        {
+            return default;
+        }
+
+        public object GetString_Installer_ServiceName()
+        {
+            return default;
+        }
+
+        public object GetString_Interceptor_Transport_Antivirus_ActOnMessage()
+        {
+            return default;
+        }
+
+        public string GetString_Licensing_BaseSubsystemName()
+        {
+            return default;
+        }
+
+        public object GetString_PerformanceCounters_TransportAntivirusCategoryName()
+        {
+            return default;
         }
     }
 
@@ -141,6 +217,76 @@ namespace Enterprise.Common.Localizing
         public static string GetString_Service_Scanning_Antivirus_Engine_ScanningEventRaised(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "Service_Scanning_Antivirus_Engine_ScanningEventRaised", arguments);
+        }
+
+        public static string GetString_AntivirusAttachmentFilter_NewHeaderName_InterceptorStatus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AntivirusAttachmentFilter_NewHeaderName_InterceptorStatus", arguments);
+        }
+
+        public static string GetString_Antivirus_NewHeaderName_InterceptorStatus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Antivirus_NewHeaderName_InterceptorStatus", arguments);
+        }
+
+        public static string GetString_AttachmentFiltering_NewHeaderName_InterceptorStatus(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AttachmentFiltering_NewHeaderName_InterceptorStatus", arguments);
+        }
+
+        public static string GetString_Backup_StoreIsFullError(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_StoreIsFullError", arguments);
+        }
+
+        public static string GetString_BulkMessagesFiltering_NewHeaderName_ScanResult(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "BulkMessagesFiltering_NewHeaderName_ScanResult", arguments);
+        }
+
+        public static string GetString_Common_ProductName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Common_ProductName", arguments);
+        }
+
+        public static string GetString_Installation_ProductId(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installation_ProductId", arguments);
+        }
+
+        public static string GetString_Installer_InstallationLogFileName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installer_InstallationLogFileName", arguments);
+        }
+
+        public static string GetString_Installer_InstallDirName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installer_InstallDirName", arguments);
+        }
+
+        public static string GetString_Installer_Manufacturer(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installer_Manufacturer", arguments);
+        }
+
+        public static string GetString_Installer_ServiceName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installer_ServiceName", arguments);
+        }
+
+        public static string GetString_Interceptor_Transport_Antivirus_ActOnMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Interceptor_Transport_Antivirus_ActOnMessage", arguments);
+        }
+
+        public static string GetString_Licensing_BaseSubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Licensing_BaseSubsystemName", arguments);
+        }
+
+        public static string GetString_PerformanceCounters_TransportAntivirusCategoryName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PerformanceCounters_TransportAntivirusCategoryName", arguments);
         }
 
         private static string Format(IResourceProvider resourceProvider, string name, object[] arguments)

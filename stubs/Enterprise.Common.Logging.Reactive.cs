@@ -49,7 +49,7 @@ namespace Enterprise.Common.Logging.Reactive
 
 namespace Enterprise.Common.Logging.Reactive
 {
-    public class AlwaysLoggingReactiveEventsProductLogger
+    public class AlwaysLoggingReactiveEventsProductLogger : global::Enterprise.Common.Logging.Reactive.IReactiveEventsProductLogger
     {
         public AlwaysLoggingReactiveEventsProductLogger(SupportInformationLoggerAdapter supportInformationLoggerAdapter)
         {

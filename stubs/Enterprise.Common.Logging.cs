@@ -133,7 +133,7 @@ namespace Enterprise.Common.Logging
         }
     }
 
-    public class EventLogWriter
+    public class EventLogWriter : global::Enterprise.Logging.AdvancedProtection.ILogWriter
     {
         public EventLogWriter(IEventLogLogger eventLogLogger, EventSeverity warning, int v1, string v2)
         {
@@ -152,7 +152,7 @@ namespace Enterprise.Common.Logging
         }
     }
 
-    public class ServerReportStatisticsDataLoader
+    public class ServerReportStatisticsDataLoader : global::Statistics.Automation.IServerReportStatisticsDataLoader
     {
         public ServerReportStatisticsDataLoader(IStatisticsDataLoader statisticsDataLoader, string v)
         {

@@ -1,4 +1,5 @@
 // Stand-in for the maker's Enterprise.Common.PerformanceCounters (not available here): plain.
+using System;
 using BusinessRules.Scanning;
 using Enterprise.Common.Logging;
 
@@ -29,6 +30,11 @@ namespace Enterprise.Common.PerformanceCounters
     {
         public ScannerPerformanceCountersForZuf(AverageScanTimeSamplesCalculator averageScanTimeSamplesCalculator1, AverageScanTimeSamplesCalculator averageScanTimeSamplesCalculator2, AverageScanTimeSamplesCalculator averageScanTimeSamplesCalculator3)
         {
+        }
+
+        public object Initialize(Action<object> value)
+        {
+            return default;
         }
     }
 }

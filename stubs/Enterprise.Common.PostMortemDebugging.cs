@@ -25,7 +25,7 @@ namespace Enterprise.Common.PostMortemDebugging
     {
     }
 
-    public class ProductCrashDumpCreator
+    public class ProductCrashDumpCreator : global::Enterprise.Common.PostMortemDebugging.ICrashDumpCreator
     {
         public ProductCrashDumpCreator(CrashDumpCreatorOutprocDecorator crashDumpCreatorOutprocDecorator, object v)
         {

@@ -10,7 +10,7 @@ namespace Enterprise.Common.Scheduling.NextTimeCalculators
 
 namespace Enterprise.Common.Scheduling.NextTimeCalculators
 {
-    public class DaysOfWeekScheduleNextTimeCalculator
+    public class DaysOfWeekScheduleNextTimeCalculator : global::Enterprise.Common.Scheduling.NextTimeCalculators.INextTimeCalculator
     {
         public DaysOfWeekScheduleNextTimeCalculator(DayOfWeekSchedule dayOfWeekSchedule, ICurrentTimeProvider currentTimeProvider)
         {
@@ -21,7 +21,7 @@ namespace Enterprise.Common.Scheduling.NextTimeCalculators
     {
     }
 
-    public class PeriodicalScheduleNextTimeCalculator
+    public class PeriodicalScheduleNextTimeCalculator : global::Enterprise.Common.Scheduling.NextTimeCalculators.INextTimeCalculator
     {
         public PeriodicalScheduleNextTimeCalculator(PeriodicalSchedule periodicalSchedule, ICurrentTimeProvider currentTimeProvider)
         {

@@ -42,7 +42,7 @@ namespace Enterprise.Common.Scheduling
 
 namespace Enterprise.Common.Scheduling
 {
-    public class AntivirusUpdaterScheduleProvider
+    public class AntivirusUpdaterScheduleProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
         public AntivirusUpdaterScheduleProvider(ICurrentTimeProvider currentTimeProvider)
         {

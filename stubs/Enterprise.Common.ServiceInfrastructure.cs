@@ -1,5 +1,7 @@
 // Stand-in for the maker's Enterprise.Common.ServiceInfrastructure (not available here): a small working replacement; published services go to the process's registry and are logged as "published <contract>".
 using Common;
+using Enterprise.Common.Services.ServiceProcessManagement;
+using Watchdog.Ksn;
 
 namespace Enterprise.Common.ServiceInfrastructure
 {
@@ -90,6 +92,14 @@ namespace Enterprise.Common.ServiceInfrastructure
     public class WcfServicesPublisher
     {
         public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber)
+        {
+        }
+
+        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager) : this(enumerable, watchdogPipelineEndpointDescriber)
+        {
+        }
+
+        public WcfServicesPublisher(object value, WatchdogTcpEndpointDescriber watchdogTcpEndpointDescriber, Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager, Logging.EventSeverity information)
         {
         }
     }

@@ -13,7 +13,7 @@ using ExchangeWebServicesMailSender;
 
 namespace Enterprise.Common.Services.ServiceProcessManagement
 {
-    public sealed class MemoryUsageLimitationPolicy
+    public sealed class MemoryUsageLimitationPolicy : global::Enterprise.Common.Ksn.ISpecificComponentFailureStatisticsSender
     {
         public MemoryUsageLimitationPolicy(bool isEnabled, int warningLimitMegabytes, int limitMegabytes, bool restartOnLimit, bool saveDumpOnLimit, bool logOnLimit)
         {
@@ -58,21 +58,21 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
     {
     }
 
-    public class OutprocTimeoutBehaviour
+    public enum OutprocTimeoutBehaviour
     {
-        public static OutprocTimeoutBehaviour Wait { get; set; }
-        public static OutprocTimeoutBehaviour UseDefaultValues { get; set; }
-        public static OutprocTimeoutBehaviour Restart { get; set; }
-        public static OutprocTimeoutBehaviour NotApplicable { get; set; }
-        public static OutprocTimeoutBehaviour TerminateProcess { get; set; }
-        public static OutprocTimeoutBehaviour FatalError { get; set; }
-        public static OutprocTimeoutBehaviour None { get; set; }
+        Wait,
+        UseDefaultValues,
+        Restart,
+        NotApplicable,
+        TerminateProcess,
+        FatalError,
+        None
     }
 
-    public class ProcessResult
+    public enum ProcessResult
     {
-        public static ProcessResult Failed { get; set; }
-        public static ProcessResult Default { get; set; }
+        Failed,
+        Default
     }
 
     public class RoleBasedAuthorizationManager
@@ -82,7 +82,7 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
         }
     }
 
-    public class ServiceSideFailureStatisticsSender
+    public class ServiceSideFailureStatisticsSender : global::Enterprise.Common.Ksn.IProcessCrashStatisticsSender
     {
         public ServiceSideFailureStatisticsSender(Func<IZufLightStatisticsSender> zufLightStatisticsSender, RenviliaBasesDateForFailedComponentProvider renviliaBasesDateForFailedComponentProvider, IJobExecuter jobExecuter)
         {
@@ -99,7 +99,7 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
 
 namespace Enterprise.Common.Services.ServiceProcessManagement
 {
-    public class AggregatedProcessReloaderOnRollback
+    public class AggregatedProcessReloaderOnRollback : global::Enterprise.Scheduling.AggregatedRollbackActionsPerformer, global::Enterprise.Scheduling.IRollbackActionsPerformer
     {
         public AggregatedProcessReloaderOnRollback(IProcessServiceInstanceController[] processServiceInstanceControllers)
         {
@@ -113,7 +113,7 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
         }
     }
 
-    public class FallbackManager
+    public class FallbackManager : global::Enterprise.Common.Services.ServiceProcessManagement.IFallbackManager
     {
         public FallbackManager(TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider)
         {

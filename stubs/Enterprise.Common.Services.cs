@@ -45,7 +45,7 @@ namespace Enterprise.Common.Services
 
 namespace Enterprise.Common.Services
 {
-    public class ProcessServiceInstanceControllerStub
+    public class ProcessServiceInstanceControllerStub : global::Enterprise.Common.Services.ServiceProcessManagement.IProcessServiceInstanceController
     {
     }
 }

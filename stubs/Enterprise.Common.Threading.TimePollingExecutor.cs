@@ -45,6 +45,10 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class ExceptionHandlingJobExecuter
     {
+        protected ExceptionHandlingJobExecuter()
+        {
+        }
+
         public ExceptionHandlingJobExecuter(JobExecuteQueue jobExecuteQueue, BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy)
         {
         }
@@ -54,10 +58,15 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
         }
     }
 
-    public class ExecutionContextAwareDelayedJobExecutorWrapper
+    public class ExecutionContextAwareDelayedJobExecutorWrapper : global::Enterprise.Common.Threading.IDelayedJobExecuter
     {
         public ExecutionContextAwareDelayedJobExecutorWrapper(TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, object v1, object v2)
         {
+        }
+
+        public ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job)
+        {
+            return default;
         }
     }
 
@@ -65,7 +74,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
     {
     }
 
-    public class InsideTransationProhibitingTimeoutingExecuterDecorator
+    public class InsideTransationProhibitingTimeoutingExecuterDecorator : global::Enterprise.Common.Threading.TimePollingExecutor.ITimeoutingExecuter
     {
         public InsideTransationProhibitingTimeoutingExecuterDecorator(TimeoutingExecuter timeoutingExecuter)
         {

@@ -75,8 +75,11 @@ namespace Enterprise.Common.Threading
         }
     }
 
-    public class NotSynchronizingGuard
+    public class NotSynchronizingGuard : global::Enterprise.Common.Threading.IReadWriteGuard, global::Enterprise.Configuration.IGuard
     {
+        public void ExecuteGuarded(System.Action action)
+        {
+        }
     }
 }
 
@@ -94,5 +97,8 @@ namespace Enterprise.Common.Threading
 {
     public class QueuedJobExecuterFactory
     {
+        public QueuedJobExecuterFactory(IJobExecuter jobExecuter)
+        {
+        }
     }
 }

@@ -29,6 +29,7 @@ namespace Enterprise.Common
     public interface ICurrentTimeProvider
     {
         DateTime CurrentTime { get; }
+        object Now { get; set; }
     }
 
     public sealed class CurrentTimeProvider : ICurrentTimeProvider
@@ -37,6 +38,8 @@ namespace Enterprise.Common
         {
             get { return DateTime.UtcNow; }
         }
+
+        public object Now { get; set; }
     }
 
     public static class StringExtensions
@@ -75,7 +78,7 @@ namespace Enterprise.Common
 
 namespace Enterprise.Common
 {
-    public class CommonSclAndOutboundFilter
+    public class CommonSclAndOutboundFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public CommonSclAndOutboundFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IAcceptedDomainsProvider acceptedDomainsProvider, AntispamConfigurationProvider antispamConfigurationProvider)
         {

@@ -1,7 +1,7 @@
 // Stand-in for the maker's Enterprise.Configuration.Cryptography (not available here): plain.
 namespace Enterprise.Configuration.Cryptography
 {
-    public class CryptographyCodecProvider
+    public class CryptographyCodecProvider : global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider
     {
         public CryptographyCodecProvider(TransparentCodec transparentCodec1, TransparentCodec transparentCodec2)
         {
@@ -12,7 +12,7 @@ namespace Enterprise.Configuration.Cryptography
     {
     }
 
-    public class UserSpecificCryptographyCodec
+    public class UserSpecificCryptographyCodec : global::Enterprise.Configuration.Cryptography.TransparentCodec
     {
     }
 }

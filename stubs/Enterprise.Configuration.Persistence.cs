@@ -8,6 +8,7 @@ namespace Enterprise.Configuration
 
     public interface IInitializedPersistenceManagerConfigurator
     {
+        object AddPersistedProperty(Func<object> value);
         void AddProperty(object target, PropertyInfo property);
     }
 
@@ -31,6 +32,11 @@ namespace Enterprise.Configuration
         {
             _configurationManager = configurationManager;
             _notifier = notifier;
+        }
+
+        public object AddPersistedProperty(Func<object> value)
+        {
+            return default;
         }
 
         public void AddProperty(object target, PropertyInfo property)

@@ -60,7 +60,7 @@ namespace Enterprise.Configuration.Storage
 
 namespace Enterprise.Configuration.Storage
 {
-    public class ExchangeStoragesSettingsStorage
+    public class ExchangeStoragesSettingsStorage : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public ExchangeStoragesSettingsStorage(IDagClusterWatcher dagClusterWatcher, ExchangeStoragesSettingsStorageForVirtualServerOrStandalone exchangeStoragesSettingsStorageForVirtualServerOrStandalone, ExchangeStoragesSettingsStorageForDag exchangeStoragesSettingsStorageForDag)
         {
@@ -81,14 +81,14 @@ namespace Enterprise.Configuration.Storage
         }
     }
 
-    public class LocalConsoleSubsetStorageFactoryResolver
+    public class LocalConsoleSubsetStorageFactoryResolver : global::Common.ActiveDirectoryConfigurationStorage.ProfileConsoleSubsetStorageFactoryResolver
     {
         public LocalConsoleSubsetStorageFactoryResolver(SubsetDescriptionProvider subsetDescriptionProvider, EmptyComponentLogger emptyComponentLogger, TraitBasedFileStorageFactory traitBasedFileStorageFactory, TraitBasedUserSpecificFileStorageFactory traitBasedUserSpecificFileStorageFactory, TraitBasedRegistryStorageFactory traitBasedRegistryStorageFactory)
         {
         }
     }
 
-    public class SubsetStorageFactoryStub
+    public class SubsetStorageFactoryStub : global::Common.Configuration.Resolvers.SubsetStorageFactoryResolverAdapter
     {
     }
 

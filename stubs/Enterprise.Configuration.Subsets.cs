@@ -14,7 +14,7 @@ namespace Enterprise.Configuration.Subsets
 
 namespace Enterprise.Configuration.Subsets
 {
-    public class GroupExpandedMassMailReceiversWhitelistSubsetProvider
+    public class GroupExpandedMassMailReceiversWhitelistSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public GroupExpandedMassMailReceiversWhitelistSubsetProvider(GroupExpandedUserScanExclusionsProviderArguments<IAntispamWhitelistSettings2> groupExpandedUserScanExclusionsProviderArguments)
         {

@@ -56,7 +56,7 @@ namespace Enterprise.Configuration.UpdateNotifications
         }
     }
 
-    public class NotSupportedCodec
+    public class NotSupportedCodec : global::Enterprise.Configuration.Cryptography.TransparentCodec
     {
     }
 }

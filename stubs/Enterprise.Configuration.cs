@@ -2,6 +2,7 @@
 using BusinessRules.Antispam.Statistics;
 using BusinessRules.Antivirus.AttachmentFiltering;
 using BusinessRules.Antivirus.BulkMessagesFiltering;
+using Common.Configuration.Resolvers;
 using Common.Configuration.SubsetsInformation;
 using Common.Logging;
 using Common.Notifications;
@@ -13,6 +14,7 @@ using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Mailing;
 using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Configuration.Cryptography;
 using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Subsets.Logging;
@@ -20,6 +22,7 @@ using Enterprise.Configuration.Transport;
 using Enterprise.Containers;
 using Enterprise.Ksc.Integration.Interfaces;
 using Enterprise.Logging;
+using Statistics;
 using Updater.BusinessRules.SecurityForExchange;
 
 namespace Enterprise.Configuration
@@ -42,7 +45,7 @@ namespace Enterprise.Configuration
         T Load<T>() where T : class;
     }
 
-    public interface IConfigurationManager : IConfigurationLoader
+    public interface IConfigurationManager : IConfigurationLoader, global::BusinessRules.Notifications.IScheduleWriteAccess
     {
         void Save<T>(T subset) where T : class;
 
@@ -59,6 +62,14 @@ namespace Enterprise.Configuration
         {
             _folder = Path.GetFullPath("config");
             _notifier = notifier;
+        }
+
+        public ConfigurationManager(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, CryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, XmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, SubsetUpdatingNotifier subsetUpdatingNotifier, SubsetTypeManager subsetTypeManager)
+        {
+        }
+
+        public ConfigurationManager(IComponentLogger<ConfigurationEventType> componentLogger, CryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
+        {
         }
 
         public T Load<T>() where T : class
@@ -338,6 +349,10 @@ namespace Enterprise.Configuration
         public ComponentsRetranslationConfiguration(string[] strings)
         {
         }
+
+        public ComponentsRetranslationConfiguration(string[] strings, System.TimeSpan timeSpan) : this(strings)
+        {
+        }
     }
 
     public interface IGuard
@@ -388,9 +403,9 @@ namespace Enterprise.Configuration
 
 namespace Enterprise.Configuration
 {
-    public class SubsetTypeManager
+    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager
     {
-        public T CreateObject<T>()
+        public T CreateObject<T>() where T : class
         {
             return default;
         }
@@ -469,9 +484,27 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class CheckingObsoleteConfigurationManager
+    public class CheckingObsoleteConfigurationManager : global::Enterprise.Configuration.IConfigurationManager
     {
         public CheckingObsoleteConfigurationManager(ServerInProfileSaveProtectorConfigurationManagerWrapper serverInProfileSaveProtectorConfigurationManagerWrapper)
+        {
+        }
+
+        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        {
+            return default;
+        }
+
+        public T Load<T>() where T : class
+        {
+            return default;
+        }
+
+        public void Modify<T>(System.Action<T> modify) where T : class
+        {
+        }
+
+        public void Save<T>(T subset) where T : class
         {
         }
     }
@@ -494,7 +527,7 @@ namespace Enterprise.Configuration
     {
     }
 
-    public class GlobalRoleSidProvider
+    public class GlobalRoleSidProvider : global::Common.ActiveDirectoryProviders.IRoleSidProvider
     {
         public GlobalRoleSidProvider(DirectoryEntryFactory directoryEntryFactory, Common.Localizing.IResourceProvider resourceProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryLoggerEventType> componentLoggerUntypedWrapper)
         {
@@ -510,9 +543,13 @@ namespace Enterprise.Configuration
         string DataFolderPath { get; set; }
     }
 
-    public class JobExecuteQueue
+    public class JobExecuteQueue : global::Enterprise.Common.Threading.TimePollingExecutor.ExceptionHandlingJobExecuter
     {
         public JobExecuteQueue(JobExecuterCleanupBehaviour stopWhenJobThrowsException)
+        {
+        }
+
+        public JobExecuteQueue(LimitedQueue<Job> limitedQueue, JobExecuterCleanupBehaviour stopWhenJobThrowsException)
         {
         }
     }
@@ -524,7 +561,7 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class Logger
+    public class Logger : global::Enterprise.Common.Logging.ILogger
     {
         public Logger(object v1, bool v2)
         {
@@ -545,9 +582,27 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class RemoteConfigManager
+    public class RemoteConfigManager : global::Enterprise.Configuration.IConfigurationManager
     {
         public RemoteConfigManager(ISettingsService settingsService, Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, UpdateNotifications.SubsetUpdatingNotifier subsetUpdatingNotifier, SubsetTypeManager subsetTypeManager)
+        {
+        }
+
+        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        {
+            return default;
+        }
+
+        public T Load<T>() where T : class
+        {
+            return default;
+        }
+
+        public void Modify<T>(System.Action<T> modify) where T : class
+        {
+        }
+
+        public void Save<T>(T subset) where T : class
         {
         }
     }

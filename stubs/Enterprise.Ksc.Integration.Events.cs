@@ -12,7 +12,7 @@ namespace Enterprise.Ksc.Integration.Events
 
 namespace Enterprise.Ksc.Integration.Events
 {
-    public class KscEventsProvider
+    public class KscEventsProvider : global::Enterprise.Ksc.Integration.Events.IKscEventsProvider
     {
         public KscEventsProvider(ICurrentTimeProvider currentTimeProvider, IComponentLogger<KscEventsStorage> componentLogger, TimeSpan timeSpan, int v)
         {

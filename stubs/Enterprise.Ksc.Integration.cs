@@ -27,7 +27,7 @@ namespace Enterprise.Ksc.Integration
 
 namespace Enterprise.Ksc.Integration
 {
-    public class KscLicenseProvider
+    public class KscLicenseProvider : global::Enterprise.Ksc.Integration.IKscLicenseProvider
     {
         public KscLicenseProvider(object v, UserChangedLicensingEventLogger userChangedLicensingEventLogger, IConfigurationManager configurationManager)
         {

@@ -125,7 +125,7 @@ namespace Enterprise.Licensing
     {
     }
 
-    public class BasesStatusStub
+    public class BasesStatusStub : global::Enterprise.Updater.Tasks.IBasesStatus
     {
     }
 
@@ -133,7 +133,7 @@ namespace Enterprise.Licensing
     {
     }
 
-    public class LicenseBasedFilter
+    public class LicenseBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
         public LicenseBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, Common.Localizing.IResourceProvider resourceProvider, System.Func<object> value, System.Func<Common.Logging.IComponentLogger<LicensingEventType>> licensingComponentLogger, string v)
         {
@@ -158,7 +158,7 @@ namespace Enterprise.Licensing
         }
     }
 
-    public class LicensingSmokeTester
+    public class LicensingSmokeTester : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester
     {
         public LicensingSmokeTester(IUpdateStatusSubsetRefresher updateStatusSubsetRefresher, Common.Licensing.ILicensingStatusRefresher licensingStatusRefresher, object v)
         {

@@ -3,5 +3,6 @@ namespace Enterprise.Logging.ComponentLogging
 {
     public interface IComponentInformation
     {
+        string ComponentId { get; set; }
     }
 }

@@ -36,7 +36,7 @@ namespace Enterprise.Logging.CsvFileLogger
         }
     }
 
-    public class SwappableLoggerWithDevotedStartupLogFile
+    public class SwappableLoggerWithDevotedStartupLogFile : global::Enterprise.Logging.SwappableLogger
     {
         public SwappableLoggerWithDevotedStartupLogFile(SwappableLogger swappableLogger, object value)
         {

@@ -30,7 +30,7 @@ namespace Enterprise.Logging.TraceListeners
 
 namespace Enterprise.Logging.TraceListeners
 {
-    public class ConfigurableRollingFileTraceListener
+    public class ConfigurableRollingFileTraceListener : global::Enterprise.Logging.TraceListeners.ITraceListener
     {
         public ConfigurableRollingFileTraceListener(LoggingFileKind watchdogLogLogicalName, object relativeLogPath, object logNamePrefix, string logExtensionWithDot, object maxLogFileSizeInBytes, object maxLogFileCount, object spaceRequiredInLogFolderInBytes, bool v1, object v2, object value, ConfigurableRollingFileTraceListenerEvents configurableRollingFileTraceListenerEvents, IFallbackManager sequentialWriteFallbackManager, IFallbackManager randomWriteFallbackManager)
         {
@@ -38,11 +38,19 @@ namespace Enterprise.Logging.TraceListeners
 
         public object LoggerFolderSettingsSubset { get; set; }
         public object DebuggingSettings { get; set; }
+
+        public void Write(Common.Logging.EventSeverity severity, int eventId, string message)
+        {
+        }
     }
 
-    public class TraceListenerAggregatingDecorator
+    public class TraceListenerAggregatingDecorator : global::Enterprise.Logging.TraceListeners.ITraceListener
     {
         public TraceListenerAggregatingDecorator(ITraceListener traceListener, AggregatingSameTextEntriesGrouperFactory aggregatingSameTextEntriesGrouperFactory, TraceListenerFilter traceListenerFilter)
+        {
+        }
+
+        public void Write(Common.Logging.EventSeverity severity, int eventId, string message)
         {
         }
     }

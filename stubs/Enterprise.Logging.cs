@@ -83,7 +83,7 @@ namespace Enterprise.Logging
     {
     }
 
-    public class ShouldLogVerboseDescriber<T>
+    public class ShouldLogVerboseDescriber<T> : global::Watchdog.Implementation.Logging.IShouldLogVerboseDescriber
     {
         public object Configuration { get; set; }
 
@@ -106,7 +106,7 @@ namespace Enterprise.Logging
 
 namespace Enterprise.Logging
 {
-    public class ErrorsInterceptor
+    public class ErrorsInterceptor : global::Enterprise.Common.Logging.ILogger
     {
         public ErrorsInterceptor(SwappableLogger swappableLogger, object v)
         {
@@ -118,12 +118,16 @@ namespace Enterprise.Logging
 {
     public class AggregateLogger
     {
+        public AggregateLogger(Common.Logging.ILogger[] loggers)
+        {
+        }
+
         public AggregateLogger(MmcLogger mmcLogger, Logger logger)
         {
         }
     }
 
-    public class AntivirusTransportDetectLoggingFacility<T1, T2>
+    public class AntivirusTransportDetectLoggingFacility<T1, T2> : global::Enterprise.Logging.IDetectLoggingFacility<BusinessRules.Antivirus.IAntivirusTransportMessage, BusinessRules.Antivirus.OnProcessedActions.IAntivirusTransportMessageScanContext>
     {
         public AntivirusTransportDetectLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory, IResourceProvider resourceProvider)
         {
@@ -132,7 +136,7 @@ namespace Enterprise.Logging
         public object AntivirusActionSettings { get; set; }
     }
 
-    public class AntivirusVsapiDetectLoggingFacility<T1, T2>
+    public class AntivirusVsapiDetectLoggingFacility<T1, T2> : global::Enterprise.Logging.IDetectLoggingFacility<InterceptorContext.IVsapiMessage, InterceptorContext.IVsapiMessageScanContext>
     {
         public AntivirusVsapiDetectLoggingFacility(ICsvDataLogger<AdvancedProtectionCsvLogEntry> csvDataLogger, AdvancedProtectionEventFactory advancedProtectionEventFactory, IResourceProvider resourceProvider, ScanningTaskStartStopLoggingFacility scanningTaskStartStopLoggingFacility)
         {
@@ -154,7 +158,7 @@ namespace Enterprise.Logging
         public object LoggerFolderSettings { get; set; }
     }
 
-    public class DisposableProviderFactoryAdapter
+    public class DisposableProviderFactoryAdapter : global::Common.Services.IProviderFactory
     {
         public DisposableProviderFactoryAdapter(WatchdogProviderFactory watchdogProviderFactory)
         {
@@ -165,6 +169,11 @@ namespace Enterprise.Logging
     {
         public FailureLogTasksClearer(object failureLogStorage)
         {
+        }
+
+        public object DecorateWithLogging(object value)
+        {
+            return default;
         }
     }
 
@@ -187,7 +196,7 @@ namespace Enterprise.Logging
         }
     }
 
-    public class LoggingInterceptor
+    public class LoggingInterceptor : global::Enterprise.Logging.IMethodInterceptor
     {
         public LoggingInterceptor(object service, MmcVerboseLogger mmcVerboseLogger, Common.Logging.IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger, bool isDebugModeEnabled)
         {
@@ -222,6 +231,10 @@ namespace Enterprise.Logging
 
     public class SwappableLogger
     {
+        protected SwappableLogger()
+        {
+        }
+
         public SwappableLogger(NullDisposableLogger nullDisposableLogger)
         {
         }

@@ -64,7 +64,7 @@ namespace Enterprise.ObjectStore
         }
     }
 
-    public class PersistentFileStore
+    public class PersistentFileStore : global::Enterprise.ObjectStore.IPersistentStore
     {
         public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
         {

@@ -122,7 +122,7 @@ namespace Enterprise.Scanning.Antiphishing.Wmuf
 
 namespace Enterprise.Scanning.Antiphishing
 {
-    public class AntiphishingMailCheckerAdapterForPool
+    public class AntiphishingMailCheckerAdapterForPool : global::Enterprise.Scanning.Antiphishing.IAntiphishingMailChecker
     {
         public AntiphishingMailCheckerAdapterForPool(object v1, System.TimeSpan timeSpan, object v2, Enterprise.Common.Logging.ISupportInformationLogger supportInformationLogger)
         {

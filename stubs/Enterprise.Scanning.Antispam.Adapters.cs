@@ -10,7 +10,7 @@ namespace Enterprise.Scanning.Antispam.Adapters
         }
     }
 
-    public class MimeParserAdapterForPool
+    public class MimeParserAdapterForPool : global::Common.UserScanExclusion.IMimeParser
     {
         public MimeParserAdapterForPool(object v1, object v2, ISupportInformationLogger supportInformationLogger)
         {

@@ -20,15 +20,15 @@ namespace Enterprise.Scanning.Antispam
 
 namespace Enterprise.Scanning.Antispam
 {
-    public class AntispamScanResult
+    public enum AntispamScanResult
     {
-        public static AntispamScanResult Error { get; set; }
+        Error
     }
 }
 
 namespace Enterprise.Scanning.Antispam
 {
-    public class OutOfProcessAntispamCompiler
+    public class OutOfProcessAntispamCompiler : global::BusinessRules.Antispam.Statistics.IAntispamDataBaseCompiler
     {
         public OutOfProcessAntispamCompiler(IComponentIdAwareComponentLogger<AntispamCompilerEvents> componentIdAwareComponentLogger, IComponentLogger<LogLevel> componentLogger, ICrashDumpCreator crashDumpCreator, SpecificComponentFailureStatisticsSender specificComponentFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver, AntispamLogLevelProvider antispamLogLevelProvider, Func<TimeSpan> value, object v1, string v2, string v3, string v4, string v5)
         {
@@ -38,7 +38,7 @@ namespace Enterprise.Scanning.Antispam
 
 namespace Enterprise.Scanning.Antispam
 {
-    public class AntispamMassMailAfterScanProcessor
+    public class AntispamMassMailAfterScanProcessor : global::BusinessRules.Antispam.OnScanActions.IAntispamAfterScanProcessor
     {
         public AntispamMassMailAfterScanProcessor(IResourceProvider resourceProvider, EmailAddressChecker emailAddressChecker1, EmailAddressChecker emailAddressChecker2, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
         {
@@ -49,7 +49,7 @@ namespace Enterprise.Scanning.Antispam
     {
     }
 
-    public class TimeoutHandlingAntispamScanner
+    public class TimeoutHandlingAntispamScanner : global::Enterprise.Scanning.Antispam.IAntispamScanner
     {
         public TimeoutHandlingAntispamScanner(AntispamScannerAdapterForPool antispamScannerAdapterForPool)
         {

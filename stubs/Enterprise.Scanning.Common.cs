@@ -3,7 +3,7 @@ using Enterprise.Common.Services.ServiceProcessManagement;
 
 namespace Enterprise.Scanning.Common
 {
-    public class ScannerProcessAdapter
+    public class ScannerProcessAdapter : global::InterceptorContext.ReloadingBases.IEngineReloader
     {
         public ScannerProcessAdapter(IProcessServiceInstanceController processServiceInstanceController)
         {

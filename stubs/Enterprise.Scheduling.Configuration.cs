@@ -4,7 +4,7 @@ using Enterprise.Scheduling.Managing.TaskFactories;
 
 namespace Enterprise.Scheduling.Configuration
 {
-    public class ScheduleProvider
+    public class ScheduleProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
         public ScheduleProvider(ICurrentTimeProvider currentTimeProvider, TaskSchedule[] taskSchedules)
         {

@@ -8,7 +8,7 @@ using Updater.BusinessRules.SecurityForExchange.BasesDistribution;
 
 namespace Enterprise.Scheduling.Managing.TaskFactories
 {
-    public class LazyTaskDescription
+    public class LazyTaskDescription : global::Enterprise.Updater.Tasks.TaskDescription
     {
         public LazyTaskDescription(Func<ITask> basesUpdater, Func<IJobExecuter> updaterExecuter)
         {
@@ -43,7 +43,7 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
 
 namespace Enterprise.Scheduling.Managing.TaskFactories
 {
-    public class StaticTaskFactoryForDescriptors
+    public class StaticTaskFactoryForDescriptors : global::Enterprise.Scheduling.Managing.TaskFactories.StaticTaskFactory
     {
         public StaticTaskFactoryForDescriptors(Dictionary<string, Func<StaticScheduledTaskDescriptor>> staticTaskDescriptors, Dictionary<string, Func<ScheduledTaskDescriptor>> taskDescriptors)
         {

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Scheduling.Managing (not available here): plain.
+using Enterprise.Configuration.Subsets.Updates;
+
 namespace Enterprise.Scheduling.Managing
 {
     public class TaskRunningResult
@@ -8,7 +10,10 @@ namespace Enterprise.Scheduling.Managing
 
 namespace Enterprise.Scheduling.Managing
 {
-    public class NothingDoingTransactionManager
+    public class NothingDoingTransactionManager : global::Enterprise.Updater.Tasks.UpdaterTransactions.IUpdaterTransactionManager
     {
+        public void RollbackUncompletedTransaction(UpdateResultCode updateTransactionFailure)
+        {
+        }
     }
 }

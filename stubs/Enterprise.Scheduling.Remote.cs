@@ -13,28 +13,28 @@ namespace Enterprise.Scheduling.Remote
 
 namespace Enterprise.Scheduling.Remote
 {
-    public class AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider
+    public class AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider(GroupExpandedUserScanExclusionsProviderArguments<IAttachmentFilteringSettings4> groupExpandedUserScanExclusionsProviderArguments)
         {
         }
     }
 
-    public class GroupExpandedAntivirusUserScanExclusionsSubsetProvider
+    public class GroupExpandedAntivirusUserScanExclusionsSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public GroupExpandedAntivirusUserScanExclusionsSubsetProvider(GroupExpandedUserScanExclusionsProviderArguments<IAntivirusExclusionSettings3> groupExpandedUserScanExclusionsProviderArguments)
         {
         }
     }
 
-    public class GroupExpandedBulkMessagesFilteringSettingsProvider
+    public class GroupExpandedBulkMessagesFilteringSettingsProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public GroupExpandedBulkMessagesFilteringSettingsProvider(GroupExpandedUserScanExclusionsProviderArguments<IBulkMessagesFilteringSettings> groupExpandedUserScanExclusionsProviderArguments)
         {
         }
     }
 
-    public class RemoteTaskManager
+    public class RemoteTaskManager : global::Enterprise.Scheduling.Remote.IRemoteTaskManager
     {
         public RemoteTaskManager(ITaskManager taskManager, object v)
         {

@@ -40,8 +40,12 @@ namespace Enterprise.Scheduling.Managing
 
 namespace Enterprise.Scheduling.Managing.TaskFactories
 {
-    public sealed class StaticTaskFactory
+    public class StaticTaskFactory : global::Enterprise.Scheduling.Managing.IQuerableTaskFactory
     {
+        public StaticTaskFactory()
+        {
+        }
+
         public StaticTaskFactory(KeyValuePair<string, TaskDescription>[] keyValuePairs)
         {
         }
@@ -57,8 +61,12 @@ namespace Enterprise.Scheduling.Remote
 
 namespace Enterprise.Scheduling
 {
-    public class BasesStatusMonitoringDaemon
+    public class BasesStatusMonitoringDaemon : global::Enterprise.Updater.Tasks.IBasesStatus
     {
+        public BasesStatusMonitoringDaemon()
+        {
+        }
+
         public BasesStatusMonitoringDaemon(string v, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator)
         {
         }
@@ -87,6 +95,10 @@ namespace Enterprise.Scheduling
 {
     public class AggregatedRollbackActionsPerformer
     {
+        protected AggregatedRollbackActionsPerformer()
+        {
+        }
+
         public AggregatedRollbackActionsPerformer(IRollbackActionsPerformer[] rollbackActionsPerformers)
         {
         }
@@ -99,13 +111,13 @@ namespace Enterprise.Scheduling
         }
     }
 
-    public class BasesSmokeTesterStub
+    public class BasesSmokeTesterStub : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester
     {
     }
 
     public class BasesStatus
     {
-        public BasesStatus(TerminalBaseProperties terminalBaseProperties, ISupportInformationLogger supportInformationLogger, bool v)
+        public BasesStatus(TerminalBaseProperties terminalBaseProperties, ISupportInformationLogger supportInformationLogger, bool isCrucial)
         {
         }
     }

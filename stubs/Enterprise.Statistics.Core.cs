@@ -14,7 +14,7 @@ using InterceptorContext;
 
 namespace Enterprise.Statistics.Core
 {
-    public class AntispamMessageProcessorCore
+    public class AntispamMessageProcessorCore : global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<InterceptorContext.IAntispamTransportMessage>
     {
         public AntispamMessageProcessorCore(TransportFallbackProcessor<IAntispamTransportMessage> transportFallbackProcessor, AntispamProcessor antispamProcessor, IAntiphishingProcessor antiphishingProcessor, HeaderWithSignatureBasedFilter<IAntispamTransportMessage> headerWithSignatureBasedFilter, IAntispamPreprocessFilter[] antispamPreprocessFilters, IHandler<IAntispamTransportMessage>[] handlers1, IHandler<IAntispamTransportMessage>[] handlers2, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, IDeadlockWatcher deadlockWatcher, IResourceProvider resourceProvider, long v, PerformanceCounterRepositoryWithVerdicts<KasStatus> performanceCounterRepositoryWithVerdicts)
         {

@@ -4,14 +4,14 @@ using Enterprise.Statistics.Schema;
 
 namespace Enterprise.Statistics.DataAccessLayer
 {
-    public class StatisticsDataCleaner
+    public class StatisticsDataCleaner : global::Enterprise.Statistics.Core.IStatisticsDataCleaner
     {
         public StatisticsDataCleaner(IRenviliaStatisticsSchemaRegistry renviliaStatisticsSchemaRegistry, IDatabaseConnectionFactory databaseConnectionFactory)
         {
         }
     }
 
-    public class StatisticsDataLoader
+    public class StatisticsDataLoader : global::Enterprise.Statistics.Schema.IStatisticsDataLoader
     {
         public StatisticsDataLoader(IDatabaseConnectionFactory databaseConnectionFactory)
         {

@@ -44,7 +44,7 @@ namespace Enterprise.Statistics.Reports
         }
     }
 
-    public class ReportGenerationTasksSchedulesProvider
+    public class ReportGenerationTasksSchedulesProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
         public ReportGenerationTasksSchedulesProvider(NextTimeCalculatorFactory nextTimeCalculatorFactory, string v, SubsetTypeManager subsetTypeManager, RenviliaReportGenerationSettingsContainer renviliaReportGenerationSettingsContainer, ICurrentTimeProvider currentTimeProvider)
         {

@@ -1,5 +1,6 @@
 // Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain.
 using System;
+using System.Collections.Generic;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
@@ -13,6 +14,8 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
     public interface ITaskManager
     {
+        int ExecutionStateChanged { get; set; }
+
         object GetTaskOperator(string v);
         void RegisterTask(UpdateTaskDescription updateTaskDescription);
     }
@@ -23,14 +26,20 @@ namespace Enterprise.Updater.Tasks.Interfaces
         {
         }
 
+        public Dictionary<string, string> ImportantTasksLocalizedNames { get; set; }
+
         public object Initialize(Action<object> value)
         {
             return default;
         }
     }
 
-    public class UpdatedModulesInstaller
+    public class UpdatedModulesInstaller : global::Updater.BusinessRules.SecurityForExchange.IUpdatedModulesInstaller
     {
+        protected UpdatedModulesInstaller()
+        {
+        }
+
         public UpdatedModulesInstaller(ISupportInformationLogger supportInformationLogger, object v1, string v2, string v3, object v4, IFileOperator fileOperator)
         {
         }

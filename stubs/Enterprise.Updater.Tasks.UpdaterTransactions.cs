@@ -7,6 +7,7 @@ using Enterprise.Common.Logging;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
+using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Licensing;
 using Enterprise.Scheduling;
 using Enterprise.Updater.Tasks.Interfaces;
@@ -15,7 +16,7 @@ using Updater.BusinessRules.SecurityForExchange;
 
 namespace Enterprise.Updater.Tasks.UpdaterTransactions
 {
-    public class AntivirusVersionSettingsUpdater
+    public class AntivirusVersionSettingsUpdater : global::Enterprise.Scheduling.Remote.IProgressReporter
     {
         public AntivirusVersionSettingsUpdater(UpdateTaskLoggingWrapper updateTaskLoggingWrapper, LicensingAwareVsapiVersionUpdater licensingAwareVsapiVersionUpdater)
         {
@@ -47,16 +48,24 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
 namespace Enterprise.Updater.Tasks.UpdaterTransactions
 {
-    public class AntispamUpdaterTransactionManager
+    public class AntispamUpdaterTransactionManager : global::Enterprise.Updater.Tasks.UpdaterTransactions.IUpdaterTransactionManager
     {
         public AntispamUpdaterTransactionManager(BasesBackuperDisablerWrapper basesBackuperDisablerWrapper, AggregatedProcessReloaderOnRollback aggregatedProcessReloaderOnRollback, IConfigurationManager configurationManager, IComponentIdAwareComponentLogger<UpdaterTransactionManagerEvents> componentIdAwareComponentLogger)
         {
         }
+
+        public void RollbackUncompletedTransaction(UpdateResultCode updateTransactionFailure)
+        {
+        }
     }
 
-    public class AntivirusUpdaterTransactionManager
+    public class AntivirusUpdaterTransactionManager : global::Enterprise.Updater.Tasks.UpdaterTransactions.IUpdaterTransactionManager
     {
         public AntivirusUpdaterTransactionManager(IBasesBackuper basesBackuper, AggregatedRollbackActionsPerformer aggregatedRollbackActionsPerformer, IConfigurationManager configurationManager, IComponentIdAwareComponentLogger<UpdaterTransactionManagerEvents> componentIdAwareComponentLogger)
+        {
+        }
+
+        public void RollbackUncompletedTransaction(UpdateResultCode updateTransactionFailure)
         {
         }
     }
@@ -70,6 +79,10 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
     public class TransactionalUpdateController
     {
+        protected TransactionalUpdateController()
+        {
+        }
+
         public TransactionalUpdateController(TransactionalUpdateControllerParameters transactionalUpdateControllerParameters)
         {
         }

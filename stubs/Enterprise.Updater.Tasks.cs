@@ -134,6 +134,7 @@ namespace Enterprise.Updater.Tasks
 
     public static class TaskManagerTaskIdentifiers
     {
+        public static object Update { get; set; }
     }
 
     public enum TaskPriority

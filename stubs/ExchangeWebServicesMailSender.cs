@@ -93,7 +93,7 @@ namespace ExchangeWebServicesMailSender
         }
     }
 
-    public class AsyncEmailSender
+    public class AsyncEmailSender : global::Common.Emailing.IAsyncEmailSender
     {
         public AsyncEmailSender(IRenviliaEmailSender renviliaEmailSender, IJobExecuter jobExecuter)
         {

@@ -6,7 +6,7 @@ using Enterprise.Common.Threading;
 
 namespace InterceptorContext.ContentReputation
 {
-    public class ContentReputationQuarantineRegistry
+    public class ContentReputationQuarantineRegistry : global::BusinessRules.Antispam.ContentReputation.IContentReputationQuarantineRegistry
     {
         public ContentReputationQuarantineRegistry(uint v, IReactiveEventPublisher<ContentReputationQuarantineRegistryEvents> reactiveEventPublisher, ICurrentTimeProvider currentTimeProvider, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan1, TimeSpan timeSpan2)
         {
@@ -17,7 +17,7 @@ namespace InterceptorContext.ContentReputation
     {
     }
 
-    public class ContentReputationSwitcher
+    public class ContentReputationSwitcher : global::BusinessRules.Antispam.ContentReputation.IContentReputationSwitcher
     {
         public object ContentReputationSettings { get; set; }
         public object KsnCloudSettingsSubset { get; set; }

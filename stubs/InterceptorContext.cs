@@ -196,6 +196,10 @@ namespace InterceptorContext
 
     public class MessageHeadersWriter
     {
+        public MessageHeadersWriter(NewHeaderNames newHeaderNames)
+        {
+        }
+
         public MessageHeadersWriter(IResourceProvider resourceProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
         {
         }
@@ -232,14 +236,14 @@ namespace InterceptorContext
 
 namespace InterceptorContext
 {
-    public class AntispamScannerChecker
+    public class AntispamScannerChecker : global::Common.Configuration.Diagnostics.IModuleChecker
     {
         public AntispamScannerChecker(System.Func<AntispamScannerBasesSmokeTester> value, IResourceProvider resourceProvider, IComponentLogger<LogLevel> componentLogger, object v)
         {
         }
     }
 
-    public class AntivirusTransportProcessor
+    public class AntivirusTransportProcessor : global::InterceptorContext.IAntivirusTransportProcessor
     {
         public AntivirusTransportProcessor(IMessageProcessor<IAntivirusTransportMessage> messageProcessor, EmptyReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
         {
@@ -272,16 +276,17 @@ namespace InterceptorContext
         }
     }
 
-    public class ContentReputationService
+    public class ContentReputationService : global::BusinessRules.Antispam.ContentReputation.IContentReputationServiceImplementation
     {
         public ContentReputationService(IContentReputationQuarantineRegistry contentReputationQuarantineRegistry, AntispamStatisticsWriter antispamStatisticsWriter, IContentReputationSwitcher contentReputationSwitcher)
         {
         }
 
         public System.TimeSpan DeferPeriod { get; set; }
+        public int OnMessageScanned { get; set; }
     }
 
-    public class ContentReputationStatisticsProvider
+    public class ContentReputationStatisticsProvider : global::Common.Dashboard.IContentReputationStatisticsProvider
     {
         public ContentReputationStatisticsProvider(IContentReputationQuarantineRegistry contentReputationQuarantineRegistry, IStatisticsDataLoader statisticsDataLoader, ICurrentTimeProvider currentTimeProvider, string v, object antispamDeferredStatisticsSchema)
         {
@@ -335,7 +340,7 @@ namespace InterceptorContext
     {
     }
 
-    public class MessageProcessingResultLogger
+    public class MessageProcessingResultLogger : global::InterceptorContext.Containers.EmptyMessageProcessingResultLogger
     {
         public MessageProcessingResultLogger(IComponentLogger<MessageHandlerLoggerEvents> componentLogger, object v)
         {
@@ -350,6 +355,7 @@ namespace InterceptorContext
         public object Info { get; set; }
         public string InterceptorStatus { get; set; }
         public object OutboundInterceptorStatus { get; set; }
+        public string Version { get; set; }
     }
 
     public class ProductFeaturesFunctionalityChecker
@@ -366,7 +372,7 @@ namespace InterceptorContext
         }
     }
 
-    public class PublicFolderListProviderStub
+    public class PublicFolderListProviderStub : global::BusinessRules.Antivirus.EwsBackgroundScanning.IPublicFolderListProvider
     {
     }
 

@@ -64,6 +64,7 @@ namespace Statistics.Reports
 
     public class RenviliaReportGenerationSettingsContainer
     {
+        public object GlobalRenviliaReportGenerationTaskScheduleSettingsSubset { get; set; }
     }
 
     public class ReportAreaDescriptorParameters
@@ -73,10 +74,15 @@ namespace Statistics.Reports
         }
     }
 
-    public class ReportAreaDescriptorProvider
+    public class ReportAreaDescriptorProvider : global::Statistics.Reports.IReportAreaDescriptorProvider
     {
         public ReportAreaDescriptorProvider(ReportAreaDescriptorParameters reportAreaDescriptorParameters)
         {
+        }
+
+        public object GetReportAreaDescriptor(ReportArea dashboard)
+        {
+            return default;
         }
     }
 
@@ -87,7 +93,7 @@ namespace Statistics.Reports
         }
     }
 
-    public class ReportBuilder
+    public class ReportBuilder : global::Enterprise.Statistics.Reports.IReportBuilder
     {
         public ReportBuilder(ReportBuilderArguments arguments)
         {
@@ -105,7 +111,7 @@ namespace Statistics.Reports
         }
     }
 
-    public class ReportGenerationTaskRunner
+    public class ReportGenerationTaskRunner : global::Common.Statistics.IReportGenerationTaskRunner
     {
         public ReportGenerationTaskRunner(ReportGenerationTaskArguments reportGenerationTaskArguments, IConfigurationManager configurationManager)
         {

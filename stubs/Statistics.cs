@@ -10,7 +10,7 @@ using Enterprise.Common.Threading;
 
 namespace Statistics
 {
-    public class AggregatedStatisticsFetcher
+    public class AggregatedStatisticsFetcher : global::Common.Statistics.IAggregatedStatisticsFetcher
     {
         public AggregatedStatisticsFetcher(StatisticsMerger statisticsMerger, IProviderFactory providerFactory, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, ShutdownStatusManager shutdownStatusManager)
         {

@@ -36,7 +36,7 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
         }
     }
 
-    public class BasesRetranslationController
+    public class BasesRetranslationController : global::Enterprise.Scheduling.ITask
     {
         public BasesRetranslationController(IBasesRetranslator basesRetranslator, ICurrentTimeProvider currentTimeProvider, ComponentsRetranslationConfiguration[] componentsRetranslationConfigurations, LoggingUpdateServiceDecorator loggingUpdateServiceDecorator, string v1, string v2, SynchronizingGuard synchronizingGuard, IConfigurationManager configurationManager, object v3, DistributedSourceAddressResolver distributedSourceAddressResolver, object v4, object v5, IComponentLogger componentLogger)
         {
@@ -58,14 +58,14 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
     {
     }
 
-    public class BasesOperationsAdapter
+    public class BasesOperationsAdapter : global::Updater.BusinessRules.SecurityForExchange.BasesDistribution.IBasesOperations
     {
         public BasesOperationsAdapter(object v, Func<BasesParametersWithInstructionSet> value)
         {
         }
     }
 
-    public class BasesRetranslator
+    public class BasesRetranslator : global::Updater.BusinessRules.SecurityForExchange.BasesDistribution.IBasesRetranslator
     {
         public BasesRetranslator(IJobExecuter jobExecuter, string v, object tempFolderPath, DistributedSourceAddressResolver distributedSourceAddressResolver, IComponentIdAwareComponentLogger<BasesDistributionEvents> componentIdAwareComponentLogger)
         {

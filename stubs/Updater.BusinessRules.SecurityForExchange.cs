@@ -30,7 +30,7 @@ namespace Updater.BusinessRules.SecurityForExchange
 
 namespace Updater.BusinessRules.SecurityForExchange
 {
-    public class PersistedBasesStatusUpdater<T>
+    public class PersistedBasesStatusUpdater<T> : global::Updater.BusinessRules.SecurityForExchange.IPersistedBasesStatusUpdater
     {
         public PersistedBasesStatusUpdater(PrefixingComponentLogger prefixingComponentLogger, ICurrentTimeProvider currentTimeProvider, IConfigurationManager configurationManager)
         {
@@ -40,14 +40,14 @@ namespace Updater.BusinessRules.SecurityForExchange
 
 namespace Updater.BusinessRules.SecurityForExchange
 {
-    public class AntiphishingScannerChecker
+    public class AntiphishingScannerChecker : global::Common.Configuration.Diagnostics.IModuleChecker
     {
         public AntiphishingScannerChecker(IEngineStatusProvider engineStatusProvider, IResourceProvider resourceProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, object v)
         {
         }
     }
 
-    public class BasesStatusUpdater<T>
+    public class BasesStatusUpdater<T> : global::Enterprise.Updater.Tasks.IUpdateStatusSubsetRefresher
     {
         public BasesStatusUpdater(IConfigurationManager configurationManager, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, BasesStatus basesStatus, IReadWriteGuard readWriteGuard, SubsetTypeManager subsetTypeManager)
         {
@@ -56,13 +56,17 @@ namespace Updater.BusinessRules.SecurityForExchange
         public BasesStatusUpdater(IConfigurationManager configurationManager, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator, IReadWriteGuard readWriteGuard, SubsetTypeManager subsetTypeManager)
         {
         }
+
+        public void UpdateBasesStatus()
+        {
+        }
     }
 
     public interface IPersistedBasesStatusUpdater
     {
     }
 
-    public interface IUpdateStatus
+    public interface IUpdateStatus : global::Enterprise.Configuration.Subsets.Updates.IAntivirusUpdateStatusSubset
     {
     }
 
@@ -70,7 +74,7 @@ namespace Updater.BusinessRules.SecurityForExchange
     {
     }
 
-    public class UpdatedModulesInstallerAggregator
+    public class UpdatedModulesInstallerAggregator : global::Enterprise.Updater.Tasks.Interfaces.UpdatedModulesInstaller
     {
         public UpdatedModulesInstallerAggregator(IUpdatedModulesInstaller[] updatedModulesInstallers)
         {

@@ -32,7 +32,7 @@ namespace Watchdog.Implementation.Emailing
         }
     }
 
-    public class WatchdogEmailTraceListener
+    public class WatchdogEmailTraceListener : global::Enterprise.Logging.TraceListeners.ITraceListener
     {
         public WatchdogEmailTraceListener(IAsyncEmailSender asyncEmailSender, ComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
@@ -40,5 +40,9 @@ namespace Watchdog.Implementation.Emailing
 
         public object EmailSendingSettingsSubset { get; set; }
         public object NotificationListSubset { get; set; }
+
+        public void Write(EventSeverity severity, int eventId, string message)
+        {
+        }
     }
 }

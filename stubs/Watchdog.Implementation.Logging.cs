@@ -71,5 +71,10 @@ namespace Watchdog.Implementation.Logging
         public WatchdogLifeCycleLogger(ComponentLogger<WatchdogLifeCycleLoggerEvents> componentLogger, IResourceProvider resourceProvider)
         {
         }
+
+        public object Initialize(Action<object> value)
+        {
+            return default;
+        }
     }
 }

@@ -3,7 +3,7 @@ using Enterprise.Common;
 
 namespace Watchdog.Implementation.Scheduling
 {
-    public sealed class AntispamUpdaterScheduleProvider
+    public sealed class AntispamUpdaterScheduleProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
         public AntispamUpdaterScheduleProvider(ICurrentTimeProvider currentTimeProvider)
         {
