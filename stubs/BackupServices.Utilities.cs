@@ -18,7 +18,7 @@ namespace BackupServices.Utilities
         public object ConfigurationSubset { get; set; }
     }
 
-    public class BackupFullnessReporter
+    public class BackupFullnessReporter : global::Enterprise.Scheduling.ITask
     {
         public BackupFullnessReporter(IBackupPresentation backupPresentation, BackupConfiguration backupConfiguration, ComponentLogger<BackupStoreEvent> componentLogger, IResourceProvider resourceProvider, BackupStoreEvent reportedEvent, Func<string, string> getReportedMessage, uint lowestReportableFillPercentage, uint highestReportableFillPercentage, Guid guid)
         {

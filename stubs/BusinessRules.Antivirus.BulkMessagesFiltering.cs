@@ -62,7 +62,7 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
         }
     }
 
-    public class BulkMessagesFilteringAddressBasedFilter
+    public class BulkMessagesFilteringAddressBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public BulkMessagesFilteringAddressBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, BulkMessagesFilteringSenderAddressMatcher bulkMessagesFilteringSenderAddressMatcher, IAcceptedDomainsProvider acceptedDomainsProvider, object value)
         {
@@ -96,7 +96,7 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
         }
     }
 
-    public class BulkMessagesFilteringSwitchBasedFilter
+    public class BulkMessagesFilteringSwitchBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public BulkMessagesFilteringSwitchBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, object value, TransportAntivirusSettings transportAntivirusSettings)
         {

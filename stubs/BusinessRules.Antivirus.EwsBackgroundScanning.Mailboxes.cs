@@ -9,7 +9,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
     {
     }
 
-    public class MailboxAntivirusSettings
+    public class MailboxAntivirusSettings : global::BusinessRules.Antivirus.AntivirusSettings<BusinessRules.Antivirus.OnScanActions.IMailboxAntivirusActionSettings>
     {
         public object MailboxActionSettings { get; set; }
         public object CommonSettings { get; set; }

@@ -63,7 +63,7 @@ namespace BusinessRules.Antivirus.OnProcessedActions
 
 namespace BusinessRules.Antivirus.OnProcessedActions
 {
-    public class AntivirusTransportFallbackProcessor
+    public class AntivirusTransportFallbackProcessor : global::Enterprise.Configuration.IHandler<BusinessRules.Antivirus.ScanningTaskEventHandlers.AntivirusProcessorTask<BusinessRules.Antivirus.IAntivirusTransportMessage>>
     {
         public AntivirusTransportFallbackProcessor(FilterAction passThrough, object value)
         {

@@ -23,7 +23,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
 
 namespace BusinessRules.Antivirus.PreprocessFilters
 {
-    public class AntivirusTransportAddressBasedFilter
+    public class AntivirusTransportAddressBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public AntivirusTransportAddressBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, object value1, TransportAntivirusSettings transportAntivirusSettings, Func<LoggingComponentDataSink> value2, string v)
         {
@@ -37,7 +37,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
         }
     }
 
-    public class AntivirusTransportLicenseBasedFilter
+    public class AntivirusTransportLicenseBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public AntivirusTransportLicenseBasedFilter(LicenseBasedFilterParameters<IAntivirusTransportMessage> filterParameters, object value)
         {
@@ -53,7 +53,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
         public TransportAntivirusSettings AntivirusSettings { get; set; }
     }
 
-    public class AntivirusTransportSwitchBasedFilter
+    public class AntivirusTransportSwitchBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
         public AntivirusTransportSwitchBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, object value, TransportAntivirusSettings transportAntivirusSettings)
         {

@@ -15,7 +15,7 @@ namespace BusinessRules.Antivirus
 
 namespace BusinessRules.Antivirus
 {
-    public class TransportAntivirusSettings
+    public class TransportAntivirusSettings : global::BusinessRules.Antivirus.AntivirusSettings<Configuration.SecurityForExchange.Antivirus.ITransportAntivirusActionSettings2>
     {
         public object TransportAttachmentFilteringSettings { get; set; }
         public object TransportRuleBasedGroupExpandedUsersAttachmentFilteringRules { get; set; }

@@ -181,7 +181,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
         }
     }
 
-    public class TraitBasedExplicitStorageFactoryProvider
+    public class TraitBasedExplicitStorageFactoryProvider : global::Common.ActiveDirectoryConfigurationStorage.IExplicitStorageFactoryProvider
     {
         public TraitBasedExplicitStorageFactoryProvider(ISubsetDescriptionProvider subsetDescriptionProvider, ISubsetStorage[] subsetStorages)
         {

@@ -46,9 +46,10 @@ namespace Configuration.SecurityForExchange.ExchangeServer
         }
     }
 
-    public class ServerInProfileSaveProtectorConfigurationManagerWrapper
+    public class ServerInProfileSaveProtectorConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
         public ServerInProfileSaveProtectorConfigurationManagerWrapper(CachingConfigurationManager cachingConfigurationManager, ISubsetDescriptionProvider subsetDescriptionProvider, SubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+            : base(cachingConfigurationManager)
         {
         }
     }

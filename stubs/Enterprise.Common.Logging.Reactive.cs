@@ -56,7 +56,10 @@ namespace Enterprise.Common.Logging.Reactive
         }
     }
 
-    public class EmptyReactiveEventPublisher<T>
+    public class EmptyReactiveEventPublisher<T> : global::Enterprise.Common.Logging.Reactive.IReactiveEventPublisher<T> where T : struct
     {
+        public void Publish(T eventType)
+        {
+        }
     }
 }

@@ -182,9 +182,10 @@ namespace Enterprise.Configuration.Logging
 
 namespace Enterprise.Configuration.Logging
 {
-    public class LoggingConfigurationManagerWrapper
+    public class LoggingConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
         public LoggingConfigurationManagerWrapper(ProvidingNiceErrorsConfigurationManagerWrapper providingNiceErrorsConfigurationManagerWrapper, object v, MmcVerboseLogger mmcVerboseLogger)
+            : base(providingNiceErrorsConfigurationManagerWrapper)
         {
         }
     }

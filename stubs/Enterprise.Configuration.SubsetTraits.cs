@@ -90,9 +90,10 @@ namespace Enterprise.Configuration.SubsetTraits
         }
     }
 
-    public class ProtectedSubsetsInUiAwareConfigurationManagerWrapper
+    public class ProtectedSubsetsInUiAwareConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
         public ProtectedSubsetsInUiAwareConfigurationManagerWrapper(ConfigurationManager configurationManager, SubsetInstantiator subsetInstantiator)
+            : base(configurationManager)
         {
         }
     }

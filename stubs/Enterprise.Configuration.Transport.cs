@@ -14,7 +14,7 @@ namespace Enterprise.Configuration.Transport
     {
     }
 
-    public class SettingsTransportAdapter : ISettingsService
+    public class SettingsTransportAdapter : ISettingsService, global::Enterprise.Configuration.Transport.ISettingsTransport
     {
         public SettingsTransportAdapter(ISettingsTransport adapted)
         {

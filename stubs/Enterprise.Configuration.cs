@@ -191,6 +191,37 @@ namespace Enterprise.Configuration
             return null;
         }
     }
+    /// <summary>Hands every call to the configuration manager it wraps.</summary>
+    public abstract class ConfigurationManagerDecorator : IConfigurationManager
+    {
+        protected ConfigurationManagerDecorator(IConfigurationManager inner)
+        {
+            Inner = inner;
+        }
+
+        protected IConfigurationManager Inner { get; }
+
+        public T Load<T>() where T : class
+        {
+            return Inner.Load<T>();
+        }
+
+        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        {
+            return Inner.Load<T>(context, useCache, throwIfMissing);
+        }
+
+        public void Save<T>(T subset) where T : class
+        {
+            Inner.Save(subset);
+        }
+
+        public void Modify<T>(Action<T> modify) where T : class
+        {
+            Inner.Modify(modify);
+        }
+    }
+
     public static class ConfigurationManagerExtensions
     {
         public static void ForceModify<T>(this IConfigurationManager configurationManager, Action<T> modify) where T : class
@@ -470,9 +501,10 @@ namespace Enterprise.Configuration.SubsetTraits
 
 namespace Enterprise.Configuration
 {
-    public class AuditDataAddingConfigurationManagerWrapper
+    public class AuditDataAddingConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
         public AuditDataAddingConfigurationManagerWrapper(LoggingConfigurationManagerWrapper loggingConfigurationManagerWrapper)
+            : base(loggingConfigurationManagerWrapper)
         {
         }
     }
@@ -484,27 +516,10 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class CheckingObsoleteConfigurationManager : global::Enterprise.Configuration.IConfigurationManager
+    public class CheckingObsoleteConfigurationManager : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
         public CheckingObsoleteConfigurationManager(ServerInProfileSaveProtectorConfigurationManagerWrapper serverInProfileSaveProtectorConfigurationManagerWrapper)
-        {
-        }
-
-        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
-        {
-            return default;
-        }
-
-        public T Load<T>() where T : class
-        {
-            return default;
-        }
-
-        public void Modify<T>(System.Action<T> modify) where T : class
-        {
-        }
-
-        public void Save<T>(T subset) where T : class
+            : base(serverInProfileSaveProtectorConfigurationManagerWrapper)
         {
         }
     }
@@ -575,9 +590,10 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class ProvidingNiceErrorsConfigurationManagerWrapper
+    public class ProvidingNiceErrorsConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
         public ProvidingNiceErrorsConfigurationManagerWrapper(SubsetTraits.ProtectedSubsetsInUiAwareConfigurationManagerWrapper protectedSubsetsInUiAwareConfigurationManagerWrapper, Common.Localizing.IResourceProvider resourceProvider)
+            : base(protectedSubsetsInUiAwareConfigurationManagerWrapper)
         {
         }
     }

@@ -27,7 +27,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
     {
     }
 
-    public class TransactionalUpdater
+    public class TransactionalUpdater : global::Enterprise.Scheduling.Remote.IProgressReporter
     {
         public TransactionalUpdater(TransactionalUpdaterParameters transactionalUpdaterParameters)
         {

@@ -1,38 +1,46 @@
-// Stand-in for the maker's Watchdog.Implementation.Configuration (not available here): plain.
+// Stand-in for the maker's Watchdog.Implementation.Configuration (not available here): plain, but for the caching configuration manager, which serves the watchdog's configuration and hands on each save.
 using System;
+using Enterprise.Common;
 using Enterprise.Configuration;
 using Enterprise.Configuration.UpdateNotifications;
 
 namespace Watchdog.Implementation.Configuration
 {
-    public class CachingConfigurationManager : global::Enterprise.Configuration.IConfigurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser
+    /// <summary>Serves the configuration through the manager it creates, which tells it of each save; it tells the local notifier in turn.</summary>
+    public class CachingConfigurationManager : global::Enterprise.Configuration.ConfigurationManagerDecorator, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser
     {
-        public CachingConfigurationManager(Func<object, IConfigurationManager> value1, object value2, TimeSpan timeSpan, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        private readonly SubsetUpdatingNotifier _subsetUpdatingNotifier;
+
+        public CachingConfigurationManager(Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, ICurrentTimeProvider currentTimeProvider, TimeSpan cacheInvalidationInterval, SubsetUpdatingNotifier subsetUpdatingNotifier)
+            : this(new DeferredEventRaiser(), createConfigurationManager, subsetUpdatingNotifier)
         {
         }
 
-        public object NonCachingConfigManager { get; set; }
-
-        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        private CachingConfigurationManager(DeferredEventRaiser eventRaiser, Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+            : base(createConfigurationManager(eventRaiser))
         {
-            return default;
+            eventRaiser.Target = this;
+            _subsetUpdatingNotifier = subsetUpdatingNotifier;
         }
 
-        public T Load<T>() where T : class
+        public IConfigurationManager NonCachingConfigManager
         {
-            return default;
-        }
-
-        public void Modify<T>(Action<T> modify) where T : class
-        {
+            get { return Inner; }
         }
 
         public void Notify(Type subsetType, object subset)
         {
+            _subsetUpdatingNotifier.Notify(subsetType, subset);
         }
 
-        public void Save<T>(T subset) where T : class
+        private sealed class DeferredEventRaiser : ISubsetUpdatedEventRaiser
         {
+            public ISubsetUpdatedEventRaiser Target { get; set; }
+
+            public void Notify(Type subsetType, object subset)
+            {
+                Target.Notify(subsetType, subset);
+            }
         }
     }
 }
