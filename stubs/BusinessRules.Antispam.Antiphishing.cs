@@ -30,7 +30,7 @@ namespace BusinessRules.Antispam.Antiphishing
 
     public class AntiphishingProcessor
     {
-        public AntiphishingProcessor(IObjectStore objectStore, IAntiphishingMailChecker antiphishingMailChecker, IMimeParser mimeParser, AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, AntiphishingTransportScanningLogger antiphishingTransportScanningLogger, IComponentIdAwareComponentLogger<AntiphishingProcessorEvents> componentIdAwareComponentLogger2, FilterActionReactiveLogger filterActionReactiveLogger)
+        public AntiphishingProcessor(IObjectStore objectStore, IAntiphishingMailChecker antiphishingMailChecker, IMimeParser mimeParser, AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, AntiphishingTransportScanningLogger antiphishingTransportScanningLogger, IComponentIdAwareComponentLogger<AntiphishingProcessorEvents> componentIdAwareComponentLogger2, FilterActionReactiveLogger filterActionReactiveLogger)
         {
         }
     }

@@ -54,14 +54,14 @@ namespace BusinessRules.Antispam.PreprocessFilters
 
     public class PostmasterFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
-        public PostmasterFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        public PostmasterFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }
 
     public class RecipientAddressBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
-        public RecipientAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IComponentIdAwareComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, AntispamConfigurationProvider antispamConfigurationProvider, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        public RecipientAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, AntispamConfigurationProvider antispamConfigurationProvider, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }

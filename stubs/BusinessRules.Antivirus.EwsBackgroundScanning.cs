@@ -106,7 +106,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 {
     public class AntivirusVsapiProcessor
     {
-        public AntivirusVsapiProcessor(AntivirusVsapiProcessorCore antivirusVsapiProcessorCore, IReactiveEventPublisher<InterceptorContext.InterceptorEvents> reactiveEventPublisher, object value, InterceptorContext.MessageProcessingResultLogger messageProcessingResultLogger)
+        public AntivirusVsapiProcessor(global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<InterceptorContext.IVsapiMessage> antivirusVsapiProcessorCore, IReactiveEventPublisher<InterceptorContext.InterceptorEvents> reactiveEventPublisher, object value, object messageProcessingResultLogger)
         {
         }
     }
@@ -137,7 +137,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public class EwsScanningLogger
     {
-        public EwsScanningLogger(Enterprise.Common.Logging.IComponentLogger<EwsScanningLoggerEvent> componentLogger, DummyEventLogLogger dummyEventLogLogger, object value, string empty)
+        public EwsScanningLogger(Enterprise.Common.Logging.IComponentLogger<EwsScanningLoggerEvent> componentLogger, global::Enterprise.Common.Logging.IEventLogLogger dummyEventLogLogger, object value, string empty)
         {
         }
     }

@@ -24,14 +24,14 @@ namespace BusinessRules.Scanning
 {
     public class AntivirusBackgroundScanningRemoteTaskManager : global::Common.Scheduling.IAntivirusBackgroundScanningRemoteTaskManager
     {
-        public AntivirusBackgroundScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, AntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
+        public AntivirusBackgroundScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, global::BusinessRules.Antivirus.ScanningTaskEventHandlers.IAntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
         {
         }
     }
 
     public class AntivirusOnDemandScanningRemoteTaskManager : global::Common.Scheduling.IAntivirusOnDemandScanningRemoteTaskManager
     {
-        public AntivirusOnDemandScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, AntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
+        public AntivirusOnDemandScanningRemoteTaskManager(IRemoteTaskManager remoteTaskManager, global::BusinessRules.Antivirus.ScanningTaskEventHandlers.IAntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger)
         {
         }
     }
@@ -86,7 +86,7 @@ namespace BusinessRules.Scanning
 
     public class KsnUsageStatisticSender
     {
-        public KsnUsageStatisticSender(object value1, Func<bool> value2, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public KsnUsageStatisticSender(object value1, Func<bool> value2, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -8,7 +8,7 @@ namespace Common.ActiveDirectory.ChangeTracking
 {
     public class ActiveDirectoryChangeTracker
     {
-        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, WellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
+        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
         {
         }
     }

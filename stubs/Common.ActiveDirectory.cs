@@ -12,7 +12,7 @@ namespace Common.ActiveDirectory
 {
     public class ActiveDirectoryPartitionResolver
     {
-        public ActiveDirectoryPartitionResolver(DirectoryEntryFactory directoryEntryFactory, IComponentLogger<ConsoleLogEvents> componentLogger)
+        public ActiveDirectoryPartitionResolver(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, IComponentLogger<ConsoleLogEvents> componentLogger)
         {
         }
     }

@@ -27,14 +27,14 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class ActiveDirectoryConfigurationStorageFactoryParameters
     {
-        public ActiveDirectoryConfigurationStorageFactoryParameters(XmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetTypeManager subsetTypeManager, SubsetDescriptionProvider subsetDescriptionProvider, CommonActiveDirectoryStorageParameters commonActiveDirectoryStorageParameters, ActiveDirectorySubsetsCacheStub activeDirectorySubsetsCacheStub)
+        public ActiveDirectoryConfigurationStorageFactoryParameters(global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, CommonActiveDirectoryStorageParameters commonActiveDirectoryStorageParameters, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectorySubsetsCache activeDirectorySubsetsCacheStub)
         {
         }
     }
 
     public class ActiveDirectorySubsetContainersManager
     {
-        public ActiveDirectorySubsetContainersManager(DirectoryEntryFactory directoryEntryFactory, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
+        public ActiveDirectorySubsetContainersManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
         {
         }
     }
@@ -48,7 +48,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class CommonActiveDirectoryStorageParameters
     {
-        public CommonActiveDirectoryStorageParameters(ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper, IResourceProvider resourceProvider, ExchangeServerIdentityProviderStub exchangeServerIdentityProviderStub, DirectoryEntryFactory directoryEntryFactory, WellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, object fullMachineName, SubsetNameGetter subsetNameGetter, SubsetUserAccessProvider subsetUserAccessProvider, Func<IConfigurationManager> value, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager)
+        public CommonActiveDirectoryStorageParameters(ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper, IResourceProvider resourceProvider, object exchangeServerIdentityProviderStub, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, object fullMachineName, SubsetNameGetter subsetNameGetter, SubsetUserAccessProvider subsetUserAccessProvider, Func<IConfigurationManager> value, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager)
         {
         }
     }
@@ -100,7 +100,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class OverriddenFileStorageFactory
     {
-        public OverriddenFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
+        public OverriddenFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider)
         {
         }
 
@@ -129,14 +129,14 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class ActiveDirectoryBigListSubsetStorageParameters
     {
-        public ActiveDirectoryBigListSubsetStorageParameters(DirectoryEntryFactory directoryEntryFactory, SubsetTypeManager subsetTypeManager, IServiceSideBigListSubsetModifierFactory serviceSideBigListSubsetModifierFactory)
+        public ActiveDirectoryBigListSubsetStorageParameters(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.Configuration.BigListStorage.ServiceSideBigListSubsetModifierFactory serviceSideBigListSubsetModifierFactory)
         {
         }
     }
 
     public class ActiveDirectorySubsetsCache
     {
-        public ActiveDirectorySubsetsCache(IActiveDirectoryChangeTracker activeDirectoryChangeTracker, SubsetTypeManager subsetTypeManager)
+        public ActiveDirectorySubsetsCache(IActiveDirectoryChangeTracker activeDirectoryChangeTracker, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }
@@ -151,7 +151,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class EdgeActiveDirectoryConfigurationPartitionResolver
     {
-        public EdgeActiveDirectoryConfigurationPartitionResolver(IDirectoryEntryFactory directoryEntryFactory, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public EdgeActiveDirectoryConfigurationPartitionResolver(IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -169,7 +169,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
         {
         }
 
-        public ProfileConsoleSubsetStorageFactoryResolver(SubsetDescriptionProvider subsetDescriptionProvider, EmptyComponentLogger emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
+        public ProfileConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Common.Logging.IComponentLogger<Enterprise.Configuration.Logging.ConfigurationEventType> emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
         {
         }
     }
@@ -187,14 +187,14 @@ namespace Common.ActiveDirectoryConfigurationStorage
         {
         }
 
-        public TraitBasedExplicitStorageFactoryProvider(SubsetDescriptionProvider subsetDescriptionProvider, ExchangeStoragesSettingsStorageProfiled exchangeStoragesSettingsStorageProfiled, ExchangeWebServicesSubsetStorage exchangeWebServicesSubsetStorage)
+        public TraitBasedExplicitStorageFactoryProvider(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, ExchangeStoragesSettingsStorageProfiled exchangeStoragesSettingsStorageProfiled, ExchangeWebServicesSubsetStorage exchangeWebServicesSubsetStorage)
         {
         }
     }
 
     public class WellKnownActiveDirectoryPathsProvider
     {
-        public WellKnownActiveDirectoryPathsProvider(IResourceProvider resourceProvider, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
+        public WellKnownActiveDirectoryPathsProvider(IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
         {
         }
     }

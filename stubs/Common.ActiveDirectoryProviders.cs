@@ -30,7 +30,7 @@ namespace Common.ActiveDirectoryProviders
 
     public class ProfileCentralizationSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
-        public ProfileCentralizationSubsetProvider(SubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider)
+        public ProfileCentralizationSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider)
         {
         }
     }
@@ -68,7 +68,7 @@ namespace Common.ActiveDirectoryProviders
 
     public class DirectoryEntryFactoryWithDcRediscovery
     {
-        public DirectoryEntryFactoryWithDcRediscovery(DirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport)
+        public DirectoryEntryFactoryWithDcRediscovery(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport)
         {
         }
     }
@@ -86,14 +86,14 @@ namespace Common.ActiveDirectoryProviders
 
     public class MailboxClusteringModeSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
-        public MailboxClusteringModeSubsetProvider(SubsetTypeManager subsetTypeManager, IExchangeServerEnvironment exchangeServerEnvironment)
+        public MailboxClusteringModeSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IExchangeServerEnvironment exchangeServerEnvironment)
         {
         }
     }
 
     public class RenviliaDiagnosticsSubsetProvider
     {
-        public RenviliaDiagnosticsSubsetProvider(SubsetTypeManager subsetTypeManager, Func<AggregatedModuleChecker> value, Func<IModuleChecker> antivirusScannerChecker, Func<IModuleChecker> sqlDatabaseChecker)
+        public RenviliaDiagnosticsSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, Func<AggregatedModuleChecker> value, Func<IModuleChecker> antivirusScannerChecker, Func<IModuleChecker> sqlDatabaseChecker)
         {
         }
     }

@@ -15,21 +15,21 @@ namespace Common.Configuration.BigListStorage
 {
     public class BigListStorageChooser
     {
-        public BigListStorageChooser(ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IServerProfileStatusProvider profileStatusProvider, NotClusteredExchangeClusterStatusProvider notClusteredExchangeClusterStatusProvider, ExchangeServerIdentityProviderStub exchangeServerIdentityProviderStub, WellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, SubsetDescriptionProvider subsetDescriptionProvider, bool v1, bool v2)
+        public BigListStorageChooser(global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IServerProfileStatusProvider profileStatusProvider, global::ClusterAwareness.Interfaces.IExchangeClusterStatusProvider notClusteredExchangeClusterStatusProvider, object exchangeServerIdentityProviderStub, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, bool v1, bool v2)
         {
         }
     }
 
     public class BigListSubsetStorageFactory
     {
-        public BigListSubsetStorageFactory(SubsetDescriptionProvider subsetDescriptionProvider, ActiveDirectoryBigListSubsetStorageParameters activeDirectoryBigListSubsetStorageParameters, BigListStorageChooser bigListStorageChooser, TraitBasedFileStorageFactory traitBasedFileStorageFactory, XmlSubsetSerializerProvider xmlSubsetSerializerProvider, ActiveDirectorySubsetsCacheStub activeDirectorySubsetsCacheStub)
+        public BigListSubsetStorageFactory(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, ActiveDirectoryBigListSubsetStorageParameters activeDirectoryBigListSubsetStorageParameters, BigListStorageChooser bigListStorageChooser, TraitBasedFileStorageFactory traitBasedFileStorageFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectorySubsetsCache activeDirectorySubsetsCacheStub)
         {
         }
     }
 
     public class GlobalListFileStorageFactory
     {
-        public GlobalListFileStorageFactory(TraitBasedFileStorageFactory traitBasedFileStorageFactory, SubsetTypeManager subsetTypeManager, object fullMachineName)
+        public GlobalListFileStorageFactory(TraitBasedFileStorageFactory traitBasedFileStorageFactory, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object fullMachineName)
         {
         }
     }
@@ -47,7 +47,7 @@ namespace Common.Configuration.BigListStorage
 
     public class ServiceSideBigListSubsetModifierFactory
     {
-        public ServiceSideBigListSubsetModifierFactory(DirectoryEntryFactory directoryEntryFactory, XmlSubsetSerializerProvider xmlSubsetSerializerProvider, TraitBasedFileStorageFactory traitBasedFileStorageFactory, SubsetUserAccessProvider subsetUserAccessProvider, BigListStorageChooser bigListStorageChooser, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager, RenviliaDefaultSubsetProvider renviliaDefaultSubsetProvider, SubsetUpdatingNotifier subsetUpdatingNotifier, CurrentWindowsIdentityAuditDataProvider currentWindowsIdentityAuditDataProvider, ActiveDirectorySubsetsCacheStub activeDirectorySubsetsCacheStub)
+        public ServiceSideBigListSubsetModifierFactory(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, TraitBasedFileStorageFactory traitBasedFileStorageFactory, SubsetUserAccessProvider subsetUserAccessProvider, BigListStorageChooser bigListStorageChooser, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager, RenviliaDefaultSubsetProvider renviliaDefaultSubsetProvider, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, object currentWindowsIdentityAuditDataProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectorySubsetsCache activeDirectorySubsetsCacheStub)
         {
         }
     }

@@ -11,7 +11,7 @@ namespace Common.Configuration.Resolvers
 {
     public class SubsetStorageFactoryGlobalResolverArguments
     {
-        public SubsetStorageFactoryGlobalResolverArguments(IServerProfileStatusProvider profileStatusProvider, bool v, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<object, object> value, TraitBasedFileStorageFactory traitBasedFileStorageFactory, OverriddenProfileStorageFactory overriddenProfileStorageFactory, TraitBasedExplicitStorageFactoryProvider traitBasedExplicitStorageFactoryProvider, ProfileListSubsetStorageFactory profileListSubsetStorageFactory, GlobalListFileStorageFactory globalListFileStorageFactory, GlobalSubsetsActiveDirectoryStorageFactory globalSubsetsActiveDirectoryStorageFactory, ProfileStorageFactory profileStorageFactory, GlobalListStorageFactory globalListStorageFactory, OverriddenFileStorageFactory overriddenFileStorageFactory, IdentifiableSubsetStorageFactory identifiableSubsetStorageFactory, BigListSubsetStorageFactory bigListSubsetStorageFactory)
+        public SubsetStorageFactoryGlobalResolverArguments(IServerProfileStatusProvider profileStatusProvider, bool v, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<object, object> value, TraitBasedFileStorageFactory traitBasedFileStorageFactory, OverriddenProfileStorageFactory overriddenProfileStorageFactory, global::Common.ActiveDirectoryConfigurationStorage.IExplicitStorageFactoryProvider traitBasedExplicitStorageFactoryProvider, object profileListSubsetStorageFactory, GlobalListFileStorageFactory globalListFileStorageFactory, GlobalSubsetsActiveDirectoryStorageFactory globalSubsetsActiveDirectoryStorageFactory, ProfileStorageFactory profileStorageFactory, GlobalListStorageFactory globalListStorageFactory, OverriddenFileStorageFactory overriddenFileStorageFactory, IdentifiableSubsetStorageFactory identifiableSubsetStorageFactory, BigListSubsetStorageFactory bigListSubsetStorageFactory)
         {
         }
     }
@@ -22,7 +22,7 @@ namespace Common.Configuration.Resolvers
         {
         }
 
-        public SubsetStorageFactoryResolverAdapter(ProfileConsoleSubsetStorageFactoryResolver profileConsoleSubsetStorageFactoryResolver, EmptyComponentLogger emptyComponentLogger)
+        public SubsetStorageFactoryResolverAdapter(object profileConsoleSubsetStorageFactoryResolver, global::Enterprise.Common.Logging.IComponentLogger<Enterprise.Configuration.Logging.ConfigurationEventType> emptyComponentLogger)
         {
         }
     }

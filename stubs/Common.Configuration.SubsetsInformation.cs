@@ -56,7 +56,7 @@ namespace Common.Configuration.SubsetsInformation
         {
         }
 
-        public HardcodedSubsetsFactory(SubsetTypeManager subsetTypeManager, IRenviliaDeploymentInformation renviliaDeploymentInformation, IServerInformationSubset serverInformationSubset, IMailboxClusteringModeSubset mailboxClusteringModeSubset, IAntispamUpdateStatusSubset antispamUpdateStatusSubset, IAntivirusUpdateStatusSubset antivirusUpdateStatusSubset, IBasesDistributionUpdateStatusSubset basesDistributionUpdateStatusSubset, Enterprise.Configuration.SubsetTraits.IBackupConfigurationSubset2 backupConfigurationSubset2, IBasesDistributionSettings basesDistributionSettings, IProfileCentralizationSubset profileCentralizationSubset)
+        public HardcodedSubsetsFactory(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IRenviliaDeploymentInformation renviliaDeploymentInformation, IServerInformationSubset serverInformationSubset, IMailboxClusteringModeSubset mailboxClusteringModeSubset, IAntispamUpdateStatusSubset antispamUpdateStatusSubset, IAntivirusUpdateStatusSubset antivirusUpdateStatusSubset, IBasesDistributionUpdateStatusSubset basesDistributionUpdateStatusSubset, Enterprise.Configuration.SubsetTraits.IBackupConfigurationSubset2 backupConfigurationSubset2, IBasesDistributionSettings basesDistributionSettings, IProfileCentralizationSubset profileCentralizationSubset)
         {
         }
     }
@@ -73,21 +73,21 @@ namespace Common.Configuration.SubsetsInformation
 
     public class RenviliaDefaultSubsetProvider
     {
-        public RenviliaDefaultSubsetProvider(SubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
+        public RenviliaDefaultSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
         {
         }
     }
 
     public class SubsetNameGetter
     {
-        public SubsetNameGetter(SubsetDescriptionProvider subsetDescriptionProvider, object v)
+        public SubsetNameGetter(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, object v)
         {
         }
     }
 
     public class SubsetUserAccessProvider
     {
-        public SubsetUserAccessProvider(IProfileRoleSidProviderFactory profileRoleSidProviderFactory, GlobalRoleSidProvider globalRoleSidProvider, Enterprise.Configuration.SubsetTraits.SubsetRoleAccessProvider subsetRoleAccessProvider, SubsetDescriptionProvider subsetDescriptionProvider)
+        public SubsetUserAccessProvider(IProfileRoleSidProviderFactory profileRoleSidProviderFactory, GlobalRoleSidProvider globalRoleSidProvider, global::Enterprise.Configuration.SubsetTraits.ISubsetRoleAccessProvider subsetRoleAccessProvider, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider)
         {
         }
     }
@@ -102,14 +102,14 @@ namespace Common.Configuration.SubsetsInformation
 
     public class SubsetEditableObjectProvider
     {
-        public SubsetEditableObjectProvider(SubsetTypeManager subsetTypeManager1, SubsetTypeManager subsetTypeManager2)
+        public SubsetEditableObjectProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager1, SubsetTypeManager subsetTypeManager2)
         {
         }
     }
 
     public class SubsetInstantiator : global::Common.Configuration.SubsetsInformation.ISubsetLoader
     {
-        public SubsetInstantiator(SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, SubsetTypeManager subsetTypeManager)
+        public SubsetInstantiator(global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
 
@@ -121,7 +121,7 @@ namespace Common.Configuration.SubsetsInformation
 {
     public class AntispamBlacklistViewAspectSubsetDefaultValuesProvider
     {
-        public AntispamBlacklistViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
+        public AntispamBlacklistViewAspectSubsetDefaultValuesProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
         {
         }
 
@@ -133,7 +133,7 @@ namespace Common.Configuration.SubsetsInformation
 
     public class AntispamWhitelistViewAspectSubsetDefaultValuesProvider
     {
-        public AntispamWhitelistViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
+        public AntispamWhitelistViewAspectSubsetDefaultValuesProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
         {
         }
 
@@ -145,7 +145,7 @@ namespace Common.Configuration.SubsetsInformation
 
     public class BackupViewAspectSubsetDefaultValuesProvider
     {
-        public BackupViewAspectSubsetDefaultValuesProvider(SubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
+        public BackupViewAspectSubsetDefaultValuesProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ColumnDefinitionsSubsetFactory columnDefinitionsSubsetFactory)
         {
         }
 
@@ -157,14 +157,14 @@ namespace Common.Configuration.SubsetsInformation
 
     public class ColumnDefinitionsSubsetFactory
     {
-        public ColumnDefinitionsSubsetFactory(SubsetTypeManager subsetTypeManager)
+        public ColumnDefinitionsSubsetFactory(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }
 
     public class DefaultSubsetsProvider
     {
-        public DefaultSubsetsProvider(SubsetTypeManager subsetTypeManager, object value1, object value2, object value3)
+        public DefaultSubsetsProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object value1, object value2, object value3)
         {
         }
     }
@@ -174,7 +174,7 @@ namespace Common.Configuration.SubsetsInformation
 {
     public static class SubsetUpgradersCreator
     {
-        public static ISubsetUpgrader[] CreateSubsetUpgraders(Enterprise.Configuration.SubsetTraits.SubsetUpgraderTools subsetUpgraderTools, SubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
+        public static ISubsetUpgrader[] CreateSubsetUpgraders(Enterprise.Configuration.SubsetTraits.SubsetUpgraderTools subsetUpgraderTools, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
         {
             return default;
         }

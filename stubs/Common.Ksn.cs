@@ -17,14 +17,14 @@ namespace Common.Ksn
     {
         public static readonly IEnumerable<Type> DefaultMonitoredSubsetTypes = Type.EmptyTypes;
 
-        protected RenviliaKsnOnOffSwitcherBase(Func<IInfrastructureFacade> infrastructureFacade, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        protected RenviliaKsnOnOffSwitcherBase(Func<IInfrastructureFacade> infrastructureFacade, IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
         {
         }
     }
 
     public sealed class KsnSenderOnOffSwitcher : RenviliaKsnOnOffSwitcherBase
     {
-        public KsnSenderOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<RenviliaKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        public KsnSenderOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<RenviliaKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
             : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
         {
         }
@@ -32,7 +32,7 @@ namespace Common.Ksn
 
     public sealed class UpdaterKsnOnOffSwitcher : RenviliaKsnOnOffSwitcherBase
     {
-        public UpdaterKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<RenviliaKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        public UpdaterKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<RenviliaKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
             : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
         {
         }
@@ -42,7 +42,7 @@ namespace Common.Ksn
     {
         public static readonly IEnumerable<Type> MonitoredSubsetTypes = Type.EmptyTypes;
 
-        public AntivirusKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<AntivirusKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        public AntivirusKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<AntivirusKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
             : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
         {
         }
@@ -52,7 +52,7 @@ namespace Common.Ksn
     {
         public static readonly IEnumerable<Type> MonitoredSubsetTypes = Type.EmptyTypes;
 
-        public AntiphishingKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<AntiphishingKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        public AntiphishingKsnOnOffSwitcher(Func<IInfrastructureFacade> infrastructureFacade, Func<AntiphishingKsnStatisticsPermissionChecker> permissionChecker, IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
             : base(infrastructureFacade, configurationManager, subsetUpdatingNotifier)
         {
         }

@@ -37,7 +37,7 @@ namespace Common.Licensing
 
     public class PrefixingComponentLogger
     {
-        public PrefixingComponentLogger(ComponentLogger componentLogger, string v)
+        public PrefixingComponentLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, string v)
         {
         }
     }

@@ -65,7 +65,7 @@ namespace Common.UserScanExclusion
 
     public class ProfileSettingsPullingSynchronizer
     {
-        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentIdAwareComponentLogger<ProfileSettingsPullingSynchronizerEvents> componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentIdAwareComponentLogger<ProfileSettingsPullingSynchronizerEvents> componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
         {
         }
 
@@ -88,7 +88,7 @@ namespace Common.UserScanExclusion
 {
     public class GroupExpandedUserScanExclusionsProviderArguments<T>
     {
-        public GroupExpandedUserScanExclusionsProviderArguments(SubsetTypeManager subsetTypeManager, ISubsetUpdatedEventRaiser subsetChangesNotifier, RenviliaActiveDirectoryGroupMembersProvider activeDirectoryGroupMembersProvider, ActiveDirectoryMemberEmailsProvider activeDirectoryMemberEmailsProvider, PersistedValueHolder<object> userScanExclusionSubsetHolder, IDelayedJobExecuter scheduler, IComponentLogger logger, TimeSpan invalidationInterval)
+        public GroupExpandedUserScanExclusionsProviderArguments(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ISubsetUpdatedEventRaiser subsetChangesNotifier, RenviliaActiveDirectoryGroupMembersProvider activeDirectoryGroupMembersProvider, ActiveDirectoryMemberEmailsProvider activeDirectoryMemberEmailsProvider, object userScanExclusionSubsetHolder, IDelayedJobExecuter scheduler, IComponentLogger logger, TimeSpan invalidationInterval)
         {
         }
     }
@@ -109,7 +109,7 @@ namespace Common.UserScanExclusion
 
     public class OnDemandMailboxScanningPublicFolderPathsSubsetStorage : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
-        public OnDemandMailboxScanningPublicFolderPathsSubsetStorage(IPublicFolderListProvider publicFolderListProvider, SubsetTypeManager subsetTypeManager)
+        public OnDemandMailboxScanningPublicFolderPathsSubsetStorage(IPublicFolderListProvider publicFolderListProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }

@@ -47,7 +47,7 @@ namespace Common
 {
     public class CurrentWindowsIdentityAuditDataProvider
     {
-        public CurrentWindowsIdentityAuditDataProvider(SubsetTypeManager subsetTypeManager)
+        public CurrentWindowsIdentityAuditDataProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }
@@ -62,7 +62,7 @@ namespace Common
 
     public class ReleaseAsIsKeysInitializer
     {
-        public ReleaseAsIsKeysInitializer(IConfigurationManager configurationManager, SubsetTypeManager subsetTypeManager, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, string v)
+        public ReleaseAsIsKeysInitializer(IConfigurationManager configurationManager, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
         {
         }
 

@@ -11,14 +11,14 @@ namespace Configuration.SecurityForExchange.ExchangeWebServices
 {
     public class EwsServiceAddressProvider
     {
-        public EwsServiceAddressProvider(ExchangeWebServiceListProvider exchangeWebServiceListProvider, IConfigurationManager configurationManager, IComponentLogger<EwsScanningLoggerEvent> componentLogger, IResourceProvider resourceProvider)
+        public EwsServiceAddressProvider(global::Configuration.SecurityForExchange.ExchangeWebServices.IExchangeWebServiceListProvider exchangeWebServiceListProvider, IConfigurationManager configurationManager, IComponentLogger<EwsScanningLoggerEvent> componentLogger, IResourceProvider resourceProvider)
         {
         }
     }
 
     public class ExchangeWebServiceListProvider
     {
-        public ExchangeWebServiceListProvider(IComponentLogger<ConsoleLogEvents> componentLogger, DirectoryEntryFactory directoryEntryFactory, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
+        public ExchangeWebServiceListProvider(IComponentLogger<ConsoleLogEvents> componentLogger, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
         {
         }
     }
@@ -29,7 +29,7 @@ namespace Configuration.SecurityForExchange.ExchangeWebServices
 
     public class ExchangeWebServicesSubsetStorage : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
-        public ExchangeWebServicesSubsetStorage(ExchangeWebServiceListProvider exchangeWebServiceListProvider, SubsetTypeManager subsetTypeManager)
+        public ExchangeWebServicesSubsetStorage(global::Configuration.SecurityForExchange.ExchangeWebServices.IExchangeWebServiceListProvider exchangeWebServiceListProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }

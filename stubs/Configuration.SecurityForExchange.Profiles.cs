@@ -11,7 +11,7 @@ namespace Configuration.SecurityForExchange.Profiles
 {
     public class OverriddenProfileStorageFactory
     {
-        public OverriddenProfileStorageFactory(object v1, IServerProfileStatusProvider profileStatusProvider, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider, bool v2)
+        public OverriddenProfileStorageFactory(object v1, IServerProfileStatusProvider profileStatusProvider, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, bool v2)
         {
         }
     }

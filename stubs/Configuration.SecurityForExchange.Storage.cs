@@ -16,7 +16,7 @@ namespace Configuration.SecurityForExchange.Storage
 {
     public class SettingsStorageStub : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
-        public SettingsStorageStub(SubsetTypeManager subsetTypeManager)
+        public SettingsStorageStub(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }

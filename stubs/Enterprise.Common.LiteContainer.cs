@@ -214,7 +214,7 @@ namespace Enterprise.Common.LiteContainer
 
     public class ProfilesContainerRoleManager
     {
-        public ProfilesContainerRoleManager(DirectoryEntryFactory directoryEntryFactory, IResourceProvider resourceProvider, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, ContainerUserAccessProvider containerUserAccessProvider, Logging.IComponentLogger<ConsoleLogEvents> componentLogger)
+        public ProfilesContainerRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, ContainerUserAccessProvider containerUserAccessProvider, Logging.IComponentLogger<ConsoleLogEvents> componentLogger)
         {
         }
     }

@@ -128,7 +128,7 @@ namespace Enterprise.Common.Logging
 {
     public class ErrorLoggingJobExecuter
     {
-        public ErrorLoggingJobExecuter(ExceptionHandlingJobExecuter exceptionHandlingJobExecuter, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public ErrorLoggingJobExecuter(ExceptionHandlingJobExecuter exceptionHandlingJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -60,7 +60,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class ExecutionContextAwareDelayedJobExecutorWrapper : global::Enterprise.Common.Threading.IDelayedJobExecuter
     {
-        public ExecutionContextAwareDelayedJobExecutorWrapper(TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, object v1, object v2)
+        public ExecutionContextAwareDelayedJobExecutorWrapper(global::Enterprise.Common.Threading.IDelayedJobExecuter timePollingDelayedJobExecuter, object v1, object v2)
         {
         }
 

@@ -11,7 +11,7 @@ namespace Enterprise.Configuration.Editing
 
     public class ObjectModifier
     {
-        public ObjectModifier(SubsetTypeManager subsetTypeManager)
+        public ObjectModifier(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
     }

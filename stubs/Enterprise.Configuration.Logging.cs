@@ -26,14 +26,14 @@ namespace Enterprise.Configuration.Logging
 
     public sealed class SubsetsVersionWatcherLogger
     {
-        public SubsetsVersionWatcherLogger(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, CryptographyCodecProvider cryptographyCodecProvider)
+        public SubsetsVersionWatcherLogger(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider)
         {
         }
     }
 
     public sealed class SubsetsVersionWatcherParams
     {
-        public SubsetsVersionWatcherParams(SubsetUpdatingNotifier localSubsetUpdatingNotifier, SubsetUpdatingNotifier remoteSubsetUpdatingNotifier,
+        public SubsetsVersionWatcherParams(ISubsetUpdatesEventSource localSubsetUpdatingNotifier, ISubsetUpdatesEventSource remoteSubsetUpdatingNotifier,
             IDelayedJobExecuter delayedJobExecuter, SubsetsVersionWatcherLogger logger, IConfigurationManager configurationManager, TimeSpan recheckDelay)
         {
             LocalSubsetUpdatingNotifier = localSubsetUpdatingNotifier;
@@ -43,8 +43,8 @@ namespace Enterprise.Configuration.Logging
             RecheckDelay = recheckDelay;
         }
 
-        public SubsetUpdatingNotifier LocalSubsetUpdatingNotifier { get; }
-        public SubsetUpdatingNotifier RemoteSubsetUpdatingNotifier { get; }
+        public ISubsetUpdatesEventSource LocalSubsetUpdatingNotifier { get; }
+        public ISubsetUpdatesEventSource RemoteSubsetUpdatingNotifier { get; }
         public IDelayedJobExecuter DelayedJobExecuter { get; }
         public IConfigurationManager ConfigurationManager { get; }
         public TimeSpan RecheckDelay { get; }
@@ -184,7 +184,7 @@ namespace Enterprise.Configuration.Logging
 {
     public class LoggingConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public LoggingConfigurationManagerWrapper(ProvidingNiceErrorsConfigurationManagerWrapper providingNiceErrorsConfigurationManagerWrapper, object v, MmcVerboseLogger mmcVerboseLogger)
+        public LoggingConfigurationManagerWrapper(ProvidingNiceErrorsConfigurationManagerWrapper providingNiceErrorsConfigurationManagerWrapper, object v, global::ExchangeWebServicesMailSender.IVerboseLogger mmcVerboseLogger)
             : base(providingNiceErrorsConfigurationManagerWrapper)
         {
         }

@@ -24,21 +24,21 @@ namespace Enterprise.Configuration.Storage
 {
     public class SerializableConfigurationStorageFactoryParameters
     {
-        public SerializableConfigurationStorageFactoryParameters(XmlSubsetSerializerProvider xmlSubsetSerializerProvider, CryptographyCodecProvider cryptographyCodecProvider, ConfigurationLogger configurationLogger)
+        public SerializableConfigurationStorageFactoryParameters(global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ConfigurationLogger configurationLogger)
         {
         }
     }
 
     public class TraitBasedFileStorageFactory
     {
-        public TraitBasedFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
+        public TraitBasedFileStorageFactory(object v, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider)
         {
         }
     }
 
     public class TraitBasedRegistryStorageFactory
     {
-        public TraitBasedRegistryStorageFactory(SubsetTypeManager subsetTypeManager, SubsetDescriptionProvider subsetDescriptionProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
+        public TraitBasedRegistryStorageFactory(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
         {
         }
     }
@@ -52,7 +52,7 @@ namespace Enterprise.Configuration.Storage
 
     public class XmlSubsetSerializerProvider
     {
-        public XmlSubsetSerializerProvider(SubsetTypeManager subsetTypeManager, object value)
+        public XmlSubsetSerializerProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object value)
         {
         }
     }
@@ -69,7 +69,7 @@ namespace Enterprise.Configuration.Storage
 
     public class ExchangeStoragesSettingsStorageBaseParameters
     {
-        public ExchangeStoragesSettingsStorageBaseParameters(IComponentLogger<ConsoleLogEvents> componentLogger, SubsetTypeManager subsetTypeManager, DirectoryEntryFactory directoryEntryFactory, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<IConfigurationManager> configurationManager, string v1, bool v2)
+        public ExchangeStoragesSettingsStorageBaseParameters(IComponentLogger<ConsoleLogEvents> componentLogger, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<IConfigurationManager> configurationManager, string v1, bool v2)
         {
         }
     }
@@ -83,7 +83,7 @@ namespace Enterprise.Configuration.Storage
 
     public class LocalConsoleSubsetStorageFactoryResolver : global::Common.ActiveDirectoryConfigurationStorage.ProfileConsoleSubsetStorageFactoryResolver
     {
-        public LocalConsoleSubsetStorageFactoryResolver(SubsetDescriptionProvider subsetDescriptionProvider, EmptyComponentLogger emptyComponentLogger, TraitBasedFileStorageFactory traitBasedFileStorageFactory, TraitBasedUserSpecificFileStorageFactory traitBasedUserSpecificFileStorageFactory, TraitBasedRegistryStorageFactory traitBasedRegistryStorageFactory)
+        public LocalConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Common.Logging.IComponentLogger<Enterprise.Configuration.Logging.ConfigurationEventType> emptyComponentLogger, TraitBasedFileStorageFactory traitBasedFileStorageFactory, TraitBasedUserSpecificFileStorageFactory traitBasedUserSpecificFileStorageFactory, TraitBasedRegistryStorageFactory traitBasedRegistryStorageFactory)
         {
         }
     }
@@ -94,7 +94,7 @@ namespace Enterprise.Configuration.Storage
 
     public class TraitBasedUserSpecificFileStorageFactory
     {
-        public TraitBasedUserSpecificFileStorageFactory(object value1, object value2, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, SubsetDescriptionProvider subsetDescriptionProvider)
+        public TraitBasedUserSpecificFileStorageFactory(object value1, object value2, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider)
         {
         }
     }

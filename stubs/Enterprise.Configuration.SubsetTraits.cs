@@ -85,7 +85,7 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class ProfilesSubsetRoleManager
     {
-        public ProfilesSubsetRoleManager(DirectoryEntryFactory directoryEntryFactory, SubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
+        public ProfilesSubsetRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
         {
         }
     }
@@ -100,14 +100,14 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class SubsetAccessPermissionsChecker
     {
-        public SubsetAccessPermissionsChecker(IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, SubsetRoleAccessProvider subsetRoleAccessProvider)
+        public SubsetAccessPermissionsChecker(IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, global::Enterprise.Configuration.SubsetTraits.ISubsetRoleAccessProvider subsetRoleAccessProvider)
         {
         }
     }
 
     public class SubsetRoleAccessProvider
     {
-        public SubsetRoleAccessProvider(SubsetDescriptionProvider subsetDescriptionProvider)
+        public SubsetRoleAccessProvider(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider)
         {
         }
     }

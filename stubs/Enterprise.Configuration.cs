@@ -56,19 +56,21 @@ namespace Enterprise.Configuration
     public sealed class ConfigurationManager : IConfigurationManager
     {
         private readonly string _folder;
-        private readonly SubsetUpdatingNotifier _notifier;
+        private readonly ISubsetUpdatedEventRaiser _notifier;
 
-        public ConfigurationManager(SubsetUpdatingNotifier notifier)
+        public ConfigurationManager(global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser notifier)
         {
             _folder = Path.GetFullPath("config");
             _notifier = notifier;
         }
 
-        public ConfigurationManager(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, CryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, XmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, SubsetUpdatingNotifier subsetUpdatingNotifier, SubsetTypeManager subsetTypeManager)
+        public ConfigurationManager(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
+            : this(subsetUpdatingNotifier)
         {
         }
 
-        public ConfigurationManager(IComponentLogger<ConfigurationEventType> componentLogger, CryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetStorageFactoryResolverAdapter subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
+        public ConfigurationManager(IComponentLogger<ConfigurationEventType> componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
+            : this(eventRaiser)
         {
         }
 
@@ -544,7 +546,7 @@ namespace Enterprise.Configuration
 
     public class GlobalRoleSidProvider : global::Common.ActiveDirectoryProviders.IRoleSidProvider
     {
-        public GlobalRoleSidProvider(DirectoryEntryFactory directoryEntryFactory, Common.Localizing.IResourceProvider resourceProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryLoggerEventType> componentLoggerUntypedWrapper)
+        public GlobalRoleSidProvider(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, Common.Localizing.IResourceProvider resourceProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryLoggerEventType> componentLoggerUntypedWrapper)
         {
         }
     }
@@ -600,7 +602,7 @@ namespace Enterprise.Configuration
 
     public class RemoteConfigManager : global::Enterprise.Configuration.IConfigurationManager
     {
-        public RemoteConfigManager(ISettingsService settingsService, Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, UpdateNotifications.SubsetUpdatingNotifier subsetUpdatingNotifier, SubsetTypeManager subsetTypeManager)
+        public RemoteConfigManager(ISettingsService settingsService, Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
 
@@ -636,7 +638,7 @@ namespace Enterprise.Configuration
 
     public class UiRemoteConfigurationManagerFactory
     {
-        public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, Storage.XmlSubsetSerializerProvider xmlSubsetSerializerProvider, SubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
+        public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
         {
         }
     }

@@ -154,7 +154,7 @@ namespace Enterprise.Containers
 {
     public sealed class CommonOutprocServiceFacadeContainer
     {
-        public CommonOutprocServiceFacadeContainer(object value1, Configuration.IConfigurationManager configurationManager, Configuration.SubsetTypeManager subsetTypeManager, object value2, object value3, object value4, object value5, object value6, object createLogIdComponentLogger, object value7, object value8, Common.Services.OutprocServicesRestoreOptions all, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, object value9, object value10)
+        public CommonOutprocServiceFacadeContainer(object value1, Configuration.IConfigurationManager configurationManager, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object value2, object value3, object value4, object value5, object value6, object createLogIdComponentLogger, object value7, object value8, Common.Services.OutprocServicesRestoreOptions all, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, object value9, object value10)
         {
         }
 

@@ -116,7 +116,7 @@ namespace Enterprise.Licensing
 {
     public class ActivationTicketAutoRefresher
     {
-        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger, System.TimeSpan timeSpan)
+        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, System.TimeSpan timeSpan)
         {
         }
     }

@@ -191,14 +191,14 @@ namespace Enterprise.Logging
 
     public class LdapDcResolverPeriodicReloader
     {
-        public LdapDcResolverPeriodicReloader(TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
+        public LdapDcResolverPeriodicReloader(global::Enterprise.Common.Threading.IDelayedJobExecuter timePollingDelayedJobExecuter, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
         {
         }
     }
 
     public class LoggingInterceptor : global::Enterprise.Logging.IMethodInterceptor
     {
-        public LoggingInterceptor(object service, MmcVerboseLogger mmcVerboseLogger, Common.Logging.IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger, bool isDebugModeEnabled)
+        public LoggingInterceptor(object service, global::ExchangeWebServicesMailSender.IVerboseLogger mmcVerboseLogger, Common.Logging.IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger, bool isDebugModeEnabled)
         {
         }
     }
@@ -235,7 +235,7 @@ namespace Enterprise.Logging
         {
         }
 
-        public SwappableLogger(NullDisposableLogger nullDisposableLogger)
+        public SwappableLogger(global::Enterprise.Common.Logging.ILogger nullDisposableLogger)
         {
         }
 
@@ -256,7 +256,7 @@ namespace Enterprise.Logging
 {
     public static class LoggingInterceptorFactory
     {
-        public static IVerboseLogger CreateVerboseLoggerForComponent(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public static IVerboseLogger CreateVerboseLoggerForComponent(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
             return default;
         }

@@ -55,7 +55,7 @@ namespace Enterprise.ObjectStore
 
     public class ObjectStoreTemporaryFolderCleaner
     {
-        public ObjectStoreTemporaryFolderCleaner(object v, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public ObjectStoreTemporaryFolderCleaner(object v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -66,7 +66,7 @@ namespace Enterprise.ObjectStore
 
     public class PersistentFileStore : global::Enterprise.ObjectStore.IPersistentStore
     {
-        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, Common.Logging.IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

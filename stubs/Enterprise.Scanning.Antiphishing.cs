@@ -93,7 +93,7 @@ namespace Enterprise.Scanning.Antiphishing
 
     public sealed class AntiphishingKsnTimeoutApplier
     {
-        public AntiphishingKsnTimeoutApplier(IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier, AntiphishingMailCheckerFacade facade)
+        public AntiphishingKsnTimeoutApplier(IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, AntiphishingMailCheckerFacade facade)
         {
         }
     }

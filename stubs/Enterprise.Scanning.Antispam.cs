@@ -40,7 +40,7 @@ namespace Enterprise.Scanning.Antispam
 {
     public class AntispamMassMailAfterScanProcessor : global::BusinessRules.Antispam.OnScanActions.IAntispamAfterScanProcessor
     {
-        public AntispamMassMailAfterScanProcessor(IResourceProvider resourceProvider, EmailAddressChecker emailAddressChecker1, EmailAddressChecker emailAddressChecker2, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public AntispamMassMailAfterScanProcessor(IResourceProvider resourceProvider, EmailAddressChecker emailAddressChecker1, EmailAddressChecker emailAddressChecker2, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

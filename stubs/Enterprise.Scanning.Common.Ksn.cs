@@ -11,7 +11,7 @@ namespace Enterprise.Scanning.Common.Ksn
     {
         public static readonly IEnumerable<Type> ProxySettingsInvalidatingSubsets = Type.EmptyTypes;
 
-        public ProxySettingsUpdater(IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier, IInfrastructureFacade infrastructureFacade)
+        public ProxySettingsUpdater(IConfigurationManager configurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, IInfrastructureFacade infrastructureFacade)
         {
         }
     }

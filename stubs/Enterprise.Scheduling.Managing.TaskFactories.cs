@@ -26,7 +26,7 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
 
     public class StaticScheduledTaskDescriptor
     {
-        public StaticScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, NeverRunNextTimeCalculator neverRunNextTimeCalculator)
+        public StaticScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, global::Enterprise.Common.Scheduling.NextTimeCalculators.INextTimeCalculator neverRunNextTimeCalculator)
         {
         }
 

@@ -46,7 +46,7 @@ namespace Enterprise.Statistics.Reports
 
     public class ReportGenerationTasksSchedulesProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
-        public ReportGenerationTasksSchedulesProvider(NextTimeCalculatorFactory nextTimeCalculatorFactory, string v, SubsetTypeManager subsetTypeManager, RenviliaReportGenerationSettingsContainer renviliaReportGenerationSettingsContainer, ICurrentTimeProvider currentTimeProvider)
+        public ReportGenerationTasksSchedulesProvider(NextTimeCalculatorFactory nextTimeCalculatorFactory, string v, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, RenviliaReportGenerationSettingsContainer renviliaReportGenerationSettingsContainer, ICurrentTimeProvider currentTimeProvider)
         {
         }
     }

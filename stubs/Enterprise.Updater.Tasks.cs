@@ -74,7 +74,7 @@ namespace Enterprise.Updater.Tasks
 {
     public class TaskActionProxy
     {
-        public TaskActionProxy(object attempts, object overflowAttempts, object sleepIntervalCount, object sleepInterval, object breakpoints, IJobExecuter jobExecuter, IComponentIdAwareComponentLogger logger, object retryableExceptionsProvider, ServiceSideFailureStatisticsSender exceptionStatisticSender, IDeadlockWatcher deadlockWatcher, FailoverPartnerResolver<IBackendDatabaseConfiguration2> failoverPartnerResolver)
+        public TaskActionProxy(object attempts, object overflowAttempts, object sleepIntervalCount, object sleepInterval, object breakpoints, IJobExecuter jobExecuter, global::Enterprise.Common.Logging.IComponentLogger logger, object retryableExceptionsProvider, ServiceSideFailureStatisticsSender exceptionStatisticSender, IDeadlockWatcher deadlockWatcher, FailoverPartnerResolver<IBackendDatabaseConfiguration2> failoverPartnerResolver)
         {
         }
     }
@@ -121,7 +121,7 @@ namespace Enterprise.Updater.Tasks
             return default;
         }
 
-        public static object TaskLoggerProvider(IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public static object TaskLoggerProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
             return default;
         }

@@ -34,7 +34,7 @@ namespace ExchangeWebServicesMailSender
 {
     public class ExchangeFolderHelper
     {
-        public ExchangeFolderHelper(IExchangeServiceFactory exchangeServiceFactory, ICurrentTimeProvider currentTimeProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan)
+        public ExchangeFolderHelper(IExchangeServiceFactory exchangeServiceFactory, ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan)
         {
         }
 
@@ -197,7 +197,7 @@ namespace ExchangeWebServicesMailSender
 
     public class RecipientNameResolverFactory
     {
-        public RecipientNameResolverFactory(IExchangeServiceFactory exchangeServiceFactory, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public RecipientNameResolverFactory(IExchangeServiceFactory exchangeServiceFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -211,7 +211,7 @@ namespace ExchangeWebServicesMailSender
 
     public class ReplayDirectoryProvider
     {
-        public ReplayDirectoryProvider(TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider, IComponentIdAwareComponentLogger componentIdAwareComponentLogger)
+        public ReplayDirectoryProvider(TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -196,7 +196,7 @@ namespace InterceptorContext
 
     public class MessageHeadersWriter
     {
-        public MessageHeadersWriter(NewHeaderNames newHeaderNames)
+        public MessageHeadersWriter(global::Enterprise.Common.Localizing.IResourceProvider newHeaderNames)
         {
         }
 
@@ -310,14 +310,14 @@ namespace InterceptorContext
 
     public class LogsArchivingDaemon
     {
-        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentIdAwareComponentLogger componentIdAwareComponentLogger2)
+        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2)
         {
         }
     }
 
     public class LogsFolderCleanupDaemon
     {
-        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentIdAwareComponentLogger componentIdAwareComponentLogger2)
+        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2)
         {
         }
     }
@@ -367,7 +367,7 @@ namespace InterceptorContext
 
     public class PublicFolderListProvider
     {
-        public PublicFolderListProvider(IComponentIdAwareComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
+        public PublicFolderListProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
         {
         }
     }

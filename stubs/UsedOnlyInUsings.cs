@@ -156,3 +156,4 @@ namespace Ui.Mmc.Implementation.Logging { internal static class NamespaceMarker 
 namespace Ui.Mmc.Implementation.Nodes.Dashboard.ViewModel { internal static class NamespaceMarker { } }
 namespace Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel { internal static class NamespaceMarker { } }
 namespace Ui.Mmc.Implementation.Nodes.Protection.Model { internal static class NamespaceMarker { } }
+namespace Renvilia.Constants { internal static class NamespaceMarker { } }

@@ -9,14 +9,14 @@ namespace Watchdog.Implementation.Configuration
     /// <summary>Serves the configuration through the manager it creates, which tells it of each save; it tells the local notifier in turn.</summary>
     public class CachingConfigurationManager : global::Enterprise.Configuration.ConfigurationManagerDecorator, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser
     {
-        private readonly SubsetUpdatingNotifier _subsetUpdatingNotifier;
+        private readonly ISubsetUpdatedEventRaiser _subsetUpdatingNotifier;
 
-        public CachingConfigurationManager(Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, ICurrentTimeProvider currentTimeProvider, TimeSpan cacheInvalidationInterval, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        public CachingConfigurationManager(Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, ICurrentTimeProvider currentTimeProvider, TimeSpan cacheInvalidationInterval, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
             : this(new DeferredEventRaiser(), createConfigurationManager, subsetUpdatingNotifier)
         {
         }
 
-        private CachingConfigurationManager(DeferredEventRaiser eventRaiser, Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier)
+        private CachingConfigurationManager(DeferredEventRaiser eventRaiser, Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
             : base(createConfigurationManager(eventRaiser))
         {
             eventRaiser.Target = this;

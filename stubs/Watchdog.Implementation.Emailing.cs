@@ -34,7 +34,7 @@ namespace Watchdog.Implementation.Emailing
 
     public class WatchdogEmailTraceListener : global::Enterprise.Logging.TraceListeners.ITraceListener
     {
-        public WatchdogEmailTraceListener(IAsyncEmailSender asyncEmailSender, ComponentLogger componentLogger, IResourceProvider resourceProvider)
+        public WatchdogEmailTraceListener(IAsyncEmailSender asyncEmailSender, global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }
 

@@ -57,7 +57,7 @@ namespace Watchdog.Implementation.Logging
 
     public class MemoryUsageLoggingDaemon
     {
-        public MemoryUsageLoggingDaemon(IDelayedJobExecuter delayedJobExecuter, IComponentIdAwareComponentLogger componentIdAwareComponentLogger, bool v)
+        public MemoryUsageLoggingDaemon(IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, bool v)
         {
         }
 

@@ -24,6 +24,50 @@ namespace Renvilia.Containers.Watchdog
 {
 	public sealed partial class WatchdogConfigurationStorageContainer : LiteContainerBase
 	{
+		public WatchdogConfigurationStorageContainer(Func<IServerProfileStatusProvider> providesProfileStatusProvider, WatchdogConfigurationStorageArguments arguments, string productVersion)
+			: base(arguments.Container)
+		{
+			_arguments = arguments;
+			profileStatusProvider = providesProfileStatusProvider;
+			this.productVersion = productVersion;
+			configurationLogger = RegisterSingleton(CreateConfigurationLogger);
+			activeDirectoryStorageLogger = RegisterSingleton(CreateActiveDirectoryStorageLogger);
+			subsetNameGetter = RegisterSingleton(CreateSubsetNameGetter);
+			bigListStorageChooser = RegisterSingleton(CreateBigListStorageChooser);
+			defaultSubsetsProvider = RegisterSingleton(CreateDefaultSubsetsProvider);
+			registryStorageFactory = RegisterSingleton(CreateRegistryStorageFactory);
+			edgeHardcodedSubsetsFactory = RegisterSingleton(CreateEdgeHardcodedSubsetsFactory);
+			transparentCryptographyCodec = RegisterSingleton(CreateTransparentCryptographyCodec);
+			userSpecificCryptographyCodec = RegisterSingleton(CreateUserSpecificCryptographyCodec);
+			_cryptographyCodecProvider = RegisterSingleton(CreateCryptographyCodecProvider);
+			transparentCryptographyCodecProvider = RegisterSingleton(CreateTransparentCryptographyCodecProvider);
+			serializableConfigurationStorageFactoryParameters = RegisterSingleton(CreateSerializableConfigurationStorageFactoryParameters);
+			transparentSerializableConfigurationStorageFactoryParameters = RegisterSingleton(CreateTransparentSerializableConfigurationStorageFactoryParameters);
+			overriddenFileStorageFactory = RegisterSingleton(CreateOverriddenFileStorageFactory);
+			fileStorageFactory = RegisterSingleton(CreateFileStorageFactory);
+			subsetContainerManager = RegisterSingleton(CreateSubsetContainerManager);
+			subsetUserAccessProvider = RegisterSingleton(CreateSubsetUserAccessProvider);
+			activeDirectoryStorageParameters = RegisterSingleton(CreateCommonActiveDirectoryStorageParameters);
+			serviceSideBigListSubsetModifierFactory = RegisterSingleton(CreateServiceSideBigListSubsetModifierFactory);
+			TransportBigListSubsetModifier = RegisterSingleton(CreateTransportBigListSubsetModifier);
+			overriddenProfileStorageFactory = RegisterSingleton(CreateOverriddenProfileStorageFactory);
+			fileIdentifiableStorageFactory = RegisterSingleton(CreateFileGlobalListStorageFactory);
+			activeDirectoryConfigurationStorageFactoryParameters = RegisterSingleton(CreateActiveDirectoryConfigurationStorageFactoryParameters);
+			globalSubsetsActiveDirectoryStorageFactory = RegisterSingleton(CreateGlobalSubsetsActiveDirectoryStorageFactory);
+			profileStorageFactory = RegisterSingleton(CreateProfileStorageFactory);
+			identifiableStorageFactory = RegisterSingleton(CreateIdentifiableStorageFactory);
+			bigListStorageFactory = RegisterSingleton(CreateBigListStorageFactory);
+			globalListStorageFactory = RegisterSingleton(CreateGlobalListStorageFactory);
+			subsetStorageFactoryGlobalResolverArguments = RegisterSingleton(CreateSubsetStorageFactoryGlobalResolverArguments);
+			activeDirectoryStorageFactory = RegisterSingleton(CreateActiveDirectoryStorageFactory);
+			watchdogWithAdSubsetStorageFactoryResolver = RegisterSingleton(CreateWatchdogWithAdSubsetStorageFactoryResolver);
+			edgeSubsetStorageFactory = RegisterSingleton(CreateEdgeSubsetStorageFactory);
+			watchdogOnEdgeSubsetStorageFactoryResolver = RegisterSingleton(CreateWatchdogOnEdgeSubsetStorageFactoryResolver);
+			subsetStorageFactoryResolver = RegisterSingleton(CreateSubsetStorageFactoryResolver);
+			SubsetStorageFactoryResolverAdapter = RegisterSingleton(CreateSubsetStorageFactoryResolverAdapter);
+			ServerSideSubsetInstantiator = RegisterSingleton(CreateServerSideSubsetInstantiator);
+		}
+
 		public Func<ISubsetLoader> ServerSideSubsetInstantiator
 		{
 			get;
@@ -347,6 +391,41 @@ namespace Renvilia.Containers.Watchdog
 		}
 
 		private readonly WatchdogConfigurationStorageArguments _arguments;
+		private WatchdogConfigurationStorageArguments arguments { get { return _arguments; } }
+		private readonly Func<IServerProfileStatusProvider> profileStatusProvider;
+		private readonly string productVersion;
+		private readonly Func<ConfigurationLogger> configurationLogger;
+		private readonly Func<IComponentLogger<ActiveDirectoryStorageLoggerEvents>> activeDirectoryStorageLogger;
+		private readonly Func<SubsetNameGetter> subsetNameGetter;
+		private readonly Func<BigListStorageChooser> bigListStorageChooser;
+		private readonly Func<RenviliaDefaultSubsetProvider> defaultSubsetsProvider;
+		private readonly Func<TraitBasedRegistryStorageFactory> registryStorageFactory;
+		private readonly Func<HardcodedSubsetsFactory> edgeHardcodedSubsetsFactory;
+		private readonly Func<TransparentCodec> transparentCryptographyCodec;
+		private readonly Func<UserSpecificCryptographyCodec> userSpecificCryptographyCodec;
+		private readonly Func<CryptographyCodecProvider> transparentCryptographyCodecProvider;
+		private readonly Func<SerializableConfigurationStorageFactoryParameters> serializableConfigurationStorageFactoryParameters;
+		private readonly Func<SerializableConfigurationStorageFactoryParameters> transparentSerializableConfigurationStorageFactoryParameters;
+		private readonly Func<OverriddenFileStorageFactory> overriddenFileStorageFactory;
+		private readonly Func<TraitBasedFileStorageFactory> fileStorageFactory;
+		private readonly Func<ActiveDirectorySubsetContainersManager> subsetContainerManager;
+		private readonly Func<SubsetUserAccessProvider> subsetUserAccessProvider;
+		private readonly Func<CommonActiveDirectoryStorageParameters> activeDirectoryStorageParameters;
+		private readonly Func<ServiceSideBigListSubsetModifierFactory> serviceSideBigListSubsetModifierFactory;
+		private readonly Func<OverriddenProfileStorageFactory> overriddenProfileStorageFactory;
+		private readonly Func<GlobalListFileStorageFactory> fileIdentifiableStorageFactory;
+		private readonly Func<ActiveDirectoryConfigurationStorageFactoryParameters> activeDirectoryConfigurationStorageFactoryParameters;
+		private readonly Func<GlobalSubsetsActiveDirectoryStorageFactory> globalSubsetsActiveDirectoryStorageFactory;
+		private readonly Func<ProfileStorageFactory> profileStorageFactory;
+		private readonly Func<IdentifiableSubsetStorageFactory> identifiableStorageFactory;
+		private readonly Func<BigListSubsetStorageFactory> bigListStorageFactory;
+		private readonly Func<GlobalListStorageFactory> globalListStorageFactory;
+		private readonly Func<SubsetStorageFactoryGlobalResolverArguments> subsetStorageFactoryGlobalResolverArguments;
+		private readonly Func<ClusteredSubsetsActiveDirectoryStorageFactory> activeDirectoryStorageFactory;
+		private readonly Func<WatchdogWithAdSubsetStorageFactoryResolver> watchdogWithAdSubsetStorageFactoryResolver;
+		private readonly Func<EdgeSubsetStorageFactory> edgeSubsetStorageFactory;
+		private readonly Func<WatchdogOnEdgeSubsetStorageFactoryResolver> watchdogOnEdgeSubsetStorageFactoryResolver;
+		private readonly Func<WatchdogSubsetStorageFactoryResolver> subsetStorageFactoryResolver;
 		private readonly Func<CryptographyCodecProvider> _cryptographyCodecProvider;
 	}
 }
