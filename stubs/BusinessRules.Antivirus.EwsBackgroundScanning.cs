@@ -104,10 +104,15 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
 namespace BusinessRules.Antivirus.EwsBackgroundScanning
 {
-    public class AntivirusVsapiProcessor
+    public class AntivirusVsapiProcessor : global::InterceptorContext.IAntivirusVsapiProcessor
     {
         public AntivirusVsapiProcessor(global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<InterceptorContext.IVsapiMessage> antivirusVsapiProcessorCore, IReactiveEventPublisher<InterceptorContext.InterceptorEvents> reactiveEventPublisher, object value, object messageProcessingResultLogger)
         {
+        }
+
+        public InterceptorContext.AntivirusVsapiProcessorResult Process(InterceptorContext.AntivirusVsapiProcessorRequest processorRequest)
+        {
+            return default;
         }
     }
 

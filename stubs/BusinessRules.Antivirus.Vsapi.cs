@@ -73,7 +73,7 @@ namespace BusinessRules.Antivirus.Vsapi
         public object UpdateStatusSubset { get; set; }
     }
 
-    public class AntivirusVsapiProcessorCore
+    public class AntivirusVsapiProcessorCore : global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<InterceptorContext.IVsapiMessage>
     {
         public AntivirusVsapiProcessorCore(List<IHandler<IVsapiMessage>> list1, List<IHandler<AntivirusProcessorTask<IVsapiMessage>>> list2, IDeadlockWatcher deadlockWatcher, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, FilterActionReactiveLogger filterActionReactiveLogger, IResourceProvider resourceProvider, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts)
         {

@@ -15,7 +15,7 @@ namespace BusinessRules.Scanning.AcceptedDomains
         }
     }
 
-    public class AntivirusScanningTaskEventsLogger
+    public class AntivirusScanningTaskEventsLogger : global::BusinessRules.Antivirus.ScanningTaskEventHandlers.IAntivirusScanningTaskEventsLogger
     {
         public AntivirusScanningTaskEventsLogger(IEventLogLogger eventLogLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, AntivirusScanningTaskType backgroundScanning)
         {

@@ -15,7 +15,7 @@ namespace ClusterAwareness
         bool IsDagGroupMember { get; set; }
     }
 
-    public class NotClusteredExchangeClusterStatusProvider
+    public class NotClusteredExchangeClusterStatusProvider : global::ClusterAwareness.Interfaces.IExchangeClusterStatusProvider
     {
     }
 }

@@ -10,7 +10,7 @@ using Enterprise.Configuration.Logging;
 
 namespace Common.ActiveDirectory
 {
-    public class ActiveDirectoryPartitionResolver
+    public class ActiveDirectoryPartitionResolver : global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver
     {
         public ActiveDirectoryPartitionResolver(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, IComponentLogger<ConsoleLogEvents> componentLogger)
         {

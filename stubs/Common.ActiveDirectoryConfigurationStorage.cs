@@ -129,7 +129,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class ActiveDirectoryBigListSubsetStorageParameters
     {
-        public ActiveDirectoryBigListSubsetStorageParameters(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.Configuration.BigListStorage.ServiceSideBigListSubsetModifierFactory serviceSideBigListSubsetModifierFactory)
+        public ActiveDirectoryBigListSubsetStorageParameters(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.Configuration.BigListStorage.IServiceSideBigListSubsetModifierFactory serviceSideBigListSubsetModifierFactory)
         {
         }
     }
@@ -192,7 +192,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
         }
     }
 
-    public class WellKnownActiveDirectoryPathsProvider
+    public class WellKnownActiveDirectoryPathsProvider : global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider
     {
         public WellKnownActiveDirectoryPathsProvider(IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
         {

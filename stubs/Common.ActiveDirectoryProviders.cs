@@ -11,6 +11,7 @@ using Enterprise.Configuration;
 using Enterprise.Configuration.Logging;
 using Watchdog.Implementation.Configuration;
 using Enterprise.Common.Threading;
+using Common.Configuration;
 
 namespace Common.ActiveDirectoryProviders
 {
@@ -42,10 +43,15 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class ServerProfileStatusProvider
+    public class ServerProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider
     {
         public ServerProfileStatusProvider(Func<CachingConfigurationManager> value, IExchangeServerEnvironment exchangeServerEnvironment, string v, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
         {
+        }
+
+        public ServerProfileStatus GetServerProfileStatus()
+        {
+            return default;
         }
     }
 }

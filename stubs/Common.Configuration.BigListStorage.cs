@@ -66,7 +66,7 @@ namespace Common.Configuration.BigListStorage
 
 namespace Common.Configuration.BigListStorage
 {
-    public class LoggingTransportBigListSubsetModifierWrapper
+    public class LoggingTransportBigListSubsetModifierWrapper : global::Common.Configuration.BigListStorage.ITransportBigListSubsetModifier
     {
         public LoggingTransportBigListSubsetModifierWrapper(TransportBigListSubsetModifierAdapter transportBigListSubsetModifierAdapter, object value)
         {

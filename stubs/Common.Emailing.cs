@@ -1,6 +1,7 @@
 // Stand-in for the maker's Common.Emailing (not available here): plain.
 using Common.ShutdownStatus;
 using ExchangeWebServicesMailSender;
+using Watchdog.Implementation.Logging;
 
 namespace Common.Emailing
 {
@@ -24,6 +25,9 @@ namespace Common.Emailing
 {
     public class RenviliaEmailSender : IRenviliaEmailSender
     {
+        public RenviliaEmailSender(EwsMessageBuilderFactory ewsMessageBuilderFactory)
+        {
+        }
     }
 
     public class SigningEmailSenderWrapper

@@ -154,8 +154,11 @@ namespace Common.Logging
         }
     }
 
-    public class DummyEventLogLogger
+    public class DummyEventLogLogger : global::Enterprise.Common.Logging.IEventLogLogger
     {
+        public void WriteEntry(string source, Enterprise.Common.Logging.EventSeverity severity, int eventId, string message)
+        {
+        }
     }
 }
 

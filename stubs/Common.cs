@@ -26,12 +26,18 @@ namespace Common
     public class ExchangeRolesProvider
     {
         public bool IsMailboxRoleExist { get; set; }
+        public bool IsEdgeTransportRoleExist { get; set; }
     }
 
-    public class ExchangeServerIdentityProvider
+    public class ExchangeServerIdentityProvider : global::Common.IExchangeServerIdentityProvider
     {
         public ExchangeServerIdentityProvider(IDagClusterWatcher dagClusterWatcher)
         {
+        }
+
+        public string ServerIdentifier
+        {
+            get { return System.Environment.MachineName; }
         }
     }
 }
@@ -40,6 +46,7 @@ namespace Common
 {
     public interface IExchangeServerIdentityProvider
     {
+        string ServerIdentifier { get; }
     }
 }
 
@@ -97,5 +104,9 @@ namespace Common
 {
     public class ExchangeServerIdentityProviderStub : IExchangeServerIdentityProvider
     {
+        public string ServerIdentifier
+        {
+            get { return System.Environment.MachineName; }
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace Configuration.SecurityForExchange.ExchangeWebServices
         }
     }
 
-    public class ExchangeWebServiceListProvider
+    public class ExchangeWebServiceListProvider : global::Configuration.SecurityForExchange.ExchangeWebServices.IExchangeWebServiceListProvider
     {
         public ExchangeWebServiceListProvider(IComponentLogger<ConsoleLogEvents> componentLogger, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
         {

@@ -60,7 +60,7 @@ namespace Configuration.SecurityForExchange.Profiles
         }
     }
 
-    public class ProfileSubsetBasedSettingsProvider
+    public class ProfileSubsetBasedSettingsProvider : global::Configuration.SecurityForExchange.Profiles.IProfileSettingsProvider
     {
         public ProfileSubsetBasedSettingsProvider(Func<IConfigurationManager> value)
         {

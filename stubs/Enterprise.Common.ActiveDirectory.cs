@@ -24,7 +24,7 @@ namespace Enterprise.Common.ActiveDirectory
 
 namespace Enterprise.Common.ActiveDirectory
 {
-    public class DirectoryEntryFactory
+    public class DirectoryEntryFactory : global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory
     {
         public DirectoryEntryFactory(IComponentLogger<ConsoleLogEvents> componentLogger, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, bool v)
         {

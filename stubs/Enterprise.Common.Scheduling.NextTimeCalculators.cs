@@ -17,7 +17,7 @@ namespace Enterprise.Common.Scheduling.NextTimeCalculators
         }
     }
 
-    public class NeverRunNextTimeCalculator
+    public class NeverRunNextTimeCalculator : global::Enterprise.Common.Scheduling.NextTimeCalculators.INextTimeCalculator
     {
     }
 

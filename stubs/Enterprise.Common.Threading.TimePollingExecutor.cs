@@ -25,10 +25,15 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
         }
     }
 
-    public class TimePollingDelayedJobExecuter
+    public class TimePollingDelayedJobExecuter : global::Enterprise.Common.Threading.IDelayedJobExecuter
     {
         public TimePollingDelayedJobExecuter(DelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider)
         {
+        }
+
+        public ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job)
+        {
+            return default;
         }
     }
 }
@@ -43,7 +48,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
         }
     }
 
-    public class ExceptionHandlingJobExecuter
+    public class ExceptionHandlingJobExecuter : global::Enterprise.Common.Threading.IJobExecuter
     {
         protected ExceptionHandlingJobExecuter()
         {
@@ -54,6 +59,14 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
         }
 
         public ExceptionHandlingJobExecuter(object executer, BackgroundTaskJobExceptionHandlingStrategy jobExceptionHandler)
+        {
+        }
+
+        public void Add(Action job)
+        {
+        }
+
+        public void Execute(Action job)
         {
         }
     }

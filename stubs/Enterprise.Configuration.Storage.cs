@@ -50,7 +50,7 @@ namespace Enterprise.Configuration.Storage
     {
     }
 
-    public class XmlSubsetSerializerProvider
+    public class XmlSubsetSerializerProvider : global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider
     {
         public XmlSubsetSerializerProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object value)
         {

@@ -105,7 +105,7 @@ namespace Enterprise.Configuration.SubsetTraits
         }
     }
 
-    public class SubsetRoleAccessProvider
+    public class SubsetRoleAccessProvider : global::Enterprise.Configuration.SubsetTraits.ISubsetRoleAccessProvider
     {
         public SubsetRoleAccessProvider(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider)
         {

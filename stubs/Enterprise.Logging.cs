@@ -210,7 +210,7 @@ namespace Enterprise.Logging
         }
     }
 
-    public class NullDisposableLogger
+    public class NullDisposableLogger : global::Enterprise.Common.Logging.ILogger
     {
     }
 

@@ -347,7 +347,7 @@ namespace InterceptorContext
         }
     }
 
-    public class NewHeaderNames
+    public class NewHeaderNames : global::Enterprise.Common.Localizing.IResourceProvider
     {
         public object Status { get; set; }
         public object Method { get; set; }
@@ -356,6 +356,16 @@ namespace InterceptorContext
         public string InterceptorStatus { get; set; }
         public object OutboundInterceptorStatus { get; set; }
         public string Version { get; set; }
+
+        public string GetString(string name)
+        {
+            return default;
+        }
+
+        public string GetString_Backup_StoreIsAlmostFullWarning(string percent)
+        {
+            return default;
+        }
     }
 
     public class ProductFeaturesFunctionalityChecker

@@ -6,7 +6,7 @@ using Enterprise.Logging;
 
 namespace Ui.Mmc.Implementation
 {
-    public class MmcVerboseLogger
+    public class MmcVerboseLogger : global::ExchangeWebServicesMailSender.IVerboseLogger
     {
         public MmcVerboseLogger(IComponentLogger<ConsoleLogEvents> componentLogger)
         {
