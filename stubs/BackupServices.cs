@@ -24,7 +24,7 @@ namespace BackupServices
         }
     }
 
-    public class BackupObjectDeleter
+    public class BackupObjectDeleter : global::BackupServices.Utilities.IBackupObjectDeleter
     {
         public BackupObjectDeleter(object metadataCleaner)
         {

@@ -28,11 +28,13 @@ namespace BusinessRules.Antispam.Antiphishing
         }
     }
 
-    public class AntiphishingProcessor
+    public class AntiphishingProcessor : global::BusinessRules.Antispam.Antiphishing.IMelnotecAntiphishingScanner, global::BusinessRules.Antispam.Antiphishing.PreprocessFilters.IAntiphishingProcessor
     {
         public AntiphishingProcessor(IObjectStore objectStore, IAntiphishingMailChecker antiphishingMailChecker, IMimeParser mimeParser, AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, AntiphishingTransportScanningLogger antiphishingTransportScanningLogger, IComponentIdAwareComponentLogger<AntiphishingProcessorEvents> componentIdAwareComponentLogger2, FilterActionReactiveLogger filterActionReactiveLogger)
         {
         }
+
+        public int MessageScanned { get; set; }
     }
 
     public enum AntiphishingProcessorEvents

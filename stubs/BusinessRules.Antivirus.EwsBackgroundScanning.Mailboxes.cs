@@ -27,14 +27,14 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
     {
     }
 
-    public class MailboxListProvider
+    public class MailboxListProvider : global::BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes.IMailboxListProvider
     {
         public MailboxListProvider(IDirectoryEntryFactory directoryEntryFactory, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v)
         {
         }
     }
 
-    public class MailboxListProviderStub
+    public class MailboxListProviderStub : global::BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes.IMailboxListProvider
     {
     }
 

@@ -8,7 +8,7 @@ using Renvilia.Ksc.Integration.Interfaces;
 
 namespace BusinessRules.Scanning.AcceptedDomains
 {
-    public class AcceptedDomainsProvider
+    public class AcceptedDomainsProvider : global::BusinessRules.Scanning.AcceptedDomains.IAcceptedDomainsProvider
     {
         public AcceptedDomainsProvider(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryConfigurationPartitionResolver activeDirectoryConfigurationPartitionResolver, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan, IResourceProvider resourceProvider, bool v)
         {

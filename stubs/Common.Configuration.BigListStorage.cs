@@ -45,7 +45,7 @@ namespace Common.Configuration.BigListStorage
     {
     }
 
-    public class ServiceSideBigListSubsetModifierFactory
+    public class ServiceSideBigListSubsetModifierFactory : global::Common.Configuration.BigListStorage.IServiceSideBigListSubsetModifierFactory
     {
         public ServiceSideBigListSubsetModifierFactory(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, TraitBasedFileStorageFactory traitBasedFileStorageFactory, SubsetUserAccessProvider subsetUserAccessProvider, BigListStorageChooser bigListStorageChooser, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager, RenviliaDefaultSubsetProvider renviliaDefaultSubsetProvider, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, object currentWindowsIdentityAuditDataProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectorySubsetsCache activeDirectorySubsetsCacheStub)
         {

@@ -107,13 +107,18 @@ namespace Common.Configuration.SubsetsInformation
         }
     }
 
-    public class SubsetInstantiator : global::Common.Configuration.SubsetsInformation.ISubsetLoader
+    public class SubsetInstantiator : global::Common.Configuration.SubsetsInformation.ISubsetLoader, global::Common.Configuration.SubsetsInformation.IDefaultSubsetProvider
     {
         public SubsetInstantiator(global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
 
         public RenviliaDefaultSubsetProvider DefaultSubsetsProvider { get; set; }
+
+        public object CreateDefaultSubset(System.Type type)
+        {
+            return default;
+        }
     }
 }
 

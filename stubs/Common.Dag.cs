@@ -13,7 +13,7 @@ namespace Common.Dag
 
 namespace Common.Dag
 {
-    public class DagClusterWatcher
+    public class DagClusterWatcher : global::Common.Dag.IDagClusterWatcher
     {
         public DagClusterWatcher(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, IDagClusterWatcher dagClusterWatcher, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan)
         {

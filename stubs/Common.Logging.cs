@@ -1,4 +1,4 @@
-// Stand-in for the maker's Common.Logging (not available here): a small working replacement for the event catalogue (component, event -> id, severity, logs).
+// Stand-in for the maker's Common.Logging (not available here): a small working replacement for the event catalogue (component, event -> id, severity, logs); the event-log logger writes each entry to standard output.
 using Enterprise.Common;
 using Enterprise.Logging;
 
@@ -137,10 +137,15 @@ namespace Common.Logging
 
 namespace Common.Logging
 {
-    public class EventLogLogger
+    public class EventLogLogger : global::Enterprise.Common.Logging.IEventLogLogger
     {
         public EventLogLogger(Enterprise.Logging.EventLogLogger eventLogLogger, object applicationNameIdentificator, EventRegistry eventRegistry)
         {
+        }
+
+        public void WriteEntry(string source, Enterprise.Common.Logging.EventSeverity severity, int eventId, string message)
+        {
+            Enterprise.Common.Logging.ConsoleLog.WriteLine(source, severity, eventId, message);
         }
     }
 }

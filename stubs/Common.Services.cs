@@ -17,7 +17,7 @@ namespace Common.Services
 
 namespace Common.Services
 {
-    public class AspectedServiceProviderFactory
+    public class AspectedServiceProviderFactory : global::Common.Services.IProviderFactory
     {
         public AspectedServiceProviderFactory(DisposableProviderFactoryAdapter disposableProviderFactoryAdapter, AspectApplier aspectApplier)
         {

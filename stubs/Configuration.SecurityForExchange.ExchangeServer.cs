@@ -32,7 +32,7 @@ namespace Configuration.SecurityForExchange.ExchangeServer
 
 namespace Configuration.SecurityForExchange.ExchangeServer
 {
-    public class ExchangeServerEnvironment
+    public class ExchangeServerEnvironment : global::Configuration.SecurityForExchange.ExchangeServer.IExchangeServerEnvironment
     {
         public ExchangeServerEnvironment(IDagClusterWatcher dagClusterWatcher)
         {

@@ -53,7 +53,7 @@ namespace Configuration.SecurityForExchange.Profiles
     {
     }
 
-    public class ProfileRoleSidProviderFactory
+    public class ProfileRoleSidProviderFactory : global::Configuration.SecurityForExchange.Profiles.IProfileRoleSidProviderFactory
     {
         public ProfileRoleSidProviderFactory(IProfileSettingsProvider profileSettingsProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
         {

@@ -126,10 +126,37 @@ namespace Enterprise.Common.Logging
 
 namespace Enterprise.Common.Logging
 {
-    public class ErrorLoggingJobExecuter
+    /// <summary>Hands each job to the executer it wraps and logs the error of a failing job.</summary>
+    public class ErrorLoggingJobExecuter : global::Enterprise.Common.Threading.IJobExecuter
     {
-        public ErrorLoggingJobExecuter(ExceptionHandlingJobExecuter exceptionHandlingJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
+        private readonly global::Enterprise.Common.Threading.IJobExecuter _executer;
+        private readonly IComponentLogger _logger;
+
+        public ErrorLoggingJobExecuter(global::Enterprise.Common.Threading.IJobExecuter executer, IComponentLogger logger)
         {
+            _executer = executer;
+            _logger = logger;
+        }
+
+        public void Add(System.Action job)
+        {
+            _executer.Add(() =>
+            {
+                try
+                {
+                    job();
+                }
+                catch (System.Exception exception)
+                {
+                    _logger.WriteException(exception);
+                    throw;
+                }
+            });
+        }
+
+        public void Execute(System.Action job)
+        {
+            Add(job);
         }
     }
 

@@ -106,7 +106,7 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
         }
     }
 
-    public class BasesStatusDependentProcessServiceInstanceControllerDecorator
+    public class BasesStatusDependentProcessServiceInstanceControllerDecorator : global::Enterprise.Common.Services.ServiceProcessManagement.IProcessServiceInstanceController
     {
         public BasesStatusDependentProcessServiceInstanceControllerDecorator(object value, IBasesStatus basesStatus)
         {

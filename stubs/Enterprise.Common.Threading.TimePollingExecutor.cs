@@ -48,26 +48,33 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
         }
     }
 
+    /// <summary>Hands each job to the executer it wraps and keeps a failing job from stopping it.</summary>
     public class ExceptionHandlingJobExecuter : global::Enterprise.Common.Threading.IJobExecuter
     {
-        protected ExceptionHandlingJobExecuter()
-        {
-        }
+        private readonly IJobExecuter _executer;
 
-        public ExceptionHandlingJobExecuter(JobExecuteQueue jobExecuteQueue, BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy)
+        public ExceptionHandlingJobExecuter(IJobExecuter executer, BackgroundTaskJobExceptionHandlingStrategy jobExceptionHandler)
         {
-        }
-
-        public ExceptionHandlingJobExecuter(object executer, BackgroundTaskJobExceptionHandlingStrategy jobExceptionHandler)
-        {
+            _executer = executer;
         }
 
         public void Add(Action job)
         {
+            _executer.Add(() =>
+            {
+                try
+                {
+                    job();
+                }
+                catch (Exception)
+                {
+                }
+            });
         }
 
         public void Execute(Action job)
         {
+            Add(job);
         }
     }
 

@@ -3,7 +3,7 @@ using Enterprise.Configuration;
 
 namespace Enterprise.Common.Updater
 {
-    public class BasesStatusNotifier
+    public class BasesStatusNotifier : global::Enterprise.Common.Updater.IBasesStatusNotifier
     {
         public BasesStatusNotifier(BasesStatusNotifierParameters basesStatusNotifierParameters)
         {

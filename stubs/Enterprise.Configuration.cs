@@ -533,7 +533,7 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class ConfigurableLoggerDecorator
+    public class ConfigurableLoggerDecorator : global::Enterprise.Common.Logging.ILogger
     {
         public ConfigurableLoggerDecorator(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, Logger logger, bool shouldWriteOnlyErrors)
         {
@@ -560,14 +560,31 @@ namespace Enterprise.Configuration
         string DataFolderPath { get; set; }
     }
 
-    public class JobExecuteQueue : global::Enterprise.Common.Threading.TimePollingExecutor.ExceptionHandlingJobExecuter
+    /// <summary>Runs the jobs it is given one after another, in the order they came.</summary>
+    public class JobExecuteQueue : global::Enterprise.Common.Threading.IJobExecuter
     {
-        public JobExecuteQueue(JobExecuterCleanupBehaviour stopWhenJobThrowsException)
+        private readonly object _sync = new object();
+        private System.Threading.Tasks.Task _last = System.Threading.Tasks.Task.CompletedTask;
+
+        public JobExecuteQueue(JobExecuterCleanupBehaviour cleanupBehaviour)
         {
         }
 
-        public JobExecuteQueue(LimitedQueue<Job> limitedQueue, JobExecuterCleanupBehaviour stopWhenJobThrowsException)
+        public JobExecuteQueue(LimitedQueue<Job> queue, JobExecuterCleanupBehaviour cleanupBehaviour)
         {
+        }
+
+        public void Add(System.Action job)
+        {
+            lock (_sync)
+            {
+                _last = _last.ContinueWith(previous => job());
+            }
+        }
+
+        public void Execute(System.Action job)
+        {
+            Add(job);
         }
     }
 
@@ -636,7 +653,7 @@ namespace Enterprise.Configuration
     {
     }
 
-    public class UiRemoteConfigurationManagerFactory
+    public class UiRemoteConfigurationManagerFactory : global::Enterprise.Configuration.Editing.IRemoteConfigurationManagerFactory
     {
         public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
         {

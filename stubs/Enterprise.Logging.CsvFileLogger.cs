@@ -29,7 +29,7 @@ namespace Enterprise.Logging.CsvFileLogger
         }
     }
 
-    public class ReactiveEventsProductLogger
+    public class ReactiveEventsProductLogger : global::Enterprise.Common.Logging.Reactive.IReactiveEventsProductLogger
     {
         public ReactiveEventsProductLogger(ISupportInformationLogger supportInformationLogger, ICurrentTimeProvider currentTimeProvider, object v1, int v2)
         {

@@ -116,7 +116,7 @@ namespace Enterprise.Logging
 
 namespace Enterprise.Logging
 {
-    public class AggregateLogger
+    public class AggregateLogger : global::Enterprise.Common.Logging.ILogger
     {
         public AggregateLogger(Common.Logging.ILogger[] loggers)
         {

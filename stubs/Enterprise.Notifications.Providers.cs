@@ -30,7 +30,7 @@ namespace Enterprise.Notifications.Providers
     {
     }
 
-    public class TicksCountProvider
+    public class TicksCountProvider : global::Enterprise.Common.PerformanceCounters.ITicksCountProvider
     {
     }
 }

@@ -154,7 +154,7 @@ namespace Enterprise.Scheduling
         }
     }
 
-    public class StorageAwareBasesBackuper
+    public class StorageAwareBasesBackuper : global::Enterprise.Updater.Tasks.IBasesBackuper
     {
         public StorageAwareBasesBackuper(BasesBackuperArguments basesBackuperArguments)
         {

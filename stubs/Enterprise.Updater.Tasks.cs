@@ -104,7 +104,7 @@ namespace Enterprise.Updater.Tasks
         }
     }
 
-    public class UpdatedModulesApplier
+    public class UpdatedModulesApplier : global::Enterprise.Updater.Tasks.IUpdatedModulesApplier
     {
         public UpdatedModulesApplier(UpdatedModulesInstaller updatedModulesInstaller)
         {

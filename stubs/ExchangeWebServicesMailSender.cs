@@ -32,7 +32,7 @@ namespace ExchangeWebServicesMailSender
 
 namespace ExchangeWebServicesMailSender
 {
-    public class ExchangeFolderHelper
+    public class ExchangeFolderHelper : global::ExchangeWebServicesMailSender.IExchangeFolderHelper
     {
         public ExchangeFolderHelper(IExchangeServiceFactory exchangeServiceFactory, ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan)
         {
@@ -107,7 +107,7 @@ namespace ExchangeWebServicesMailSender
         }
     }
 
-    public class BackupObjectSender
+    public class BackupObjectSender : global::BackupServices.ClientFacade.IBackupObjectSender
     {
         public BackupObjectSender(BackupServiceFactory backupServiceFactory, BackupObjectMailer backupObjectMailer, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IResourceProvider resourceProvider, IComponentLogger<BackupLogEventType> componentLogger)
         {
@@ -135,7 +135,7 @@ namespace ExchangeWebServicesMailSender
         }
     }
 
-    public class EwsNotificationsSenderAddressProvider
+    public class EwsNotificationsSenderAddressProvider : global::ExchangeWebServicesMailSender.INotificationsSenderAddressProvider
     {
         public EwsNotificationsSenderAddressProvider(IExchangeServiceFactory exchangeServiceFactory)
         {
@@ -242,7 +242,7 @@ namespace ExchangeWebServicesMailSender
         public string StoreObjectInAttachmentName { get; set; }
     }
 
-    public class ServiceExiter
+    public class ServiceExiter : global::Enterprise.Common.Utilities.IStoppable
     {
     }
 

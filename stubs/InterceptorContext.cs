@@ -375,7 +375,7 @@ namespace InterceptorContext
         }
     }
 
-    public class PublicFolderListProvider
+    public class PublicFolderListProvider : global::BusinessRules.Antivirus.EwsBackgroundScanning.IPublicFolderListProvider
     {
         public PublicFolderListProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
         {

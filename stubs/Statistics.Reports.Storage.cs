@@ -10,7 +10,7 @@ namespace Statistics.Reports.Storage
     {
     }
 
-    public class ReportStorage
+    public class ReportStorage : global::Statistics.Reports.Storage.IReportStorage
     {
         public ReportStorage(ReportTextStorage reportTextStorage, IConfigurationManager configurationManager, ICurrentTimeProvider currentTimeProvider)
         {

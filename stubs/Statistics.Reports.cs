@@ -86,7 +86,7 @@ namespace Statistics.Reports
         }
     }
 
-    public class ReportBrowser
+    public class ReportBrowser : global::Common.Statistics.IReportBrowser
     {
         public ReportBrowser(IConfigurationManager configurationManager)
         {
