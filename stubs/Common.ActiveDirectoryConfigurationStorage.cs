@@ -110,8 +110,14 @@ namespace Common.ActiveDirectoryConfigurationStorage
         }
     }
 
-    public class UserRole
+    public enum UserRole
     {
+        NetworkOperator,
+        DomainAdmins,
+        EnterpriseAdmins,
+        KsnProcessing,
+        Security,
+        Reports
     }
 }
 

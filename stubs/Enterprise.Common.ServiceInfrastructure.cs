@@ -16,19 +16,24 @@ namespace Enterprise.Common.ServiceInfrastructure
 
     public sealed class PublishedService
     {
-        private PublishedService(Type contract, object instance)
+        private PublishedService(Type serviceInterfaceType, object serviceInstance)
         {
-            Contract = contract;
-            Instance = instance;
+            ServiceInterfaceType = serviceInterfaceType;
+            ServiceInstance = serviceInstance;
         }
 
-        public Type Contract { get; }
+        public Type ServiceInterfaceType { get; }
 
-        public object Instance { get; }
+        public object ServiceInstance { get; }
 
         public static PublishedService CreatePublishedService<T>(T serviceInstance, bool isSingleInstance = true, bool isConcurrent = true) where T : class
         {
             return new PublishedService(typeof(T), serviceInstance);
+        }
+
+        public static PublishedService CreatePublishedService(object serviceInstance, Type serviceInterfaceType, bool useNewLoggingAspectSchema)
+        {
+            return new PublishedService(serviceInterfaceType, serviceInstance);
         }
     }
 
@@ -39,8 +44,8 @@ namespace Enterprise.Common.ServiceInfrastructure
 
         public static void Publish(PublishedService service, string security, Func<IComponentLogger> logger)
         {
-            Services[service.Contract] = service.Instance;
-            logger().Write(EventSeverity.Information, "published " + service.Contract.Name + " (" + security + ")");
+            Services[service.ServiceInterfaceType] = service.ServiceInstance;
+            logger().Write(EventSeverity.Information, "published " + service.ServiceInterfaceType.Name + " (" + security + ")");
         }
 
         public static object Find(Type contract)

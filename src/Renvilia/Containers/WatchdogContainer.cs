@@ -34,7 +34,7 @@ namespace Renvilia.Containers.Watchdog
 
 			WatchdogLoggingContainer = new WatchdogLoggingContainer( container, this,
 				eagerObjectsInitializer,
-				backwardCompatibilityMode: false );
+				shouldWriteOnlyErrors: false );
 
 			var containerSetup = new LiteContainerSetup( container );
 
@@ -72,7 +72,7 @@ namespace Renvilia.Containers.Watchdog
 
 			UpdaterFacadeContainer = new Updater.RenviliaUpdaterFacadeContainer( container,
 				eagerObjectsInitializer,
-				kernelWatchdogContainer: this );
+				watchdogContainer: this );
 
 
 			AntispamFeatureContainer =
@@ -124,8 +124,8 @@ namespace Renvilia.Containers.Watchdog
 
 			LicensingNotificationContainer =
 				new Licensing.LicensingNotificationContainer( container, this,
-					getCommonSubsystemName: () => CommonContainer.ResourceProvider().GetString_Licensing_BaseSubsystemName(),
-					getSubsystemDisplayNameLogString: Licensing.LicensingNotificationContainer.SubsystemNameLogStringLiterals.Licensing );
+					licensingSubsystemTypeName: () => CommonContainer.ResourceProvider().GetString_Licensing_BaseSubsystemName(),
+					licensingLoggingComponentName: Licensing.LicensingNotificationContainer.SubsystemNameLogStringLiterals.Licensing );
 
 
 			ExchangeStoragesSettingsStorageContainer =
@@ -365,12 +365,12 @@ namespace Renvilia.Containers.Watchdog
 
 		private Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher
 			CreateInternalServicePublisher(IEnumerable<Enterprise.Common.ServiceInfrastructure.PublishedService> publishedServices,
-				Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType wcfServicePipeSecurityType =
+				Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType securityType =
 					Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.Administrators )
 		{
 			return new Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher(
 				AddLoggingAspectToPublishedService( publishedServices ),
-				new Common.WatchdogPipelineEndpointDescriber( wcfServicePipeSecurityType ) );
+				new Common.WatchdogPipelineEndpointDescriber( securityType ) );
 		}
 
 		private Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher

@@ -20,6 +20,11 @@ namespace Renvilia.Containers.Licensing
 {
     public class LicensingNotificationContainer : LiteContainerBase
     {
+        public static class SubsystemNameLogStringLiterals
+        {
+            public const string Licensing = "Licensing";
+        }
+
         public LicensingNotificationContainer(ILiteContainerContentManager container, WatchdogContainer watchdogContainer, Func<String> licensingSubsystemTypeName, String licensingLoggingComponentName)
             : base(container)
         {
