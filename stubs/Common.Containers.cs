@@ -209,21 +209,13 @@ namespace Common.Containers
 
 namespace Common.Containers
 {
+    /// <summary>Hands an object to its initialization before handing it on.</summary>
     public static class InlineInitializer
     {
-        public static T Initialize<T>(T messageHeadersWriter, System.Func<object, object> value)
+        public static T Initialize<T>(T instance, System.Action<T> initialize)
         {
-            return default;
-        }
-
-        public static object Initialize(StatisticsWriter statisticsWriter, System.Func<object, object> value)
-        {
-            return default;
-        }
-
-        public static MessageHeadersWriter Initialize(MessageHeadersWriter messageHeadersWriter, System.Func<object, object> value)
-        {
-            return default;
+            initialize(instance);
+            return instance;
         }
     }
 }

@@ -8,7 +8,6 @@ namespace Enterprise.Configuration
 
     public interface IInitializedPersistenceManagerConfigurator
     {
-        object AddPersistedProperty(Func<object> value);
         void AddProperty(object target, PropertyInfo property);
     }
 
@@ -34,10 +33,6 @@ namespace Enterprise.Configuration
             _notifier = notifier;
         }
 
-        public object AddPersistedProperty(Func<object> value)
-        {
-            return default;
-        }
 
         public void AddProperty(object target, PropertyInfo property)
         {
