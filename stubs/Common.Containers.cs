@@ -1,4 +1,6 @@
-// Stand-in for the maker's Common.Containers (not available here): a small working replacement of the startup environment (event catalogue, event-log trace listener) and of the optional-container loader.
+// Stand-in for the maker's Common.Containers (not available here): a small working replacement of the startup environment (event catalogue, event-log trace listener, the start-up subsets of the data folder), of the common container (strings, time, cultures, paths, product version) and of the optional-container loader.
+using System;
+using Enterprise.Common.LiteContainer;
 using System.Collections.Generic;
 using System.Globalization;
 using ClusterAwareness.Interfaces;
@@ -15,7 +17,9 @@ namespace Common.Containers
     using System;
     using System.Linq;
     using global::Common.Logging;
+    using global::Configuration.SecurityForExchange;
     using Enterprise.Common.LiteContainer;
+    using Enterprise.Configuration.Subsets.Miscellaneous;
     using Enterprise.Logging.TraceListeners;
 
     public interface ILoggerEventsContainer
@@ -57,46 +61,40 @@ namespace Common.Containers
         }
     }
 
+    /// <summary>What every process of the product starts with: the event catalogue, the common container and the start-up settings read from the data folder.</summary>
     public sealed class StartupEnvironmentContainer : IDisposable
     {
         public StartupEnvironmentContainer(ILiteContainerContentManager container, Func<ILiteContainerContentManager, ILoggerEventsContainer> createLoggerEventsContainer)
         {
             LoggerEventsContainer = createLoggerEventsContainer(container);
             AggregatedEventLogTraceListener = container.RegisterSingleton<ITraceListener>(() => new ConsoleTraceListener("EventLog"));
+            CommonContainer = new CommonContainer(container);
+            var startupConfiguration = container.RegisterSingleton<IConfigurationManager>(() => new ConfigurationManager(new SubsetUpdatingNotifier()));
+            DeploymentInformation = container.RegisterSingleton(() => startupConfiguration().Load<IRenviliaDeploymentInformation>());
+            DebuggingSettings = container.RegisterSingleton(() => startupConfiguration().Load<IDebuggingSettings>());
+            ActiveDirectoryDomainControllerSubset = container.RegisterSingleton<object>(() => null);
+            EmergencyLogger = container.RegisterSingleton<Enterprise.Common.Logging.ILogger>(() => new Enterprise.Common.Logging.ConsoleLogger("Emergency"));
+            StartupEnvironmentLogger = container.RegisterSingleton<Enterprise.Common.Logging.ILogger>(() => new Enterprise.Common.Logging.ConsoleLogger("StartupEnvironment"));
         }
 
         public ILoggerEventsContainer LoggerEventsContainer { get; }
 
         public Func<ITraceListener> AggregatedEventLogTraceListener { get; }
-        public CommonContainer CommonContainer { get; set; }
+
+        public CommonContainer CommonContainer { get; }
+
+        public Func<IRenviliaDeploymentInformation> DeploymentInformation { get; }
+
+        public Func<IDebuggingSettings> DebuggingSettings { get; }
+
+        public Func<object> ActiveDirectoryDomainControllerSubset { get; }
+
+        public Func<Enterprise.Common.Logging.ILogger> EmergencyLogger { get; }
+
+        public Func<Enterprise.Common.Logging.ILogger> StartupEnvironmentLogger { get; }
 
         public void Dispose()
         {
-        }
-
-        public object ActiveDirectoryDomainControllerSubset()
-        {
-            return default;
-        }
-
-        public object DebuggingSettings()
-        {
-            return default;
-        }
-
-        public IDeploymentInformation DeploymentInformation()
-        {
-            return default;
-        }
-
-        public Enterprise.Common.Logging.ILogger EmergencyLogger()
-        {
-            return default;
-        }
-
-        public object StartupEnvironmentLogger()
-        {
-            return default;
         }
     }
 
@@ -132,78 +130,44 @@ namespace Common.Containers
 
 namespace Common.Containers
 {
+    /// <summary>The services every process of the product shares: strings, time, cultures, paths, the product version.</summary>
     public class CommonContainer
     {
-        public object Proxy { get; set; }
-        public object ProxyFactory { get; set; }
-        public object DeferredCallback { get; set; }
-        public object BinaryConverter { get; set; }
-        public object ObjectFactory { get; set; }
-
-        public ICurrentTimeProvider CurrentTimeProvider()
+        public CommonContainer(ILiteContainerContentManager container)
         {
-            return default;
+            ResourceProvider = container.RegisterSingleton<IResourceProvider>(() => new ResourceProvider());
+            CurrentTimeProvider = container.RegisterSingleton<ICurrentTimeProvider>(() => new CurrentTimeProvider());
+            RegionalSettingsCulture = () => CultureInfo.InvariantCulture;
+            UiCulture = () => CultureInfo.InvariantCulture;
+            InstallationPath = () => Environment.CurrentDirectory;
+            InstallationPathResolver = container.RegisterSingleton<IPathResolver>(() => new DataPathResolver());
+            ProductVersion = () => typeof(CommonContainer).Assembly.GetName().Version;
+            XmlSerializerProvider = container.RegisterSingleton<object>(() => null);
+            ExecutionContextManager = container.RegisterSingleton<object>(() => null);
+            ShutdownEvent = container.RegisterSingleton<object>(() => null);
+            LogFileTimeSeriesLogCountWatcher = container.RegisterSingleton<object>(() => null);
+            KsnStatisticsCronIntervalProvider = container.RegisterSingleton(() => new IntervalOrEventTrigger(TimeSpan.FromDays(1), null));
+            UpdatesCronIntervalProvider = container.RegisterSingleton(() => new IntervalOrEventTrigger(TimeSpan.FromDays(1), null));
         }
 
-        public object ExecutionContextManager()
-        {
-            return default;
-        }
-
-        public object InstallationPath()
-        {
-            return default;
-        }
-
-        public object InstallationPathResolver()
-        {
-            return default;
-        }
-
-        public IntervalOrEventTrigger KsnStatisticsCronIntervalProvider()
-        {
-            return default;
-        }
-
-        public object LogFileTimeSeriesLogCountWatcher()
-        {
-            return default;
-        }
-
-        public object ProductVersion()
-        {
-            return default;
-        }
-
-        public object RegionalSettingsCulture()
-        {
-            return default;
-        }
-
-        public IResourceProvider ResourceProvider()
-        {
-            return default;
-        }
-
-        public object ShutdownEvent()
-        {
-            return default;
-        }
-
-        public CultureInfo UiCulture()
-        {
-            return default;
-        }
-
-        public IntervalOrEventTrigger UpdatesCronIntervalProvider()
-        {
-            return default;
-        }
-
-        public object XmlSerializerProvider()
-        {
-            return default;
-        }
+        public Func<IResourceProvider> ResourceProvider { get; }
+        public Func<ICurrentTimeProvider> CurrentTimeProvider { get; }
+        public Func<CultureInfo> RegionalSettingsCulture { get; }
+        public Func<CultureInfo> UiCulture { get; }
+        public Func<string> InstallationPath { get; }
+        public Func<IPathResolver> InstallationPathResolver { get; }
+        public Func<Version> ProductVersion { get; }
+        public Func<object> XmlSerializerProvider { get; }
+        public Func<object> ExecutionContextManager { get; }
+        public Func<object> ShutdownEvent { get; }
+        public Func<object> LogFileTimeSeriesLogCountWatcher { get; }
+        public Func<IntervalOrEventTrigger> KsnStatisticsCronIntervalProvider { get; }
+        public Func<IntervalOrEventTrigger> UpdatesCronIntervalProvider { get; }
+        public Func<object> Proxy { get; }
+        public Func<object> ProxyFactory { get; }
+        public Func<object> DeferredCallback { get; }
+        public Func<object> BinaryConverter { get; }
+        public Func<object> ObjectFactory { get; }
     }
 }
 

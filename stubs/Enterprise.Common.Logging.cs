@@ -122,6 +122,14 @@ namespace Enterprise.Common.Logging
     public interface ILogger
     {
     }
+
+    /// <summary>A logger of a component that writes to standard output.</summary>
+    public sealed class ConsoleLogger : ILogger
+    {
+        public ConsoleLogger(string componentId)
+        {
+        }
+    }
 }
 
 namespace Enterprise.Common.Logging
