@@ -12,5 +12,6 @@ namespace BusinessRules.Antispam.Antiphishing.Logging
         }
 
         public object AntispamNotificationSubset { get; set; }
+        public int OnMessageScanned { get; set; }
     }
 }

@@ -27,6 +27,8 @@ namespace BusinessRules.Antispam.OnScanActions
         public MessageBackuper(BackuperParameters backuperParameters, AntispamConfigurationProvider antispamConfigurationProvider, IResourceProvider resourceProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 
@@ -37,5 +39,7 @@ namespace BusinessRules.Antispam.OnScanActions
         public FilterActionChooser(AntispamConfigurationProvider antispamConfigurationProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }

@@ -50,6 +50,8 @@ namespace BusinessRules.Antispam
         public AntispamMessageSclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 

@@ -24,5 +24,7 @@ namespace BusinessRules.Antivirus.AttachmentFiltering
         public AttachmentFilteringTransportBusinessRulesActionChooser(AttachmentFilteringDeletedAttachmentsInfoProvider attachmentFilteringDeletedAttachmentsInfoProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }

@@ -26,6 +26,7 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
 
         public object EmailSendingSettings { get; set; }
         public object NotificationList { get; set; }
+        public int HandleProcessedMessage { get; set; }
     }
 
     public interface IBulkMessagesFilteringSettings
@@ -46,6 +47,7 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
 
     public class AntivirusMessageSclModifier
     {
+        public int OnMessageScanned { get; set; }
     }
 
     public class AntivirusTransportMessageBackuper
@@ -53,6 +55,8 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
         public AntivirusTransportMessageBackuper(BackuperParameters backuperParameters, TransportAntivirusSettings transportAntivirusSettings, IResourceProvider resourceProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 
     public class BulkMessagesFilter

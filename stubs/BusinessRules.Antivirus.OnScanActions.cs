@@ -20,6 +20,8 @@ namespace BusinessRules.Antivirus.OnScanActions
         public AntivirusOnTransportBusinessRuleActionChooser(TransportAntivirusSettings transportAntivirusSettings, AntivirusDeletedAttachmentsInfoProvider antivirusDeletedAttachmentsInfoProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 
     public interface IMailboxAntivirusActionSettings : global::BusinessRules.Antivirus.VersionProcessor.IAntivirusActionSettings

@@ -103,6 +103,8 @@ namespace BusinessRules.Antivirus.Vsapi
         public VsapiBusinessRuleActionsChooser(MailboxAntivirusSettings mailboxAntivirusSettings)
         {
         }
+
+        public int OnVsapiMessagePartScanned { get; set; }
     }
 
     public class VsapiFilterLogger
@@ -117,6 +119,8 @@ namespace BusinessRules.Antivirus.Vsapi
         public VsapiMessageBackuper(BackuperParameters backuperParameters, MailboxAntivirusSettings mailboxAntivirusSettings, IResourceProvider resourceProvider, IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 
     public class VsapiProcessor

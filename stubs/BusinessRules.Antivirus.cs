@@ -50,6 +50,8 @@ namespace BusinessRules.Antivirus
         public AntivirusEngineLogger(IComponentLogger<AntivirusEngineLoggerEvents> componentLogger, IResourceProvider resourceProvider, object value)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 
     public class AntivirusModuleChecker
@@ -70,6 +72,8 @@ namespace BusinessRules.Antivirus
         public AntivirusStampModifier(TransportAntivirusSettings transportAntivirusSettings)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 

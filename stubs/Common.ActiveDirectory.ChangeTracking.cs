@@ -6,7 +6,7 @@ using Enterprise.Common.Threading;
 
 namespace Common.ActiveDirectory.ChangeTracking
 {
-    public class ActiveDirectoryChangeTracker
+    public class ActiveDirectoryChangeTracker : global::Common.ActiveDirectory.ChangeTracking.IActiveDirectoryChangeTracker
     {
         public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
         {

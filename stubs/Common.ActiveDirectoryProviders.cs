@@ -97,7 +97,7 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class RenviliaDiagnosticsSubsetProvider
+    public class RenviliaDiagnosticsSubsetProvider : global::Enterprise.Configuration.Storage.ISubsetStorage
     {
         public RenviliaDiagnosticsSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, Func<AggregatedModuleChecker> value, Func<IModuleChecker> antivirusScannerChecker, Func<IModuleChecker> sqlDatabaseChecker)
         {

@@ -73,6 +73,10 @@ namespace Common.Configuration.SubsetsInformation
 
     public class RenviliaDefaultSubsetProvider
     {
+        protected RenviliaDefaultSubsetProvider()
+        {
+        }
+
         public RenviliaDefaultSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
         {
         }
@@ -167,7 +171,7 @@ namespace Common.Configuration.SubsetsInformation
         }
     }
 
-    public class DefaultSubsetsProvider
+    public class DefaultSubsetsProvider : global::Common.Configuration.SubsetsInformation.RenviliaDefaultSubsetProvider
     {
         public DefaultSubsetsProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object value1, object value2, object value3)
         {

@@ -1,4 +1,5 @@
 // Stand-in for the maker's Common.Emailing (not available here): plain.
+using System.Net.Mail;
 using Common.ShutdownStatus;
 using ExchangeWebServicesMailSender;
 using Watchdog.Implementation.Logging;
@@ -9,7 +10,7 @@ namespace Common.Emailing
     {
     }
 
-    public interface IRenviliaEmailSender
+    public interface IRenviliaEmailSender : global::Enterprise.Common.Mailing.IEmailSender, global::Statistics.IExchangeServerRawStatistics
     {
     }
 }
@@ -26,6 +27,10 @@ namespace Common.Emailing
     public class RenviliaEmailSender : IRenviliaEmailSender
     {
         public RenviliaEmailSender(EwsMessageBuilderFactory ewsMessageBuilderFactory)
+        {
+        }
+
+        public void Send(MailMessage message)
         {
         }
     }

@@ -42,5 +42,7 @@ namespace Common.Statistics
         public StatisticsWriter(object transport, LoggingComponentDataSink loggingComponentDataSink, string v)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }

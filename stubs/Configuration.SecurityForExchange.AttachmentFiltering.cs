@@ -28,6 +28,8 @@ namespace Configuration.SecurityForExchange.AttachmentFiltering
         public AttachmentFilterMessageBackuper(BackuperParameters backuperParameters, TransportAntivirusSettings transportAntivirusSettings, IResourceProvider resourceProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 
     public class AttachmentFilteringDeletedAttachmentsInfoProvider
@@ -42,6 +44,8 @@ namespace Configuration.SecurityForExchange.AttachmentFiltering
         public AttachmentFilteringMessageHeadersWriter(IResourceProvider resourceProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 
     public class AttachmentFilteringMessageSubjectModifier

@@ -8,6 +8,7 @@ namespace Configuration.SecurityForExchange
 
     public interface IRenviliaDeploymentInformation : IDeploymentInformation
     {
+        bool IsEdge { get; set; }
     }
 
     public static class DeploymentInformationExtension

@@ -86,6 +86,11 @@ namespace Enterprise.Common.Localizing
             return default;
         }
 
+        public object GetString_PerformanceCounters_MailboxAntivirusCategoryName()
+        {
+            return default;
+        }
+
         public object GetString_PerformanceCounters_TransportAntivirusCategoryName()
         {
             return default;
@@ -287,6 +292,11 @@ namespace Enterprise.Common.Localizing
         public static string GetString_PerformanceCounters_TransportAntivirusCategoryName(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "PerformanceCounters_TransportAntivirusCategoryName", arguments);
+        }
+
+        public static string GetString_PerformanceCounters_MailboxAntivirusCategoryName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PerformanceCounters_MailboxAntivirusCategoryName", arguments);
         }
 
         private static string Format(IResourceProvider resourceProvider, string name, object[] arguments)

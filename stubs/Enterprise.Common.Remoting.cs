@@ -5,6 +5,8 @@ namespace Enterprise.Common.Remoting
 {
     public class RemoteCallsManager
     {
+        public int ShutdownRemoteCallsHandling { get; set; }
+
         public object Initialize(Action<object> value)
         {
             return default;

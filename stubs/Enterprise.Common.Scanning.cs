@@ -14,5 +14,7 @@ namespace Enterprise.Common.Scanning
         public MessagePclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }

@@ -31,14 +31,14 @@ namespace Enterprise.Configuration.Transport
         }
     }
 
-    public class SettingsTransportSecurityWrapper
+    public class SettingsTransportSecurityWrapper : global::Enterprise.Configuration.Transport.ISettingsTransport
     {
         public SettingsTransportSecurityWrapper(ISettingsTransport settingsTransport, SubsetAccessPermissionsChecker subsetAccessPermissionsChecker, object value, ISupportInformationLogger supportInformationLogger)
         {
         }
     }
 
-    public class SubsetSizeRestrictingSettingsTransportWrapper
+    public class SubsetSizeRestrictingSettingsTransportWrapper : global::Enterprise.Configuration.Transport.ISettingsTransport
     {
         public SubsetSizeRestrictingSettingsTransportWrapper(LoggingSettingsTransportDecorator loggingSettingsTransportDecorator, uint v, object value)
         {

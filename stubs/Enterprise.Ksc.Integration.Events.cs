@@ -25,10 +25,12 @@ namespace Enterprise.Ksc.Integration.Events
     {
     }
 
-    public class RenviliaProductSpecificKscEventsNotifier
+    public class RenviliaProductSpecificKscEventsNotifier : global::Renvilia.Ksc.Integration.Interfaces.IRenviliaProductSpecificKscEventsNotifier
     {
         public RenviliaProductSpecificKscEventsNotifier(KscEventsProvider kscEventsProvider, RenviliaKscEventSettingsFactory renviliaKscEventSettingsFactory)
         {
         }
+
+        public object KscEventSettingsFactory { get; set; }
     }
 }

@@ -17,14 +17,14 @@ namespace Enterprise.Ksc.Integration.HsdpStatuses
 
 namespace Enterprise.Ksc.Integration.HsdpStatuses
 {
-    public class RenviliaKscComponentsStatusProvider
+    public class RenviliaKscComponentsStatusProvider : global::Enterprise.Ksc.Integration.HsdpStatuses.IRenviliaKscComponentsStatusProvider
     {
         public RenviliaKscComponentsStatusProvider(IDashboardDataProvider dashboardDataProvider, IReactiveEventPublisher<KscApplicationInformationRequestEvents> reactiveEventPublisher)
         {
         }
     }
 
-    public class RenviliaKscHsdpProvider
+    public class RenviliaKscHsdpProvider : global::Enterprise.Ksc.Integration.HsdpStatuses.IKscHsdpProvider
     {
         public RenviliaKscHsdpProvider(RenviliaKscApplicationProblemsProvider renviliaKscApplicationProblemsProvider, IDashboardDataProvider dashboardDataProvider, IReactiveEventPublisher<KscApplicationInformationRequestEvents> reactiveEventPublisher, IConfigurationManager configurationManager)
         {

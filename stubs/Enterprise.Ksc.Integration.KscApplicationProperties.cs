@@ -24,7 +24,7 @@ namespace Enterprise.Ksc.Integration.KscApplicationProperties
         }
     }
 
-    public class RenviliaKscApplicationPropertiesProvider
+    public class RenviliaKscApplicationPropertiesProvider : global::Enterprise.Ksc.Integration.KscApplicationProperties.IKscApplicationPropertiesProvider
     {
         public RenviliaKscApplicationPropertiesProvider(object value1, object value2, IConfigurationManager configurationManager, IReactiveEventPublisher<KscApplicationInformationRequestEvents> reactiveEventPublisher, ICurrentTimeProvider currentTimeProvider)
         {

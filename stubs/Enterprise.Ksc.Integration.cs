@@ -34,28 +34,28 @@ namespace Enterprise.Ksc.Integration
         }
     }
 
-    public class RenviliaKscAntispamDetailedStatisticsProvider
+    public class RenviliaKscAntispamDetailedStatisticsProvider : global::Enterprise.Ksc.Integration.IRenviliaKscAntispamDetailedStatisticsProvider
     {
         public RenviliaKscAntispamDetailedStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antispamStatisticsSchema, IConfigurationManager configurationManager)
         {
         }
     }
 
-    public class RenviliaKscAntispamStatisticsProvider
+    public class RenviliaKscAntispamStatisticsProvider : global::Enterprise.Ksc.Integration.IRenviliaKscAntispamStatisticsProvider
     {
         public RenviliaKscAntispamStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antispamStatisticsSchema, IConfigurationManager configurationManager)
         {
         }
     }
 
-    public class RenviliaKscAntivirusDetailedStatisticsProvider
+    public class RenviliaKscAntivirusDetailedStatisticsProvider : global::Enterprise.Ksc.Integration.IRenviliaKscAntivirusDetailedStatisticsProvider
     {
         public RenviliaKscAntivirusDetailedStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antivirusStatisticsSchema, IConfigurationManager configurationManager)
         {
         }
     }
 
-    public class RenviliaKscAntivirusStatisticsProvider
+    public class RenviliaKscAntivirusStatisticsProvider : global::Enterprise.Ksc.Integration.IRenviliaKscAntivirusStatisticsProvider
     {
         public RenviliaKscAntivirusStatisticsProvider(IServerReportStatisticsDataLoader serverReportStatisticsDataLoader, object antivirusStatisticsSchema, IConfigurationManager configurationManager)
         {

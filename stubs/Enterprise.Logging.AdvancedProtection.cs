@@ -34,6 +34,10 @@ namespace Enterprise.Logging.AdvancedProtection
         public AntispamMessageProcessedEventLogNotifier(IEventLogLogger eventLogLogger, ITemplateTransformer templateTransformer, string v1, object v2, IResourceProvider resourceProvider)
         {
         }
+
+        public int OnMessageScanned { get; set; }
+        public object AntispamNotificationSubset { get; set; }
+        public object AntispamUpdateStatusSubset { get; set; }
     }
 
     public class AntivirusProtectionStateChangeLoggingFacility
@@ -52,6 +56,8 @@ namespace Enterprise.Logging.AdvancedProtection
         public OutboundMailDetectsLogWriter(IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IComponentIdAwareComponentLogger<AntispamOutboundMailEvents> componentIdAwareComponentLogger, IResourceProvider resourceProvider, string v1, bool v2)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 

@@ -27,6 +27,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
         }
 
         public Dictionary<string, string> ImportantTasksLocalizedNames { get; set; }
+        public int TaskStateChanged { get; set; }
 
         public object Initialize(Action<object> value)
         {

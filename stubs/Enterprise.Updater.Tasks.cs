@@ -62,7 +62,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
 namespace Enterprise.Updater.Tasks
 {
-    public class FileOperator
+    public class FileOperator : global::Enterprise.Updater.Tasks.Interfaces.IFileOperator
     {
         public FileOperator(IPathResolver pathResolver, ISupportInformationLogger supportInformationLogger, string v)
         {

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Net.Mail;
 using BackupServices;
 using BackupServices.ClientFacade;
 using BackupServices.ClientFacade.QuarantineBackupMetadata;
@@ -41,7 +42,7 @@ namespace ExchangeWebServicesMailSender
         public object EmailSendingSettingsSubset { get; set; }
     }
 
-    public class ExchangeServiceFactory
+    public class ExchangeServiceFactory : global::ExchangeWebServicesMailSender.IExchangeServiceFactory
     {
         public ExchangeServiceFactory(CultureInfo cultureInfo, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider)
         {
@@ -146,9 +147,13 @@ namespace ExchangeWebServicesMailSender
     {
     }
 
-    public class ExchangeMailSenderFacadeWrapper
+    public class ExchangeMailSenderFacadeWrapper : global::Common.Emailing.IRenviliaEmailSender
     {
         public ExchangeMailSenderFacadeWrapper(IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, IResourceProvider resourceProvider, EwsMessageBuilderFactory ewsMessageBuilderFactory, Func<SigningEmailSenderWrapper> value)
+        {
+        }
+
+        public void Send(MailMessage message)
         {
         }
     }

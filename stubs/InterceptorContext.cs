@@ -203,6 +203,8 @@ namespace InterceptorContext
         public MessageHeadersWriter(IResourceProvider resourceProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 
@@ -231,6 +233,8 @@ namespace InterceptorContext
         public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 
@@ -366,6 +370,11 @@ namespace InterceptorContext
         {
             return default;
         }
+
+        public object GetString_PerformanceCounters_MailboxAntivirusCategoryName()
+        {
+            return default;
+        }
     }
 
     public class ProductFeaturesFunctionalityChecker
@@ -405,6 +414,8 @@ namespace InterceptorContext
         public VsapiMessageContentReplacer(IResourceProvider resourceProvider, System.Func<AntivirusVsapiMessageEntityProviderFactory> value1, System.Func<VsapiBodyContentFactory> value2, System.Func<VsapiAttachmentContentFactory> value3)
         {
         }
+
+        public int OnMessageScanned { get; set; }
     }
 }
 

@@ -62,7 +62,7 @@ namespace Statistics.Reports
         }
     }
 
-    public class RenviliaReportGenerationSettingsContainer
+    public class RenviliaReportGenerationSettingsContainer : global::Common.Containers.SettingsContainer
     {
         public object GlobalRenviliaReportGenerationTaskScheduleSettingsSubset { get; set; }
     }
