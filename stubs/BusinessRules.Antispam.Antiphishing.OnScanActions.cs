@@ -15,7 +15,7 @@ namespace BusinessRules.Antispam.Antiphishing.OnScanActions
 {
     public class AntiphishingTransportScanningLogger
     {
-        public AntiphishingTransportScanningLogger(IComponentIdAwareComponentLogger<ScanningLoggerEvents> componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public AntiphishingTransportScanningLogger(IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
     }

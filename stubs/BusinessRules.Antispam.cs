@@ -47,7 +47,7 @@ namespace BusinessRules.Antispam
 {
     public class AntispamMessageSclModifier<T>
     {
-        public AntispamMessageSclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        public AntispamMessageSclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

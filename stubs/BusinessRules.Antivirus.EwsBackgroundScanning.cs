@@ -1,4 +1,5 @@
 // Stand-in for the maker's BusinessRules.Antivirus.EwsBackgroundScanning (not available here): plain.
+using Enterprise.Common.Logging;
 using System;
 using BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes;
 using BusinessRules.Antivirus.ScanningTaskEventHandlers;
@@ -142,7 +143,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public class EwsScanningLogger
     {
-        public EwsScanningLogger(Enterprise.Common.Logging.IComponentLogger<EwsScanningLoggerEvent> componentLogger, global::Enterprise.Common.Logging.IEventLogLogger dummyEventLogLogger, object value, string empty)
+        public EwsScanningLogger(IComponentLogger componentLogger, global::Enterprise.Common.Logging.IEventLogLogger dummyEventLogLogger, object value, string empty)
         {
         }
     }

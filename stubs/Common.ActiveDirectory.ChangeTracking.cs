@@ -8,7 +8,7 @@ namespace Common.ActiveDirectory.ChangeTracking
 {
     public class ActiveDirectoryChangeTracker : global::Common.ActiveDirectory.ChangeTracking.IActiveDirectoryChangeTracker
     {
-        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
+        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -19,7 +19,7 @@ namespace Common.ActiveDirectory.ChangeTracking
 
     public class ActiveDirectoryChangeTrackerStub
     {
-        public ActiveDirectoryChangeTrackerStub(object value, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentIdAwareComponentLogger<ActiveDirectoryChangeTrackerEvents> componentIdAwareComponentLogger)
+        public ActiveDirectoryChangeTrackerStub(object value, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

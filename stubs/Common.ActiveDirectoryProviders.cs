@@ -17,14 +17,14 @@ namespace Common.ActiveDirectoryProviders
 {
     public class ActiveDirectoryGroupMembersDataProvider
     {
-        public ActiveDirectoryGroupMembersDataProvider(IComponentLogger<ActiveDirectoryLoggerEventType> componentLogger, IDirectoryEntryFactory directoryEntryFactory)
+        public ActiveDirectoryGroupMembersDataProvider(IComponentLogger componentLogger, IDirectoryEntryFactory directoryEntryFactory)
         {
         }
     }
 
     public class ActiveDirectoryMemberEmailsProvider
     {
-        public ActiveDirectoryMemberEmailsProvider(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, IDirectoryEntryFactory directoryEntryFactory)
+        public ActiveDirectoryMemberEmailsProvider(IComponentLogger componentIdAwareComponentLogger, IDirectoryEntryFactory directoryEntryFactory)
         {
         }
     }
@@ -45,7 +45,7 @@ namespace Common.ActiveDirectoryProviders
 
     public class ServerProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider
     {
-        public ServerProfileStatusProvider(Func<CachingConfigurationManager> value, IExchangeServerEnvironment exchangeServerEnvironment, string v, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        public ServerProfileStatusProvider(Func<CachingConfigurationManager> value, IExchangeServerEnvironment exchangeServerEnvironment, string v, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -60,7 +60,7 @@ namespace Common.ActiveDirectoryProviders
 {
     public class ActiveDirectoryDagClusterWatcher
     {
-        public ActiveDirectoryDagClusterWatcher(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, string v)
+        public ActiveDirectoryDagClusterWatcher(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IComponentLogger componentIdAwareComponentLogger, string v)
         {
         }
     }
@@ -106,7 +106,7 @@ namespace Common.ActiveDirectoryProviders
 
     public class ServerProfileRoleSidProviderFactory
     {
-        public ServerProfileRoleSidProviderFactory(ServerProfileStatusProvider serverProfileStatusProvider, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        public ServerProfileRoleSidProviderFactory(ServerProfileStatusProvider serverProfileStatusProvider, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

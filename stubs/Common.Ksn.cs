@@ -1,4 +1,5 @@
 // Stand-in for the maker's Common.Ksn (not available here): plain; the KSN cloud is not here.
+using Enterprise.Common.Logging;
 using Common.Emailing;
 using Common.Logging;
 using Enterprise.Common;
@@ -94,7 +95,7 @@ namespace Common.Ksn
 {
     public class KsnStateChangeNotifier : global::Enterprise.Common.Ksn.IKsnStateChangeNotifier
     {
-        public KsnStateChangeNotifier(IResourceProvider resourceProvider, IAsyncEmailSender asyncEmailSender, Enterprise.Common.Logging.IComponentIdAwareComponentLogger<KsnStateChangedEvent> componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, System.TimeSpan timeSpan, Enterprise.Configuration.IConfigurationManager configurationManager)
+        public KsnStateChangeNotifier(IResourceProvider resourceProvider, IAsyncEmailSender asyncEmailSender, IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, System.TimeSpan timeSpan, Enterprise.Configuration.IConfigurationManager configurationManager)
         {
         }
 

@@ -11,7 +11,7 @@ namespace Common.Licensing
 {
     public class AggregatedBasesSmokeTester
     {
-        public AggregatedBasesSmokeTester(IBasesSmokeTester[] basesSmokeTesters, IComponentIdAwareComponentLogger<AggregatedBasesSmokeTesterEvents> currentAntivirusBasesSmokeTesterLogger)
+        public AggregatedBasesSmokeTester(IBasesSmokeTester[] basesSmokeTesters, IComponentLogger currentAntivirusBasesSmokeTesterLogger)
         {
         }
     }
@@ -37,7 +37,7 @@ namespace Common.Licensing
 
     public class PrefixingComponentLogger
     {
-        public PrefixingComponentLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, string v)
+        public PrefixingComponentLogger(IComponentLogger componentLogger, string v)
         {
         }
     }

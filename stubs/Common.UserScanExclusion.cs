@@ -65,7 +65,7 @@ namespace Common.UserScanExclusion
 
     public class ProfileSettingsPullingSynchronizer
     {
-        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentIdAwareComponentLogger<ProfileSettingsPullingSynchronizerEvents> componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
         {
         }
 

@@ -13,7 +13,7 @@ namespace Enterprise.Backup.MetadataStore
 
     public class MetadataStoreFacade
     {
-        public MetadataStoreFacade(IDatabaseConnectionFactory databaseConnectionFactory, int v1, ProductMetadataStoreSchemaDefinitions productMetadataStoreSchemaDefinitions, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IComponentIdAwareComponentLogger<MetadataInserterEvents> componentIdAwareComponentLogger, string v2, bool v3)
+        public MetadataStoreFacade(IDatabaseConnectionFactory databaseConnectionFactory, int v1, ProductMetadataStoreSchemaDefinitions productMetadataStoreSchemaDefinitions, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IComponentLogger componentIdAwareComponentLogger, string v2, bool v3)
         {
         }
     }

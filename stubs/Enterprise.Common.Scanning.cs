@@ -11,7 +11,7 @@ namespace Enterprise.Common.Scanning
 
     public class MessagePclModifier
     {
-        public MessagePclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        public MessagePclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

@@ -1,4 +1,5 @@
 // Stand-in for the maker's Enterprise.Common.ServiceInfrastructure (not available here): a small working replacement; published services go to the process's registry and are logged as "published <contract>".
+using Enterprise.Common.Logging;
 using Common;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Watchdog.Ksn;
@@ -100,11 +101,11 @@ namespace Enterprise.Common.ServiceInfrastructure
         {
         }
 
-        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager) : this(enumerable, watchdogPipelineEndpointDescriber)
+        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager) : this(enumerable, watchdogPipelineEndpointDescriber)
         {
         }
 
-        public WcfServicesPublisher(object value, object watchdogTcpEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager, Logging.EventSeverity information)
+        public WcfServicesPublisher(object value, object watchdogTcpEndpointDescriber, IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager, Logging.EventSeverity information)
         {
         }
     }

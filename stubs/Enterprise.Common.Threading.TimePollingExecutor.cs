@@ -42,7 +42,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 {
     public class DelegatingJobExecuterFactory
     {
-        public object GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, IComponentIdAwareComponentLogger<LogEventType> componentIdAwareComponentLogger, string v)
+        public object GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, IComponentLogger componentIdAwareComponentLogger, string v)
         {
             return default;
         }
@@ -117,7 +117,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class UnorderedJobExecuterFactory
     {
-        public object CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, IComponentLogger<ConsoleLogEvents> componentLogger)
+        public object CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, IComponentLogger componentLogger)
         {
             return default;
         }

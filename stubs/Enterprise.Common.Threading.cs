@@ -70,7 +70,7 @@ namespace Enterprise.Common.Threading
 {
     public class CurrentProcessThreadsLogger
     {
-        public CurrentProcessThreadsLogger(IComponentLogger<ConsoleLogEvents> componentLogger)
+        public CurrentProcessThreadsLogger(IComponentLogger componentLogger)
         {
         }
     }

@@ -7,7 +7,7 @@ namespace Enterprise.Configuration.Loader
 {
     public class ConfigurationLogger
     {
-        public ConfigurationLogger(IComponentLogger<ConfigurationEventType> componentLogger, IResourceProvider resourceProvider)
+        public ConfigurationLogger(IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }
     }

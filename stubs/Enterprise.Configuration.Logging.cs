@@ -26,7 +26,7 @@ namespace Enterprise.Configuration.Logging
 
     public sealed class SubsetsVersionWatcherLogger
     {
-        public SubsetsVersionWatcherLogger(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider)
+        public SubsetsVersionWatcherLogger(IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider)
         {
         }
     }

@@ -85,7 +85,7 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class ProfilesSubsetRoleManager
     {
-        public ProfilesSubsetRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, IComponentLogger<ConsoleLogEvents> componentLogger)
+        public ProfilesSubsetRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, IComponentLogger componentLogger)
         {
         }
     }
@@ -114,7 +114,7 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class SubsetUpgraderTools
     {
-        public SubsetUpgraderTools(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger)
+        public SubsetUpgraderTools(IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

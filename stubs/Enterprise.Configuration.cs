@@ -64,12 +64,12 @@ namespace Enterprise.Configuration
             _notifier = notifier;
         }
 
-        public ConfigurationManager(IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
+        public ConfigurationManager(IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
             : this(subsetUpdatingNotifier)
         {
         }
 
-        public ConfigurationManager(IComponentLogger<ConfigurationEventType> componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
+        public ConfigurationManager(IComponentLogger componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
             : this(eventRaiser)
         {
         }

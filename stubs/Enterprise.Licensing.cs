@@ -1,4 +1,5 @@
 // Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each licensing status change with the key info its product class builds.
+using Enterprise.Common.Logging;
 using BusinessRules.Antivirus;
 using BusinessRules.Antivirus.Vsapi;
 using Enterprise.Common.Threading;
@@ -116,7 +117,7 @@ namespace Enterprise.Licensing
 {
     public class ActivationTicketAutoRefresher
     {
-        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, System.TimeSpan timeSpan)
+        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, IComponentLogger componentIdAwareComponentLogger, System.TimeSpan timeSpan)
         {
         }
     }

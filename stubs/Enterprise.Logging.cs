@@ -1,4 +1,5 @@
 // Stand-in for the maker's Enterprise.Logging (not available here): a small working replacement; a component logger writes each event as one line to standard output, with the severity and event id its registry gives.
+using Enterprise.Common.Logging;
 using BusinessRules.Scanning.Logging;
 using Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
@@ -256,7 +257,7 @@ namespace Enterprise.Logging
 {
     public static class LoggingInterceptorFactory
     {
-        public static IVerboseLogger CreateVerboseLoggerForComponent(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
+        public static IVerboseLogger CreateVerboseLoggerForComponent(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, IComponentLogger componentIdAwareComponentLogger)
         {
             return default;
         }

@@ -1,4 +1,5 @@
 // Stand-in for the maker's Enterprise.ObjectStore (not available here): plain; the object store keeps its root folder.
+using Enterprise.Common.Logging;
 namespace Enterprise.ObjectStore
 {
     using System;
@@ -55,7 +56,7 @@ namespace Enterprise.ObjectStore
 
     public class ObjectStoreTemporaryFolderCleaner
     {
-        public ObjectStoreTemporaryFolderCleaner(object v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
+        public ObjectStoreTemporaryFolderCleaner(object v, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -66,7 +67,7 @@ namespace Enterprise.ObjectStore
 
     public class PersistentFileStore : global::Enterprise.ObjectStore.IPersistentStore
     {
-        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
+        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -79,7 +79,7 @@ namespace Enterprise.Scanning.Antiphishing
 
     public sealed class AntiphishingMailChecker : IAntiphishingMailChecker
     {
-        public AntiphishingMailChecker(UrlCheckExceptionProcessor exceptionProcessor, TimeSpan timeout, AntiphishingMailCheckerFacade facade, AntiphishingUrlChecker urlChecker, WmufUrlsChecker wmufUrlsChecker, MimePartsStorageReader mimePartsStorageReader, IObjectStore objectStore, IComponentIdAwareComponentLogger<AntiphishingScanningType> logger)
+        public AntiphishingMailChecker(UrlCheckExceptionProcessor exceptionProcessor, TimeSpan timeout, AntiphishingMailCheckerFacade facade, AntiphishingUrlChecker urlChecker, WmufUrlsChecker wmufUrlsChecker, MimePartsStorageReader mimePartsStorageReader, IObjectStore objectStore, IComponentLogger logger)
         {
         }
     }

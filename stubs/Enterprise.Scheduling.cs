@@ -83,7 +83,7 @@ namespace Enterprise.Scheduling
         {
         }
 
-        public BasesConsistencyLogger(IComponentLogger<LogLevel> componentLogger)
+        public BasesConsistencyLogger(IComponentLogger componentLogger)
         {
         }
 
@@ -106,7 +106,7 @@ namespace Enterprise.Scheduling
 
     public class BasesBackuperArguments
     {
-        public BasesBackuperArguments(FileOperator fileOperator, string v1, string antivirusBackupFolder, string v2, IStoppable stoppable, IComponentIdAwareComponentLogger<BasesBackuperEvents> componentIdAwareComponentLogger, UpdatedModulesInstaller updatedModulesInstaller)
+        public BasesBackuperArguments(FileOperator fileOperator, string v1, string antivirusBackupFolder, string v2, IStoppable stoppable, IComponentLogger componentIdAwareComponentLogger, UpdatedModulesInstaller updatedModulesInstaller)
         {
         }
     }

@@ -39,7 +39,7 @@ namespace Enterprise.Statistics.Reports
 
     public class ReportGenerationTaskFactory
     {
-        public ReportGenerationTaskFactory(IComponentLogger<ReportLoggingEvents> componentLogger, IResourceProvider resourceProvider, Func<object> value, ReportGenerationTaskArguments reportGenerationTaskArguments)
+        public ReportGenerationTaskFactory(IComponentLogger componentLogger, IResourceProvider resourceProvider, Func<object> value, ReportGenerationTaskArguments reportGenerationTaskArguments)
         {
         }
     }

@@ -22,7 +22,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
     public class TaskStateLogger
     {
-        public TaskStateLogger(IComponentIdAwareComponentLogger<ExecutionState> componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        public TaskStateLogger(IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
         {
         }
 

@@ -200,7 +200,7 @@ namespace InterceptorContext
         {
         }
 
-        public MessageHeadersWriter(IResourceProvider resourceProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        public MessageHeadersWriter(IResourceProvider resourceProvider, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -219,18 +219,18 @@ namespace InterceptorContext
 
     public class HeaderWithSignatureBasedFilter<T>
     {
-        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, object value, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
+        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, object value, IComponentLogger componentIdAwareComponentLogger, GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
         {
         }
 
-        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, string v, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger, GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger)
+        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, string v, IComponentLogger componentIdAwareComponentLogger, GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger)
         {
         }
     }
 
     public class MessageSubjectModifier<T>
     {
-        public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentIdAwareComponentLogger<AntispamMessagePostProcessorsEvents> componentIdAwareComponentLogger)
+        public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -242,7 +242,7 @@ namespace InterceptorContext
 {
     public class AntispamScannerChecker : global::Common.Configuration.Diagnostics.IModuleChecker
     {
-        public AntispamScannerChecker(System.Func<AntispamScannerBasesSmokeTester> value, IResourceProvider resourceProvider, IComponentLogger<LogLevel> componentLogger, object v)
+        public AntispamScannerChecker(System.Func<AntispamScannerBasesSmokeTester> value, IResourceProvider resourceProvider, IComponentLogger componentLogger, object v)
         {
         }
     }
@@ -299,7 +299,7 @@ namespace InterceptorContext
 
     public class FilterActionReactiveLogger
     {
-        public FilterActionReactiveLogger(IComponentIdAwareComponentLogger<FilterActionApplyingEvents> componentIdAwareComponentLogger)
+        public FilterActionReactiveLogger(IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -314,14 +314,14 @@ namespace InterceptorContext
 
     public class LogsArchivingDaemon
     {
-        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2)
+        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentLogger componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger2)
         {
         }
     }
 
     public class LogsFolderCleanupDaemon
     {
-        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentIdAwareComponentLogger<LogsHandlingEvents> componentIdAwareComponentLogger1, System.TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2)
+        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentLogger componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger2)
         {
         }
     }
@@ -346,7 +346,7 @@ namespace InterceptorContext
 
     public class MessageProcessingResultLogger : global::InterceptorContext.Containers.EmptyMessageProcessingResultLogger
     {
-        public MessageProcessingResultLogger(IComponentLogger<MessageHandlerLoggerEvents> componentLogger, object v)
+        public MessageProcessingResultLogger(IComponentLogger componentLogger, object v)
         {
         }
     }
@@ -386,7 +386,7 @@ namespace InterceptorContext
 
     public class PublicFolderListProvider : global::BusinessRules.Antivirus.EwsBackgroundScanning.IPublicFolderListProvider
     {
-        public PublicFolderListProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
+        public PublicFolderListProvider(IComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
         {
         }
     }

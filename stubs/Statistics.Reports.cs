@@ -106,7 +106,7 @@ namespace Statistics.Reports
 
     public class ReportGenerationPerformer
     {
-        public ReportGenerationPerformer(IReportStorage reportStorage, IComponentIdAwareComponentLogger<ReportEvents> componentIdAwareComponentLogger)
+        public ReportGenerationPerformer(IReportStorage reportStorage, IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -67,7 +67,7 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
 
     public class BasesRetranslator : global::Updater.BusinessRules.SecurityForExchange.BasesDistribution.IBasesRetranslator
     {
-        public BasesRetranslator(IJobExecuter jobExecuter, string v, object tempFolderPath, DistributedSourceAddressResolver distributedSourceAddressResolver, IComponentIdAwareComponentLogger<BasesDistributionEvents> componentIdAwareComponentLogger)
+        public BasesRetranslator(IJobExecuter jobExecuter, string v, object tempFolderPath, DistributedSourceAddressResolver distributedSourceAddressResolver, IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
