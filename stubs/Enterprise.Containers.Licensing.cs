@@ -1,7 +1,16 @@
-// Stand-in for the maker's Enterprise.Containers.Licensing (not available here): plain; the licensing engine and its server are not here.
+// Stand-in for the maker's Enterprise.Containers.Licensing (not available here): the licensing engine and its server are not here: the licensing provider always refuses (no licence, no key, no activation); the consumption container keeps the status it reports and tells of each change.
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Services.ServiceProcessManagement;
+using System;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Common.LiteContainer.EagerInitialization;
+using Enterprise.Common.Services;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Configuration.UpdateNotifications;
+using Enterprise.Eka.Interfaces.Licensing;
+using Enterprise.Licensing.LicensingStatus;
 
 namespace Enterprise.Containers.Licensing
 {
@@ -25,68 +34,135 @@ namespace Enterprise.Containers.Licensing
 
 namespace Enterprise.Containers.Licensing
 {
+    /// <summary>Keeps the product's licensing status: it asks the licensing provider and tells of each change.</summary>
     public class LicensingConsumptionContainer
     {
-        public object LicensingStatusManager { get; set; }
-
-        public object LicensingKeyDataProvider()
+        public LicensingConsumptionContainer(LiteContainerSetup containerSetup, Func<ILicensingProvider> getLicensingProvider, Func<IDelayedJobExecuter> getDelayedJobExecuter,
+            Func<ISubsetUpdatesEventSource> getAfterSubsetUpdatedEventSource, Type[] subsetsToSerialize, Func<IConfigurationLoader> getConfigurationLoader,
+            Func<IComponentLogger> getReactiveLogger, Func<IJobExecuter> getGeneralSubsetUpdateExecuter, IEagerObjectsInitializer eagerObjectsInitializer)
         {
-            return default;
+            var statusManager = new Lazy<LicensingStatusManager>(() => new LicensingStatusManager(getLicensingProvider()));
+            LicensingStatusManager = () => statusManager.Value;
+            LicensingStatusProvider = () => statusManager.Value;
+            LicensingStatusRefresher = () => statusManager.Value;
+            LicensingKeyDataProvider = () => null;
+            LicensingSettingsTransport = () => null;
+            eagerObjectsInitializer.Add(() =>
+            {
+                statusManager.Value.RefreshLicensingStatus();
+                getDelayedJobExecuter().StartPeriodicJobNow(TimeSpan.FromMinutes(1), statusManager.Value.RefreshLicensingStatus);
+            });
         }
 
-        public object LicensingSettingsTransport()
+        public Func<LicensingStatusManager> LicensingStatusManager { get; }
+
+        public Func<ILicensingStatusProvider> LicensingStatusProvider { get; }
+
+        public Func<ILicensingStatusRefresher> LicensingStatusRefresher { get; }
+
+        public Func<object> LicensingKeyDataProvider { get; }
+
+        public Func<object> LicensingSettingsTransport { get; }
+    }
+
+    /// <summary>Asks the licensing provider for the status and tells of each change of the functionality level or of the key.</summary>
+    public sealed class LicensingStatusManager : ILicensingStatusChangedEventProvider, ILicensingStatusProvider, ILicensingStatusRefresher
+    {
+        private readonly ILicensingProvider _licensingProvider;
+        private string _lastStatus;
+
+        public LicensingStatusManager(ILicensingProvider licensingProvider)
         {
-            return default;
+            _licensingProvider = licensingProvider;
         }
 
-        public object LicensingStatusProvider()
+        public event Action LicensingStatusChanged;
+
+        public LicensingStatusInfo2 GetLicensingStatusInfo()
         {
-            return default;
+            return _licensingProvider.GetLicensingStatusInfo();
         }
 
-        public ILicensingStatusRefresher LicensingStatusRefresher()
+        public void RefreshLicensingStatus()
         {
-            return default;
+            var status = GetLicensingStatusInfo();
+            var current = status.FunctionalityLevel + "/" + (status.ActiveKey == null ? string.Empty : status.ActiveKey.SerialNumber);
+            if (current == _lastStatus)
+            {
+                return;
+            }
+            _lastStatus = current;
+            LicensingStatusChanged?.Invoke();
         }
     }
 }
 
 namespace Enterprise.Containers.Licensing
 {
+    /// <summary>The licensing process's services as the watchdog sees them; the licensing server is not here, so no key and no activation code is ever accepted.</summary>
     public class LicensingFacadeContainer
     {
-        public LicensingFacadeContainer(Common.LiteContainer.ILiteContainerContentManager container, CommonOutprocServiceFacadeContainer commonContainer, System.Func<ISupportInformationLogger> value)
+        public LicensingFacadeContainer(ILiteContainerContentManager container, CommonOutprocServiceFacadeContainer commonContainer, Func<ISupportInformationLogger> supportInformationLogger)
+        {
+            LicensingProvider = container.RegisterSingleton<ILicensingProvider>(() => new RefusingLicensingProvider());
+            LicensingService = () => null;
+            LicensingPresentationService = () => null;
+            LicensingSettingsManager = () => null;
+            LoggerSelfDefenderService = () => null;
+            ServiceInstanceController = container.RegisterSingleton<IProcessServiceInstanceController>(() => new ProcessServiceInstanceControllerStub());
+        }
+
+        public Func<ILicensingProvider> LicensingProvider { get; }
+        public Func<object> LicensingService { get; }
+        public Func<object> LicensingPresentationService { get; }
+        public Func<object> LicensingSettingsManager { get; }
+        public Func<object> LoggerSelfDefenderService { get; }
+        public Func<IProcessServiceInstanceController> ServiceInstanceController { get; }
+    }
+
+    /// <summary>The licensing server's stand-in: no licence is installed and every key, activation code and ticket refresh is refused.</summary>
+    public sealed class RefusingLicensingProvider : ILicensingProvider
+    {
+        public LicensingStatusInfo2 GetLicensingStatusInfo()
+        {
+            return new LicensingStatusInfo2 { FunctionalityLevel = FunctionalityLevel.NoFunctionality };
+        }
+
+        public LicenseOperationResult ChangeActiveKey(byte[] key)
+        {
+            return LicenseOperationResult.Refused;
+        }
+
+        public LicenseOperationResult ChangeAdditionalKey(byte[] key)
+        {
+            return LicenseOperationResult.Refused;
+        }
+
+        public LicenseOperationResult ApplyActivationCode(string activationCode)
+        {
+            return LicenseOperationResult.Refused;
+        }
+
+        public LicenseOperationResult RefreshTicket()
+        {
+            return LicenseOperationResult.Refused;
+        }
+
+        public void RefreshDataStorage()
         {
         }
 
-        public object LicensingPresentationService()
+        public void RemoveActiveKey()
         {
-            return default;
         }
 
-        public object LicensingProvider()
+        public void RemoveAdditionalKey()
         {
-            return default;
         }
 
-        public object LicensingService()
+        public LicenseApplicabilityCheckResult2 CheckLicenseApplicability(LicenseObjectToCheck licenseObject)
         {
-            return default;
-        }
-
-        public object LicensingSettingsManager()
-        {
-            return default;
-        }
-
-        public object LoggerSelfDefenderService()
-        {
-            return default;
-        }
-
-        public IProcessServiceInstanceController ServiceInstanceController()
-        {
-            return default;
+            return new LicenseApplicabilityCheckResult2();
         }
     }
 }

@@ -38,6 +38,7 @@ namespace Enterprise.Eka.Interfaces.Licensing
 
     public sealed class LicenseOperationResult
     {
+        public static readonly LicenseOperationResult Refused = new LicenseOperationResult();
     }
 
     public sealed class LicenseApplicabilityCheckResult2
