@@ -1,4 +1,4 @@
-// Stand-in for the maker's Common.Licensing (not available here): plain.
+// Stand-in for the maker's Common.Licensing (not available here): plain, but for the licensing notification tasks, which notify when the licensing status meets their condition.
 using Common.Notifications;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
@@ -24,8 +24,9 @@ namespace Common.Licensing
     {
     }
 
-    public interface ILicensingNotificationTask
+    public interface ILicensingNotificationTask : Enterprise.Scheduling.ITask
     {
+        void Run();
     }
 
     public class LicensingBlacklistedTask : global::Enterprise.Scheduling.ITask
@@ -52,24 +53,128 @@ namespace Common.Licensing
 
 namespace Common.Licensing
 {
-    public class LicensingExpirationTask
+    using System.Collections.Generic;
+    using global::Configuration.SecurityForExchange.Notifications;
+    using Enterprise.Common;
+    using Enterprise.Common.Licensing;
+    using Enterprise.Configuration.Subsets.Licensing;
+    using Enterprise.Eka.Interfaces.Licensing;
+    using Enterprise.Notifications;
+
+    /// <summary>A scheduled check of the licensing status that notifies when its condition holds.</summary>
+    public abstract class LicensingNotificationTask : ILicensingNotificationTask
     {
-        public object NotificationsSubset { get; set; }
+        private readonly INotifier _notifier;
+        private readonly ILicensingStatusProvider _licensingStatusProvider;
+
+        protected LicensingNotificationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider)
+        {
+            _notifier = notifier;
+            _licensingStatusProvider = licensingStatusProvider;
+        }
+
+        public INotificationListSubset5 NotificationsSubset { get; set; }
+
+        public void Run()
+        {
+            var status = _licensingStatusProvider.GetLicensingStatusInfo();
+            if (ShouldNotify(status))
+            {
+                _notifier.Notify(new StatusValues(status));
+            }
+        }
+
+        protected abstract bool ShouldNotify(LicensingStatusInfo2 status);
+
+        private sealed class StatusValues : IEntityValueProvider
+        {
+            private readonly LicensingStatusInfo2 _status;
+
+            public StatusValues(LicensingStatusInfo2 status)
+            {
+                _status = status;
+            }
+
+            public IDictionary<string, string> GetValues()
+            {
+                var key = _status.ActiveKey;
+                return new Dictionary<string, string>
+                {
+                    { "EXPIRATION_DATE", key == null ? string.Empty : key.LicenseExpirationDate.ToString("yyyy-MM-dd") },
+                    { "EXPIRATION_DAYS", key == null ? string.Empty : ((int)(key.LicenseExpirationDate - System.DateTime.UtcNow).TotalDays).ToString() },
+                    { "LICENSE_NUMBER", key == null ? string.Empty : key.SerialNumber },
+                    { "TICKET_UPDATE_ERROR", string.Empty }
+                };
+            }
+        }
     }
 
-    public class LicensingOutdatedTask
+    public sealed class LicensingExpirationTask : LicensingNotificationTask
     {
+        public LicensingExpirationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, IResourceProvider resourceProvider)
+            : base(notifier, licensingStatusProvider)
+        {
+        }
+
+        protected override bool ShouldNotify(LicensingStatusInfo2 status)
+        {
+            return status.ActiveKey != null && status.ActiveKey.LicenseExpirationDate > System.DateTime.UtcNow && status.ActiveKey.LicenseExpirationDate < System.DateTime.UtcNow.AddDays(14);
+        }
     }
 
-    public class LicensingTicketExpirationTask
+    public sealed class LicensingOutdatedTask : LicensingNotificationTask
     {
-        public object NotificationsSubset { get; set; }
-        public object ActivationTicketRefreshStatus { get; set; }
+        public LicensingOutdatedTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, IResourceProvider resourceProvider)
+            : base(notifier, licensingStatusProvider)
+        {
+        }
+
+        protected override bool ShouldNotify(LicensingStatusInfo2 status)
+        {
+            return status.ActiveKey != null && status.ActiveKey.LicenseExpirationDate <= System.DateTime.UtcNow;
+        }
     }
 
-    public class LicensingTicketUpdateFailedTask
+    public sealed class LicenseNotInstalledNotificationTask : LicensingNotificationTask
     {
-        public object NotificationsSubset { get; set; }
-        public object ActivationTicketRefreshStatus { get; set; }
+        public LicenseNotInstalledNotificationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, IResourceProvider resourceProvider)
+            : base(notifier, licensingStatusProvider)
+        {
+        }
+
+        protected override bool ShouldNotify(LicensingStatusInfo2 status)
+        {
+            return status.ActiveKey == null || !status.ActiveKey.IsInstalled;
+        }
+    }
+
+    public sealed class LicensingTicketUpdateFailedTask : LicensingNotificationTask
+    {
+        public LicensingTicketUpdateFailedTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, IResourceProvider resourceProvider)
+            : base(notifier, licensingStatusProvider)
+        {
+        }
+
+        public IActivationTicketRefreshStatusSubset ActivationTicketRefreshStatus { get; set; }
+
+        protected override bool ShouldNotify(LicensingStatusInfo2 status)
+        {
+            return status.ActiveKey != null && status.ActiveKey.IsActivationTicket && ActivationTicketRefreshStatus != null && ActivationTicketRefreshStatus.LastRefreshFailed;
+        }
+    }
+
+    public sealed class LicensingTicketExpirationTask : LicensingNotificationTask
+    {
+        public LicensingTicketExpirationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, ICurrentTimeProvider currentTimeProvider, IResourceProvider resourceProvider, IComponentLogger logger)
+            : base(notifier, licensingStatusProvider)
+        {
+        }
+
+        public IActivationTicketRefreshStatusSubset ActivationTicketRefreshStatus { get; set; }
+
+        protected override bool ShouldNotify(LicensingStatusInfo2 status)
+        {
+            return status.ActiveKey != null && status.ActiveKey.IsActivationTicket && status.LicenseExpirationDate < System.DateTime.UtcNow.AddDays(1);
+        }
     }
 }

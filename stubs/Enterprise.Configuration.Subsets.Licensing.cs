@@ -4,4 +4,9 @@ namespace Enterprise.Configuration.Subsets.Licensing
     public interface ILicensingDataSubset : IAuditDataHolder
     {
     }
+
+    public interface IActivationTicketRefreshStatusSubset
+    {
+        bool LastRefreshFailed { get; set; }
+    }
 }
