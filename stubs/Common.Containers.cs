@@ -124,7 +124,12 @@ namespace Common.Containers
 {
     public class SettingsContainer
     {
-        public IEnumerable<object> ContainedSettings { get; set; }
+        public IEnumerable<ContainedSetting> ContainedSettings { get; set; }
+    }
+
+    public sealed class ContainedSetting
+    {
+        public string Domain { get; set; }
     }
 }
 

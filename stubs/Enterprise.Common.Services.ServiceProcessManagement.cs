@@ -54,9 +54,6 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
     {
     }
 
-    public interface IPersistenceManager
-    {
-    }
 
     public enum OutprocTimeoutBehaviour
     {

@@ -42,6 +42,17 @@ namespace Enterprise.Common
         public object Now { get; set; }
     }
 
+    public static class Guard
+    {
+        public static void CheckTrue(bool condition, string message)
+        {
+            if (!condition)
+            {
+                throw new InvalidOperationException(message);
+            }
+        }
+    }
+
     public static class StringExtensions
     {
         public static bool IsNotBlank(this string value)

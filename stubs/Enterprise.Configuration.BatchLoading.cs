@@ -1,13 +1,14 @@
 // Stand-in for the maker's Enterprise.Configuration.BatchLoading (not available here): plain.
 namespace Enterprise.Configuration.BatchLoading
 {
-    public class PersistenceManagerBatchingDecorator
+    public class PersistenceManagerBatchingDecorator : IPersistenceManager
     {
-        public PersistenceManagerBatchingDecorator(object value)
+        public PersistenceManagerBatchingDecorator(IPersistenceManager downstream)
         {
+            Downstream = downstream;
         }
 
-        public object DomainsToLoad { get; set; }
-        public PersistenceManagerBatchingDecorator Downstream { get; set; }
+        public string[] DomainsToLoad { get; set; }
+        public IPersistenceManager Downstream { get; set; }
     }
 }

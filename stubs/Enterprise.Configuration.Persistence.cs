@@ -22,7 +22,12 @@ namespace Enterprise.Configuration
         }
     }
 
-    public sealed class PersistenceManager : IInitializedPersistenceManagerConfigurator, Enterprise.Common.Services.ServiceProcessManagement.IPersistenceManager
+    /// <summary>Keeps persisted properties current.</summary>
+    public interface IPersistenceManager
+    {
+    }
+
+    public sealed class PersistenceManager : IInitializedPersistenceManagerConfigurator, IPersistenceManager
     {
         private readonly IConfigurationManager _configurationManager;
         private readonly ISubsetUpdatesEventSource _notifier;

@@ -42,7 +42,7 @@ namespace Enterprise.Configuration
 
     public interface IConfigurationLoader
     {
-        T Load<T>() where T : class;
+        T Load<T>();
     }
 
     public interface IConfigurationManager : IConfigurationLoader, global::BusinessRules.Notifications.IScheduleWriteAccess
@@ -50,7 +50,7 @@ namespace Enterprise.Configuration
         void Save<T>(T subset) where T : class;
 
         void Modify<T>(Action<T> modify) where T : class;
-        T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class;
+        T Load<T>(object context, bool useCache, bool throwIfMissing);
     }
 
     public sealed class ConfigurationManager : IConfigurationManager
@@ -74,12 +74,12 @@ namespace Enterprise.Configuration
         {
         }
 
-        public T Load<T>() where T : class
+        public T Load<T>()
         {
             return (T)Load(typeof(T));
         }
 
-        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        public T Load<T>(object context, bool useCache, bool throwIfMissing)
         {
             return Load<T>();
         }
@@ -203,12 +203,12 @@ namespace Enterprise.Configuration
 
         protected IConfigurationManager Inner { get; }
 
-        public T Load<T>() where T : class
+        public T Load<T>()
         {
             return Inner.Load<T>();
         }
 
-        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        public T Load<T>(object context, bool useCache, bool throwIfMissing)
         {
             return Inner.Load<T>(context, useCache, throwIfMissing);
         }
@@ -623,12 +623,12 @@ namespace Enterprise.Configuration
         {
         }
 
-        public T Load<T>(object context, bool useCache, bool throwIfMissing) where T : class
+        public T Load<T>(object context, bool useCache, bool throwIfMissing)
         {
             return default;
         }
 
-        public T Load<T>() where T : class
+        public T Load<T>()
         {
             return default;
         }

@@ -1,4 +1,7 @@
-// Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each licensing status change with the key info its product class builds.
+// Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each licensing status change with the key info its product class builds, and for the activation ticket refresher, which asks the licensing provider on its schedule.
+using Enterprise.Common.Licensing;
+using Enterprise.Common.Localizing;
+using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Common.Logging;
 using BusinessRules.Antivirus;
 using BusinessRules.Antivirus.Vsapi;
@@ -115,15 +118,38 @@ namespace Enterprise.Licensing.LicensingStatus
 
 namespace Enterprise.Licensing
 {
+    /// <summary>Refreshes the activation ticket on its schedule.</summary>
     public class ActivationTicketAutoRefresher
     {
-        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, IComponentLogger componentIdAwareComponentLogger, System.TimeSpan timeSpan)
+        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, IComponentLogger logger, System.TimeSpan pollPeriod)
         {
+            delayedJobExecuter.StartPeriodicJobNow(pollPeriod, activationTicketRefresher.RefreshTicket);
         }
     }
 
+    /// <summary>Asks the licensing provider to refresh the activation ticket and records whether it failed.</summary>
     public class ActivationTicketRefresher
     {
+        private readonly ILicensingProvider _licensingProvider;
+        private readonly global::Enterprise.Configuration.IConfigurationManager _configurationManager;
+
+        public ActivationTicketRefresher(ILicensingProvider licensingProvider, global::Enterprise.Configuration.IConfigurationManager configurationManager, global::Enterprise.Common.ICurrentTimeProvider currentTimeProvider,
+            IEventLogLogger eventLog, IComponentLogger logger, IResourceProvider resourceProvider)
+        {
+            _licensingProvider = licensingProvider;
+            _configurationManager = configurationManager;
+        }
+
+        public void RefreshTicket()
+        {
+            var status = _licensingProvider.GetLicensingStatusInfo();
+            if (status.ActiveKey == null || !status.ActiveKey.IsActivationTicket)
+            {
+                return;
+            }
+            var failed = _licensingProvider.RefreshTicket() == LicenseOperationResult.Refused;
+            _configurationManager.Modify<global::Enterprise.Configuration.Subsets.Licensing.IActivationTicketRefreshStatusSubset>(subset => subset.LastRefreshFailed = failed);
+        }
     }
 
     public class BasesStatusStub : global::Enterprise.Updater.Tasks.IBasesStatus

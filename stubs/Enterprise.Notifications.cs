@@ -8,10 +8,3 @@ namespace Enterprise.Notifications
         IDictionary<string, string> GetValues();
     }
 }
-
-namespace Enterprise.Notifications
-{
-    public class LicenseNotInstalledNotificationTask
-    {
-    }
-}

@@ -74,6 +74,8 @@ namespace Renvilia.Containers.Watchdog
 
 		public Func<ISubsetUpdatesEventSource> SubsetUpdatesEventSource { get; private set; }
 
+		public Func<IPersistenceManager> PersistenceManager { get; private set; }
+
 		public Func<ResetterSubsetToDefaultValues> ResetterSubsetToDefaultValues { get; private set; }
 
 		public Func<IActiveDirectoryPartitionResolver> ActiveDirectoryPathResolver { get; private set; }
@@ -522,6 +524,7 @@ namespace Renvilia.Containers.Watchdog
 																	this._serverProductInstallationSubsetRefreshingPeriod.Invoke()));
 
 			this.SubsetUpdatesEventSource = this.RegisterSingleton(() => AggregatedSubsetUpdatesEventSource.Invoke());
+			PersistenceManager = RegisterSingleton<IPersistenceManager>(() => new Enterprise.Configuration.PersistenceManager(ConfigManager.Invoke(), SubsetUpdatesEventSource.Invoke()));
 
 			eagerObjectsInitializer.Add(() => this._serverProductInstallationSubsetRefresher.Invoke());
 
