@@ -21,6 +21,8 @@ namespace ClusterAwareness.Interfaces
 
     public enum ExecutionCycleOnDefinedIntervalEvents
     {
+        EventIdGettingInvalid,
+        EventIdRestoringValid
     }
 
     public class ExecutionCycleOnDefinedIntervalTrigger

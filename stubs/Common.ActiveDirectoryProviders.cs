@@ -126,3 +126,10 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 }
+
+namespace Common.ActiveDirectoryProviders
+{
+    public class AlwaysOutOfProfileStatusProvider
+    {
+    }
+}

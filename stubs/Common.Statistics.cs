@@ -4,12 +4,13 @@ using Statistics.Dashboard;
 
 namespace Common.Statistics
 {
-    public class AntivirusStatisticsElementSource
+    public enum AntivirusStatisticsElementSource
     {
-        public static object MailboxAntivirus { get; set; }
-        public static object TransportAntivirus { get; set; }
-        public static object AntivirusEws { get; set; }
-        public static object Transport { get; set; }
+        MailboxAntivirus,
+        TransportAntivirus,
+        AntivirusEws,
+        Transport,
+        Mailbox
     }
 
     public class ComponentStatisticsFetcherParameters

@@ -15,3 +15,10 @@ namespace Enterprise.Common.Logging.ExecutionContext
         }
     }
 }
+
+namespace Enterprise.Common.Logging.ExecutionContext
+{
+    public interface IExecutionContextSetter
+    {
+    }
+}

@@ -184,7 +184,7 @@ namespace Enterprise.Configuration.Logging
 {
     public class LoggingConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public LoggingConfigurationManagerWrapper(ProvidingNiceErrorsConfigurationManagerWrapper providingNiceErrorsConfigurationManagerWrapper, object v, global::ExchangeWebServicesMailSender.IVerboseLogger mmcVerboseLogger)
+        public LoggingConfigurationManagerWrapper(global::Enterprise.Configuration.IConfigurationManager providingNiceErrorsConfigurationManagerWrapper, object v, global::ExchangeWebServicesMailSender.IVerboseLogger mmcVerboseLogger)
             : base(providingNiceErrorsConfigurationManagerWrapper)
         {
         }

@@ -92,7 +92,7 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class ProtectedSubsetsInUiAwareConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public ProtectedSubsetsInUiAwareConfigurationManagerWrapper(ConfigurationManager configurationManager, SubsetInstantiator subsetInstantiator)
+        public ProtectedSubsetsInUiAwareConfigurationManagerWrapper(global::Enterprise.Configuration.IConfigurationManager configurationManager, SubsetInstantiator subsetInstantiator)
             : base(configurationManager)
         {
         }

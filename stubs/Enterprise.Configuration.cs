@@ -505,7 +505,7 @@ namespace Enterprise.Configuration
 {
     public class AuditDataAddingConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public AuditDataAddingConfigurationManagerWrapper(LoggingConfigurationManagerWrapper loggingConfigurationManagerWrapper)
+        public AuditDataAddingConfigurationManagerWrapper(global::Enterprise.Configuration.IConfigurationManager loggingConfigurationManagerWrapper)
             : base(loggingConfigurationManagerWrapper)
         {
         }
@@ -520,7 +520,7 @@ namespace Enterprise.Configuration
 
     public class CheckingObsoleteConfigurationManager : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public CheckingObsoleteConfigurationManager(ServerInProfileSaveProtectorConfigurationManagerWrapper serverInProfileSaveProtectorConfigurationManagerWrapper)
+        public CheckingObsoleteConfigurationManager(global::Enterprise.Configuration.IConfigurationManager serverInProfileSaveProtectorConfigurationManagerWrapper)
             : base(serverInProfileSaveProtectorConfigurationManagerWrapper)
         {
         }
@@ -611,7 +611,7 @@ namespace Enterprise.Configuration
 
     public class ProvidingNiceErrorsConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public ProvidingNiceErrorsConfigurationManagerWrapper(SubsetTraits.ProtectedSubsetsInUiAwareConfigurationManagerWrapper protectedSubsetsInUiAwareConfigurationManagerWrapper, Common.Localizing.IResourceProvider resourceProvider)
+        public ProvidingNiceErrorsConfigurationManagerWrapper(global::Enterprise.Configuration.IConfigurationManager protectedSubsetsInUiAwareConfigurationManagerWrapper, Common.Localizing.IResourceProvider resourceProvider)
             : base(protectedSubsetsInUiAwareConfigurationManagerWrapper)
         {
         }

@@ -58,3 +58,13 @@ namespace Enterprise.Logging.CsvFileLogger
         }
     }
 }
+
+namespace Enterprise.Logging.CsvFileLogger
+{
+    public sealed class CsvDataLogger<T> : ICsvDataLogger<T>
+    {
+        public CsvDataLogger(string folder, string fileNamePrefix, string fileExtension)
+        {
+        }
+    }
+}

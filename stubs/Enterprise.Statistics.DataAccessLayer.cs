@@ -25,3 +25,14 @@ namespace Enterprise.Statistics.DataAccessLayer
         }
     }
 }
+
+namespace Enterprise.Statistics.DataAccessLayer
+{
+    public class StatisticsComponentDataSink
+    {
+    }
+
+    public class StatisticsDataSink
+    {
+    }
+}

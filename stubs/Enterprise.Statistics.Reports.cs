@@ -26,8 +26,10 @@ namespace Enterprise.Statistics.Reports
         }
     }
 
-    public class ReportDetalization
+    public enum ReportDetalization
     {
+        Detailed,
+        Standard
     }
 
     public class ReportGenerationTaskArguments

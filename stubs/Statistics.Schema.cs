@@ -5,3 +5,14 @@ namespace Statistics.Schema
     {
     }
 }
+
+namespace Statistics.Schema
+{
+    public class RenviliaStatisticsSchemaRegistry
+    {
+    }
+
+    public class StatisticsSchemaConverter
+    {
+    }
+}
