@@ -27,7 +27,7 @@ namespace BackupServices.Utilities
 
     public class BackuperParameters
     {
-        public BackuperParameters(IExchangeServerEnvironment exchangeServerEnvironment, IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger, IObjectStore objectStore, IQuarantineBackupFacade quarantineBackupFacade, TypedMetadataParser typedMetadataParser, ICurrentTimeProvider currentTimeProvider, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public BackuperParameters(IExchangeServerEnvironment exchangeServerEnvironment, IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IObjectStore objectStore, IQuarantineBackupFacade quarantineBackupFacade, TypedMetadataParser typedMetadataParser, ICurrentTimeProvider currentTimeProvider, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
     }

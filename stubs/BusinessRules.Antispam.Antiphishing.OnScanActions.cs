@@ -15,7 +15,7 @@ namespace BusinessRules.Antispam.Antiphishing.OnScanActions
 {
     public class AntiphishingTransportScanningLogger
     {
-        public AntiphishingTransportScanningLogger(IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public AntiphishingTransportScanningLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
     }

@@ -30,7 +30,7 @@ namespace BusinessRules.Antispam.Antiphishing
 
     public class AntiphishingProcessor : global::BusinessRules.Antispam.Antiphishing.IMelnotecAntiphishingScanner, global::BusinessRules.Antispam.Antiphishing.PreprocessFilters.IAntiphishingProcessor
     {
-        public AntiphishingProcessor(IObjectStore objectStore, IAntiphishingMailChecker antiphishingMailChecker, IMimeParser mimeParser, AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger1, AntiphishingTransportScanningLogger antiphishingTransportScanningLogger, IComponentLogger componentIdAwareComponentLogger2, FilterActionReactiveLogger filterActionReactiveLogger)
+        public AntiphishingProcessor(IObjectStore objectStore, IAntiphishingMailChecker antiphishingMailChecker, IMimeParser mimeParser, AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, AntiphishingTransportScanningLogger antiphishingTransportScanningLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2, FilterActionReactiveLogger filterActionReactiveLogger)
         {
         }
 

@@ -10,7 +10,7 @@ namespace BusinessRules.Antispam.PreprocessFilters.SenderIpFilter
 {
     public class SenderAddressBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
-        public SenderAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, WhitelistSenderEmailAddressListMatcher whitelistSenderEmailAddressListMatcher, string v, IComponentLogger componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        public SenderAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, WhitelistSenderEmailAddressListMatcher whitelistSenderEmailAddressListMatcher, string v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }

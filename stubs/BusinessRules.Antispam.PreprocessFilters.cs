@@ -47,21 +47,21 @@ namespace BusinessRules.Antispam.PreprocessFilters
 
     public class IpWhitelistBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
-        public IpWhitelistBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IpAddressListMatcher ipAddressListMatcher, string v, IComponentLogger componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        public IpWhitelistBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IpAddressListMatcher ipAddressListMatcher, string v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }
 
     public class PostmasterFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
-        public PostmasterFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        public PostmasterFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }
 
     public class RecipientAddressBasedFilter : global::BusinessRules.Antispam.PreprocessFilters.IAntispamPreprocessFilter
     {
-        public RecipientAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, AntispamConfigurationProvider antispamConfigurationProvider, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
+        public RecipientAddressBasedFilter(GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, AntispamConfigurationProvider antispamConfigurationProvider, string v, Func<LoggingComponentDataSink> value, AntispamStatisticsComponentDataFactory antispamStatisticsComponentDataFactory)
         {
         }
     }

@@ -34,7 +34,7 @@ namespace BusinessRules.Antispam.Statistics
 
     public class AntispamProcessor
     {
-        public AntispamProcessor(IAntispamScanner antispamScanner, BlacklistedAddressChecker blacklistedAddressChecker, IAntispamAfterScanProcessor antispamAfterScanProcessor, AntispamConfigurationProvider antispamConfigurationProvider, AntispamTransportScanningLogger antispamTransportScanningLogger, PerformanceCounterRepositoryWithVerdicts<KasStatus> performanceCounterRepositoryWithVerdicts, IObjectStore objectStore, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, FilterActionReactiveLogger filterActionReactiveLogger, IContentReputationSwitcher contentReputationSwitcher)
+        public AntispamProcessor(IAntispamScanner antispamScanner, BlacklistedAddressChecker blacklistedAddressChecker, IAntispamAfterScanProcessor antispamAfterScanProcessor, AntispamConfigurationProvider antispamConfigurationProvider, AntispamTransportScanningLogger antispamTransportScanningLogger, PerformanceCounterRepositoryWithVerdicts<KasStatus> performanceCounterRepositoryWithVerdicts, IObjectStore objectStore, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, FilterActionReactiveLogger filterActionReactiveLogger, IContentReputationSwitcher contentReputationSwitcher)
         {
         }
 

@@ -47,7 +47,7 @@ namespace BusinessRules.Antispam
 {
     public class AntispamMessageSclModifier<T>
     {
-        public AntispamMessageSclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger)
+        public AntispamMessageSclModifier(AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

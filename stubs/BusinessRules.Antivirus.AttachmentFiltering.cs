@@ -14,7 +14,7 @@ namespace BusinessRules.Antivirus.AttachmentFiltering
 {
     public class AttachmentFilteringApplicableRulesProvider
     {
-        public AttachmentFilteringApplicableRulesProvider(TransportAntivirusSettings transportAntivirusSettings, IAcceptedDomainsProvider acceptedDomainsProvider, IComponentLogger componentIdAwareComponentLogger)
+        public AttachmentFilteringApplicableRulesProvider(TransportAntivirusSettings transportAntivirusSettings, IAcceptedDomainsProvider acceptedDomainsProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -20,7 +20,7 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
 {
     public class AttachmentFilteringMessageProcessedNotifier
     {
-        public AttachmentFilteringMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, AttachmentFilteringNotificationBuilder attachmentFilteringNotificationBuilder, AntivirusTransportMessageRecipientNotificationAddressListProvider antivirusTransportMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, IComponentLogger componentIdAwareComponentLogger, IAcceptedDomainsProvider acceptedDomainsProvider, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier)
+        public AttachmentFilteringMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, AttachmentFilteringNotificationBuilder attachmentFilteringNotificationBuilder, AntivirusTransportMessageRecipientNotificationAddressListProvider antivirusTransportMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IAcceptedDomainsProvider acceptedDomainsProvider, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier)
         {
         }
 
@@ -109,7 +109,7 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
 
     public class BulkMessagesTransportScanningLogger
     {
-        public BulkMessagesTransportScanningLogger(IComponentLogger componentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public BulkMessagesTransportScanningLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
     }

@@ -16,7 +16,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.EwsApi
 
     public sealed class ExchangeServiceProvider : IExchangeServiceProvider
     {
-        public ExchangeServiceProvider(IConfigurationManager configurationManager, IEwsImpersonationService impersonationService, IComponentLogger logger, TimeSpan timeout, IVerboseLogComponentInfoProvider verboseLogComponentInfoProvider)
+        public ExchangeServiceProvider(IConfigurationManager configurationManager, IEwsImpersonationService impersonationService, global::Enterprise.Common.Logging.IComponentLogger logger, TimeSpan timeout, IVerboseLogComponentInfoProvider verboseLogComponentInfoProvider)
         {
         }
     }

@@ -48,7 +48,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public sealed class AntivirusMailboxScanner
     {
-        public AntivirusMailboxScanner(MailboxEnumeratorFactory mailboxEnumeratorFactory, PublicFolderEnumeratorFactory publicFolderEnumeratorFactory, IComponentLogger logger, IResourceProvider resourceProvider, EwsConcurrentMessagesScanner messagesScanner)
+        public AntivirusMailboxScanner(MailboxEnumeratorFactory mailboxEnumeratorFactory, PublicFolderEnumeratorFactory publicFolderEnumeratorFactory, global::Enterprise.Common.Logging.IComponentLogger logger, IResourceProvider resourceProvider, EwsConcurrentMessagesScanner messagesScanner)
         {
         }
     }
@@ -62,35 +62,35 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public sealed class MailboxEnumeratorFactory
     {
-        public MailboxEnumeratorFactory(IExchangeServiceProvider exchangeServiceProvider, ItemSearchFilterCollectionFactory filterCollectionFactory, IComponentLogger logger)
+        public MailboxEnumeratorFactory(IExchangeServiceProvider exchangeServiceProvider, ItemSearchFilterCollectionFactory filterCollectionFactory, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
     }
 
     public sealed class PublicFolderEnumeratorFactory
     {
-        public PublicFolderEnumeratorFactory(IExchangeServiceProvider exchangeServiceProvider, ItemSearchFilterCollectionFactory filterCollectionFactory, IComponentLogger logger)
+        public PublicFolderEnumeratorFactory(IExchangeServiceProvider exchangeServiceProvider, ItemSearchFilterCollectionFactory filterCollectionFactory, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
     }
 
     public sealed class EwsMessagePartScanner
     {
-        public EwsMessagePartScanner(bool useBackgroundScanDelay, IAntivirusVsapiProcessor messageProcessor, IComponentLogger logger, IObjectStore objectStore)
+        public EwsMessagePartScanner(bool useBackgroundScanDelay, IAntivirusVsapiProcessor messageProcessor, global::Enterprise.Common.Logging.IComponentLogger logger, IObjectStore objectStore)
         {
         }
     }
 
     public sealed class EwsMessageScanner
     {
-        public EwsMessageScanner(EwsMessagePartScanner messagePartScanner, AntivirusDeletedAttachmentsInfoProvider deletedAttachmentsInfoProvider, IComponentLogger logger)
+        public EwsMessageScanner(EwsMessagePartScanner messagePartScanner, AntivirusDeletedAttachmentsInfoProvider deletedAttachmentsInfoProvider, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
     }
 
     public sealed class EwsConcurrentMessagesScanner
     {
-        public EwsConcurrentMessagesScanner(EwsMessageScanner messageScanner, IExchangeServiceProvider exchangeServiceProvider, int threadsCount, IJobExecuter jobExecuter, IComponentLogger logger)
+        public EwsConcurrentMessagesScanner(EwsMessageScanner messageScanner, IExchangeServiceProvider exchangeServiceProvider, int threadsCount, IJobExecuter jobExecuter, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
     }
@@ -143,7 +143,7 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
 
     public class EwsScanningLogger
     {
-        public EwsScanningLogger(IComponentLogger componentLogger, global::Enterprise.Common.Logging.IEventLogLogger dummyEventLogLogger, object value, string empty)
+        public EwsScanningLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Enterprise.Common.Logging.IEventLogLogger dummyEventLogLogger, object value, string empty)
         {
         }
     }

@@ -8,7 +8,7 @@ namespace BusinessRules.Antivirus.OnScanActions.ContentFiltering
 {
     public class AntivirusTransportScanningLogger
     {
-        public AntivirusTransportScanningLogger(IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public AntivirusTransportScanningLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
     }

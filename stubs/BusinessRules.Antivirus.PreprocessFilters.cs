@@ -25,7 +25,7 @@ namespace BusinessRules.Antivirus.PreprocessFilters
 {
     public class AntivirusTransportAddressBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusTransportPreprocessFilter
     {
-        public AntivirusTransportAddressBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, object value1, TransportAntivirusSettings transportAntivirusSettings, Func<LoggingComponentDataSink> value2, string v)
+        public AntivirusTransportAddressBasedFilter(GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, object value1, TransportAntivirusSettings transportAntivirusSettings, Func<LoggingComponentDataSink> value2, string v)
         {
         }
     }

@@ -34,7 +34,7 @@ namespace BusinessRules.Antivirus.ScanningTaskEventHandlers
 
     public class EwsScanningTaskParameters
     {
-        public EwsScanningTaskParameters(IMailboxScanningTasksManager mailboxScanningTasksManager, IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<EwsBackgroundScannerEvent> componentIdAwareComponentLogger2, IReactiveEventPublisher<EwsBackgroundScannerEvent> reactiveEventPublisher, IConfigurationManager configurationManager, ICurrentTimeProvider currentTimeProvider, bool v, ScanningTaskStartStopLoggingFacility scanningTaskStartStopLoggingFacility, global::BusinessRules.Antivirus.ScanningTaskEventHandlers.IAntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger, EwsServiceAddressProvider ewsServiceAddressProvider, EwsScanningLogger ewsScanningLogger, IPublicFolderListProvider publicFolderListProvider)
+        public EwsScanningTaskParameters(IMailboxScanningTasksManager mailboxScanningTasksManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<EwsBackgroundScannerEvent> componentIdAwareComponentLogger2, IReactiveEventPublisher<EwsBackgroundScannerEvent> reactiveEventPublisher, IConfigurationManager configurationManager, ICurrentTimeProvider currentTimeProvider, bool v, ScanningTaskStartStopLoggingFacility scanningTaskStartStopLoggingFacility, global::BusinessRules.Antivirus.ScanningTaskEventHandlers.IAntivirusScanningTaskEventsLogger antivirusScanningTaskEventsLogger, EwsServiceAddressProvider ewsServiceAddressProvider, EwsScanningLogger ewsScanningLogger, IPublicFolderListProvider publicFolderListProvider)
         {
         }
     }

@@ -31,7 +31,7 @@ namespace BusinessRules.Antivirus.Vsapi
 
     public class VsapiScanningLogger
     {
-        public VsapiScanningLogger(IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public VsapiScanningLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
     }
@@ -75,7 +75,7 @@ namespace BusinessRules.Antivirus.Vsapi
 
     public class AntivirusVsapiProcessorCore : global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<InterceptorContext.IVsapiMessage>
     {
-        public AntivirusVsapiProcessorCore(List<IHandler<IVsapiMessage>> list1, List<IHandler<AntivirusProcessorTask<IVsapiMessage>>> list2, IDeadlockWatcher deadlockWatcher, IComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, FilterActionReactiveLogger filterActionReactiveLogger, IResourceProvider resourceProvider, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts)
+        public AntivirusVsapiProcessorCore(List<IHandler<IVsapiMessage>> list1, List<IHandler<AntivirusProcessorTask<IVsapiMessage>>> list2, IDeadlockWatcher deadlockWatcher, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, FilterActionReactiveLogger filterActionReactiveLogger, IResourceProvider resourceProvider, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts)
         {
         }
 
@@ -84,7 +84,7 @@ namespace BusinessRules.Antivirus.Vsapi
 
     public class AntivirusVsapiRecipientAddressBasedFilter : global::BusinessRules.Antivirus.PreprocessFilters.IAntivirusVsapiPreprocessFilter
     {
-        public AntivirusVsapiRecipientAddressBasedFilter(VsapiFilterLogger vsapiFilterLogger, IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, Func<IStatisticsComponentDataSink> func, MailboxAntivirusSettings mailboxAntivirusSettings, string v)
+        public AntivirusVsapiRecipientAddressBasedFilter(VsapiFilterLogger vsapiFilterLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, IComponentIdAwareComponentLogger<MessageFilterEvents> componentIdAwareComponentLogger2, Func<IStatisticsComponentDataSink> func, MailboxAntivirusSettings mailboxAntivirusSettings, string v)
         {
         }
     }
@@ -116,7 +116,7 @@ namespace BusinessRules.Antivirus.Vsapi
 
     public class VsapiMessageBackuper
     {
-        public VsapiMessageBackuper(BackuperParameters backuperParameters, MailboxAntivirusSettings mailboxAntivirusSettings, IResourceProvider resourceProvider, IDirectoryEntryFactory directoryEntryFactory, IComponentLogger componentIdAwareComponentLogger)
+        public VsapiMessageBackuper(BackuperParameters backuperParameters, MailboxAntivirusSettings mailboxAntivirusSettings, IResourceProvider resourceProvider, IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

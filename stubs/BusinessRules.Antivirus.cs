@@ -47,7 +47,7 @@ namespace BusinessRules.Antivirus
 {
     public class AntivirusEngineLogger<T1, T2>
     {
-        public AntivirusEngineLogger(IComponentLogger componentLogger, IResourceProvider resourceProvider, object value)
+        public AntivirusEngineLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider, object value)
         {
         }
 
@@ -56,7 +56,7 @@ namespace BusinessRules.Antivirus
 
     public class AntivirusModuleChecker
     {
-        public AntivirusModuleChecker(IComponentLogger componentLogger, AntivirusScannerStatusProvider antivirusScannerStatusProvider, object v, IResourceProvider resourceProvider)
+        public AntivirusModuleChecker(global::Enterprise.Common.Logging.IComponentLogger componentLogger, AntivirusScannerStatusProvider antivirusScannerStatusProvider, object v, IResourceProvider resourceProvider)
         {
         }
     }

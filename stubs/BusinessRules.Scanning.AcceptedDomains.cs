@@ -10,7 +10,7 @@ namespace BusinessRules.Scanning.AcceptedDomains
 {
     public class AcceptedDomainsProvider : global::BusinessRules.Scanning.AcceptedDomains.IAcceptedDomainsProvider
     {
-        public AcceptedDomainsProvider(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryConfigurationPartitionResolver activeDirectoryConfigurationPartitionResolver, IDelayedJobExecuter delayedJobExecuter, IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan, IResourceProvider resourceProvider, bool v)
+        public AcceptedDomainsProvider(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryConfigurationPartitionResolver activeDirectoryConfigurationPartitionResolver, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan, IResourceProvider resourceProvider, bool v)
         {
         }
     }

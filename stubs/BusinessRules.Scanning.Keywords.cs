@@ -20,7 +20,7 @@ namespace BusinessRules.Scanning.Keywords
 
     public class KeywordsScanner
     {
-        public KeywordsScanner(EmailTextParser emailTextParser, KeywordsMatcher keywordsMatcher, IObjectStore objectStore, ICurrentTimeProvider currentTimeProvider, IComponentLogger componentIdAwareComponentLogger)
+        public KeywordsScanner(EmailTextParser emailTextParser, KeywordsMatcher keywordsMatcher, IObjectStore objectStore, ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -9,7 +9,7 @@ namespace BusinessRules.Scanning.Transport
 {
     public class AntispamTransportScanningLogger
     {
-        public AntispamTransportScanningLogger(IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public AntispamTransportScanningLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v1, ICurrentTimeProvider currentTimeProvider, object value, string v2, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
 

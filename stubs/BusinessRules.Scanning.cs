@@ -86,7 +86,7 @@ namespace BusinessRules.Scanning
 
     public class KsnUsageStatisticSender
     {
-        public KsnUsageStatisticSender(object value1, Func<bool> value2, IComponentLogger componentIdAwareComponentLogger)
+        public KsnUsageStatisticSender(object value1, Func<bool> value2, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

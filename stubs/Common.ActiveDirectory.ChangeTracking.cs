@@ -8,7 +8,7 @@ namespace Common.ActiveDirectory.ChangeTracking
 {
     public class ActiveDirectoryChangeTracker : global::Common.ActiveDirectory.ChangeTracking.IActiveDirectoryChangeTracker
     {
-        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, IComponentLogger componentIdAwareComponentLogger)
+        public ActiveDirectoryChangeTracker(IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, object value, IDelayedJobExecuter delayedJobExecuter, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, TimeSpan timeSpan1, ISupportInformationLogger supportInformationLogger, TimeSpan timeSpan2, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -19,7 +19,7 @@ namespace Common.ActiveDirectory.ChangeTracking
 
     public class ActiveDirectoryChangeTrackerStub
     {
-        public ActiveDirectoryChangeTrackerStub(object value, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger)
+        public ActiveDirectoryChangeTrackerStub(object value, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

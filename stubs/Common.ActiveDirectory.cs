@@ -12,14 +12,14 @@ namespace Common.ActiveDirectory
 {
     public class ActiveDirectoryPartitionResolver : global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver
     {
-        public ActiveDirectoryPartitionResolver(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, IComponentLogger componentLogger)
+        public ActiveDirectoryPartitionResolver(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }
 
     public class LdapDcResolverWithAdamSupport
     {
-        public LdapDcResolverWithAdamSupport(LdapDcResolverWithConfiguredDc ldapDcResolverWithConfiguredDc, object v1, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, bool v2)
+        public LdapDcResolverWithAdamSupport(LdapDcResolverWithConfiguredDc ldapDcResolverWithConfiguredDc, object v1, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, bool v2)
         {
         }
 
@@ -39,7 +39,7 @@ namespace Common.ActiveDirectory
 
     public static class LdapPathResolverHelpers
     {
-        public static object CreateLdapPathResolver(object domainController, IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v)
+        public static object CreateLdapPathResolver(object domainController, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v)
         {
             return default;
         }

@@ -125,7 +125,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 {
     public class DomainUserMemberOfUserRoleChecker
     {
-        public DomainUserMemberOfUserRoleChecker(IDirectoryEntryFactory directoryEntryFactory, IComponentLogger componentLogger, object value, IGroupMembersProvider groupMembersProvider, AggregatedRoleSidProvider aggregatedRoleSidProvider)
+        public DomainUserMemberOfUserRoleChecker(IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentLogger, object value, IGroupMembersProvider groupMembersProvider, AggregatedRoleSidProvider aggregatedRoleSidProvider)
         {
         }
     }
@@ -157,7 +157,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class EdgeActiveDirectoryConfigurationPartitionResolver
     {
-        public EdgeActiveDirectoryConfigurationPartitionResolver(IDirectoryEntryFactory directoryEntryFactory, IComponentLogger componentIdAwareComponentLogger)
+        public EdgeActiveDirectoryConfigurationPartitionResolver(IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -175,7 +175,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
         {
         }
 
-        public ProfileConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, IComponentLogger emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
+        public ProfileConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Common.Logging.IComponentLogger emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
         {
         }
     }

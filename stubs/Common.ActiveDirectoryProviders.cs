@@ -17,14 +17,14 @@ namespace Common.ActiveDirectoryProviders
 {
     public class ActiveDirectoryGroupMembersDataProvider
     {
-        public ActiveDirectoryGroupMembersDataProvider(IComponentLogger componentLogger, IDirectoryEntryFactory directoryEntryFactory)
+        public ActiveDirectoryGroupMembersDataProvider(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IDirectoryEntryFactory directoryEntryFactory)
         {
         }
     }
 
     public class ActiveDirectoryMemberEmailsProvider
     {
-        public ActiveDirectoryMemberEmailsProvider(IComponentLogger componentIdAwareComponentLogger, IDirectoryEntryFactory directoryEntryFactory)
+        public ActiveDirectoryMemberEmailsProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IDirectoryEntryFactory directoryEntryFactory)
         {
         }
     }
@@ -45,7 +45,7 @@ namespace Common.ActiveDirectoryProviders
 
     public class ServerProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider
     {
-        public ServerProfileStatusProvider(Func<CachingConfigurationManager> value, IExchangeServerEnvironment exchangeServerEnvironment, string v, IComponentLogger componentIdAwareComponentLogger)
+        public ServerProfileStatusProvider(Func<CachingConfigurationManager> value, IExchangeServerEnvironment exchangeServerEnvironment, string v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -60,7 +60,7 @@ namespace Common.ActiveDirectoryProviders
 {
     public class ActiveDirectoryDagClusterWatcher
     {
-        public ActiveDirectoryDagClusterWatcher(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IComponentLogger componentIdAwareComponentLogger, string v)
+        public ActiveDirectoryDagClusterWatcher(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
         {
         }
     }
@@ -106,7 +106,7 @@ namespace Common.ActiveDirectoryProviders
 
     public class ServerProfileRoleSidProviderFactory
     {
-        public ServerProfileRoleSidProviderFactory(ServerProfileStatusProvider serverProfileStatusProvider, IComponentLogger componentIdAwareComponentLogger)
+        public ServerProfileRoleSidProviderFactory(ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

@@ -75,7 +75,7 @@ namespace Common.Configuration.BigListStorage
 
     public class ProfileListSubsetStorageFactory
     {
-        public ProfileListSubsetStorageFactory(GlobalSubsetsActiveDirectoryStorageFactory globalSubsetsActiveDirectoryStorageFactory, IProfilesRoleManager profilesRoleManager, IComponentLogger componentLogger)
+        public ProfileListSubsetStorageFactory(GlobalSubsetsActiveDirectoryStorageFactory globalSubsetsActiveDirectoryStorageFactory, IProfilesRoleManager profilesRoleManager, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }

@@ -22,7 +22,7 @@ namespace Common.Configuration.Resolvers
         {
         }
 
-        public SubsetStorageFactoryResolverAdapter(object profileConsoleSubsetStorageFactoryResolver, IComponentLogger emptyComponentLogger)
+        public SubsetStorageFactoryResolverAdapter(object profileConsoleSubsetStorageFactoryResolver, global::Enterprise.Common.Logging.IComponentLogger emptyComponentLogger)
         {
         }
     }

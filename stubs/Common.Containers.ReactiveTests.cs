@@ -6,7 +6,7 @@ namespace Common.Containers.ReactiveTests
 
     public sealed class AntivirusScannerProblemsEmulatingWrapper : IAntivirusScanner
     {
-        public AntivirusScannerProblemsEmulatingWrapper(IAntivirusScanner scanner, IComponentLogger logger, global::Common.Containers.TestScannerProblemsEmulater problemsEmulater)
+        public AntivirusScannerProblemsEmulatingWrapper(IAntivirusScanner scanner, global::Enterprise.Common.Logging.IComponentLogger logger, global::Common.Containers.TestScannerProblemsEmulater problemsEmulater)
         {
         }
     }

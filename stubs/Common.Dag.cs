@@ -15,7 +15,7 @@ namespace Common.Dag
 {
     public class DagClusterWatcher : global::Common.Dag.IDagClusterWatcher
     {
-        public DagClusterWatcher(IComponentLogger componentIdAwareComponentLogger, IDagClusterWatcher dagClusterWatcher, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan)
+        public DagClusterWatcher(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IDagClusterWatcher dagClusterWatcher, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan)
         {
         }
     }

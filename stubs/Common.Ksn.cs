@@ -61,14 +61,14 @@ namespace Common.Ksn
 
     public class KsnStatisticsPermissionChecker
     {
-        public KsnStatisticsPermissionChecker(Func<RenviliaKsnOnOffSwitcherBase> onOffSwitcher, IComponentLogger logger)
+        public KsnStatisticsPermissionChecker(Func<RenviliaKsnOnOffSwitcherBase> onOffSwitcher, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
     }
 
     public sealed class RenviliaKsnStatisticsPermissionChecker : KsnStatisticsPermissionChecker
     {
-        public RenviliaKsnStatisticsPermissionChecker(Func<RenviliaKsnOnOffSwitcherBase> onOffSwitcher, IComponentLogger logger)
+        public RenviliaKsnStatisticsPermissionChecker(Func<RenviliaKsnOnOffSwitcherBase> onOffSwitcher, global::Enterprise.Common.Logging.IComponentLogger logger)
             : base(onOffSwitcher, logger)
         {
         }
@@ -76,7 +76,7 @@ namespace Common.Ksn
 
     public sealed class AntivirusKsnStatisticsPermissionChecker : KsnStatisticsPermissionChecker
     {
-        public AntivirusKsnStatisticsPermissionChecker(Func<AntivirusKsnOnOffSwitcher> onOffSwitcher, IComponentLogger logger)
+        public AntivirusKsnStatisticsPermissionChecker(Func<AntivirusKsnOnOffSwitcher> onOffSwitcher, global::Enterprise.Common.Logging.IComponentLogger logger)
             : base(onOffSwitcher, logger)
         {
         }
@@ -84,7 +84,7 @@ namespace Common.Ksn
 
     public sealed class AntiphishingKsnStatisticsPermissionChecker : KsnStatisticsPermissionChecker
     {
-        public AntiphishingKsnStatisticsPermissionChecker(Func<AntiphishingKsnOnOffSwitcher> onOffSwitcher, IComponentLogger logger)
+        public AntiphishingKsnStatisticsPermissionChecker(Func<AntiphishingKsnOnOffSwitcher> onOffSwitcher, global::Enterprise.Common.Logging.IComponentLogger logger)
             : base(onOffSwitcher, logger)
         {
         }
@@ -95,7 +95,7 @@ namespace Common.Ksn
 {
     public class KsnStateChangeNotifier : global::Enterprise.Common.Ksn.IKsnStateChangeNotifier
     {
-        public KsnStateChangeNotifier(IResourceProvider resourceProvider, IAsyncEmailSender asyncEmailSender, IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, System.TimeSpan timeSpan, Enterprise.Configuration.IConfigurationManager configurationManager)
+        public KsnStateChangeNotifier(IResourceProvider resourceProvider, IAsyncEmailSender asyncEmailSender, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, System.TimeSpan timeSpan, Enterprise.Configuration.IConfigurationManager configurationManager)
         {
         }
 

@@ -11,7 +11,7 @@ namespace Common.Licensing
 {
     public class AggregatedBasesSmokeTester
     {
-        public AggregatedBasesSmokeTester(IBasesSmokeTester[] basesSmokeTesters, IComponentLogger currentAntivirusBasesSmokeTesterLogger)
+        public AggregatedBasesSmokeTester(IBasesSmokeTester[] basesSmokeTesters, global::Enterprise.Common.Logging.IComponentLogger currentAntivirusBasesSmokeTesterLogger)
         {
         }
     }
@@ -38,7 +38,7 @@ namespace Common.Licensing
 
     public class PrefixingComponentLogger
     {
-        public PrefixingComponentLogger(IComponentLogger componentLogger, string v)
+        public PrefixingComponentLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, string v)
         {
         }
     }
@@ -165,7 +165,7 @@ namespace Common.Licensing
 
     public sealed class LicensingTicketExpirationTask : LicensingNotificationTask
     {
-        public LicensingTicketExpirationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, ICurrentTimeProvider currentTimeProvider, IResourceProvider resourceProvider, IComponentLogger logger)
+        public LicensingTicketExpirationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, ICurrentTimeProvider currentTimeProvider, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger logger)
             : base(notifier, licensingStatusProvider)
         {
         }

@@ -12,7 +12,7 @@ namespace Common.PowerShell
     {
         private readonly IComponentLogger _logger;
 
-        public ExchangePowerShellScript(IComponentLogger logger, PowershellVersion version)
+        public ExchangePowerShellScript(global::Enterprise.Common.Logging.IComponentLogger logger, PowershellVersion version)
         {
             _logger = logger;
         }

@@ -65,7 +65,7 @@ namespace Common.UserScanExclusion
 
     public class ProfileSettingsPullingSynchronizer
     {
-        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        public ProfileSettingsPullingSynchronizer(ISubsetDescriptionProvider subsetDescriptionProvider, ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, IConfigurationManager configurationManager, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IActiveDirectoryChangeTracker activeDirectoryChangeTracker, object value, string v, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
         {
         }
 
@@ -88,7 +88,7 @@ namespace Common.UserScanExclusion
 {
     public class GroupExpandedUserScanExclusionsProviderArguments<T>
     {
-        public GroupExpandedUserScanExclusionsProviderArguments(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ISubsetUpdatedEventRaiser subsetChangesNotifier, RenviliaActiveDirectoryGroupMembersProvider activeDirectoryGroupMembersProvider, ActiveDirectoryMemberEmailsProvider activeDirectoryMemberEmailsProvider, object userScanExclusionSubsetHolder, IDelayedJobExecuter scheduler, IComponentLogger logger, TimeSpan invalidationInterval)
+        public GroupExpandedUserScanExclusionsProviderArguments(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ISubsetUpdatedEventRaiser subsetChangesNotifier, RenviliaActiveDirectoryGroupMembersProvider activeDirectoryGroupMembersProvider, ActiveDirectoryMemberEmailsProvider activeDirectoryMemberEmailsProvider, object userScanExclusionSubsetHolder, IDelayedJobExecuter scheduler, global::Enterprise.Common.Logging.IComponentLogger logger, TimeSpan invalidationInterval)
         {
         }
     }

@@ -69,7 +69,7 @@ namespace Common
 
     public class ReleaseAsIsKeysInitializer
     {
-        public ReleaseAsIsKeysInitializer(IConfigurationManager configurationManager, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IComponentLogger componentIdAwareComponentLogger, string v)
+        public ReleaseAsIsKeysInitializer(IConfigurationManager configurationManager, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
         {
         }
 
@@ -80,7 +80,7 @@ namespace Common
 
     public class SqlDatabaseChecker
     {
-        public SqlDatabaseChecker(IComponentLogger componentIdAwareComponentLogger, ConfigurationDrivenSqlConnectionFactory configurationDrivenSqlConnectionFactory, object value1, object value2, TimeSpan timeSpan)
+        public SqlDatabaseChecker(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, ConfigurationDrivenSqlConnectionFactory configurationDrivenSqlConnectionFactory, object value1, object value2, TimeSpan timeSpan)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace Configuration.SecurityForExchange.Antispam.Engine
 {
     public class AntispamEngineLoggingSwitcher
     {
-        public AntispamEngineLoggingSwitcher(IEngineReloader engineReloader, string v, IComponentLogger componentIdAwareComponentLogger)
+        public AntispamEngineLoggingSwitcher(IEngineReloader engineReloader, string v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

@@ -48,7 +48,7 @@ namespace Configuration.SecurityForExchange.ExchangeServer
 
     public class ServerInProfileSaveProtectorConfigurationManagerWrapper : global::Enterprise.Configuration.ConfigurationManagerDecorator
     {
-        public ServerInProfileSaveProtectorConfigurationManagerWrapper(global::Enterprise.Configuration.IConfigurationManager cachingConfigurationManager, ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider, IComponentLogger componentIdAwareComponentLogger)
+        public ServerInProfileSaveProtectorConfigurationManagerWrapper(global::Enterprise.Configuration.IConfigurationManager cachingConfigurationManager, ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, ServerProfileStatusProvider serverProfileStatusProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
             : base(cachingConfigurationManager)
         {
         }

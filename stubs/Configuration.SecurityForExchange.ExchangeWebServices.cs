@@ -11,14 +11,14 @@ namespace Configuration.SecurityForExchange.ExchangeWebServices
 {
     public class EwsServiceAddressProvider
     {
-        public EwsServiceAddressProvider(global::Configuration.SecurityForExchange.ExchangeWebServices.IExchangeWebServiceListProvider exchangeWebServiceListProvider, IConfigurationManager configurationManager, IComponentLogger componentLogger, IResourceProvider resourceProvider)
+        public EwsServiceAddressProvider(global::Configuration.SecurityForExchange.ExchangeWebServices.IExchangeWebServiceListProvider exchangeWebServiceListProvider, IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }
     }
 
     public class ExchangeWebServiceListProvider : global::Configuration.SecurityForExchange.ExchangeWebServices.IExchangeWebServiceListProvider
     {
-        public ExchangeWebServiceListProvider(IComponentLogger componentLogger, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
+        public ExchangeWebServiceListProvider(global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace Enterprise.Backup.MetadataStore
 
     public class MetadataStoreFacade
     {
-        public MetadataStoreFacade(IDatabaseConnectionFactory databaseConnectionFactory, int v1, ProductMetadataStoreSchemaDefinitions productMetadataStoreSchemaDefinitions, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IComponentLogger componentIdAwareComponentLogger, string v2, bool v3)
+        public MetadataStoreFacade(IDatabaseConnectionFactory databaseConnectionFactory, int v1, ProductMetadataStoreSchemaDefinitions productMetadataStoreSchemaDefinitions, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v2, bool v3)
         {
         }
     }

@@ -26,7 +26,7 @@ namespace Enterprise.Common.ActiveDirectory
 {
     public class DirectoryEntryFactory : global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory
     {
-        public DirectoryEntryFactory(IComponentLogger componentLogger, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, bool v)
+        public DirectoryEntryFactory(global::Enterprise.Common.Logging.IComponentLogger componentLogger, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, bool v)
         {
         }
     }

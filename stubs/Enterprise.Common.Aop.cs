@@ -16,7 +16,7 @@ namespace Enterprise.Common.Aop
         {
         }
 
-        public AspectApplier(Func<object, IMethodInterceptor>[] interceptorFactories)
+        public AspectApplier(params Func<object, IMethodInterceptor>[] interceptorFactories)
         {
         }
 

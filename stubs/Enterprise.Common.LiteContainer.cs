@@ -126,7 +126,7 @@ namespace Enterprise.Common.LiteContainer
 
     public sealed class StrictXmlOverridableLiteContainerFactory
     {
-        public StrictXmlOverridableLiteContainerFactory(IComponentLogger logger)
+        public StrictXmlOverridableLiteContainerFactory(global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
 
@@ -214,7 +214,7 @@ namespace Enterprise.Common.LiteContainer
 
     public class ProfilesContainerRoleManager
     {
-        public ProfilesContainerRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, ContainerUserAccessProvider containerUserAccessProvider, Logging.IComponentLogger<ConsoleLogEvents> componentLogger)
+        public ProfilesContainerRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, ContainerUserAccessProvider containerUserAccessProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }

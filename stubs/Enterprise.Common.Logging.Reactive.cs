@@ -40,7 +40,7 @@ namespace Enterprise.Common.Logging.Reactive
 
     public sealed class ReactiveTestsComponentLogger<T> : ComponentLogger<T> where T : struct
     {
-        public ReactiveTestsComponentLogger(IComponentLogger componentLogger, IEventRiser eventRiser, string componentName)
+        public ReactiveTestsComponentLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IEventRiser eventRiser, string componentName)
             : base(componentName)
         {
         }

@@ -97,7 +97,7 @@ namespace Enterprise.Common.Logging
     {
         private readonly IComponentLogger _logger;
 
-        public SupportInformationLogger(IComponentLogger logger)
+        public SupportInformationLogger(global::Enterprise.Common.Logging.IComponentLogger logger)
         {
             _logger = logger;
         }
@@ -140,7 +140,7 @@ namespace Enterprise.Common.Logging
         private readonly global::Enterprise.Common.Threading.IJobExecuter _executer;
         private readonly IComponentLogger _logger;
 
-        public ErrorLoggingJobExecuter(global::Enterprise.Common.Threading.IJobExecuter executer, IComponentLogger logger)
+        public ErrorLoggingJobExecuter(global::Enterprise.Common.Threading.IJobExecuter executer, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
             _executer = executer;
             _logger = logger;

@@ -11,7 +11,7 @@ namespace Enterprise.Common.PerformanceCounters
 
     public class PerformanceCounterCategoriesManager
     {
-        public PerformanceCounterCategoriesManager(IComponentLogger componentIdAwareComponentLogger)
+        public PerformanceCounterCategoriesManager(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -11,7 +11,7 @@ namespace Enterprise.Common.PostMortemDebugging
 
     public class ProactiveOutOfMemoryExceptionThrower
     {
-        public ProactiveOutOfMemoryExceptionThrower(IDelayedJobExecuter delayedJobExecuter, IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v1, bool v2)
+        public ProactiveOutOfMemoryExceptionThrower(IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v1, bool v2)
         {
         }
 

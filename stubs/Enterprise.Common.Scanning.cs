@@ -11,7 +11,7 @@ namespace Enterprise.Common.Scanning
 
     public class MessagePclModifier
     {
-        public MessagePclModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger)
+        public MessagePclModifier(AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 

@@ -101,11 +101,11 @@ namespace Enterprise.Common.ServiceInfrastructure
         {
         }
 
-        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager) : this(enumerable, watchdogPipelineEndpointDescriber)
+        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager) : this(enumerable, watchdogPipelineEndpointDescriber)
         {
         }
 
-        public WcfServicesPublisher(object value, object watchdogTcpEndpointDescriber, IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager, Logging.EventSeverity information)
+        public WcfServicesPublisher(object value, object watchdogTcpEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager, Logging.EventSeverity information)
         {
         }
     }

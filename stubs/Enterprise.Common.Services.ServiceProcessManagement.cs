@@ -139,7 +139,7 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
 
     public class TempFoldersManager
     {
-        public TempFoldersManager(string v, IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Common.Threading.IDelayedJobExecuter timePollingDelayedJobExecuter)
+        public TempFoldersManager(string v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Common.Threading.IDelayedJobExecuter timePollingDelayedJobExecuter)
         {
         }
 

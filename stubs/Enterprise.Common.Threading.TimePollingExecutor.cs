@@ -42,7 +42,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 {
     public class DelegatingJobExecuterFactory
     {
-        public object GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, IComponentLogger componentIdAwareComponentLogger, string v)
+        public object GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
         {
             return default;
         }
@@ -117,7 +117,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class UnorderedJobExecuterFactory
     {
-        public object CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, IComponentLogger componentLogger)
+        public object CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
             return default;
         }

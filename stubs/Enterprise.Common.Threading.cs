@@ -70,7 +70,7 @@ namespace Enterprise.Common.Threading
 {
     public class CurrentProcessThreadsLogger
     {
-        public CurrentProcessThreadsLogger(IComponentLogger componentLogger)
+        public CurrentProcessThreadsLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }

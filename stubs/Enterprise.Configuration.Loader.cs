@@ -7,7 +7,7 @@ namespace Enterprise.Configuration.Loader
 {
     public class ConfigurationLogger
     {
-        public ConfigurationLogger(IComponentLogger componentLogger, IResourceProvider resourceProvider)
+        public ConfigurationLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }
     }

@@ -26,7 +26,7 @@ namespace Enterprise.Configuration.Logging
 
     public sealed class SubsetsVersionWatcherLogger
     {
-        public SubsetsVersionWatcherLogger(IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider)
+        public SubsetsVersionWatcherLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider)
         {
         }
     }

@@ -38,7 +38,7 @@ namespace Enterprise.Configuration.Storage
 
     public class TraitBasedRegistryStorageFactory
     {
-        public TraitBasedRegistryStorageFactory(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, IComponentLogger componentLogger)
+        public TraitBasedRegistryStorageFactory(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }
@@ -69,7 +69,7 @@ namespace Enterprise.Configuration.Storage
 
     public class ExchangeStoragesSettingsStorageBaseParameters
     {
-        public ExchangeStoragesSettingsStorageBaseParameters(IComponentLogger componentLogger, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<IConfigurationManager> configurationManager, string v1, bool v2)
+        public ExchangeStoragesSettingsStorageBaseParameters(global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, Func<IConfigurationManager> configurationManager, string v1, bool v2)
         {
         }
     }
@@ -83,7 +83,7 @@ namespace Enterprise.Configuration.Storage
 
     public class LocalConsoleSubsetStorageFactoryResolver : global::Common.ActiveDirectoryConfigurationStorage.ProfileConsoleSubsetStorageFactoryResolver
     {
-        public LocalConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, IComponentLogger emptyComponentLogger, TraitBasedFileStorageFactory traitBasedFileStorageFactory, TraitBasedUserSpecificFileStorageFactory traitBasedUserSpecificFileStorageFactory, TraitBasedRegistryStorageFactory traitBasedRegistryStorageFactory)
+        public LocalConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Common.Logging.IComponentLogger emptyComponentLogger, TraitBasedFileStorageFactory traitBasedFileStorageFactory, TraitBasedUserSpecificFileStorageFactory traitBasedUserSpecificFileStorageFactory, TraitBasedRegistryStorageFactory traitBasedRegistryStorageFactory)
         {
         }
     }

@@ -85,7 +85,7 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class ProfilesSubsetRoleManager
     {
-        public ProfilesSubsetRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, IComponentLogger componentLogger)
+        public ProfilesSubsetRoleManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, SubsetNameGetter subsetNameGetter, IResourceProvider resourceProvider, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, DirectoryEntryUserAccessSetter directoryEntryUserAccessSetter, SubsetUserAccessProvider subsetUserAccessProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }
@@ -114,7 +114,7 @@ namespace Enterprise.Configuration.SubsetTraits
 
     public class SubsetUpgraderTools
     {
-        public SubsetUpgraderTools(IComponentLogger componentIdAwareComponentLogger)
+        public SubsetUpgraderTools(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

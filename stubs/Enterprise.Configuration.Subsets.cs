@@ -23,7 +23,7 @@ namespace Enterprise.Configuration.Subsets
 
     public class SubsetLogger
     {
-        public SubsetLogger(IComponentLogger componentIdAwareComponentLogger, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
+        public SubsetLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
         {
         }
     }

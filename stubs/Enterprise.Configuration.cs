@@ -64,12 +64,12 @@ namespace Enterprise.Configuration
             _notifier = notifier;
         }
 
-        public ConfigurationManager(IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
+        public ConfigurationManager(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
             : this(subsetUpdatingNotifier)
         {
         }
 
-        public ConfigurationManager(IComponentLogger componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
+        public ConfigurationManager(global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
             : this(eventRaiser)
         {
         }
@@ -513,7 +513,7 @@ namespace Enterprise.Configuration
 
     public class BasesStatusNotifierParameters
     {
-        public BasesStatusNotifierParameters(IEmailSender emailSender, Common.Logging.IComponentIdAwareComponentLogger<NotificationEvents> componentIdAwareComponentLogger, NotificationEvents avBasesOutdated, NotificationEvents avBasesUpdated, Common.Logging.IEventLogLogger eventLogLogger, Renvilia.Ksc.Integration.Interfaces.IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, KscEventSettings kscEventSettings1, KscEventSettings kscEventSettings2, int v1, int v2)
+        public BasesStatusNotifierParameters(IEmailSender emailSender, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, NotificationEvents avBasesOutdated, NotificationEvents avBasesUpdated, Common.Logging.IEventLogLogger eventLogLogger, Renvilia.Ksc.Integration.Interfaces.IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, KscEventSettings kscEventSettings1, KscEventSettings kscEventSettings2, int v1, int v2)
         {
         }
     }
@@ -528,14 +528,14 @@ namespace Enterprise.Configuration
 
     public class ComponentLoggerUntypedWrapper<T>
     {
-        public ComponentLoggerUntypedWrapper(Common.Logging.IComponentLogger<ConsoleLogEvents> componentLogger, Common.Logging.EventSeverity debug)
+        public ComponentLoggerUntypedWrapper(global::Enterprise.Common.Logging.IComponentLogger componentLogger, Common.Logging.EventSeverity debug)
         {
         }
     }
 
     public class ConfigurableLoggerDecorator : global::Enterprise.Common.Logging.ILogger
     {
-        public ConfigurableLoggerDecorator(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, Logger logger, bool shouldWriteOnlyErrors)
+        public ConfigurableLoggerDecorator(global::Watchdog.Implementation.Logging.IShouldLogVerboseDescriber shouldLogVerboseDescriber, Logger logger, bool shouldWriteOnlyErrors)
         {
         }
     }
@@ -644,7 +644,7 @@ namespace Enterprise.Configuration
 
     public class SupportInformationLoggerAdapter
     {
-        public SupportInformationLoggerAdapter(Common.Logging.IComponentLogger<ConsoleLogEvents> componentLogger)
+        public SupportInformationLoggerAdapter(global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }

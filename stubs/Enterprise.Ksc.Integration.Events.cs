@@ -14,7 +14,7 @@ namespace Enterprise.Ksc.Integration.Events
 {
     public class KscEventsProvider : global::Enterprise.Ksc.Integration.Events.IKscEventsProvider
     {
-        public KscEventsProvider(ICurrentTimeProvider currentTimeProvider, IComponentLogger componentLogger, TimeSpan timeSpan, int v)
+        public KscEventsProvider(ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger, TimeSpan timeSpan, int v)
         {
         }
 

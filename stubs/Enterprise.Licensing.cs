@@ -121,7 +121,7 @@ namespace Enterprise.Licensing
     /// <summary>Refreshes the activation ticket on its schedule.</summary>
     public class ActivationTicketAutoRefresher
     {
-        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, IComponentLogger logger, System.TimeSpan pollPeriod)
+        public ActivationTicketAutoRefresher(ActivationTicketRefresher activationTicketRefresher, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger logger, System.TimeSpan pollPeriod)
         {
             delayedJobExecuter.StartPeriodicJobNow(pollPeriod, activationTicketRefresher.RefreshTicket);
         }

@@ -53,7 +53,7 @@ namespace Enterprise.Logging.AdvancedProtection
 
     public class OutboundMailDetectsLogWriter
     {
-        public OutboundMailDetectsLogWriter(IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, string v1, bool v2)
+        public OutboundMailDetectsLogWriter(IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, string v1, bool v2)
         {
         }
 

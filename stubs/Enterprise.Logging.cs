@@ -199,7 +199,7 @@ namespace Enterprise.Logging
 
     public class LoggingInterceptor : global::Enterprise.Logging.IMethodInterceptor
     {
-        public LoggingInterceptor(object service, global::ExchangeWebServicesMailSender.IVerboseLogger mmcVerboseLogger, Common.Logging.IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger, bool isDebugModeEnabled)
+        public LoggingInterceptor(object service, global::ExchangeWebServicesMailSender.IVerboseLogger mmcVerboseLogger, global::Enterprise.Common.Logging.IComponentLogger componentLogger, bool isDebugModeEnabled)
         {
         }
     }
@@ -257,7 +257,7 @@ namespace Enterprise.Logging
 {
     public static class LoggingInterceptorFactory
     {
-        public static IVerboseLogger CreateVerboseLoggerForComponent(ShouldLogVerboseDescriber<ILoggerSettingsSubset2> shouldLogVerboseDescriber, IComponentLogger componentIdAwareComponentLogger)
+        public static IVerboseLogger CreateVerboseLoggerForComponent(global::Watchdog.Implementation.Logging.IShouldLogVerboseDescriber shouldLogVerboseDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
             return default;
         }

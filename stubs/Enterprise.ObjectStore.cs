@@ -56,7 +56,7 @@ namespace Enterprise.ObjectStore
 
     public class ObjectStoreTemporaryFolderCleaner
     {
-        public ObjectStoreTemporaryFolderCleaner(object v, IComponentLogger componentIdAwareComponentLogger)
+        public ObjectStoreTemporaryFolderCleaner(object v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -67,7 +67,7 @@ namespace Enterprise.ObjectStore
 
     public class PersistentFileStore : global::Enterprise.ObjectStore.IPersistentStore
     {
-        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, IComponentLogger componentIdAwareComponentLogger)
+        public PersistentFileStore(PersistentObjectStorePathResolver persistentObjectStorePathResolver, BufferXorCodec bufferXorCodec, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -54,7 +54,7 @@ namespace Enterprise.Scanning.Antiphishing
 
     public sealed class UrlCheckExceptionProcessor
     {
-        public UrlCheckExceptionProcessor(ISupportInformationLogger supportInformationLogger, IComponentLogger logger, MemoryLogFlusher memoryLogFlusher, bool alwaysSaveMemoryLog)
+        public UrlCheckExceptionProcessor(ISupportInformationLogger supportInformationLogger, global::Enterprise.Common.Logging.IComponentLogger logger, MemoryLogFlusher memoryLogFlusher, bool alwaysSaveMemoryLog)
         {
         }
     }
@@ -68,7 +68,7 @@ namespace Enterprise.Scanning.Antiphishing
 
     public sealed class MimePartsStorageReader
     {
-        public MimePartsStorageReader(IComponentLogger logger, IObjectStore objectStore)
+        public MimePartsStorageReader(global::Enterprise.Common.Logging.IComponentLogger logger, IObjectStore objectStore)
         {
         }
     }
@@ -79,7 +79,7 @@ namespace Enterprise.Scanning.Antiphishing
 
     public sealed class AntiphishingMailChecker : IAntiphishingMailChecker
     {
-        public AntiphishingMailChecker(UrlCheckExceptionProcessor exceptionProcessor, TimeSpan timeout, AntiphishingMailCheckerFacade facade, AntiphishingUrlChecker urlChecker, WmufUrlsChecker wmufUrlsChecker, MimePartsStorageReader mimePartsStorageReader, IObjectStore objectStore, IComponentLogger logger)
+        public AntiphishingMailChecker(UrlCheckExceptionProcessor exceptionProcessor, TimeSpan timeout, AntiphishingMailCheckerFacade facade, AntiphishingUrlChecker urlChecker, WmufUrlsChecker wmufUrlsChecker, MimePartsStorageReader mimePartsStorageReader, IObjectStore objectStore, global::Enterprise.Common.Logging.IComponentLogger logger)
         {
         }
     }
@@ -114,7 +114,7 @@ namespace Enterprise.Scanning.Antiphishing.Wmuf
 
     public sealed class WmufUrlsChecker
     {
-        public WmufUrlsChecker(Enterprise.Scanning.Antiphishing.UrlCheckExceptionProcessor exceptionProcessor, WmufUrlCheckerFacade facade, IComponentLogger logger, UrlNormalizer urlNormalizer)
+        public WmufUrlsChecker(Enterprise.Scanning.Antiphishing.UrlCheckExceptionProcessor exceptionProcessor, WmufUrlCheckerFacade facade, global::Enterprise.Common.Logging.IComponentLogger logger, UrlNormalizer urlNormalizer)
         {
         }
     }

@@ -30,7 +30,7 @@ namespace Enterprise.Scanning.Antispam
 {
     public class OutOfProcessAntispamCompiler : global::BusinessRules.Antispam.Statistics.IAntispamDataBaseCompiler
     {
-        public OutOfProcessAntispamCompiler(IComponentLogger componentIdAwareComponentLogger, IComponentLogger<LogLevel> componentLogger, ICrashDumpCreator crashDumpCreator, SpecificComponentFailureStatisticsSender specificComponentFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver, AntispamLogLevelProvider antispamLogLevelProvider, Func<TimeSpan> value, object v1, string v2, string v3, string v4, string v5)
+        public OutOfProcessAntispamCompiler(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IComponentLogger<LogLevel> componentLogger, ICrashDumpCreator crashDumpCreator, SpecificComponentFailureStatisticsSender specificComponentFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver, AntispamLogLevelProvider antispamLogLevelProvider, Func<TimeSpan> value, object v1, string v2, string v3, string v4, string v5)
         {
         }
     }
@@ -40,7 +40,7 @@ namespace Enterprise.Scanning.Antispam
 {
     public class AntispamMassMailAfterScanProcessor : global::BusinessRules.Antispam.OnScanActions.IAntispamAfterScanProcessor
     {
-        public AntispamMassMailAfterScanProcessor(IResourceProvider resourceProvider, EmailAddressChecker emailAddressChecker1, EmailAddressChecker emailAddressChecker2, IComponentLogger componentIdAwareComponentLogger)
+        public AntispamMassMailAfterScanProcessor(IResourceProvider resourceProvider, EmailAddressChecker emailAddressChecker1, EmailAddressChecker emailAddressChecker2, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

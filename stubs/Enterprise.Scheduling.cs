@@ -83,7 +83,7 @@ namespace Enterprise.Scheduling
         {
         }
 
-        public BasesConsistencyLogger(IComponentLogger componentLogger)
+        public BasesConsistencyLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
 
@@ -106,7 +106,7 @@ namespace Enterprise.Scheduling
 
     public class BasesBackuperArguments
     {
-        public BasesBackuperArguments(FileOperator fileOperator, string v1, string antivirusBackupFolder, string v2, IStoppable stoppable, IComponentLogger componentIdAwareComponentLogger, UpdatedModulesInstaller updatedModulesInstaller)
+        public BasesBackuperArguments(FileOperator fileOperator, string v1, string antivirusBackupFolder, string v2, IStoppable stoppable, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, UpdatedModulesInstaller updatedModulesInstaller)
         {
         }
     }

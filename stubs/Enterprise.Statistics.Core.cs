@@ -16,7 +16,7 @@ namespace Enterprise.Statistics.Core
 {
     public class AntispamMessageProcessorCore : global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<InterceptorContext.IAntispamTransportMessage>
     {
-        public AntispamMessageProcessorCore(TransportFallbackProcessor<IAntispamTransportMessage> transportFallbackProcessor, AntispamProcessor antispamProcessor, IAntiphishingProcessor antiphishingProcessor, HeaderWithSignatureBasedFilter<IAntispamTransportMessage> headerWithSignatureBasedFilter, IAntispamPreprocessFilter[] antispamPreprocessFilters, IHandler<IAntispamTransportMessage>[] handlers1, IHandler<IAntispamTransportMessage>[] handlers2, IComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, IDeadlockWatcher deadlockWatcher, IResourceProvider resourceProvider, long v, PerformanceCounterRepositoryWithVerdicts<KasStatus> performanceCounterRepositoryWithVerdicts)
+        public AntispamMessageProcessorCore(TransportFallbackProcessor<IAntispamTransportMessage> transportFallbackProcessor, AntispamProcessor antispamProcessor, IAntiphishingProcessor antiphishingProcessor, HeaderWithSignatureBasedFilter<IAntispamTransportMessage> headerWithSignatureBasedFilter, IAntispamPreprocessFilter[] antispamPreprocessFilters, IHandler<IAntispamTransportMessage>[] handlers1, IHandler<IAntispamTransportMessage>[] handlers2, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IReactiveEventPublisher<MessageProcessorEvents> reactiveEventPublisher, IDeadlockWatcher deadlockWatcher, IResourceProvider resourceProvider, long v, PerformanceCounterRepositoryWithVerdicts<KasStatus> performanceCounterRepositoryWithVerdicts)
         {
         }
 

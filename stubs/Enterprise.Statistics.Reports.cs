@@ -41,7 +41,7 @@ namespace Enterprise.Statistics.Reports
 
     public class ReportGenerationTaskFactory
     {
-        public ReportGenerationTaskFactory(IComponentLogger componentLogger, IResourceProvider resourceProvider, Func<object> value, ReportGenerationTaskArguments reportGenerationTaskArguments)
+        public ReportGenerationTaskFactory(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider, Func<object> value, ReportGenerationTaskArguments reportGenerationTaskArguments)
         {
         }
     }

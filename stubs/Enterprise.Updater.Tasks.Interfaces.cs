@@ -22,7 +22,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
     public class TaskStateLogger
     {
-        public TaskStateLogger(IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        public TaskStateLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
         {
         }
 

@@ -50,7 +50,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 {
     public class AntispamUpdaterTransactionManager : global::Enterprise.Updater.Tasks.UpdaterTransactions.IUpdaterTransactionManager
     {
-        public AntispamUpdaterTransactionManager(BasesBackuperDisablerWrapper basesBackuperDisablerWrapper, AggregatedProcessReloaderOnRollback aggregatedProcessReloaderOnRollback, IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger)
+        public AntispamUpdaterTransactionManager(BasesBackuperDisablerWrapper basesBackuperDisablerWrapper, AggregatedProcessReloaderOnRollback aggregatedProcessReloaderOnRollback, IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -61,7 +61,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
     public class AntivirusUpdaterTransactionManager : global::Enterprise.Updater.Tasks.UpdaterTransactions.IUpdaterTransactionManager
     {
-        public AntivirusUpdaterTransactionManager(IBasesBackuper basesBackuper, AggregatedRollbackActionsPerformer aggregatedRollbackActionsPerformer, IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger)
+        public AntivirusUpdaterTransactionManager(IBasesBackuper basesBackuper, AggregatedRollbackActionsPerformer aggregatedRollbackActionsPerformer, IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -90,7 +90,7 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
     public class TransactionalUpdateControllerParameters
     {
-        public TransactionalUpdateControllerParameters(IPersistedBasesStatusUpdater persistedBasesStatusUpdater, IResourceProvider resourceProvider, IUpdaterTransactionManager updaterTransactionManager, AggregatedBasesSmokeTester aggregatedBasesSmokeTester, object v, PrefixingComponentLogger prefixingComponentLogger, IComponentLogger componentIdAwareComponentLogger, IReadWriteGuard readWriteGuard, BasesStatus basesStatus1, BasesStatus basesStatus2, TransactionalAntivirusUpdaterEventsHandler transactionalAntivirusUpdaterEventsHandler, IUpdatedModulesApplier updatedModulesApplier, IProcessServiceInstanceController[] processServiceInstanceControllers1, IProcessServiceInstanceController[] processServiceInstanceControllers2)
+        public TransactionalUpdateControllerParameters(IPersistedBasesStatusUpdater persistedBasesStatusUpdater, IResourceProvider resourceProvider, IUpdaterTransactionManager updaterTransactionManager, AggregatedBasesSmokeTester aggregatedBasesSmokeTester, object v, PrefixingComponentLogger prefixingComponentLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IReadWriteGuard readWriteGuard, BasesStatus basesStatus1, BasesStatus basesStatus2, TransactionalAntivirusUpdaterEventsHandler transactionalAntivirusUpdaterEventsHandler, IUpdatedModulesApplier updatedModulesApplier, IProcessServiceInstanceController[] processServiceInstanceControllers1, IProcessServiceInstanceController[] processServiceInstanceControllers2)
         {
         }
     }

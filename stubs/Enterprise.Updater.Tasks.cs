@@ -74,7 +74,7 @@ namespace Enterprise.Updater.Tasks
 {
     public class TaskActionProxy
     {
-        public TaskActionProxy(object attempts, object overflowAttempts, object sleepIntervalCount, object sleepInterval, object breakpoints, IJobExecuter jobExecuter, IComponentLogger logger, object retryableExceptionsProvider, ServiceSideFailureStatisticsSender exceptionStatisticSender, IDeadlockWatcher deadlockWatcher, FailoverPartnerResolver<IBackendDatabaseConfiguration2> failoverPartnerResolver)
+        public TaskActionProxy(object attempts, object overflowAttempts, object sleepIntervalCount, object sleepInterval, object breakpoints, IJobExecuter jobExecuter, global::Enterprise.Common.Logging.IComponentLogger logger, object retryableExceptionsProvider, ServiceSideFailureStatisticsSender exceptionStatisticSender, IDeadlockWatcher deadlockWatcher, FailoverPartnerResolver<IBackendDatabaseConfiguration2> failoverPartnerResolver)
         {
         }
     }
@@ -99,7 +99,7 @@ namespace Enterprise.Updater.Tasks
 
     public class UpdateTaskLoggingWrapperParameters<T>
     {
-        public UpdateTaskLoggingWrapperParameters(BasesIssueDateProvider basesIssueDateProvider, Func<IAntivirusUpdateStatusSubset> value, IResourceProvider resourceProvider, IComponentLogger componentLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IProgressReporter progressReporter, AdvancedProtectionLoggingFacility advancedProtectionLoggingFacility, object v)
+        public UpdateTaskLoggingWrapperParameters(BasesIssueDateProvider basesIssueDateProvider, Func<IAntivirusUpdateStatusSubset> value, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IProgressReporter progressReporter, AdvancedProtectionLoggingFacility advancedProtectionLoggingFacility, object v)
         {
         }
     }
@@ -121,7 +121,7 @@ namespace Enterprise.Updater.Tasks
             return default;
         }
 
-        public static object TaskLoggerProvider(IComponentLogger componentIdAwareComponentLogger)
+        public static object TaskLoggerProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
             return default;
         }

@@ -18,7 +18,7 @@ namespace Enterprise.UpdaterFacade.UpdaterServices
 
     public class LoggingUpdateServiceDecorator
     {
-        public LoggingUpdateServiceDecorator(object v, IComponentLogger componentLogger, IResourceProvider resourceProvider)
+        public LoggingUpdateServiceDecorator(object v, global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }
     }

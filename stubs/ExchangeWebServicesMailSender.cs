@@ -35,7 +35,7 @@ namespace ExchangeWebServicesMailSender
 {
     public class ExchangeFolderHelper : global::ExchangeWebServicesMailSender.IExchangeFolderHelper
     {
-        public ExchangeFolderHelper(IExchangeServiceFactory exchangeServiceFactory, ICurrentTimeProvider currentTimeProvider, IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan)
+        public ExchangeFolderHelper(IExchangeServiceFactory exchangeServiceFactory, ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, TimeSpan timeSpan)
         {
         }
 
@@ -44,7 +44,7 @@ namespace ExchangeWebServicesMailSender
 
     public class ExchangeServiceFactory : global::ExchangeWebServicesMailSender.IExchangeServiceFactory
     {
-        public ExchangeServiceFactory(CultureInfo cultureInfo, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        public ExchangeServiceFactory(CultureInfo cultureInfo, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
         {
         }
 
@@ -103,14 +103,14 @@ namespace ExchangeWebServicesMailSender
 
     public class BackupObjectMailer
     {
-        public BackupObjectMailer(IRenviliaEmailSender renviliaEmailSender, ReplayDirectoryBasedBackupObjectMailer replayDirectoryBasedBackupObjectMailer, ClimeNotVirusMessageFactory climeNotVirusMessageFactory, ClimeNotSpamMessageFactory climeNotSpamMessageFactory, MessageWithSignatureHeadersFactory messageWithSignatureHeadersFactory, IResourceProvider resourceProvider, IComponentLogger componentLogger)
+        public BackupObjectMailer(IRenviliaEmailSender renviliaEmailSender, ReplayDirectoryBasedBackupObjectMailer replayDirectoryBasedBackupObjectMailer, ClimeNotVirusMessageFactory climeNotVirusMessageFactory, ClimeNotSpamMessageFactory climeNotSpamMessageFactory, MessageWithSignatureHeadersFactory messageWithSignatureHeadersFactory, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }
 
     public class BackupObjectSender : global::BackupServices.ClientFacade.IBackupObjectSender
     {
-        public BackupObjectSender(BackupServiceFactory backupServiceFactory, BackupObjectMailer backupObjectMailer, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IResourceProvider resourceProvider, IComponentLogger componentLogger)
+        public BackupObjectSender(BackupServiceFactory backupServiceFactory, BackupObjectMailer backupObjectMailer, QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }
@@ -131,7 +131,7 @@ namespace ExchangeWebServicesMailSender
 
     public class ConfigurableEmailSender
     {
-        public ConfigurableEmailSender(IExchangeServiceFactory exchangeServiceFactory, EwsMessageBuilderFactory ewsMessageBuilderFactory, IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger, IExchangeFolderHelper exchangeFolderHelper, object value, TimeSpan zero1, TimeSpan zero2, object @default, ICurrentTimeProvider currentTimeProvider, IResourceProvider resourceProvider, bool sendToInboxAndInboxRuleAssursion, bool markAsRead, object folderMailPathProviderParameters)
+        public ConfigurableEmailSender(IExchangeServiceFactory exchangeServiceFactory, EwsMessageBuilderFactory ewsMessageBuilderFactory, IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IExchangeFolderHelper exchangeFolderHelper, object value, TimeSpan zero1, TimeSpan zero2, object @default, ICurrentTimeProvider currentTimeProvider, IResourceProvider resourceProvider, bool sendToInboxAndInboxRuleAssursion, bool markAsRead, object folderMailPathProviderParameters)
         {
         }
     }
@@ -149,7 +149,7 @@ namespace ExchangeWebServicesMailSender
 
     public class ExchangeMailSenderFacadeWrapper : global::Common.Emailing.IRenviliaEmailSender
     {
-        public ExchangeMailSenderFacadeWrapper(IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, EwsMessageBuilderFactory ewsMessageBuilderFactory, Func<SigningEmailSenderWrapper> value)
+        public ExchangeMailSenderFacadeWrapper(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, EwsMessageBuilderFactory ewsMessageBuilderFactory, Func<SigningEmailSenderWrapper> value)
         {
         }
 
@@ -202,7 +202,7 @@ namespace ExchangeWebServicesMailSender
 
     public class RecipientNameResolverFactory
     {
-        public RecipientNameResolverFactory(IExchangeServiceFactory exchangeServiceFactory, IComponentLogger componentIdAwareComponentLogger)
+        public RecipientNameResolverFactory(IExchangeServiceFactory exchangeServiceFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -216,7 +216,7 @@ namespace ExchangeWebServicesMailSender
 
     public class ReplayDirectoryProvider
     {
-        public ReplayDirectoryProvider(TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider, IComponentLogger componentIdAwareComponentLogger)
+        public ReplayDirectoryProvider(TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

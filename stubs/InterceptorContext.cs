@@ -200,7 +200,7 @@ namespace InterceptorContext
         {
         }
 
-        public MessageHeadersWriter(IResourceProvider resourceProvider, IComponentLogger componentIdAwareComponentLogger)
+        public MessageHeadersWriter(IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -219,18 +219,18 @@ namespace InterceptorContext
 
     public class HeaderWithSignatureBasedFilter<T>
     {
-        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, object value, IComponentLogger componentIdAwareComponentLogger, GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
+        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, object value, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, GeneralFilterLogger<IAntivirusTransportMessage> generalFilterLogger)
         {
         }
 
-        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, string v, IComponentLogger componentIdAwareComponentLogger, GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger)
+        public HeaderWithSignatureBasedFilter(SignatureHeadersValidator signatureHeadersValidator, string v, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, GeneralFilterLogger<IAntispamTransportMessage> generalFilterLogger)
         {
         }
     }
 
     public class MessageSubjectModifier<T>
     {
-        public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, IComponentLogger componentIdAwareComponentLogger)
+        public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
@@ -242,7 +242,7 @@ namespace InterceptorContext
 {
     public class AntispamScannerChecker : global::Common.Configuration.Diagnostics.IModuleChecker
     {
-        public AntispamScannerChecker(System.Func<AntispamScannerBasesSmokeTester> value, IResourceProvider resourceProvider, IComponentLogger componentLogger, object v)
+        public AntispamScannerChecker(System.Func<AntispamScannerBasesSmokeTester> value, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger, object v)
         {
         }
     }
@@ -299,7 +299,7 @@ namespace InterceptorContext
 
     public class FilterActionReactiveLogger
     {
-        public FilterActionReactiveLogger(IComponentLogger componentIdAwareComponentLogger)
+        public FilterActionReactiveLogger(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }
@@ -314,14 +314,14 @@ namespace InterceptorContext
 
     public class LogsArchivingDaemon
     {
-        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentLogger componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger2)
+        public LogsArchivingDaemon(IDelayedJobExecuter delayedJobExecuter, OutprocLogArchiver outprocLogArchiver, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, System.TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2)
         {
         }
     }
 
     public class LogsFolderCleanupDaemon
     {
-        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, IComponentLogger componentIdAwareComponentLogger1, System.TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger2)
+        public LogsFolderCleanupDaemon(IDelayedJobExecuter jobExecuter, LogsFolderCleanuper logsCleanuper, LogsFolderPathProvider logsFolderPathProvider, ISupportInformationLogger supportInformationLogger, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger1, System.TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger2)
         {
         }
     }
@@ -346,7 +346,7 @@ namespace InterceptorContext
 
     public class MessageProcessingResultLogger : global::InterceptorContext.Containers.EmptyMessageProcessingResultLogger
     {
-        public MessageProcessingResultLogger(IComponentLogger componentLogger, object v)
+        public MessageProcessingResultLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, object v)
         {
         }
     }
@@ -386,7 +386,7 @@ namespace InterceptorContext
 
     public class PublicFolderListProvider : global::BusinessRules.Antivirus.EwsBackgroundScanning.IPublicFolderListProvider
     {
-        public PublicFolderListProvider(IComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
+        public PublicFolderListProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IConfigurationManager configurationManager, SubsetLogger subsetLogger, string v1, bool v2)
         {
         }
     }

@@ -29,7 +29,7 @@ namespace Statistics.Dashboard
 
     public class DashboardDataProviderDaemon : global::Common.Dashboard.IDashboardDataProvider, global::Watchdog.Implementation.ReactiveTests.IDashboardDataProviderDaemonTestFacade, global::Renvilia.ReactiveTests.IStatefulTestFacade
     {
-        public DashboardDataProviderDaemon(IDelayedJobExecuter delayedJobExecuter, DashboardDataBuilder dashboardDataBuilder, IReactiveEventPublisher<DashboardDateProviderEvents> reactiveEventPublisher, IConfigurationManager configurationManager, TimeSpan timeSpan, IComponentLogger componentIdAwareComponentLogger)
+        public DashboardDataProviderDaemon(IDelayedJobExecuter delayedJobExecuter, DashboardDataBuilder dashboardDataBuilder, IReactiveEventPublisher<DashboardDateProviderEvents> reactiveEventPublisher, IConfigurationManager configurationManager, TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

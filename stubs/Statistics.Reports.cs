@@ -106,7 +106,7 @@ namespace Statistics.Reports
 
     public class ReportGenerationPerformer
     {
-        public ReportGenerationPerformer(IReportStorage reportStorage, IComponentLogger componentIdAwareComponentLogger)
+        public ReportGenerationPerformer(IReportStorage reportStorage, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

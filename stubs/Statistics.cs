@@ -12,7 +12,7 @@ namespace Statistics
 {
     public class AggregatedStatisticsFetcher : global::Common.Statistics.IAggregatedStatisticsFetcher
     {
-        public AggregatedStatisticsFetcher(StatisticsMerger statisticsMerger, IProviderFactory providerFactory, IComponentLogger componentIdAwareComponentLogger, ShutdownStatusManager shutdownStatusManager)
+        public AggregatedStatisticsFetcher(StatisticsMerger statisticsMerger, IProviderFactory providerFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, ShutdownStatusManager shutdownStatusManager)
         {
         }
     }
@@ -53,7 +53,7 @@ namespace Statistics
 
     public class CyclingDeadlinedDaemon
     {
-        public CyclingDeadlinedDaemon(IDelayedJobExecuter delayedJobExecuter, Func<object, object, object> value1, Func<TimeSpan> value2, TimeSpan zero, IComponentLogger componentIdAwareComponentLogger)
+        public CyclingDeadlinedDaemon(IDelayedJobExecuter delayedJobExecuter, Func<object, object, object> value1, Func<TimeSpan> value2, TimeSpan zero, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -8,7 +8,7 @@ namespace Ui.Mmc.Implementation
 {
     public class MmcVerboseLogger : global::ExchangeWebServicesMailSender.IVerboseLogger
     {
-        public MmcVerboseLogger(IComponentLogger componentLogger)
+        public MmcVerboseLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
 

@@ -38,7 +38,7 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
 
     public class BasesRetranslationController : global::Enterprise.Scheduling.ITask
     {
-        public BasesRetranslationController(IBasesRetranslator basesRetranslator, ICurrentTimeProvider currentTimeProvider, ComponentsRetranslationConfiguration[] componentsRetranslationConfigurations, LoggingUpdateServiceDecorator loggingUpdateServiceDecorator, string v1, string v2, SynchronizingGuard synchronizingGuard, IConfigurationManager configurationManager, object v3, DistributedSourceAddressResolver distributedSourceAddressResolver, object v4, object v5, IComponentLogger componentLogger)
+        public BasesRetranslationController(IBasesRetranslator basesRetranslator, ICurrentTimeProvider currentTimeProvider, ComponentsRetranslationConfiguration[] componentsRetranslationConfigurations, LoggingUpdateServiceDecorator loggingUpdateServiceDecorator, string v1, string v2, SynchronizingGuard synchronizingGuard, IConfigurationManager configurationManager, object v3, DistributedSourceAddressResolver distributedSourceAddressResolver, object v4, object v5, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
         }
     }
@@ -67,7 +67,7 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
 
     public class BasesRetranslator : global::Updater.BusinessRules.SecurityForExchange.BasesDistribution.IBasesRetranslator
     {
-        public BasesRetranslator(IJobExecuter jobExecuter, string v, object tempFolderPath, DistributedSourceAddressResolver distributedSourceAddressResolver, IComponentLogger componentIdAwareComponentLogger)
+        public BasesRetranslator(IJobExecuter jobExecuter, string v, object tempFolderPath, DistributedSourceAddressResolver distributedSourceAddressResolver, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

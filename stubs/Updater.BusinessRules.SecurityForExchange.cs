@@ -42,18 +42,18 @@ namespace Updater.BusinessRules.SecurityForExchange
 {
     public class AntiphishingScannerChecker : global::Common.Configuration.Diagnostics.IModuleChecker
     {
-        public AntiphishingScannerChecker(IEngineStatusProvider engineStatusProvider, IResourceProvider resourceProvider, IComponentLogger componentIdAwareComponentLogger, object v)
+        public AntiphishingScannerChecker(IEngineStatusProvider engineStatusProvider, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, object v)
         {
         }
     }
 
     public class BasesStatusUpdater<T> : global::Enterprise.Updater.Tasks.IUpdateStatusSubsetRefresher
     {
-        public BasesStatusUpdater(IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger, BasesStatus basesStatus, IReadWriteGuard readWriteGuard, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
+        public BasesStatusUpdater(IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, BasesStatus basesStatus, IReadWriteGuard readWriteGuard, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
 
-        public BasesStatusUpdater(IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator, IReadWriteGuard readWriteGuard, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
+        public BasesStatusUpdater(IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, BasesStatusWithUpdaterAggregator basesStatusWithUpdaterAggregator, IReadWriteGuard readWriteGuard, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
         }
 

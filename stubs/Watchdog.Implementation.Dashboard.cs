@@ -37,7 +37,7 @@ namespace Watchdog.Implementation.Dashboard
 {
     public class ModulesStateMonitoringDaemon
     {
-        public ModulesStateMonitoringDaemon(DashboardDataBuilder dashboardDataBuilder, IEventLogLogger eventLogLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, IDelayedJobExecuter delayedJobExecuter, IComponentLogger componentIdAwareComponentLogger)
+        public ModulesStateMonitoringDaemon(DashboardDataBuilder dashboardDataBuilder, IEventLogLogger eventLogLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

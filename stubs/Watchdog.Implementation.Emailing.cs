@@ -13,7 +13,7 @@ namespace Watchdog.Implementation.Emailing
 {
     public class EmailAddressesTester
     {
-        public EmailAddressesTester(IRenviliaEmailSender renviliaEmailSender, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        public EmailAddressesTester(IRenviliaEmailSender renviliaEmailSender, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
         {
         }
     }
@@ -34,7 +34,7 @@ namespace Watchdog.Implementation.Emailing
 
     public class WatchdogEmailTraceListener : global::Enterprise.Logging.TraceListeners.ITraceListener
     {
-        public WatchdogEmailTraceListener(IAsyncEmailSender asyncEmailSender, IComponentLogger componentLogger, IResourceProvider resourceProvider)
+        public WatchdogEmailTraceListener(IAsyncEmailSender asyncEmailSender, global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }
 

@@ -21,7 +21,7 @@ namespace Watchdog.Implementation.Logging
 {
     public class BackupLoggingExecuter
     {
-        public BackupLoggingExecuter(QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, IComponentLogger componentLogger, TypedMetadataParser typedMetadataParser, IResourceProvider resourceProvider, IReactiveEventPublisher<BackupLogEventType> reactiveEventPublisher, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, bool v)
+        public BackupLoggingExecuter(QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, global::Enterprise.Common.Logging.IComponentLogger componentLogger, TypedMetadataParser typedMetadataParser, IResourceProvider resourceProvider, IReactiveEventPublisher<BackupLogEventType> reactiveEventPublisher, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, bool v)
         {
         }
 
@@ -30,7 +30,7 @@ namespace Watchdog.Implementation.Logging
 
     public class EwsMessageBuilderFactory
     {
-        public EwsMessageBuilderFactory(CultureInfo cultureInfo, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
+        public EwsMessageBuilderFactory(CultureInfo cultureInfo, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider)
         {
         }
 
@@ -57,7 +57,7 @@ namespace Watchdog.Implementation.Logging
 
     public class MemoryUsageLoggingDaemon
     {
-        public MemoryUsageLoggingDaemon(IDelayedJobExecuter delayedJobExecuter, IComponentLogger componentIdAwareComponentLogger, bool v)
+        public MemoryUsageLoggingDaemon(IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, bool v)
         {
         }
 

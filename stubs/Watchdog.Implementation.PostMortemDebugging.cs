@@ -10,7 +10,7 @@ namespace Watchdog.Implementation.PostMortemDebugging
 {
     public class ConfigurableCrashDumpCreatingUnhandledExceptionFilter
     {
-        public ConfigurableCrashDumpCreatingUnhandledExceptionFilter(CrashDumpCreator crashDumpCreator, IConfigurationManager configurationManager, IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, object v, ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver)
+        public ConfigurableCrashDumpCreatingUnhandledExceptionFilter(CrashDumpCreator crashDumpCreator, IConfigurationManager configurationManager, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, object v, ServiceSideFailureStatisticsSender serviceSideFailureStatisticsSender, IProcessFailureEventSaver processFailureEventSaver)
         {
         }
 
