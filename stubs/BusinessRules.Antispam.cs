@@ -57,7 +57,7 @@ namespace BusinessRules.Antispam
 
 namespace BusinessRules.Antispam
 {
-    public class AntispamBasesBackuper
+    public class AntispamBasesBackuper : global::Enterprise.Updater.Tasks.IBasesBackuper
     {
         public AntispamBasesBackuper(BasesBackuperArguments basesBackuperArguments)
         {

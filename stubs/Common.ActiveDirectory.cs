@@ -43,5 +43,10 @@ namespace Common.ActiveDirectory
         {
             return default;
         }
+
+        public static object CreateLdapPathResolver(object domainController, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v)
+        {
+            return default;
+        }
     }
 }

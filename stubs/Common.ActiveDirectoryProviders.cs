@@ -72,7 +72,7 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class DirectoryEntryFactoryWithDcRediscovery
+    public class DirectoryEntryFactoryWithDcRediscovery : global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory
     {
         public DirectoryEntryFactoryWithDcRediscovery(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport)
         {
@@ -129,7 +129,11 @@ namespace Common.ActiveDirectoryProviders
 
 namespace Common.ActiveDirectoryProviders
 {
-    public class AlwaysOutOfProfileStatusProvider
+    public class AlwaysOutOfProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider
     {
+        public global::Common.Configuration.ServerProfileStatus GetServerProfileStatus()
+        {
+            return global::Common.Configuration.ServerProfileStatus.DisabledProfile;
+        }
     }
 }

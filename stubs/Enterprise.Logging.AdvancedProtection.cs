@@ -77,7 +77,7 @@ namespace Enterprise.Logging.AdvancedProtection
         }
     }
 
-    public class ShutdownableAdvancedProtectionLogger
+    public class ShutdownableAdvancedProtectionLogger : global::Enterprise.Logging.CsvFileLogger.ICsvDataLogger<Enterprise.Logging.AdvancedProtection.AdvancedProtectionCsvLogEntry>
     {
         public ShutdownableAdvancedProtectionLogger(object value, IConfigurationManager configurationManager)
         {

@@ -1,6 +1,11 @@
 // Stand-in for the maker's Enterprise.Statistics.DataAccessLayer (not available here): plain.
+using Enterprise.Common;
 using Enterprise.Common.DatabaseAccess;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading;
 using Enterprise.Statistics.Schema;
+using ExchangeWebServicesMailSender;
+using Statistics.Schema;
 
 namespace Enterprise.Statistics.DataAccessLayer
 {
@@ -28,11 +33,17 @@ namespace Enterprise.Statistics.DataAccessLayer
 
 namespace Enterprise.Statistics.DataAccessLayer
 {
-    public class StatisticsComponentDataSink
+    public class StatisticsComponentDataSink : global::Enterprise.Statistics.Schema.IStatisticsComponentDataSink
     {
+        public StatisticsComponentDataSink(StatisticsDataSink statisticsDataSink, StatisticsSchemaConverter statisticsSchemaConverter, IVerboseLogger verboseLogger)
+        {
+        }
     }
 
-    public class StatisticsDataSink
+    public class StatisticsDataSink : global::Enterprise.Statistics.Schema.IStatisticsFlusher
     {
+        public StatisticsDataSink(StatisticsDataSaver statisticsDataSaver, ICurrentTimeProvider currentTimeProvider, QueuedJobExecuterFactory queuedJobExecuterFactory, IDelayedJobExecuter delayedJobExecuter, IComponentIdAwareComponentLogger<StatisticsLoggerEvents> componentIdAwareComponentLogger, ISupportInformationLogger supportInformationLogger)
+        {
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Statistics.Reports
         }
     }
 
-    public class AntispamDetailedReportTransformer
+    public class AntispamDetailedReportTransformer : global::Enterprise.Statistics.Reports.IReportTransformer
     {
         public AntispamDetailedReportTransformer(string reportPath, ModelBasedReportTransformerParameters reportTransformerParameters)
         {

@@ -10,6 +10,9 @@ namespace Statistics.Schema
 {
     public class RenviliaStatisticsSchemaRegistry
     {
+        public RenviliaStatisticsSchemaRegistry(StatisticsSchemaConverter statisticsSchemaConverter)
+        {
+        }
     }
 
     public class StatisticsSchemaConverter
