@@ -24,6 +24,9 @@ namespace ClusterAwareness
 {
     public static class HostAndDomainEnvironment
     {
-        public static object FullMachineName { get; set; }
+        public static string FullMachineName
+        {
+            get { return System.Environment.MachineName; }
+        }
     }
 }

@@ -50,3 +50,11 @@ namespace Common.ActiveDirectory
         }
     }
 }
+
+namespace Common.ActiveDirectory
+{
+    public interface IActiveDirectoryDomainControllerSubset
+    {
+        string DomainController { get; set; }
+    }
+}

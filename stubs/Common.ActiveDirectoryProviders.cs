@@ -110,7 +110,7 @@ namespace Common.ActiveDirectoryProviders
         {
         }
 
-        public object Create()
+        public IRoleSidProvider Create()
         {
             return default;
         }

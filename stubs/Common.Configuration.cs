@@ -6,8 +6,10 @@ namespace Common.Configuration
         ServerProfileStatus GetServerProfileStatus();
     }
 
-    public enum ServerProfileStatus
+    public sealed class ServerProfileStatus
     {
-        DisabledProfile
+        public static readonly ServerProfileStatus DisabledProfile = new ServerProfileStatus();
+
+        public string ProfileName { get; set; }
     }
 }

@@ -72,7 +72,7 @@ namespace Common.Containers
             var startupConfiguration = container.RegisterSingleton<IConfigurationManager>(() => new ConfigurationManager(new SubsetUpdatingNotifier()));
             DeploymentInformation = container.RegisterSingleton(() => startupConfiguration().Load<IRenviliaDeploymentInformation>());
             DebuggingSettings = container.RegisterSingleton(() => startupConfiguration().Load<IDebuggingSettings>());
-            ActiveDirectoryDomainControllerSubset = container.RegisterSingleton<object>(() => null);
+            ActiveDirectoryDomainControllerSubset = container.RegisterSingleton(() => startupConfiguration().Load<global::Common.ActiveDirectory.IActiveDirectoryDomainControllerSubset>());
             EmergencyLogger = container.RegisterSingleton<Enterprise.Common.Logging.ILogger>(() => new Enterprise.Common.Logging.ConsoleLogger("Emergency"));
             StartupEnvironmentLogger = container.RegisterSingleton<Enterprise.Common.Logging.ILogger>(() => new Enterprise.Common.Logging.ConsoleLogger("StartupEnvironment"));
         }
@@ -87,7 +87,7 @@ namespace Common.Containers
 
         public Func<IDebuggingSettings> DebuggingSettings { get; }
 
-        public Func<object> ActiveDirectoryDomainControllerSubset { get; }
+        public Func<global::Common.ActiveDirectory.IActiveDirectoryDomainControllerSubset> ActiveDirectoryDomainControllerSubset { get; }
 
         public Func<Enterprise.Common.Logging.ILogger> EmergencyLogger { get; }
 
@@ -147,7 +147,7 @@ namespace Common.Containers
             InstallationPath = () => Environment.CurrentDirectory;
             InstallationPathResolver = container.RegisterSingleton<IPathResolver>(() => new DataPathResolver());
             ProductVersion = () => typeof(CommonContainer).Assembly.GetName().Version;
-            XmlSerializerProvider = container.RegisterSingleton<object>(() => null);
+            XmlSerializerProvider = container.RegisterSingleton<global::Enterprise.Common.XmlSerialization.IXmlSerializerProvider>(() => new global::Enterprise.Common.XmlSerialization.XmlSerializerProvider());
             ExecutionContextManager = container.RegisterSingleton<object>(() => null);
             ShutdownEvent = container.RegisterSingleton<object>(() => null);
             LogFileTimeSeriesLogCountWatcher = container.RegisterSingleton<object>(() => null);
@@ -162,7 +162,7 @@ namespace Common.Containers
         public Func<string> InstallationPath { get; }
         public Func<IPathResolver> InstallationPathResolver { get; }
         public Func<Version> ProductVersion { get; }
-        public Func<object> XmlSerializerProvider { get; }
+        public Func<global::Enterprise.Common.XmlSerialization.IXmlSerializerProvider> XmlSerializerProvider { get; }
         public Func<object> ExecutionContextManager { get; }
         public Func<object> ShutdownEvent { get; }
         public Func<object> LogFileTimeSeriesLogCountWatcher { get; }

@@ -5,12 +5,12 @@ namespace Enterprise.Common.AutoTests
 
     public interface IReactiveTestsApplicationFacadeProvider
     {
-        object ReactiveTestsApplicationFacade { get; }
+        global::Enterprise.Common.Logging.Reactive.IEventRiser ReactiveTestsApplicationFacade { get; }
     }
 
     public sealed class ReactiveTestsApplicationFacadeProviderStub : IReactiveTestsApplicationFacadeProvider
     {
-        public object ReactiveTestsApplicationFacade
+        public global::Enterprise.Common.Logging.Reactive.IEventRiser ReactiveTestsApplicationFacade
         {
             get { return new EventRiserStub(); }
         }

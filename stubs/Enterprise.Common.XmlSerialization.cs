@@ -5,3 +5,10 @@ namespace Enterprise.Common.XmlSerialization
     {
     }
 }
+
+namespace Enterprise.Common.XmlSerialization
+{
+    public sealed class XmlSerializerProvider : IXmlSerializerProvider
+    {
+    }
+}

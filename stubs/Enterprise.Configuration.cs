@@ -398,7 +398,7 @@ namespace Enterprise.Configuration
         {
         }
 
-        public object BasesInformationService()
+        public global::Enterprise.UpdaterFacade.UpdaterServices.IBasesInformationService BasesInformationService()
         {
             return default;
         }

@@ -31,6 +31,6 @@ namespace Enterprise.Ksc.Integration.Events
         {
         }
 
-        public object KscEventSettingsFactory { get; set; }
+        public global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory KscEventSettingsFactory { get; set; }
     }
 }

@@ -10,6 +10,6 @@ namespace Enterprise.Ksc.Integration.Interfaces
 {
     public interface IProductSpecificKscEventsNotifier<T>
     {
-        object KscEventSettingsFactory { get; set; }
+        global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory KscEventSettingsFactory { get; set; }
     }
 }

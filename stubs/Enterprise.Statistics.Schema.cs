@@ -6,8 +6,8 @@ namespace Enterprise.Statistics.Schema
 {
     public interface IRenviliaStatisticsSchemaRegistry
     {
-        object AntivirusStatisticsSchema { get; set; }
-        object AntispamStatisticsSchema { get; set; }
+        StatisticsSchema AntivirusStatisticsSchema { get; set; }
+        StatisticsSchema AntispamStatisticsSchema { get; set; }
         object AntispamDeferredStatisticsSchema { get; set; }
     }
 

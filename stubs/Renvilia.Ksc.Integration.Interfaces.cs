@@ -3,6 +3,6 @@ namespace Renvilia.Ksc.Integration.Interfaces
 {
     public interface IRenviliaProductSpecificKscEventsNotifier
     {
-        object KscEventSettingsFactory { get; set; }
+        global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory KscEventSettingsFactory { get; set; }
     }
 }

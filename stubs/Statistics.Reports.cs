@@ -64,7 +64,7 @@ namespace Statistics.Reports
 
     public class RenviliaReportGenerationSettingsContainer : global::Common.Containers.SettingsContainer
     {
-        public object GlobalRenviliaReportGenerationTaskScheduleSettingsSubset { get; set; }
+        public global::Configuration.SecurityForExchange.Statistics.IRenviliaReportGenerationTaskScheduleSettingsSubset GlobalRenviliaReportGenerationTaskScheduleSettingsSubset { get; set; }
     }
 
     public class ReportAreaDescriptorParameters
