@@ -2,6 +2,7 @@
 using Common.Logging;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Ksc.Integration.Interfaces;
 using Enterprise.Statistics.Schema;
 
 namespace Enterprise.Common.Logging
@@ -184,6 +185,36 @@ namespace Enterprise.Common.Logging
     {
         public RenviliaKscEventSettingsFactory(IResourceProvider resourceProvider)
         {
+        }
+
+        public KscEventSettings CreateAsBasesOutdatedEventSettings()
+        {
+            return default;
+        }
+
+        public KscEventSettings CreateAsBasesUpdatedEventSettings()
+        {
+            return default;
+        }
+
+        public object CreateAsBasesUpdateRestoredEventSettings()
+        {
+            return default;
+        }
+
+        public KscEventSettings CreateAvBasesExpiredEventSettings()
+        {
+            return default;
+        }
+
+        public KscEventSettings CreateAvBasesUpdatedEventSettings()
+        {
+            return default;
+        }
+
+        public object CreateAvBasesUpdateRestoredEventSettings()
+        {
+            return default;
         }
     }
 
