@@ -19,10 +19,11 @@ namespace ClusterAwareness.Interfaces
         }
     }
 
-    public enum ExecutionCycleOnDefinedIntervalEvents
+    public class ExecutionCycleOnDefinedIntervalEvents
     {
-        EventIdGettingInvalid,
-        EventIdRestoringValid
+        public System.Enum EventIdGettingInvalid { get; set; }
+
+        public System.Enum EventIdRestoringValid { get; set; }
     }
 
     public class ExecutionCycleOnDefinedIntervalTrigger

@@ -7,3 +7,14 @@ namespace Common.Logging.Ksn
         StatisticsCronSettingsRestored
     }
 }
+
+namespace Common.Logging.Ksn
+{
+    public static class KsnLoggingEventsExtensions
+    {
+        public static System.Enum ToCommonLoggingEvent(this KsnLoggingEvents loggingEvent)
+        {
+            return loggingEvent;
+        }
+    }
+}

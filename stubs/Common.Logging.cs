@@ -218,3 +218,14 @@ namespace Common.Logging
         WatchdogLogLogicalName
     }
 }
+
+namespace Common.Logging
+{
+    public static class DataAccessLoggingEventsExtensions
+    {
+        public static System.Enum ToDataAccessLogEventLogEvent(this DataAccessLoggingEvents loggingEvent)
+        {
+            return loggingEvent;
+        }
+    }
+}

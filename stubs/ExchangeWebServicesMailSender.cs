@@ -143,20 +143,6 @@ namespace ExchangeWebServicesMailSender
         }
     }
 
-    public class ExchangeClusterStatusProvider
-    {
-    }
-
-    public class ExchangeMailSenderFacadeWrapper : global::Common.Emailing.IRenviliaEmailSender
-    {
-        public ExchangeMailSenderFacadeWrapper(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, EwsMessageBuilderFactory ewsMessageBuilderFactory, Func<SigningEmailSenderWrapper> value)
-        {
-        }
-
-        public void Send(MailMessage message)
-        {
-        }
-    }
 
     public class ExchangeWebServiceTester
     {

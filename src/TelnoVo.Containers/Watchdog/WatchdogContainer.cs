@@ -257,7 +257,7 @@ namespace Renvilia.Containers.Watchdog
 				,AntispamFeatureContainer.AntispamOutprocController()
 				,AntispamFeatureContainer.AntiphishingOutprocController()
 				,AntispamFeatureContainer.BasesGuard()
-				,AntivirusCommonUpdaterContainer.AntivirusOutprocController()
+				,AntivirusFeatureContainer.AntivirusOutprocController()
 				,AntivirusCommonUpdaterContainer.AntivirusBasesGuard()
 				,UpdaterFacadeContainer.UpdaterServiceInstanceController()
 				,LicensingFacadeContainer.CommonLicensingFacadeContainer.ServiceInstanceController()
@@ -975,7 +975,7 @@ namespace Renvilia.Containers.Watchdog
 					services.Add( ()=> CreatePublishedService<IProfileSettingsForAntiSpamService>( AntiSpamContainer.ProfileSettingsForAntiSpamServiceTransport() ) );
 
 					return CreateInternalServicePublisher( 
-						services,
+						services.Select( service=>service() ),
 						securityType				: WcfServicePipeSecurityType.InternalUsersAndQuarantine );
 				} 
 				);
@@ -1076,7 +1076,7 @@ namespace Renvilia.Containers.Watchdog
 					new[]
 					{
 						CreatePublishedService<Enterprise.Common.Logging.ILogger>( WatchdogLoggingContainer.Logger() ),
-						CreatePublishedService<IWatchdogService>( ()=>WatchdogProcessService() ),
+						CreatePublishedService<IWatchdogService>( WatchdogProcessService() ),
 						CreatePublishedService<BusinessRules.Scanning.IWatchdogCustomService>( watchdogLifeCycleLogger().ShutdownAccessServiceRemoteAccess() ),
 						CreatePublishedService<ICrashDumpArchiveRemoteAccessService>( crashDumpArchiveRemoteAccessService.CrashDumpArchiveRemoteAccessService ),
 						CreatePublishedService<IMainProcessDiagnosticsService>( crashDumpArchiveRemoteAccessService.MainProcessDiagnosticsService ),

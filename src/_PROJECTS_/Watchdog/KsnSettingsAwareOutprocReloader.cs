@@ -26,6 +26,7 @@ namespace Renvilia.Containers.Watchdog
 
         public IKsnCloudSettingsSubset4 KsnCloudSettingsSubset
         {
+            get { return _ksnCloudSettingsSubset; }
             set
             {
                 ReloadControllersIfRequired(_ksnCloudSettingsSubset, value);
