@@ -20,9 +20,13 @@ namespace Enterprise.Common.OutprocInfrastructure
 
 namespace Enterprise.Common.OutprocInfrastructure
 {
-    public class PdkOutprocControllersReloader
+    public class PdkOutprocControllersReloader : global::Enterprise.Common.OutprocInfrastructure.IOutprocControllersReloader
     {
         public PdkOutprocControllersReloader(IProcessServiceInstanceController processServiceInstanceController1, IProcessServiceInstanceController processServiceInstanceController2, IProcessServiceInstanceController processServiceInstanceController3, IReadWriteGuard readWriteGuard1, object value, IReadWriteGuard readWriteGuard2, IProcessServiceInstanceController processServiceInstanceController4, IProcessServiceInstanceController processServiceInstanceController5, IProcessServiceInstanceController processServiceInstanceController6)
+        {
+        }
+
+        public void ReloadControllers(string controllerId)
         {
         }
     }

@@ -90,7 +90,7 @@ namespace Enterprise.Updater.Tasks
         }
     }
 
-    public class UpdateTaskLoggingWrapper
+    public class UpdateTaskLoggingWrapper : global::Enterprise.Scheduling.Remote.IProgressReporter
     {
         public UpdateTaskLoggingWrapper(UpdateTaskLoggingWrapperParameters<IRenviliaProductSpecificKscEventsNotifier> updateTaskLoggingWrapperParameters, object value)
         {

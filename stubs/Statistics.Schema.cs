@@ -1,4 +1,6 @@
 // Stand-in for the maker's Statistics.Schema (not available here): plain.
+using Enterprise.Statistics.Schema;
+
 namespace Statistics.Schema
 {
     public enum StatisticsLoggerEvents
@@ -8,11 +10,15 @@ namespace Statistics.Schema
 
 namespace Statistics.Schema
 {
-    public class RenviliaStatisticsSchemaRegistry
+    public class RenviliaStatisticsSchemaRegistry : global::Enterprise.Statistics.Schema.IRenviliaStatisticsSchemaRegistry
     {
         public RenviliaStatisticsSchemaRegistry(StatisticsSchemaConverter statisticsSchemaConverter)
         {
         }
+
+        public StatisticsSchema AntivirusStatisticsSchema { get; set; }
+        public StatisticsSchema AntispamStatisticsSchema { get; set; }
+        public object AntispamDeferredStatisticsSchema { get; set; }
     }
 
     public class StatisticsSchemaConverter
