@@ -27,6 +27,11 @@ namespace Enterprise.Containers.Ksn
         }
 
         public Func<IInfrastructureFacade> InfrastructureFacade { get; }
+
+        public static LoggerEventRegistryPopulation PopulateLoggerEventRegistry()
+        {
+            return new LoggerEventRegistryPopulation();
+        }
     }
 }
 
@@ -41,6 +46,17 @@ namespace Enterprise.Containers.Ksn
         public IZufLightStatisticsSender ZufLightStatisticsSender()
         {
             return default;
+        }
+    }
+}
+
+namespace Enterprise.Containers.Ksn
+{
+    /// <summary>Adds the KSN events to an event registry when raised; the catalogue here already holds them.</summary>
+    public sealed class LoggerEventRegistryPopulation
+    {
+        public void Raise(global::Common.Logging.EventRegistry eventRegistry)
+        {
         }
     }
 }

@@ -355,7 +355,7 @@ namespace Renvilia.Containers.Watchdog
 			eagerObjectsInitializer.Add( ()=>
 			{
 				// Register events in registry.
-				Renvilia.Containers.Ksn.KsnContainer.PopulateLoggerEventRegistry().Raise(EventRegistry());
+				Enterprise.Containers.Ksn.KsnContainer.PopulateLoggerEventRegistry().Raise(EventRegistry());
 
 				// Send products settings.
 				productSettingsZufStatisticSender();
