@@ -13,3 +13,15 @@ namespace BusinessRules.Notifications
     {
     }
 }
+
+namespace BusinessRules.Notifications
+{
+    public sealed class NotificationSender : IObjectActionNotificationListener2
+    {
+        public INotificationServerActions NotificationServerActions { get; } = new NotificationServerActionsStub();
+
+        private sealed class NotificationServerActionsStub : INotificationServerActions
+        {
+        }
+    }
+}

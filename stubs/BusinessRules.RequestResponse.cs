@@ -5,3 +5,10 @@ namespace BusinessRules.RequestResponse
     {
     }
 }
+
+namespace BusinessRules.RequestResponse
+{
+    public sealed class RequestResponseHandlerExecutorComposite : IRequestResponseHandlerExecutor
+    {
+    }
+}

@@ -161,3 +161,11 @@ namespace BusinessRules.Scanning
         }
     }
 }
+
+namespace BusinessRules.Scanning
+{
+    public enum WorkingModeState
+    {
+        EnterprisePluginMode
+    }
+}

@@ -5,3 +5,15 @@ namespace BusinessRules.SecurityForExchange.AntiSpamFilterUpdateTaskExecuted
     {
     }
 }
+
+namespace BusinessRules.SecurityForExchange.AntiSpamFilterUpdateTaskExecuted
+{
+    public sealed class AntiSpamContainer
+    {
+        public System.Func<object> AsirGateway { get; } = () => null;
+
+        public System.Func<global::Statistics.IOrderedLoaderController<IAntiSpamFilterUpdateTaskExecutedNotificationListener>> AntiSpamFilterUpdateTaskExecutedController { get; } = () => new global::Statistics.OrderedLoaderController<IAntiSpamFilterUpdateTaskExecutedNotificationListener>();
+
+        public System.Func<global::Configuration.SecurityForExchange.Antispam.BusinessRules.IProfileSettingsForAntiSpamService> ProfileSettingsForAntiSpamServiceTransport { get; } = () => new global::Configuration.SecurityForExchange.Antispam.BusinessRules.ProfileSettingsForAntiSpamServiceTransport();
+    }
+}

@@ -16,3 +16,14 @@ namespace Configuration.SecurityForExchange.Antispam.BusinessRules
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Antispam.BusinessRules
+{
+    public sealed class ProfileSettingsForAntiPhishingServiceTransport : IProfileSettingsForAntiPhishingService
+    {
+    }
+
+    public sealed class ProfileSettingsForAntiSpamServiceTransport : IProfileSettingsForAntiSpamService
+    {
+    }
+}

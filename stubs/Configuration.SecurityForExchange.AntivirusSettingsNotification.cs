@@ -5,3 +5,15 @@ namespace Configuration.SecurityForExchange.AntivirusSettingsNotification
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.AntivirusSettingsNotification
+{
+    public sealed class AntivirusSettingsChangedNotificationController : IAntivirusSettingsChangedNorificationListenerController
+    {
+    }
+
+    public sealed class AntivirusAntispamControllerContainer
+    {
+        public System.Func<IAntivirusSettingsChangedNorificationListenerController> EntriiAntivirusSettingsChangedNotificationController { get; } = () => new AntivirusSettingsChangedNotificationController();
+    }
+}

@@ -154,3 +154,17 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
         public static object HealthScorePriority { get; set; }
     }
 }
+
+namespace Enterprise.Common.Services.ServiceProcessManagement
+{
+    public sealed class ConnectionManagementService : IConnectionManagementService
+    {
+        public ConnectionManagementService(bool isAnonymousAccessAllowed)
+        {
+        }
+    }
+
+    public sealed class MainProcessDiagnosticsService : IMainProcessDiagnosticsService
+    {
+    }
+}

@@ -671,3 +671,28 @@ namespace Enterprise.Configuration
         }
     }
 }
+
+namespace Enterprise.Configuration
+{
+    public sealed class CredentialStorage
+    {
+    }
+
+    public sealed class DataAccessLogicComponentFactory
+    {
+        public object RetryableExceptionProvider { get; set; }
+
+        public object GetUnreliableDependentObjectProvider()
+        {
+            return null;
+        }
+    }
+
+    public sealed class ReportTypeAndFilteringController
+    {
+    }
+
+    public sealed class EmailAddressValidator
+    {
+    }
+}

@@ -252,3 +252,86 @@ namespace ExchangeWebServicesMailSender
         public static object Default { get; set; }
     }
 }
+
+namespace ExchangeWebServicesMailSender
+{
+    public sealed class ProductRegistrationService : IProductRegistrationService
+    {
+    }
+
+    public sealed class WatchdogProcessService : IWatchdogService
+    {
+    }
+
+    public sealed class ExtensionOrReinstallProductFactService : IExtensionOrReinstallProductFactService
+    {
+    }
+
+    public sealed class ProfileSettingsForAntivirusServiceTransport : IProfileSettingsForAntivirusService
+    {
+    }
+
+    public sealed class SettingsForKscTransferService<T1, T2> : ISettingsForKscTransferService<T1, T2>
+    {
+    }
+
+    public sealed class CrashDumpArchiveRemoteAccessService : ICrashDumpArchiveRemoteAccessService
+    {
+    }
+
+    /// <summary>The diagnostics services of the watchdog process.</summary>
+    public sealed class RemoteAccessServices
+    {
+        public ICrashDumpArchiveRemoteAccessService CrashDumpArchiveRemoteAccessService { get; } = new CrashDumpArchiveRemoteAccessService();
+
+        public Enterprise.Common.Services.ServiceProcessManagement.IMainProcessDiagnosticsService MainProcessDiagnosticsService { get; } = new Enterprise.Common.Services.ServiceProcessManagement.MainProcessDiagnosticsService();
+    }
+
+    public sealed class CrashReportingDiagnosticsContainer
+    {
+        public RemoteAccessServices GetRemoteAccessServices(Enterprise.Common.Threading.IDelayedJobExecuter delayedJobExecuter, Enterprise.Common.ICurrentTimeProvider currentTimeProvider)
+        {
+            return new RemoteAccessServices();
+        }
+    }
+}
+
+namespace ExchangeWebServicesMailSender
+{
+    public enum BasicServiceCentralEventCategory
+    {
+        CronSettingsGotInvalid,
+        CronSettingsRestored
+    }
+
+    public enum BasicServiceCentralEventCriticality
+    {
+        Error,
+        Information
+    }
+
+    public sealed class BasicServiceCentralEvent
+    {
+        public BasicServiceCentralEventCategory Category { get; set; }
+
+        public BasicServiceCentralEventCriticality Criticality { get; set; }
+
+        public System.Enum EventId { get; set; }
+
+        public System.DateTime EventTime { get; set; }
+    }
+
+    /// <summary>Writes a central event of the service to the event log.</summary>
+    public sealed class CentralEventLogController
+    {
+        public void Log(BasicServiceCentralEvent centralEvent)
+        {
+            Enterprise.Common.Logging.ConsoleLog.WriteLine("CentralEventLog", centralEvent.Criticality == BasicServiceCentralEventCriticality.Error ? Enterprise.Common.Logging.EventSeverity.Error : Enterprise.Common.Logging.EventSeverity.Information, 0, centralEvent.Category + " " + centralEvent.EventId);
+        }
+    }
+
+    public sealed class CentralEventLoggerContainer
+    {
+        public System.Func<CentralEventLogController> CentralEventLoggerCentralEventLogController { get; } = () => new CentralEventLogController();
+    }
+}

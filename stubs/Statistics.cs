@@ -119,3 +119,10 @@ namespace Statistics
     {
     }
 }
+
+namespace Statistics
+{
+    public sealed class OrderedLoaderController<T> : IOrderedLoaderController<T>
+    {
+    }
+}

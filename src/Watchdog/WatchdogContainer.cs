@@ -132,6 +132,12 @@ namespace Renvilia.Containers.Watchdog
 		public Func<IExchangeServiceFactory> ExchangeServiceFactory { get; }
 		public Func<IProcessServiceInstanceController[]> CommonNativePdkUsingOutprocsControllers { get; }
 		public Func<IProcessFailureEventSaver> ProcessFailureEventSaver { get; }
+		public Configuration.SecurityForExchange.AntivirusSettingsNotification.AntivirusAntispamControllerContainer AntivirusAntispamControllerContainer { get; } = new Configuration.SecurityForExchange.AntivirusSettingsNotification.AntivirusAntispamControllerContainer();
+		public CrashReportingDiagnosticsContainer CrashReportingDiagnosticsContainer { get; } = new CrashReportingDiagnosticsContainer();
+		public CentralEventLoggerContainer CentralEventLoggerContainer { get; } = new CentralEventLoggerContainer();
+		public BusinessRules.SecurityForExchange.AntiSpamFilterUpdateTaskExecuted.AntiSpamContainer AntiSpamContainer { get; } = new BusinessRules.SecurityForExchange.AntiSpamFilterUpdateTaskExecuted.AntiSpamContainer();
+		private BusinessRules.RequestResponse.IRequestResponseHandlerExecutor SocketRequestHandlerExecutorComposite { get; } = new BusinessRules.RequestResponse.RequestResponseHandlerExecutorComposite();
+		private string _serviceName { get { return CommonContainer.ResourceProvider().GetString_Installer_ServiceName(); } }
 
 		public Func<TInterface> RegisterLoggingSingleton<TInterface>(Func<TInterface> createObject, Func<IComponentIdAwareComponentLogger> getLogger)
 		{
@@ -190,6 +196,26 @@ namespace Renvilia.Containers.Watchdog
 		private Func<TInterface> RegisterSingletonWithPersistenceManager<TInterface, TClass>(Expression<Func<Func<TInterface>>> member, Func<IPersistenceManager, TClass> createObject, Action<IInitializedPersistenceManagerConfigurator, TClass> configurePersistenceManager) where TClass : TInterface
 		{
 			return ContainerUtilities.RegisterSingletonWithPersistenceManager(Container, () => ConfigurationContainer.SubsetTypeManager(), () => ConfigurationContainer.SubsetTypeManager(), () => ConfigurationContainer.ConfigManager(), () => ConfigurationContainer.SubsetUpdatesEventSource(), member, createObject, configurePersistenceManager);
+		}
+
+		private IConnectionManagementService ConnectionManagementService(bool isAnonymousAccessAllowed)
+		{
+			return new Enterprise.Common.Services.ServiceProcessManagement.ConnectionManagementService(isAnonymousAccessAllowed);
+		}
+
+		private BusinessRules.Notifications.NotificationSender NotificationSender()
+		{
+			return new BusinessRules.Notifications.NotificationSender();
+		}
+
+		private IProductRegistrationService ProductRegistrationService()
+		{
+			return new ExchangeWebServicesMailSender.ProductRegistrationService();
+		}
+
+		private IWatchdogService WatchdogProcessService()
+		{
+			return new ExchangeWebServicesMailSender.WatchdogProcessService();
 		}
 
 		private PublishedService CreatePublishedService<T>(T serviceInstance) where T : class
