@@ -76,6 +76,18 @@ namespace Renvilia.Containers.Watchdog
 
 		public Func<IPersistenceManager> PersistenceManager { get; private set; }
 
+		public Func<CredentialStorage> CredentialStorage { get; private set; }
+		public Func<DataAccessLogicComponentFactory> DataAccessLogicComponentFactory { get; private set; }
+		public Func<Common.Emailing.IRenviliaEmailSender> EmailSender { get; private set; }
+		public Func<ReportTypeAndFilteringController> ReportTypeAndFilteringController { get; private set; }
+		public Func<EmailAddressValidator> EmailAddressValidator { get; private set; }
+		public Func<ExchangeWebServicesMailSender.IExtensionOrReinstallProductFactService> ExtensionOrReinstallProductFactService { get; private set; }
+		public Func<ExchangeWebServicesMailSender.IProfileSettingsForAntivirusService> ProfileSettingsForAntivirusServiceTransport { get; private set; }
+		public Func<global::Configuration.SecurityForExchange.Antispam.BusinessRules.IProfileSettingsForAntiPhishingService> ProfileSettingsForAntiPhishingServiceTransport { get; private set; }
+		public Func<ExchangeWebServicesMailSender.ISettingsForKscTransferService<LicensingSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>> LicensingSubsetForKscProvider { get; private set; }
+		public Func<ExchangeWebServicesMailSender.ISettingsForKscTransferService<Antivirus.AntivirusAntispamSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>> AntivirusAntispamSubsetForKscProvider { get; private set; }
+		public Func<ExchangeWebServicesMailSender.ISettingsForKscTransferService<AntiPhishing.AntiPhishingSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>> AntiPhishingSubsetForKscProvider { get; private set; }
+
 		public Func<ResetterSubsetToDefaultValues> ResetterSubsetToDefaultValues { get; private set; }
 
 		public Func<IActiveDirectoryPartitionResolver> ActiveDirectoryPathResolver { get; private set; }
@@ -525,6 +537,17 @@ namespace Renvilia.Containers.Watchdog
 
 			this.SubsetUpdatesEventSource = this.RegisterSingleton(() => AggregatedSubsetUpdatesEventSource.Invoke());
 			PersistenceManager = RegisterSingleton<IPersistenceManager>(() => new Enterprise.Configuration.PersistenceManager(ConfigManager.Invoke(), SubsetUpdatesEventSource.Invoke()));
+			CredentialStorage = RegisterSingleton(() => new CredentialStorage());
+			DataAccessLogicComponentFactory = RegisterSingleton(() => new DataAccessLogicComponentFactory());
+			EmailSender = () => watchdogContainer.WatchdogLoggingContainer.RawEmailSender.Invoke();
+			ReportTypeAndFilteringController = RegisterSingleton(() => new ReportTypeAndFilteringController());
+			EmailAddressValidator = RegisterSingleton(() => new EmailAddressValidator());
+			ExtensionOrReinstallProductFactService = RegisterSingleton<ExchangeWebServicesMailSender.IExtensionOrReinstallProductFactService>(() => new ExchangeWebServicesMailSender.ExtensionOrReinstallProductFactService());
+			ProfileSettingsForAntivirusServiceTransport = RegisterSingleton<ExchangeWebServicesMailSender.IProfileSettingsForAntivirusService>(() => new ExchangeWebServicesMailSender.ProfileSettingsForAntivirusServiceTransport());
+			ProfileSettingsForAntiPhishingServiceTransport = RegisterSingleton<global::Configuration.SecurityForExchange.Antispam.BusinessRules.IProfileSettingsForAntiPhishingService>(() => new global::Configuration.SecurityForExchange.Antispam.BusinessRules.ProfileSettingsForAntiPhishingServiceTransport());
+			LicensingSubsetForKscProvider = RegisterSingleton<ExchangeWebServicesMailSender.ISettingsForKscTransferService<LicensingSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>>(() => new ExchangeWebServicesMailSender.SettingsForKscTransferService<LicensingSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>());
+			AntivirusAntispamSubsetForKscProvider = RegisterSingleton<ExchangeWebServicesMailSender.ISettingsForKscTransferService<Antivirus.AntivirusAntispamSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>>(() => new ExchangeWebServicesMailSender.SettingsForKscTransferService<Antivirus.AntivirusAntispamSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>());
+			AntiPhishingSubsetForKscProvider = RegisterSingleton<ExchangeWebServicesMailSender.ISettingsForKscTransferService<AntiPhishing.AntiPhishingSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>>(() => new ExchangeWebServicesMailSender.SettingsForKscTransferService<AntiPhishing.AntiPhishingSubsetForKsc, Enterprise.Statistics.Core.ISettingsSubset>());
 
 			eagerObjectsInitializer.Add(() => this._serverProductInstallationSubsetRefresher.Invoke());
 
