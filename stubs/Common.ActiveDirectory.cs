@@ -10,7 +10,7 @@ using Enterprise.Configuration.Logging;
 
 namespace Common.ActiveDirectory
 {
-    public class ActiveDirectoryPartitionResolver : global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver
+    public class ActiveDirectoryPartitionResolver : global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryPartitionResolver, global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryConfigurationPartitionResolver
     {
         public ActiveDirectoryPartitionResolver(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {

@@ -34,7 +34,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class ActiveDirectorySubsetContainersManager
     {
-        public ActiveDirectorySubsetContainersManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
+        public ActiveDirectorySubsetContainersManager(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentLoggerUntypedWrapper)
         {
         }
     }
@@ -48,7 +48,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
 
     public class CommonActiveDirectoryStorageParameters
     {
-        public CommonActiveDirectoryStorageParameters(ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper, IResourceProvider resourceProvider, object exchangeServerIdentityProviderStub, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, object fullMachineName, SubsetNameGetter subsetNameGetter, SubsetUserAccessProvider subsetUserAccessProvider, Func<IConfigurationManager> value, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager)
+        public CommonActiveDirectoryStorageParameters(global::Enterprise.Common.Logging.IComponentLogger componentLoggerUntypedWrapper, IResourceProvider resourceProvider, object exchangeServerIdentityProviderStub, global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, global::Common.ActiveDirectoryConfigurationStorage.IWellKnownActiveDirectoryPathsProvider wellKnownActiveDirectoryPathsProvider, object fullMachineName, SubsetNameGetter subsetNameGetter, SubsetUserAccessProvider subsetUserAccessProvider, Func<IConfigurationManager> value, ActiveDirectorySubsetContainersManager activeDirectorySubsetContainersManager)
         {
         }
     }
@@ -155,7 +155,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
     {
     }
 
-    public class EdgeActiveDirectoryConfigurationPartitionResolver
+    public class EdgeActiveDirectoryConfigurationPartitionResolver : global::Common.ActiveDirectoryConfigurationStorage.IActiveDirectoryConfigurationPartitionResolver
     {
         public EdgeActiveDirectoryConfigurationPartitionResolver(IDirectoryEntryFactory directoryEntryFactory, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {

@@ -58,7 +58,7 @@ namespace Common.ActiveDirectoryProviders
 
 namespace Common.ActiveDirectoryProviders
 {
-    public class ActiveDirectoryDagClusterWatcher
+    public class ActiveDirectoryDagClusterWatcher : global::Common.Dag.IDagClusterWatcher
     {
         public ActiveDirectoryDagClusterWatcher(IDirectoryEntryFactory directoryEntryFactory, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
         {
@@ -79,7 +79,7 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class DomainUserMemberOfUserRoleCheckerWithEdgeMode
+    public class DomainUserMemberOfUserRoleCheckerWithEdgeMode : global::Common.UserScanExclusion.IDomainUserMemberOfUserRoleChecker
     {
         public DomainUserMemberOfUserRoleCheckerWithEdgeMode(LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, Func<DomainUserMemberOfUserRoleCheckerMemoizerDecorator> value1, Func<IDomainUserMemberOfUserRoleChecker> value2)
         {

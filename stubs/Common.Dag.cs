@@ -20,7 +20,7 @@ namespace Common.Dag
         }
     }
 
-    public class DagClusterWatcherStub
+    public class DagClusterWatcherStub : global::Common.Dag.IDagClusterWatcher
     {
     }
 }

@@ -55,7 +55,7 @@ namespace Configuration.SecurityForExchange.Profiles
 
     public class ProfileRoleSidProviderFactory : global::Configuration.SecurityForExchange.Profiles.IProfileRoleSidProviderFactory
     {
-        public ProfileRoleSidProviderFactory(IProfileSettingsProvider profileSettingsProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryStorageLoggerEvents> componentLoggerUntypedWrapper)
+        public ProfileRoleSidProviderFactory(IProfileSettingsProvider profileSettingsProvider, global::Enterprise.Common.Logging.IComponentLogger componentLoggerUntypedWrapper)
         {
         }
     }

@@ -24,7 +24,7 @@ namespace Enterprise.Configuration.Transport
 
 namespace Enterprise.Configuration.Transport
 {
-    public class SettingsTransport
+    public class SettingsTransport : global::Enterprise.Configuration.Transport.ISettingsTransport
     {
         public SettingsTransport(IConfigurationManager configurationManager1, IConfigurationManager configurationManager2, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider)
         {

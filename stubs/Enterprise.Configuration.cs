@@ -546,7 +546,7 @@ namespace Enterprise.Configuration
 
     public class GlobalRoleSidProvider : global::Common.ActiveDirectoryProviders.IRoleSidProvider
     {
-        public GlobalRoleSidProvider(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, Common.Localizing.IResourceProvider resourceProvider, ComponentLoggerUntypedWrapper<ActiveDirectoryLoggerEventType> componentLoggerUntypedWrapper)
+        public GlobalRoleSidProvider(global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory directoryEntryFactory, Common.Localizing.IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLoggerUntypedWrapper)
         {
         }
     }
