@@ -207,7 +207,7 @@ namespace ExchangeWebServicesMailSender
         }
     }
 
-    public class ReportSender
+    public class ReportSender : global::ExchangeWebServicesMailSender.IReportSender
     {
         public ReportSender(object value1, IConfigurationManager configurationManager, IResourceProvider resourceProvider, object value2, object sender, bool reportNameAsSubject)
         {

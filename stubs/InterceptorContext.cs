@@ -371,6 +371,11 @@ namespace InterceptorContext
             return default;
         }
 
+        public string GetString_Installer_ServiceName()
+        {
+            return default;
+        }
+
         public object GetString_PerformanceCounters_MailboxAntivirusCategoryName()
         {
             return default;
