@@ -150,3 +150,31 @@ namespace Enterprise.Updater.Tasks
         }
     }
 }
+
+namespace Enterprise.Updater.Tasks
+{
+    public interface IGroupInstallerService
+    {
+    }
+
+    public interface IComponentsInitializerService
+    {
+    }
+
+    public interface ISelfDefenderService
+    {
+    }
+
+    public interface IBasesUpdaterService
+    {
+    }
+
+    public interface IFolderNamesProvider
+    {
+    }
+
+    /// <summary>The installer, initializer, self-defence and bases-updater services of a component; the component's installer is not here.</summary>
+    public sealed class ComponentInstallationServices : IGroupInstallerService, IComponentsInitializerService, ISelfDefenderService, IBasesUpdaterService, IFolderNamesProvider
+    {
+    }
+}

@@ -84,6 +84,11 @@ namespace Renvilia.Containers.Antispam
 		: LiteContainerBase, IAntispamFeatureContainer
 	{
 		public Func<IReadWriteGuard> BasesGuard { get; }
+		public Func<IGroupInstallerService> AntispamGroupInstallerService { get; } = () => new ComponentInstallationServices();
+		public Func<IGroupInstallerService> AntiphishingGroupInstallerService { get; } = () => new ComponentInstallationServices();
+		public Func<IBasesUpdaterService> AntispamBasesUpdaterService { get; } = () => new ComponentInstallationServices();
+		public Func<ISelfDefenderService> AntispamSelfDefenderService { get; } = () => new ComponentInstallationServices();
+		public Func<IFolderNamesProvider> AntiphishingFolderNamesProvider { get; } = () => new ComponentInstallationServices();
 		public Func<ISubsetStorage> GroupExpandedAntispamMassMailReceiversWhitelistSubsetProvider { get; }
 		public Func<IContentReputationStatisticsProvider> ContentReputationStatisticsProvider { get; }
 

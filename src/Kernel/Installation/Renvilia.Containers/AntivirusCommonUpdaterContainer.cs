@@ -248,5 +248,11 @@ namespace Renvilia.Containers
         public Func<IBasesSmokeTester> AntivirusScannerBasesSmokeTester { get; set; }
         public Func<IBasesBackuper> AntivirusBasesBackuper { get; set; }
         public Func<IUpdatedModulesApplier> UpdatedModulesApplier { get; set; }
+
+        public Func<IGroupInstallerService> AntivirusGroupInstallerService { get; } = () => new ComponentInstallationServices();
+
+        public Func<IComponentsInitializerService> AntivirusComponentsInitializerService { get; } = () => new ComponentInstallationServices();
+
+        public Func<ISelfDefenderService> AntivirusBasesSelfDefenderService { get; } = () => new ComponentInstallationServices();
     }
 }

@@ -34,5 +34,11 @@ namespace Renvilia.Containers
         Func<IBasesBackuper> AntivirusBasesBackuper { get; set; }
 
         Func<IUpdatedModulesApplier> UpdatedModulesApplier { get; set; }
+
+        Func<IGroupInstallerService> AntivirusGroupInstallerService { get; }
+
+        Func<IComponentsInitializerService> AntivirusComponentsInitializerService { get; }
+
+        Func<ISelfDefenderService> AntivirusBasesSelfDefenderService { get; }
     }
 }

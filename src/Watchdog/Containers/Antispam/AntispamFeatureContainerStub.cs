@@ -78,6 +78,11 @@ namespace Renvilia.Containers.Antispam
 			}
 		}
 		public Func<Enterprise.Common.Threading.IReadWriteGuard> BasesGuard { get; private set; }
+		public Func<IGroupInstallerService> AntispamGroupInstallerService { get; } = () => new ComponentInstallationServices();
+		public Func<IGroupInstallerService> AntiphishingGroupInstallerService { get; } = () => new ComponentInstallationServices();
+		public Func<IBasesUpdaterService> AntispamBasesUpdaterService { get; } = () => new ComponentInstallationServices();
+		public Func<ISelfDefenderService> AntispamSelfDefenderService { get; } = () => new ComponentInstallationServices();
+		public Func<IFolderNamesProvider> AntiphishingFolderNamesProvider { get; } = () => new ComponentInstallationServices();
 
 		private class AntispamScannerCheckerStub : Common.Configuration.Diagnostics.IModuleChecker
 		{

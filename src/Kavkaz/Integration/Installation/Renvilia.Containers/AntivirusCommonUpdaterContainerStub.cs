@@ -52,6 +52,12 @@ namespace Renvilia.Containers
         public Func<IBasesBackuper> AntivirusBasesBackuper { get; set; }
         public Func<IUpdatedModulesApplier> UpdatedModulesApplier { get; set; }
 
+        public Func<IGroupInstallerService> AntivirusGroupInstallerService { get; } = () => new ComponentInstallationServices();
+
+        public Func<IComponentsInitializerService> AntivirusComponentsInitializerService { get; } = () => new ComponentInstallationServices();
+
+        public Func<ISelfDefenderService> AntivirusBasesSelfDefenderService { get; } = () => new ComponentInstallationServices();
+
         #region TaskStub
 
         private class TaskStub : ITask

@@ -54,6 +54,16 @@ namespace Renvilia.Containers.Antispam
         Func<IProcessServiceInstanceController> AntiphishingOutprocController { get; }
 
         Func<IReadWriteGuard> BasesGuard { get; }
+
+        Func<IGroupInstallerService> AntispamGroupInstallerService { get; }
+
+        Func<IGroupInstallerService> AntiphishingGroupInstallerService { get; }
+
+        Func<IBasesUpdaterService> AntispamBasesUpdaterService { get; }
+
+        Func<ISelfDefenderService> AntispamSelfDefenderService { get; }
+
+        Func<IFolderNamesProvider> AntiphishingFolderNamesProvider { get; }
         #endregion
         #endregion
     }
