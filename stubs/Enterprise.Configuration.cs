@@ -403,7 +403,7 @@ namespace Enterprise.Configuration
             return default;
         }
 
-        public object UpdaterService()
+        public global::Enterprise.UpdaterFacade.UpdaterServices.IUpdaterService UpdaterService()
         {
             return default;
         }

@@ -47,6 +47,11 @@ namespace Enterprise.Containers.Ksn
         {
             return default;
         }
+
+        public object KsnUsageStatisticsSender()
+        {
+            return default;
+        }
     }
 }
 

@@ -118,6 +118,8 @@ namespace Enterprise.Containers.Licensing
         public Func<object> LicensingSettingsManager { get; }
         public Func<object> LoggerSelfDefenderService { get; }
         public Func<IProcessServiceInstanceController> ServiceInstanceController { get; }
+
+        public Func<global::Statistics.IOrderedLoaderController<global::Common.ShutdownStatus.ILicensingStatusChangedHandler>> LicensingStatusListenerController { get; } = () => new global::Statistics.OrderedLoaderController<global::Common.ShutdownStatus.ILicensingStatusChangedHandler>();
     }
 
     /// <summary>The licensing server's stand-in: no licence is installed and every key, activation code and ticket refresh is refused.</summary>

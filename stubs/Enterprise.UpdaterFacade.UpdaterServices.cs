@@ -36,3 +36,13 @@ namespace Enterprise.UpdaterFacade.UpdaterServices
         public IBasesOperations BasesOperations { get; set; }
     }
 }
+
+namespace Enterprise.UpdaterFacade.UpdaterServices
+{
+    public sealed class UpdaterService : IUpdaterService
+    {
+        public UpdaterService(UpdaterServiceArguments arguments)
+        {
+        }
+    }
+}

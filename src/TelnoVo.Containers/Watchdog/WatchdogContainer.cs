@@ -548,7 +548,7 @@ namespace Renvilia.Containers.Watchdog
 				            ConfigurationContainer.ConfigManager().Load<Enterprise.Statistics.Core.ISettingsSubset>(),
 				            new BusinessRules.Scanning.KsnStatisticsFilter(),
 				            new BusinessRules.Scanning.KsnUsageStatisticSender(
-					              KsnSenderFacadeContainer.KsnUsageStatisticsSender(),
+					              KsnSenderFacadeContainer.KsnFacadeContainer.KsnUsageStatisticsSender(),
 					              ()=>true,
 					              KernelLogger() ),
 				            ConfigurationContainer.ConfigManager().Load<IStatisticsDataCleaner>(),
@@ -645,7 +645,7 @@ namespace Renvilia.Containers.Watchdog
 				                                                    AntispamFeatureContainer.AntispamGroupInstallerService(),
 				                                                    AntispamFeatureContainer.AntiphishingGroupInstallerService(),
                                                                     AntispamFeatureContainer.AntispamBasesUpdaterService(),
-                                                                    UpdaterFacadeContainer.UpdaterService(),
+                                                                    UpdaterFacadeContainer.LoggingUpdaterService(),
                                                                     AntispamFeatureContainer.AntispamSelfDefenderService(),
                                                                     UpdaterLogger(),
                                                                     DataPathResolver(),

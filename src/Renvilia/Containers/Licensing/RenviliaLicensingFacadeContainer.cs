@@ -19,8 +19,11 @@ namespace Renvilia.Containers.Licensing
                 true);
 
             CommonLicensingFacadeContainer = new Enterprise.Containers.Licensing.LicensingFacadeContainer(container, commonContainer, () => watchdogContainer.SupportInformationLogger.Invoke());
+            LicensingStatusListenerController = () => CommonLicensingFacadeContainer.LicensingStatusListenerController();
         }
 
         public Enterprise.Containers.Licensing.LicensingFacadeContainer CommonLicensingFacadeContainer { get; private set; }
+
+        public System.Func<global::Statistics.IOrderedLoaderController<global::Common.ShutdownStatus.ILicensingStatusChangedHandler>> LicensingStatusListenerController { get; private set; }
 	}
 }
