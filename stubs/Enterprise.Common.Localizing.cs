@@ -6,7 +6,6 @@ namespace Enterprise.Common.Localizing
     public interface IResourceProvider
     {
         string GetString(string name);
-        string GetString_Backup_StoreIsAlmostFullWarning(string percent);
     }
 
     public sealed class ResourceProvider : IResourceProvider
@@ -16,85 +15,21 @@ namespace Enterprise.Common.Localizing
             return name;
         }
 
-        public object GetString_AntivirusAttachmentFilter_NewHeaderName_InterceptorStatus()
-        {
-            return default;
-        }
 
-        public object GetString_Antivirus_NewHeaderName_InterceptorStatus()
-        {
-            return default;
-        }
 
-        public object GetString_AttachmentFiltering_NewHeaderName_InterceptorStatus()
-        {
-            return default;
-        }
 
-        public string GetString_Backup_StoreIsAlmostFullWarning(string percent)
-        {
-            return default;
-        }
 
-        public string GetString_Backup_StoreIsFullError()
-        {
-            return default;
-        }
 
-        public object GetString_BulkMessagesFiltering_NewHeaderName_ScanResult()
-        {
-            return default;
-        }
 
-        public object GetString_Common_ProductName()
-        {
-            return default;
-        }
 
-        public object GetString_Installation_ProductId()
-        {
-            return default;
-        }
 
-        public object GetString_Installer_InstallationLogFileName()
-        {
-            return default;
-        }
 
-        public object GetString_Installer_InstallDirName()
-        {
-            return default;
-        }
 
-        public object GetString_Installer_Manufacturer()
-        {
-            return default;
-        }
 
-        public object GetString_Installer_ServiceName()
-        {
-            return default;
-        }
 
-        public object GetString_Interceptor_Transport_Antivirus_ActOnMessage()
-        {
-            return default;
-        }
 
-        public string GetString_Licensing_BaseSubsystemName()
-        {
-            return default;
-        }
 
-        public object GetString_PerformanceCounters_MailboxAntivirusCategoryName()
-        {
-            return default;
-        }
 
-        public object GetString_PerformanceCounters_TransportAntivirusCategoryName()
-        {
-            return default;
-        }
     }
 
     public static class ResourcesStringsResourceProviderHelper
@@ -297,6 +232,11 @@ namespace Enterprise.Common.Localizing
         public static string GetString_PerformanceCounters_MailboxAntivirusCategoryName(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "PerformanceCounters_MailboxAntivirusCategoryName", arguments);
+        }
+
+        public static string GetString_Backup_StoreIsAlmostFullWarning(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_StoreIsAlmostFullWarning", arguments);
         }
 
         private static string Format(IResourceProvider resourceProvider, string name, object[] arguments)

@@ -366,20 +366,8 @@ namespace InterceptorContext
             return default;
         }
 
-        public string GetString_Backup_StoreIsAlmostFullWarning(string percent)
-        {
-            return default;
-        }
 
-        public string GetString_Installer_ServiceName()
-        {
-            return default;
-        }
 
-        public object GetString_PerformanceCounters_MailboxAntivirusCategoryName()
-        {
-            return default;
-        }
     }
 
     public class ProductFeaturesFunctionalityChecker
