@@ -74,10 +74,7 @@ namespace BusinessRules.Scanning
         {
         }
 
-        public static object DefaultExecuteInterval()
-        {
-            return default;
-        }
+        public static readonly System.TimeSpan DefaultExecuteInterval = System.TimeSpan.FromHours(1);
     }
 
     public class KsnStatisticsFilter

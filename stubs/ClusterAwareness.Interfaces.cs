@@ -28,7 +28,11 @@ namespace ClusterAwareness.Interfaces
 
     public class ExecutionCycleOnDefinedIntervalTrigger
     {
-        public ExecutionCycleOnDefinedIntervalTrigger(IntervalOrEventTrigger intervalOrEventTrigger, Func<object> visibleIntervalInvalidChangedHandler, Func<object> visibleIntervalValidBackChangedHandler)
+        public ExecutionCycleOnDefinedIntervalTrigger(IntervalOrEventTrigger intervalOrEventTrigger, Action visibleIntervalInvalidChangedHandler, Action visibleIntervalValidBackChangedHandler)
+        {
+        }
+
+        public ExecutionCycleOnDefinedIntervalTrigger(IntervalOrEventTrigger intervalOrEventTrigger, TimeSpan defaultExecuteInterval, ExecutionCycleOnDefinedIntervalEvents events, Action visibleIntervalInvalidChangedHandler, Action visibleIntervalValidBackChangedHandler)
         {
         }
     }

@@ -526,10 +526,44 @@ namespace Enterprise.Configuration
         }
     }
 
-    public class ComponentLoggerUntypedWrapper<T>
+    /// <summary>Writes a component's events through the logger it wraps.</summary>
+    public class ComponentLoggerUntypedWrapper<T> : global::Enterprise.Common.Logging.IComponentIdAwareComponentLogger<T> where T : struct
     {
-        public ComponentLoggerUntypedWrapper(global::Enterprise.Common.Logging.IComponentLogger componentLogger, Common.Logging.EventSeverity debug)
+        private readonly global::Enterprise.Common.Logging.IComponentLogger _componentLogger;
+
+        public ComponentLoggerUntypedWrapper(global::Enterprise.Common.Logging.IComponentLogger componentLogger, Common.Logging.EventSeverity minimalSeverity)
         {
+            _componentLogger = componentLogger;
+        }
+
+        public string ComponentId
+        {
+            get { return (_componentLogger as global::Enterprise.Common.Logging.IComponentIdAwareComponentLogger)?.ComponentId; }
+        }
+
+        public void Write(System.Enum eventType, string message = null)
+        {
+            _componentLogger.Write(eventType, message);
+        }
+
+        public void Write(T eventType)
+        {
+            _componentLogger.Write((System.Enum)(object)eventType);
+        }
+
+        public void WriteVerbose(string message)
+        {
+            _componentLogger.WriteVerbose(message);
+        }
+
+        public void WriteError(string message)
+        {
+            _componentLogger.WriteError(message);
+        }
+
+        public void WriteException(System.Exception exception)
+        {
+            _componentLogger.WriteException(exception);
         }
     }
 

@@ -11,6 +11,12 @@ namespace Renvilia.Containers.ControlEventLog
 		KscCronSettingsRestored
 	}
 
+}
+
+namespace Renvilia.Containers
+{
+	using Renvilia.Containers.ControlEventLog;
+
 	public static class ControlEventLogLoggingEventsExtensions
 	{
 		public static Enum ToKscControlEventLogEvent(this ControlEventLogLoggingEvents loggingEvent)
