@@ -75,6 +75,8 @@ namespace BusinessRules.Scanning
         }
 
         public static readonly System.TimeSpan DefaultExecuteInterval = System.TimeSpan.FromHours(1);
+
+        public object Execute { get; set; }
     }
 
     public class KsnStatisticsFilter

@@ -17,5 +17,6 @@ namespace BusinessRules.Updates
 
     public static class UpdaterServiceUpdateJobNameCommon
     {
+        public static object UBase { get; set; }
     }
 }

@@ -32,9 +32,5 @@ namespace Enterprise.Common.PerformanceCounters
         {
         }
 
-        public object Initialize(Action<object> value)
-        {
-            return default;
-        }
     }
 }

@@ -7,9 +7,5 @@ namespace Enterprise.Common.Remoting
     {
         public int ShutdownRemoteCallsHandling { get; set; }
 
-        public object Initialize(Action<object> value)
-        {
-            return default;
-        }
     }
 }

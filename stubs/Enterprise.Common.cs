@@ -29,7 +29,8 @@ namespace Enterprise.Common
     public interface ICurrentTimeProvider
     {
         DateTime CurrentTime { get; }
-        object Now { get; set; }
+
+        DateTime Now { get; }
     }
 
     public sealed class CurrentTimeProvider : ICurrentTimeProvider
@@ -39,7 +40,10 @@ namespace Enterprise.Common
             get { return DateTime.UtcNow; }
         }
 
-        public object Now { get; set; }
+        public DateTime Now
+        {
+            get { return DateTime.UtcNow; }
+        }
     }
 
     public static class Guard

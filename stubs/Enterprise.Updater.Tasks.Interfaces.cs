@@ -29,10 +29,6 @@ namespace Enterprise.Updater.Tasks.Interfaces
         public Dictionary<string, string> ImportantTasksLocalizedNames { get; set; }
         public int TaskStateChanged { get; set; }
 
-        public object Initialize(Action<object> value)
-        {
-            return default;
-        }
     }
 
     public class UpdatedModulesInstaller : global::Updater.BusinessRules.SecurityForExchange.IUpdatedModulesInstaller

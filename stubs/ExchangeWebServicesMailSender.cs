@@ -319,6 +319,8 @@ namespace ExchangeWebServicesMailSender
         public System.Enum EventId { get; set; }
 
         public System.DateTime EventTime { get; set; }
+        public object TaskId { get; set; }
+        public object UpdateJobName { get; set; }
     }
 
     /// <summary>Writes a central event of the service to the event log.</summary>

@@ -75,9 +75,5 @@ namespace Watchdog.Implementation.Logging
         public int OnServiceStarted { get; set; }
         public int OnServiceStopped { get; set; }
 
-        public object Initialize(Action<object> value)
-        {
-            return default;
-        }
     }
 }
