@@ -32,5 +32,8 @@ namespace Enterprise.Common.PerformanceCounters
         {
         }
 
+        public TimeSpan AntivirusTransportResetPeriod { get; set; }
+        public TimeSpan AntivirusMailboxResetPeriod { get; set; }
+        public TimeSpan AntispamResetPeriod { get; set; }
     }
 }

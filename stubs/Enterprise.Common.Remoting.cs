@@ -6,6 +6,6 @@ namespace Enterprise.Common.Remoting
     public class RemoteCallsManager
     {
         public int ShutdownRemoteCallsHandling { get; set; }
-
+        public object ConflictResolutionStrategy { get; set; }
     }
 }

@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using BackupServices.ClientFacade;
 using BackupServices.ClientFacade.QuarantineBackupMetadata;
+using BusinessRules.Scanning;
 using Common.ActiveDirectory;
 using Common.Dag;
+using Common.DatabaseAccess.Synchronization.RemoteAccess;
 using Common.Logging;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
@@ -13,6 +15,7 @@ using Enterprise.Common.Logging.Reactive;
 using Enterprise.Common.ServiceInfrastructure;
 using Enterprise.Common.Threading;
 using Enterprise.Logging;
+using Enterprise.Updater.Tasks.Interfaces;
 using ExchangeWebServicesMailSender;
 using QuarantineBackup.Adapters.Events;
 using Renvilia.Ksc.Integration.Interfaces;
@@ -75,5 +78,19 @@ namespace Watchdog.Implementation.Logging
         public int OnServiceStarted { get; set; }
         public int OnServiceStopped { get; set; }
 
+        public IWatchdogCustomService ShutdownAccessServiceRemoteAccess()
+        {
+            return default;
+        }
+
+        public ISqlDeadlockCsrfCleanerService SqlDeadlockCsrfCleanerService()
+        {
+            return default;
+        }
+
+        public object TaskStateLogger(TaskManager tm)
+        {
+            return default;
+        }
     }
 }
