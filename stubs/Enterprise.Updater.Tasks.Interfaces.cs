@@ -1,10 +1,14 @@
 // Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain.
 using System;
 using System.Collections.Generic;
+using ClusterAwareness.Interfaces;
+using Common.ShutdownStatus;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
+using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Scheduling;
+using Statistics;
 
 namespace Enterprise.Updater.Tasks.Interfaces
 {
@@ -29,6 +33,10 @@ namespace Enterprise.Updater.Tasks.Interfaces
         public Dictionary<string, string> ImportantTasksLocalizedNames { get; set; }
         public int TaskStateChanged { get; set; }
 
+        public object RealSleepTimeCallbackHandlingDecorator(ShutdownEventAndCancellationTokenTrigger shutdownEventAndCancellationTokenTrigger)
+        {
+            return default;
+        }
     }
 
     public class UpdatedModulesInstaller : global::Updater.BusinessRules.SecurityForExchange.IUpdatedModulesInstaller
@@ -55,6 +63,28 @@ namespace Enterprise.Updater.Tasks.Interfaces
         {
         }
 
-        public object JobStateChangingPipeline { get; set; }
+        public JobStateChangingPipeline JobStateChangingPipeline { get; } = new JobStateChangingPipeline();
+    }
+}
+
+namespace Enterprise.Updater.Tasks.Interfaces
+{
+    public sealed class JobStateChangingPipeline
+    {
+        public object HandleJobStateChanging(Action<object, object> value)
+        {
+            return default;
+        }
+    }
+
+    public sealed class TaskManagerBuilder
+    {
+        public void RegisterTaskSortedByPriorityDescription(IdleTime idleTime, object v, StubActionAsync stubActionAsync, int taskPriority, Func<object> startStateProvider)
+        {
+        }
+
+        public void RegisterTaskSortedByPriorityDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, object execute)
+        {
+        }
     }
 }

@@ -116,7 +116,7 @@ namespace Enterprise.Updater.Tasks
 {
     public static class TaskManagerFactory
     {
-        public static object CreateBuilder(TaskManager tm, Func<object, IMethodInterceptor> func)
+        public static TaskManagerBuilder CreateBuilder(TaskManager tm, Func<object, IMethodInterceptor> func)
         {
             return default;
         }

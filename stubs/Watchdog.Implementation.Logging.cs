@@ -88,7 +88,7 @@ namespace Watchdog.Implementation.Logging
             return default;
         }
 
-        public object TaskStateLogger(TaskManager tm)
+        public TaskStateLogger TaskStateLogger(TaskManager tm)
         {
             return default;
         }
