@@ -32,6 +32,10 @@ namespace ClusterAwareness.Interfaces
         {
         }
 
+        public ExecutionCycleOnDefinedIntervalTrigger(TimeSpan interval, Action visibleIntervalInvalidChangedHandler, Action visibleIntervalValidBackChangedHandler)
+        {
+        }
+
         public ExecutionCycleOnDefinedIntervalTrigger(IntervalOrEventTrigger intervalOrEventTrigger, TimeSpan defaultExecuteInterval, ExecutionCycleOnDefinedIntervalEvents events, Action visibleIntervalInvalidChangedHandler, Action visibleIntervalValidBackChangedHandler)
         {
         }

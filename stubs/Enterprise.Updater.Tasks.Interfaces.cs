@@ -83,7 +83,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
         {
         }
 
-        public void RegisterTaskSortedByPriorityDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, object execute)
+        public void RegisterTaskSortedByPriorityDescription(object executionCycleOnDefinedIntervalTrigger, object execute)
         {
         }
     }

@@ -85,7 +85,7 @@ namespace Enterprise.Updater.Tasks
 
     public class UpdateTaskDescription
     {
-        public UpdateTaskDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, BasicTaskValueStorageKeySet basicTaskValueStorageKeySet, AntivirusUpdateTask antivirusUpdateTask)
+        public UpdateTaskDescription(object executionCycleOnDefinedIntervalTrigger, BasicTaskValueStorageKeySet basicTaskValueStorageKeySet, AntivirusUpdateTask antivirusUpdateTask)
         {
         }
     }

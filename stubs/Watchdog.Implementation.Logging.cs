@@ -92,5 +92,10 @@ namespace Watchdog.Implementation.Logging
         {
             return default;
         }
+
+        public TaskStateLogger TaskStateLogger(string taskName)
+        {
+            return default;
+        }
     }
 }
