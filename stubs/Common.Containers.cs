@@ -181,10 +181,18 @@ namespace Common.Containers
     /// <summary>Hands an object to its initialization before handing it on.</summary>
     public static class InlineInitializer
     {
-        public static T Initialize<T>(this T instance, System.Action<T> initialize)
+        public static T Initialize<T>(T instance, System.Action<T> initialize)
         {
             initialize(instance);
             return instance;
+        }
+    }
+
+    public static class InlineInitializerExtensions
+    {
+        public static T Initialize<T>(this T instance, System.Action<T> initialize)
+        {
+            return InlineInitializer.Initialize(instance, initialize);
         }
     }
 }

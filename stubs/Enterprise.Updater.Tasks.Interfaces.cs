@@ -86,5 +86,9 @@ namespace Enterprise.Updater.Tasks.Interfaces
         public void RegisterTaskSortedByPriorityDescription(object executionCycleOnDefinedIntervalTrigger, object execute)
         {
         }
+
+        public void RegisterTaskSortedByPriorityDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, object v, TaskPriority overallMinimum)
+        {
+        }
     }
 }
