@@ -109,7 +109,7 @@ namespace Common.Ksn
 
 namespace Common.Ksn
 {
-    public class NullSpecificComponentFailureStatisticsSender
+    public class NullSpecificComponentFailureStatisticsSender : global::Enterprise.Common.Ksn.ISpecificComponentFailureStatisticsSender
     {
     }
 

@@ -5,7 +5,7 @@ namespace Enterprise.Common.DatabaseAccess
 {
     public interface IDatabaseConnectionFactory
     {
-        object GetConnection { get; set; }
+        System.Data.Common.DbConnection GetConnection();
     }
 }
 

@@ -6,6 +6,14 @@ namespace Enterprise.Common.Remoting
     public class RemoteCallsManager
     {
         public int ShutdownRemoteCallsHandling { get; set; }
-        public object ConflictResolutionStrategy { get; set; }
+        public RemoteCallConflictResolutionStrategy ConflictResolutionStrategy { get; set; }
+    }
+}
+
+namespace Enterprise.Common.Remoting
+{
+    public enum RemoteCallConflictResolutionStrategy
+    {
+        CancelAnyWithWarning
     }
 }

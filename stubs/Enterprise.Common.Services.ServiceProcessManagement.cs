@@ -151,7 +151,10 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
 {
     public static class CrashManagementConstants
     {
-        public static object HealthScorePriority { get; set; }
+        public static class HealthScorePriority
+        {
+            public const float High = 100;
+        }
     }
 }
 

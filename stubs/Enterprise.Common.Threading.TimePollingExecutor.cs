@@ -42,9 +42,9 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 {
     public class DelegatingJobExecuterFactory
     {
-        public object GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
+        public IJobExecuter GetOrCreateDescribedExecuter(JobExecuteQueue jobExecuteQueue, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, string v)
         {
-            return default;
+            return new JobExecuter();
         }
     }
 

@@ -30,10 +30,16 @@ namespace Enterprise.Configuration.Subsets.DeploymentInformation
 
 namespace Enterprise.Configuration.Subsets.DeploymentInformation
 {
-    public class ConfigurationDrivenSqlConnectionFactory
+    public class ConfigurationDrivenSqlConnectionFactory : global::Enterprise.Common.DatabaseAccess.IDatabaseConnectionFactory
     {
         public ConfigurationDrivenSqlConnectionFactory(Func<object> value, int connectionTimeout, ISupportInformationLogger logger, IResourceProvider resourceProvider, IVerboseLogger verboseLogger)
         {
+        }
+
+        // No database server here: the product's SQL back end is not rebuilt.
+        public System.Data.Common.DbConnection GetConnection()
+        {
+            throw new NotSupportedException("No SQL server in this stand-in.");
         }
     }
 

@@ -65,8 +65,11 @@ namespace Enterprise.Logging.TraceListeners
         }
     }
 
-    public enum ConfigurableRollingFileTraceListenerEvents
+    public sealed class ConfigurableRollingFileTraceListenerEvents
     {
+        public ConfigurableRollingFileTraceListenerEvents(uint eventId, float reason)
+        {
+        }
     }
 
     public class PostMortemAnalysisFacilitatingTraceListener

@@ -59,7 +59,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
 {
     public class TaskManager
     {
-        public TaskManager(TaskActionProxy taskActionProxy, object v1, object v2, IDelayedJobExecuter delayedJobExecuter, object v3, object connectionProvider)
+        public TaskManager(TaskActionProxy taskActionProxy, object v1, object v2, IDelayedJobExecuter delayedJobExecuter, object v3, Func<System.Data.Common.DbConnection> connectionProvider)
         {
         }
 
@@ -71,9 +71,30 @@ namespace Enterprise.Updater.Tasks.Interfaces
 {
     public sealed class JobStateChangingPipeline
     {
-        public object HandleJobStateChanging(Action<object, object> value)
+        public JobStateChangingPipeline HandleJobStateChanging(Action<JobStateNotification, JobStateContinuation> handler)
         {
-            return default;
+            return this;
+        }
+
+        public JobStateChangingPipeline HandleJobStateChanging(Func<JobStateNotification, JobStateContinuation, System.Threading.Tasks.Task> handler)
+        {
+            return this;
+        }
+    }
+
+    public sealed class JobStateNotification
+    {
+    }
+
+    public sealed class JobStateContinuation
+    {
+        public void Execute(JobStateNotification notification)
+        {
+        }
+
+        public System.Threading.Tasks.Task ExecuteAsync(JobStateNotification notification)
+        {
+            return System.Threading.Tasks.Task.CompletedTask;
         }
     }
 

@@ -48,14 +48,14 @@ namespace Statistics.Reports
         }
     }
 
-    public class AntivirusDetailedReportTransformer
+    public class AntivirusDetailedReportTransformer : global::Enterprise.Statistics.Reports.IReportTransformer
     {
         public AntivirusDetailedReportTransformer(object reportPath, ModelBasedReportTransformerParameters modelBasedReportTransformerParameters, AntivirusStatisticsElementSource source, bool keepAggregatedAntivirusStatistics)
         {
         }
     }
 
-    public class AntivirusStandardReportTransformer
+    public class AntivirusStandardReportTransformer : global::Enterprise.Statistics.Reports.IReportTransformer
     {
         public AntivirusStandardReportTransformer(object value, ModelBasedReportTransformerParameters modelBasedReportTransformerParameters, AntivirusStatisticsElementSource source)
         {
