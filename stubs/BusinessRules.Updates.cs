@@ -9,10 +9,7 @@ namespace BusinessRules.Updates
         {
         }
 
-        public static object UpdateTaskDefaultInterval()
-        {
-            return default;
-        }
+        public static readonly TimeSpan UpdateTaskDefaultInterval = TimeSpan.FromDays(1);
     }
 
     public static class UpdaterServiceUpdateJobNameCommon

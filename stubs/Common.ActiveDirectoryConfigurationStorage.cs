@@ -71,7 +71,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
     {
     }
 
-    public interface IActiveDirectoryPartitionResolver
+    public interface IActiveDirectoryPartitionResolver : IActiveDirectoryConfigurationPartitionResolver
     {
     }
 

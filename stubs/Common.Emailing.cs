@@ -35,10 +35,33 @@ namespace Common.Emailing
         }
     }
 
-    public class SigningEmailSenderWrapper
+    public class SigningEmailSenderWrapper : IRenviliaEmailSender
     {
+        private readonly IRenviliaEmailSender _sender;
+
         public SigningEmailSenderWrapper(RenviliaEmailSender renviliaEmailSender, SignatureHeadersGenerator signatureHeadersGenerator, INotificationsSenderAddressProvider notificationsSenderAddressProvider)
         {
+            _sender = renviliaEmailSender;
+        }
+
+        public void Send(MailMessage message)
+        {
+            _sender.Send(message);
+        }
+    }
+
+    public class ExchangeMailSenderFacadeWrapper : IRenviliaEmailSender
+    {
+        private readonly System.Func<IRenviliaEmailSender> _senderFactory;
+
+        public ExchangeMailSenderFacadeWrapper(global::Enterprise.Common.Logging.IComponentIdAwareComponentLogger<LogEventType> logger, global::Enterprise.Common.Localizing.IResourceProvider resourceProvider, EwsMessageBuilderFactory messageBuilderFactory, System.Func<IRenviliaEmailSender> senderFactory)
+        {
+            _senderFactory = senderFactory;
+        }
+
+        public void Send(MailMessage message)
+        {
+            _senderFactory().Send(message);
         }
     }
 }

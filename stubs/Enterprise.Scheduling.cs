@@ -161,3 +161,11 @@ namespace Enterprise.Scheduling
         }
     }
 }
+
+namespace Enterprise.Scheduling
+{
+    public enum StartState
+    {
+        OnEveryTrigger
+    }
+}

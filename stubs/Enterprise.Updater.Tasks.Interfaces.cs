@@ -18,7 +18,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
     public interface ITaskManager
     {
-        int ExecutionStateChanged { get; set; }
+        event EventHandler<EventArgs> ExecutionStateChanged;
 
         object GetTaskOperator(string v);
         void RegisterTask(UpdateTaskDescription updateTaskDescription);
@@ -31,7 +31,9 @@ namespace Enterprise.Updater.Tasks.Interfaces
         }
 
         public Dictionary<string, string> ImportantTasksLocalizedNames { get; set; }
-        public int TaskStateChanged { get; set; }
+        public void TaskStateChanged(object sender, EventArgs e)
+        {
+        }
 
         public object RealSleepTimeCallbackHandlingDecorator(ShutdownEventAndCancellationTokenTrigger shutdownEventAndCancellationTokenTrigger)
         {
@@ -57,13 +59,24 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
 namespace Enterprise.Updater.Tasks.Interfaces
 {
-    public class TaskManager
+    public class TaskManager : ITaskManager
     {
         public TaskManager(TaskActionProxy taskActionProxy, object v1, object v2, IDelayedJobExecuter delayedJobExecuter, object v3, Func<System.Data.Common.DbConnection> connectionProvider)
         {
         }
 
         public JobStateChangingPipeline JobStateChangingPipeline { get; } = new JobStateChangingPipeline();
+
+        public event EventHandler<EventArgs> ExecutionStateChanged;
+
+        public object GetTaskOperator(string v)
+        {
+            return default;
+        }
+
+        public void RegisterTask(UpdateTaskDescription updateTaskDescription)
+        {
+        }
     }
 }
 
@@ -100,7 +113,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
     public sealed class TaskManagerBuilder
     {
-        public void RegisterTaskSortedByPriorityDescription(IdleTime idleTime, object v, StubActionAsync stubActionAsync, int taskPriority, Func<object> startStateProvider)
+        public void RegisterTaskSortedByPriorityDescription(IdleTime idleTime, object v, StubActionAsync stubActionAsync, int taskPriority, Func<StartState> startStateProvider)
         {
         }
 
@@ -111,5 +124,12 @@ namespace Enterprise.Updater.Tasks.Interfaces
         public void RegisterTaskSortedByPriorityDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, object v, TaskPriority overallMinimum)
         {
         }
+    }
+}
+
+namespace Enterprise.Updater.Tasks.Interfaces
+{
+    public interface IUpdateModulesFilesProvider
+    {
     }
 }

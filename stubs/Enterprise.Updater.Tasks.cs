@@ -62,6 +62,13 @@ namespace Enterprise.Updater.Tasks.UpdaterTransactions
 
 namespace Enterprise.Updater.Tasks
 {
+    public class UpdateModulesFilesProvider : global::Enterprise.Updater.Tasks.Interfaces.IUpdateModulesFilesProvider
+    {
+        public UpdateModulesFilesProvider(IPathResolver pathResolver)
+        {
+        }
+    }
+
     public class FileOperator : global::Enterprise.Updater.Tasks.Interfaces.IFileOperator
     {
         public FileOperator(IPathResolver pathResolver, ISupportInformationLogger supportInformationLogger, string v)
@@ -144,10 +151,7 @@ namespace Enterprise.Updater.Tasks
 
     public static class UpdateTaskPresets
     {
-        public static object UpdateExecutionCycleOnDefinedIntervalEvents()
-        {
-            return default;
-        }
+        public static readonly ExecutionCycleOnDefinedIntervalEvents UpdateExecutionCycleOnDefinedIntervalEvents = new ExecutionCycleOnDefinedIntervalEvents();
     }
 }
 

@@ -92,6 +92,7 @@ namespace Renvilia.Containers.Watchdog
 		public Func<IEventRiser> ReactiveTestsEventRiser { get; }
 		public Func<ITicksCountProvider> PerformanceCountersTicksCountProvider { get; }
 		public Func<IFileOperator> UpdateModulesFileOperator { get; }
+		public Func<IUpdateModulesFilesProvider> UpdateModulesFilesProvider { get; }
 		public Func<IStoppable> ServiceStopper { get; }
 		public Func<ITemplateTransformer> TemplateTransformer { get; }
 		public Func<IEventLogLogger> EventLog { get; set; }

@@ -402,6 +402,7 @@ namespace Renvilia.Containers.Watchdog
 			// Application logic services.
 			//
 			UpdateModulesFileOperator	= RegisterSingleton( ()=>new FileOperator( CommonContainer.InstallationPathResolver(), SupportInformationLogger(), String.Empty ) );
+			UpdateModulesFilesProvider	= RegisterSingleton( ()=>new Enterprise.Updater.Tasks.UpdateModulesFilesProvider( CommonContainer.InstallationPathResolver() ) );
 			var orderedExecutingAllJobExecuterFactory	= RegisterSingleton( ()=>new OrderedJobExecuterFactory( JobExecuterCleanupBehaviour.ExecuteAllJobs ) );
 			var eventRaiseExecuter		= RegisterSingleton( ()=> new ExceptionHandlingJobExecuter(
 				new ErrorLoggingJobExecuter(
