@@ -3,6 +3,7 @@ namespace BusinessRules.Antivirus.VersionProcessor
 {
     public class AntivirusBasesStatusHolder
     {
+        public global::Configuration.SecurityForExchange.Antivirus.IAntivirusBasesStatusSubset StatusSubset { get; set; }
     }
 
     public interface IAntivirusActionSettings

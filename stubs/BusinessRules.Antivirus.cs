@@ -54,7 +54,7 @@ namespace BusinessRules.Antivirus
         public int OnMessageScanned { get; set; }
     }
 
-    public class AntivirusModuleChecker
+    public class AntivirusModuleChecker : global::Common.Configuration.Diagnostics.IModuleChecker
     {
         public AntivirusModuleChecker(global::Enterprise.Common.Logging.IComponentLogger componentLogger, AntivirusScannerStatusProvider antivirusScannerStatusProvider, object v, IResourceProvider resourceProvider)
         {

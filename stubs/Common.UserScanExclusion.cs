@@ -114,7 +114,7 @@ namespace Common.UserScanExclusion
         }
     }
 
-    public class ScannerBasesSmokeTester
+    public class ScannerBasesSmokeTester : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester
     {
         public ScannerBasesSmokeTester(AntivirusScannerStatusProvider antivirusScannerStatusProvider)
         {

@@ -12,3 +12,14 @@ namespace Configuration.SecurityForExchange.Antivirus
     {
     }
 }
+
+namespace Configuration.SecurityForExchange.Antivirus
+{
+    public interface IAntivirusUpdaterTaskSubset2 : global::Enterprise.Configuration.Subsets.Updates.IUpdaterTaskSettings
+    {
+    }
+
+    public interface IAntivirusBasesStatusSubset
+    {
+    }
+}

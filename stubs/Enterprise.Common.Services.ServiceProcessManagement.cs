@@ -48,6 +48,7 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
 {
     public class CommonOutprocServiceFacadeSettings
     {
+        public System.TimeSpan ServiceTerminationTimeout { get; set; }
     }
 
     public interface IFallbackManager

@@ -66,7 +66,7 @@ namespace Enterprise.Containers.Licensing
     }
 
     /// <summary>Asks the licensing provider for the status and tells of each change of the functionality level or of the key.</summary>
-    public sealed class LicensingStatusManager : ILicensingStatusChangedEventProvider, ILicensingStatusProvider, ILicensingStatusRefresher
+    public sealed class LicensingStatusManager : global::Enterprise.Licensing.LicensingStatus.LicensingStatusChangedEventManager, ILicensingStatusChangedEventProvider, ILicensingStatusProvider, ILicensingStatusRefresher
     {
         private readonly ILicensingProvider _licensingProvider;
         private string _lastStatus;

@@ -3,6 +3,7 @@ namespace Enterprise.Eka.Interfaces.ZufLight
 {
     public enum FailedComponentId
     {
+        Antivirus,
         AntivirusScanner,
         MailboxScanner,
         Antiphishing,

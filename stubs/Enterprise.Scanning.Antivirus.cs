@@ -11,6 +11,13 @@ namespace Enterprise.Scanning.Antivirus
     public sealed class AntivirusScanner : IAntivirusScanner
     {
     }
+
+    public class AntivirusScannerAdapterForPool : IAntivirusScanner
+    {
+        public AntivirusScannerAdapterForPool(object servicePool, object serviceOutprocController, ISupportInformationLogger supportInformationLogger)
+        {
+        }
+    }
 }
 
 namespace Enterprise.Scanning.Antivirus

@@ -115,7 +115,7 @@ namespace Enterprise.Scheduling
     {
     }
 
-    public class BasesStatus
+    public class BasesStatus : global::Enterprise.Updater.Tasks.IBasesStatus
     {
         public BasesStatus(TerminalBaseProperties terminalBaseProperties, ISupportInformationLogger supportInformationLogger, bool isCrucial)
         {

@@ -82,7 +82,7 @@ namespace InterceptorContext
     }
 
     /// <summary>Answers every message with the action it was given.</summary>
-    public abstract class EmergencyMessageProcessor<TMessage>
+    public abstract class EmergencyMessageProcessor<TMessage> : global::Enterprise.Common.Services.ServiceProcessManagement.IMessageProcessor<TMessage>
     {
         private readonly FilterAction _fallbackObjectAction;
 

@@ -11,6 +11,8 @@ using Configuration.SecurityForExchange.AttachmentFiltering;
 using Enterprise.Common;
 using Enterprise.Common.Ksn;
 using Enterprise.Common.Licensing;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Common.LiteContainer.EagerInitialization;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Scanning;
@@ -42,12 +44,13 @@ namespace Renvilia.Containers.Antivirus
 {
     public sealed class AntivirusCommonFeatureContainer : WatchdogContainerBase
     {
-        public AntivirusCommonFeatureContainer(WatchdogContainer watchdogContainer, IAntivirusCommonUpdaterContainer antivirusCommonUpdaterContainer)
+        public AntivirusCommonFeatureContainer(ILiteContainerContentManager container, WatchdogContainer watchdogContainer, IEagerObjectsInitializer eagerObjectsInitializer, IAntivirusCommonUpdaterContainer antivirusCommonUpdaterContainer)
+            : base(container, watchdogContainer)
         {
             _watchdogContainer = watchdogContainer;
 
             Func<LicensingStatusChangedEventManager> licensingStatusProvider = () => watchdogContainer.BaseLicensingContainer.LicensingStatusManager.Invoke();
-            Func<IResourceProvider> resourceProvider = watchdogContainer.ResourceProvider;
+            Func<IResourceProvider> resourceProvider = watchdogContainer.CommonContainer.ResourceProvider;
 
             Func<BasesIssueDateProvider> antivirusBasesIssueDateProvider = () => new BasesIssueDateProvider(
                 () => watchdogContainer.ConfigurationContainer.ConfigManager.Invoke().Load<IAntivirusUpdateStatusSubset>(),
@@ -78,13 +81,13 @@ namespace Renvilia.Containers.Antivirus
 
             Func<PersistedValueHolder<IAntivirusExclusionSettings3>> antivirusUserScanExclusionsParentSubsetHolder = () => new PersistedValueHolder<IAntivirusExclusionSettings3>(
                     watchdogContainer.ConfigurationContainer.SubsetTypeManager.Invoke().CreateObject<IAntivirusExclusionSettings3>());
-            _antivirusUserScanExclusionsParentSubsetHolderPersisted = ConfigureAndRegisterPersisted(
+            _antivirusUserScanExclusionsParentSubsetHolderPersisted = watchdogContainer.RegisterSingletonWithPersistenceManager(
                 antivirusUserScanExclusionsParentSubsetHolder,
                 (configurer, item) => configurer.AddPersistedProperty(() => item.Value));
-            ConfigureAndRegister(() => _antivirusUserScanExclusionsParentSubsetHolderPersisted());
+            eagerObjectsInitializer.Add(() => _antivirusUserScanExclusionsParentSubsetHolderPersisted());
 
             Func<GroupExpandedUserScanExclusionsProviderArguments<IAntivirusExclusionSettings3>> antivirusGroupExpandedUserScanExclusionsProviderArguments = () =>
-            watchdogContainer.ConfigurationContainer.CreateGroupExpandedUserScanExclusionsProviderArguments(antivirusUserScanExclusionsParentSubsetHolder());
+            watchdogContainer.ConfigurationContainer.CreateGroupExpandedUserScanExclusionsProviderArguments(_antivirusUserScanExclusionsParentSubsetHolderPersisted());
 
             GroupExpandedAntivirusUserScanExclusionsSubsetProviderImplementation = () => new GroupExpandedAntivirusUserScanExclusionsSubsetProvider(
                 antivirusGroupExpandedUserScanExclusionsProviderArguments());
@@ -92,13 +95,13 @@ namespace Renvilia.Containers.Antivirus
             Func<PersistedValueHolder<IAttachmentFilteringSettings4>> attachmentFilteringSettingsSubsetHolder = () =>
                     new PersistedValueHolder<IAttachmentFilteringSettings4>(
                         watchdogContainer.ConfigurationContainer.SubsetTypeManager.Invoke().CreateObject<IAttachmentFilteringSettings4>());
-            _attachmentFilteringSettingsSubsetHolderPersisted = ConfigureAndRegisterPersisted(
+            _attachmentFilteringSettingsSubsetHolderPersisted = watchdogContainer.RegisterSingletonWithPersistenceManager(
                 attachmentFilteringSettingsSubsetHolder,
                 (configurer, item) => configurer.AddPersistedProperty(() => item.Value));
-            ConfigureAndRegister(() => _attachmentFilteringSettingsSubsetHolderPersisted());
+            eagerObjectsInitializer.Add(() => _attachmentFilteringSettingsSubsetHolderPersisted());
 
             Func<GroupExpandedUserScanExclusionsProviderArguments<IAttachmentFilteringSettings4>> attachmentFilteringGroupExpandedRecipientScanExclusionsProviderArguments = () =>
-                watchdogContainer.ConfigurationContainer.CreateGroupExpandedUserScanExclusionsProviderArguments(attachmentFilteringSettingsSubsetHolder());
+                watchdogContainer.ConfigurationContainer.CreateGroupExpandedUserScanExclusionsProviderArguments(_attachmentFilteringSettingsSubsetHolderPersisted());
 
             AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProviderImplementation = () => new AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider(
                 attachmentFilteringGroupExpandedRecipientScanExclusionsProviderArguments());
@@ -106,41 +109,26 @@ namespace Renvilia.Containers.Antivirus
             Func<PersistedValueHolder<IBulkMessagesFilteringSettings>> bulkMessagesFilteringSettingsParentSubsetHolder = () =>
                     new PersistedValueHolder<IBulkMessagesFilteringSettings>(
                         watchdogContainer.ConfigurationContainer.SubsetTypeManager.Invoke().CreateObject<IBulkMessagesFilteringSettings>());
-            _bulkMessagesFilteringSettingsParentSubsetHolderPersisted = ConfigureAndRegisterPersisted(
+            _bulkMessagesFilteringSettingsParentSubsetHolderPersisted = watchdogContainer.RegisterSingletonWithPersistenceManager(
                 bulkMessagesFilteringSettingsParentSubsetHolder,
                 (configurer, item) => configurer.AddPersistedProperty(() => item.Value));
-            ConfigureAndRegister(() => _bulkMessagesFilteringSettingsParentSubsetHolderPersisted());
+            eagerObjectsInitializer.Add(() => _bulkMessagesFilteringSettingsParentSubsetHolderPersisted());
 
             Func<GroupExpandedUserScanExclusionsProviderArguments<IBulkMessagesFilteringSettings>> bulkMessagesFilteringSettingsProviderArguments = () =>
-                watchdogContainer.ConfigurationContainer.CreateGroupExpandedUserScanExclusionsProviderArguments(bulkMessagesFilteringSettingsParentSubsetHolder());
+                watchdogContainer.ConfigurationContainer.CreateGroupExpandedUserScanExclusionsProviderArguments(_bulkMessagesFilteringSettingsParentSubsetHolderPersisted());
 
             GroupExpandedBulkMessagesFilteringSettingsProviderImplementation = () => new GroupExpandedBulkMessagesFilteringSettingsProvider(
                 bulkMessagesFilteringSettingsProviderArguments());
 
-            AntivirusBasesStatusProvider = ConfigureAndRegisterPersisted(
+            AntivirusBasesStatusProvider = watchdogContainer.RegisterSingletonWithPersistenceManager(
                 () => new AntivirusBasesStatusHolder(),
                 (configurer, item) => configurer.AddPersistedProperty(() => item.StatusSubset));
-
-            var commonOutprocServiceFacadeContainer = new CommonOutprocServiceFacadeContainer(
-                watchdogContainer.ConfigurationContainer.CreateNamedSubsetStorageSource(IntegrationSubsetNames.Configuration.Common.OutprocServices, IntegrationSubsetNamedLocationInfo.BaseLocationInfo),
-                watchdogContainer.ConfigurationContainer.ConfigManager.Invoke(),
-                watchdogContainer.ConfigurationContainer.SubsetTypeManager.Invoke(),
-                watchdogContainer.ConfigurationContainer.SchemaFactory.Invoke(),
-                watchdogContainer.CommonContainer.Proxy.Invoke(),
-                watchdogContainer.CommonContainer.ProxyFactory.Invoke(),
-                watchdogContainer.CommonContainer.DeferredCallback.Invoke(),
-                watchdogContainer.CommonContainer.BinaryConverter.Invoke(),
-                watchdogContainer.CreateLogIdComponentLogger,
-                watchdogContainer.LoggingContainer.LogWriter.Invoke(),
-                watchdogContainer.LoggingContainer.LogSessionStatistics.Invoke(),
-                OutprocServicesRestoreOptions.All,
-                watchdogContainer.KscIntegrationContainer.EventsNotifier.Invoke(),
-                watchdogContainer.KscIntegrationContainer.PuppetMasterKscConnector.Invoke(),
-                watchdogContainer.CommonContainer.ObjectFactory.Invoke());
 
             Func<OutprocTimeoutBehaviour> outprocTimeoutBehaviour = () => OutprocTimeoutBehaviour.None;
 
             AntivirusScannerFacadeContainer = new AntivirusScannerFacadeContainer(
+                container,
+                eagerObjectsInitializer,
                 watchdogContainer,
                 () => watchdogContainer.CommonContainer.CurrentTimeProvider.Invoke(),
                 () => new SpecificComponentFailureStatisticsSender(watchdogContainer.KsnSenderFacadeContainer.ServiceSideFailureStatisticsSender.Invoke(), FailedComponentId.Antivirus),
@@ -152,14 +140,13 @@ namespace Renvilia.Containers.Antivirus
             AntivirusScannerChecker = () => new AntivirusModuleChecker(
                 AntivirusEngineComponentLogger(),
                 new AntivirusScannerStatusProvider(AntivirusScannerFacadeContainer.AntivirusScanner(), watchdogContainer.ObjectStoreContainer.ObjectStore(), watchdogContainer.SupportInformationLogger()),
-                commonOutprocServiceFacadeContainer.FallbackManager(),
+                AntivirusScannerFacadeContainer.CommonOutprocServiceFacadeContainer.FallbackManager(),
                 resourceProvider());
 
             AntivirusEngineComponentLogger = () => watchdogContainer.CreateComponentLogger<AntivirusEngineLoggerEvents>("AntivirusScanner");
             EventLogWriter = () => new EventLogWriter(watchdogContainer.EventLog(), EventSeverity.Warning, 1001, "AntivirusScanner");
 
-            ConfigureAndRegister(() => AntivirusScannerFacadeContainer.AntivirusScanner());
-            ConfigureAndRegister(() => AntivirusScannerFacadeContainer.AntivirusScanner());
+            eagerObjectsInitializer.Add(() => AntivirusScannerFacadeContainer.AntivirusScanner());
         }
 
         public Func<ISubsetStorage> GroupExpandedAntivirusUserScanExclusionsSubsetProviderImplementation { get; private set; }
