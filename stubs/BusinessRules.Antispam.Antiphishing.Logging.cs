@@ -12,6 +12,8 @@ namespace BusinessRules.Antispam.Antiphishing.Logging
         }
 
         public object AntispamNotificationSubset { get; set; }
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace BusinessRules.Antispam.Antiphishing.PreprocessFilters
 
     public interface IAntiphishingProcessor
     {
-        int MessageScanned { get; set; }
+        event System.EventHandler MessageScanned;
     }
 
     public class TransactionalAntispamAndAntiphishingDownloadUpdateController : global::Enterprise.Updater.Tasks.UpdaterTransactions.TransactionalUpdateController

@@ -34,7 +34,7 @@ namespace BusinessRules.Antispam.Antiphishing
         {
         }
 
-        public int MessageScanned { get; set; }
+        public event System.EventHandler MessageScanned;
     }
 
     public enum AntiphishingProcessorEvents

@@ -7,7 +7,7 @@ namespace BusinessRules.Antispam.ContentReputation
 
     public interface IContentReputationServiceImplementation : global::InterceptorContext.ContentReputation.IContentReputationService
     {
-        int OnMessageScanned { get; set; }
+        void OnMessageScanned(object sender, System.EventArgs e);
     }
 
     public interface IContentReputationSwitcher

@@ -28,7 +28,9 @@ namespace BusinessRules.Antispam.OnScanActions
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned<T>(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 
@@ -40,6 +42,8 @@ namespace BusinessRules.Antispam.OnScanActions
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }

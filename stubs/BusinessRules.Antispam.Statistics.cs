@@ -38,7 +38,7 @@ namespace BusinessRules.Antispam.Statistics
         {
         }
 
-        public int MessageScanned { get; set; }
+        public event System.EventHandler MessageScanned;
     }
 
     public class AntispamStatisticsComponentDataFactory

@@ -51,7 +51,9 @@ namespace BusinessRules.Antispam
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 
@@ -66,7 +68,7 @@ namespace BusinessRules.Antispam
 
     public class AntispamTransportProcessor : global::InterceptorContext.IAntispamTransportProcessor
     {
-        public AntispamTransportProcessor(IMessageProcessor<IAntispamTransportMessage> messageProcessor, EmptyReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
+        public AntispamTransportProcessor(IMessageProcessor<IAntispamTransportMessage> messageProcessor, IReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
         {
         }
     }

@@ -25,6 +25,8 @@ namespace BusinessRules.Antivirus.AttachmentFiltering
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }

@@ -26,7 +26,9 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
 
         public object EmailSendingSettings { get; set; }
         public object NotificationList { get; set; }
-        public int HandleProcessedMessage { get; set; }
+        public void HandleProcessedMessage(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public interface IBulkMessagesFilteringSettings
@@ -47,7 +49,9 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
 
     public class AntivirusMessageSclModifier
     {
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class AntivirusTransportMessageBackuper
@@ -56,7 +60,9 @@ namespace BusinessRules.Antivirus.BulkMessagesFiltering
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class BulkMessagesFilter

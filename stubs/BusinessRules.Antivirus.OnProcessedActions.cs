@@ -39,7 +39,7 @@ namespace BusinessRules.Antivirus.OnProcessedActions
         {
         }
 
-        public int MessageScannedByAntivirus { get; set; }
+        public event System.EventHandler MessageScannedByAntivirus;
     }
 }
 
@@ -55,7 +55,9 @@ namespace BusinessRules.Antivirus.OnProcessedActions
         {
         }
 
-        public int HandleProcessedMessage { get; set; }
+        public void HandleProcessedMessage(object sender, System.EventArgs e)
+        {
+        }
         public object EmailSendingSettings { get; set; }
         public object NotificationList { get; set; }
     }

@@ -21,7 +21,9 @@ namespace BusinessRules.Antivirus.OnScanActions
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public interface IMailboxAntivirusActionSettings : global::BusinessRules.Antivirus.VersionProcessor.IAntivirusActionSettings

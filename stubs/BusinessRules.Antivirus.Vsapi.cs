@@ -26,7 +26,7 @@ namespace BusinessRules.Antivirus.Vsapi
 {
     public interface IVsapiProcessor : global::Enterprise.Configuration.IHandler<BusinessRules.Antivirus.ScanningTaskEventHandlers.AntivirusProcessorTask<InterceptorContext.IVsapiMessage>>
     {
-        int MessageScannedByAntivirus { get; set; }
+        event System.EventHandler MessageScannedByAntivirus;
     }
 
     public class VsapiScanningLogger
@@ -104,7 +104,9 @@ namespace BusinessRules.Antivirus.Vsapi
         {
         }
 
-        public int OnVsapiMessagePartScanned { get; set; }
+        public void OnVsapiMessagePartScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class VsapiFilterLogger
@@ -120,12 +122,26 @@ namespace BusinessRules.Antivirus.Vsapi
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
-    public class VsapiProcessor
+    public class VsapiProcessor : IVsapiProcessor
     {
+        public event System.EventHandler MessageScannedByAntivirus;
+
         public VsapiProcessor(MailboxAntivirusSettings mailboxAntivirusSettings, VsapiScanningLogger vsapiScanningLogger, PerformanceCounterRepositoryWithVerdicts<BusinessRulesAntivirusVerdict> performanceCounterRepositoryWithVerdicts, object value1, IObjectStore objectStore, object value2, object value3)
+        {
+        }
+    }
+}
+
+namespace BusinessRules.Antivirus.Vsapi
+{
+    public sealed class AntivirusVsapiFallbackProcessor : global::Enterprise.Configuration.IHandler<global::BusinessRules.Antivirus.ScanningTaskEventHandlers.AntivirusProcessorTask<global::InterceptorContext.IVsapiMessage>>
+    {
+        public AntivirusVsapiFallbackProcessor(global::InterceptorContext.FilterAction fallbackObjectAction)
         {
         }
     }

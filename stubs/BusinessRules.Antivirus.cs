@@ -51,7 +51,9 @@ namespace BusinessRules.Antivirus
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class AntivirusModuleChecker : global::Common.Configuration.Diagnostics.IModuleChecker
@@ -73,7 +75,9 @@ namespace BusinessRules.Antivirus
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 

@@ -29,7 +29,9 @@ namespace Configuration.SecurityForExchange.AttachmentFiltering
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class AttachmentFilteringDeletedAttachmentsInfoProvider
@@ -45,12 +47,16 @@ namespace Configuration.SecurityForExchange.AttachmentFiltering
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class AttachmentFilteringMessageSubjectModifier
     {
-        public static int OnMessageScanned { get; set; }
+        public static void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class AttachmentFilteringNotificationBuilder

@@ -15,6 +15,8 @@ namespace Enterprise.Common.Scanning
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }

@@ -35,7 +35,9 @@ namespace Enterprise.Logging.AdvancedProtection
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
         public object AntispamNotificationSubset { get; set; }
         public object AntispamUpdateStatusSubset { get; set; }
     }
@@ -57,7 +59,9 @@ namespace Enterprise.Logging.AdvancedProtection
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 

@@ -49,6 +49,10 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
         public StaticTaskFactory(KeyValuePair<string, TaskDescription>[] keyValuePairs)
         {
         }
+
+        public StaticTaskFactory(Dictionary<string, TaskDescription> taskDescriptions)
+        {
+        }
     }
 }
 

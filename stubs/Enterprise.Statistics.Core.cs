@@ -21,7 +21,7 @@ namespace Enterprise.Statistics.Core
         }
 
         public object MessageHeadersWriteSettings { get; set; }
-        public int MessageScanned { get; set; }
+        public event System.EventHandler MessageScanned;
     }
 
     public interface IStatisticsDataCleaner

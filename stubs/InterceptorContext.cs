@@ -204,7 +204,9 @@ namespace InterceptorContext
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 
@@ -228,13 +230,26 @@ namespace InterceptorContext
         }
     }
 
+    public class MessageSubjectModifier
+    {
+        public MessageSubjectModifier(global::BusinessRules.Antivirus.TransportAntivirusSettings transportAntivirusSettings, global::BusinessRules.Scanning.AcceptedDomains.IAcceptedDomainsProvider acceptedDomainsProvider)
+        {
+        }
+
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
+    }
+
     public class MessageSubjectModifier<T>
     {
         public MessageSubjectModifier(AntispamConfigurationProvider antispamConfigurationProvider, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 
@@ -249,34 +264,8 @@ namespace InterceptorContext
 
     public class AntivirusTransportProcessor : global::InterceptorContext.IAntivirusTransportProcessor
     {
-        public AntivirusTransportProcessor(IMessageProcessor<IAntivirusTransportMessage> messageProcessor, EmptyReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
+        public AntivirusTransportProcessor(IMessageProcessor<IAntivirusTransportMessage> messageProcessor, IReactiveEventPublisher<InterceptorEvents> emptyReactiveEventPublisher, object v, EmptyMessageProcessingResultLogger emptyMessageProcessingResultLogger)
         {
-        }
-    }
-
-    public sealed class AntivirusVsapiFallbackProcessor : IAntivirusVsapiProcessor
-    {
-        private readonly FallbackServices.FallbackServiceArguments<IAntivirusVsapiProcessor> _arguments;
-
-        public AntivirusVsapiFallbackProcessor(FallbackServices.FallbackServiceArguments<IAntivirusVsapiProcessor> arguments)
-        {
-            _arguments = arguments;
-        }
-
-        public AntivirusVsapiProcessorResult Process(AntivirusVsapiProcessorRequest processorRequest)
-        {
-            var service = _arguments.GetService();
-            if (service != null)
-            {
-                try
-                {
-                    return service.Process(processorRequest);
-                }
-                catch (System.Exception)
-                {
-                }
-            }
-            return _arguments.GetEmergencyService().Process(processorRequest);
         }
     }
 
@@ -287,7 +276,9 @@ namespace InterceptorContext
         }
 
         public System.TimeSpan DeferPeriod { get; set; }
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 
     public class ContentReputationStatisticsProvider : global::Common.Dashboard.IContentReputationStatisticsProvider
@@ -408,7 +399,9 @@ namespace InterceptorContext
         {
         }
 
-        public int OnMessageScanned { get; set; }
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
     }
 }
 
@@ -422,5 +415,34 @@ namespace InterceptorContext
     public static class SpecialBehaviourInfoProvider
     {
         public static bool IsKasUrlParserDisabled { get; set; }
+    }
+}
+
+namespace InterceptorContext.FallbackServices
+{
+    public sealed class AntivirusVsapiFallbackProcessor : IAntivirusVsapiProcessor
+    {
+        private readonly FallbackServices.FallbackServiceArguments<IAntivirusVsapiProcessor> _arguments;
+
+        public AntivirusVsapiFallbackProcessor(FallbackServices.FallbackServiceArguments<IAntivirusVsapiProcessor> arguments)
+        {
+            _arguments = arguments;
+        }
+
+        public AntivirusVsapiProcessorResult Process(AntivirusVsapiProcessorRequest processorRequest)
+        {
+            var service = _arguments.GetService();
+            if (service != null)
+            {
+                try
+                {
+                    return service.Process(processorRequest);
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            return _arguments.GetEmergencyService().Process(processorRequest);
+        }
     }
 }

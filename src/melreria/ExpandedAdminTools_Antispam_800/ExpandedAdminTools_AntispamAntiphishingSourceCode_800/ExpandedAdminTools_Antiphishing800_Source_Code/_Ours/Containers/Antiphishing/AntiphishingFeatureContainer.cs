@@ -21,6 +21,7 @@ namespace Renvilia.Containers.Antiphishing
     using Enterprise.Common.LiteContainer.EagerInitialization;
     using Enterprise.Common.Scanning;
     using Enterprise.Common.Services.ServiceProcessManagement;
+    using Enterprise.Configuration;
 
     using InterceptorContext;
 
