@@ -12,6 +12,9 @@ namespace BusinessRules.Antispam.Antiphishing.Logging
         }
 
         public object AntispamNotificationSubset { get; set; }
+
+        public global::Enterprise.Configuration.Subsets.Updates.IAntispamUpdateStatusSubset AntispamUpdateStatusSubset { get; set; }
+
         public void OnMessageScanned(object sender, System.EventArgs e)
         {
         }

@@ -28,6 +28,10 @@ namespace BusinessRules.Antispam.OnScanActions
         {
         }
 
+        public void OnMessageScanned(object sender, System.EventArgs e)
+        {
+        }
+
         public void OnMessageScanned<T>(object sender, System.EventArgs e)
         {
         }

@@ -81,7 +81,7 @@ namespace BusinessRules.Antivirus.OnProcessedActions
         public object MessageHeadersWriteSettings { get; set; }
     }
 
-    public class AntivirusTransportProcessorLazyWrapper
+    public class AntivirusTransportProcessorLazyWrapper : global::InterceptorContext.IAntivirusTransportProcessor
     {
         public AntivirusTransportProcessorLazyWrapper(Func<AntivirusTransportProcessor> value)
         {
