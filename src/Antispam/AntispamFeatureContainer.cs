@@ -130,6 +130,7 @@ namespace Renvilia.Containers.Antispam
 			Func<IPathResolver> dataPathResolver = () => _watchdogContainer.DataPathResolver();
 			Func<IPathResolver> installationPathResolver = () => _watchdogContainer.CommonContainer.InstallationPathResolver();
 			_basesOutdatedNotificationContainer = BasesOutdatedNotificationContainer.CreateAntispamBasesOutdatedNotificationContainer(container, _watchdogContainer);
+			eagerObjectsInitializer.Add(() => _basesOutdatedNotificationContainer.BasesStatusNotifier());
 
 			filterLogger = base.RegisterSingleton(() => new GeneralFilterLogger<IAntispamTransportMessage>(
 				currentTimeProvider(),

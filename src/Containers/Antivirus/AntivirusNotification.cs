@@ -37,6 +37,7 @@ namespace Renvilia.Containers.Antivirus
         {
             _basesOutdatedNotificationContainer = BasesOutdatedNotificationContainer.
                 CreateAntivirusBasesOutdatedNotificationContainer(container, watchdogContainer);
+            eagerObjectsInitializer.Add(() => _basesOutdatedNotificationContainer.BasesStatusNotifier());
             Func<IConfigurationManager> configManager = () => watchdogContainer.ConfigurationContainer.ConfigManager();
             Func<ICurrentTimeProvider> currentTimeProvider = () => watchdogContainer.CommonContainer.CurrentTimeProvider();
             Func<IResourceProvider> resourceProvider = () => watchdogContainer.CommonContainer.ResourceProvider();

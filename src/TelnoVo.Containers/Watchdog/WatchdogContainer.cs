@@ -159,7 +159,7 @@ namespace Renvilia.Containers.Watchdog
 			ServiceEventPublisher				= RegisterSingleton( ()=> new ServiceEventPublisher() );
 
 			// Cross-product infrastructure.
-			var remoteCallsManager				= RegisterSingleton( ()=>new RemoteCallsManager().Initialize( nv=>{nv.ConflictResolutionStrategy = RemoteCallConflictResolutionStrategy.CancelAnyWithWarning;} ) );
+			var remoteCallsManager				= RegisterSingleton( ()=>CreateRemoteCallsManagerInternal().Initialize( nv=>{nv.ConflictResolutionStrategy = RemoteCallConflictResolutionStrategy.CancelAnyWithWarning;} ) );
 			var executionContextNameGenerator	= RegisterSingleton( ()=>new ExecutionContextNameGenerator( "ECXT" ) );
 			var executionContextAwareInterceptor	= RegisterSingleton<Func<object, IMethodInterceptor>>( ()=> (server)=>new ExecutionContextAwareInterceptor( ()=>server, executionContextNameGenerator(), CommonContainer.ExecutionContextManager() ) );
 			_executionContextDefiningAspectApplier = RegisterSingleton( ()=>new AspectApplier( executionContextAwareInterceptor() ) );
@@ -167,9 +167,7 @@ namespace Renvilia.Containers.Watchdog
 			//
 			// Logger.
 			//
-			var watchdogLifeCycleLogger		= RegisterSingleton( ()=>new WatchdogLifeCycleLogger( 
-													new ComponentLogger<WatchdogLifeCycleLoggerEvents>( WatchdogLoggingContainer.Logger(), EventRegistry(), "Kernel" ),
-													CommonContainer.ResourceProvider() ).Initialize( (nv)=> { } ) );
+			var watchdogLifeCycleLogger		= RegisterSingleton( CreateWatchdogLifeCycleLogger );
 			eagerObjectsInitializer.Add( ()=>watchdogLifeCycleLogger() );
 			KernelLogger					= RegisterSingleton( ()=>new ComponentLogger( WatchdogLoggingContainer.Logger(), EventRegistry(), "Kernel" ) );
 			VerboseKernelLogger				= RegisterSingleton( ()=>WatchdogLoggingContainer.CreateVerboseLogger( "Kernel" ) );
@@ -568,17 +566,7 @@ namespace Renvilia.Containers.Watchdog
 			//
 			// Tasks.
 			//
-			var taskStateLogger =
-				RegisterSingleton( ()=>
-					new TaskStateLogger(
-							 ReactiveTestsDefaultContainer.CreateReactiveTestsComponentLogger<ExecutionState>( "Tasks" )
-							,CommonContainer.ResourceProvider() )
-					{
-						ImportantTasksLocalizedNames = new Dictionary<string, string>
-						{
-							{ "backgroundScanning", EnterpriseResourcesStringsResourceProviderHelper.GetString_Antivirus_BackgroundScanTask( CommonContainer.ResourceProvider() ) }
-						}
-					}.Initialize( nv=> { } ) );
+			var taskStateLogger = RegisterSingleton( CreateTaskStateLogger );
 			eagerObjectsInitializer.Add( ()=> {
 				taskStateLogger();
 			} );

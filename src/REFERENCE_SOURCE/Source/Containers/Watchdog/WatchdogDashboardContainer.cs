@@ -142,10 +142,10 @@ namespace Renvilia.Containers.Watchdog
                             new DashboardStatisticsReportModelParameters(
                                 watchdogContainer.CommonContainer.ResourceProvider(),
                                 watchdogContainer.CommonContainer.RegionalSettingsCulture(),
-                                good: antivirusBadVerdicts,
+                                good: antivirusGoodVerdicts,
                                 uncertain: Enumerable.Empty<int>(),
-                                bad: antivirusUncheckedVerdicts,
-                                @unchecked: antivirusGoodVerdicts)),
+                                bad: antivirusBadVerdicts,
+                                @unchecked: antivirusUncheckedVerdicts)),
                         AntivirusStatisticsElementSource.MailboxAntivirus));
 
             var transportAntivirusStatisticsFetcher = RegisterSingleton(
@@ -156,10 +156,10 @@ namespace Renvilia.Containers.Watchdog
                         new DashboardStatisticsReportModelParameters(
                             watchdogContainer.CommonContainer.ResourceProvider(),
                             watchdogContainer.CommonContainer.RegionalSettingsCulture(),
-                            good: antivirusBadVerdicts,
+                            good: antivirusGoodVerdicts,
                             uncertain: attachmentFilteringVerdicts,
-                            bad: antivirusUncheckedVerdicts,
-                            @unchecked: antivirusGoodVerdicts)),
+                            bad: antivirusBadVerdicts,
+                            @unchecked: antivirusUncheckedVerdicts)),
                     AntivirusStatisticsElementSource.TransportAntivirus));
 
             _dashboardDataProviderEnvironment = watchdogContainer.RegisterSingletonWithPersistenceManager(
