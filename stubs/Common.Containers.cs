@@ -124,7 +124,7 @@ namespace Common.Containers
 {
     public class SettingsContainer
     {
-        public IEnumerable<ContainedSetting> ContainedSettings { get; set; }
+        public IEnumerable<ContainedSetting> ContainedSettings { get; set; } = new List<ContainedSetting>();
     }
 
     public sealed class ContainedSetting

@@ -48,7 +48,7 @@ namespace Enterprise.Statistics.Reports
 
     public class ReportGenerationTasksSchedulesProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
-        public ReportGenerationTasksSchedulesProvider(NextTimeCalculatorFactory nextTimeCalculatorFactory, string v, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, RenviliaReportGenerationSettingsContainer renviliaReportGenerationSettingsContainer, ICurrentTimeProvider currentTimeProvider)
+        public ReportGenerationTasksSchedulesProvider(NextTimeCalculatorFactory nextTimeCalculatorFactory, string v, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, global::Common.Containers.SettingsContainer settingsContainer, ICurrentTimeProvider currentTimeProvider)
         {
         }
     }

@@ -62,11 +62,6 @@ namespace Statistics.Reports
         }
     }
 
-    public class RenviliaReportGenerationSettingsContainer : global::Common.Containers.SettingsContainer
-    {
-        public global::Configuration.SecurityForExchange.Statistics.IRenviliaReportGenerationTaskScheduleSettingsSubset GlobalRenviliaReportGenerationTaskScheduleSettingsSubset { get; set; }
-    }
-
     public class ReportAreaDescriptorParameters
     {
         public ReportAreaDescriptorParameters(IResourceProvider resourceProvider, IConfigurationManager configurationManager)

@@ -1,0 +1,10 @@
+using Common.Containers;
+using Configuration.SecurityForExchange.Statistics;
+
+namespace Renvilia.Containers.Watchdog
+{
+    public sealed class RenviliaReportGenerationSettingsContainer : SettingsContainer
+    {
+        public IRenviliaReportGenerationTaskScheduleSettingsSubset GlobalRenviliaReportGenerationTaskScheduleSettingsSubset { get; set; }
+    }
+}
