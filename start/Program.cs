@@ -11,10 +11,10 @@ namespace Renvilia.Start
         {
             if (args.Length != 2)
             {
-                Console.Error.WriteLine("usage: start <antivirus-scanner|mailbox-scanner|antiphishing-scanner|ksn|updater|licensing> <data folder>");
+                Console.Error.WriteLine("usage: start <watchdog|antivirus-scanner|mailbox-scanner|antiphishing-scanner|ksn|updater|licensing> <data folder>");
                 return 2;
             }
-            using (ServiceProcess.Start(args[0], args[1]))
+            using (args[0] == "watchdog" ? (IDisposable)WatchdogService.Start(args[1]) : ServiceProcess.Start(args[0], args[1]))
             {
                 string line;
                 while ((line = Console.ReadLine()) != null && line.Trim() != "stop")

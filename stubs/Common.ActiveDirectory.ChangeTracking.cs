@@ -17,7 +17,7 @@ namespace Common.ActiveDirectory.ChangeTracking
     {
     }
 
-    public class ActiveDirectoryChangeTrackerStub
+    public class ActiveDirectoryChangeTrackerStub : IActiveDirectoryChangeTracker
     {
         public ActiveDirectoryChangeTrackerStub(object value, IDelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {

@@ -140,7 +140,7 @@ namespace Common.ActiveDirectoryConfigurationStorage
         }
     }
 
-    public class ActiveDirectorySubsetsCache
+    public class ActiveDirectorySubsetsCache : IActiveDirectorySubsetsCache
     {
         public ActiveDirectorySubsetsCache(IActiveDirectoryChangeTracker activeDirectoryChangeTracker, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Common.Services (not available here): plain.
+// Stand-in for the maker's Common.Services (not available here): plain; the service event publisher raises what the host publishes.
 using Enterprise.Common.Aop;
 using Enterprise.Logging;
 
@@ -10,8 +10,19 @@ namespace Common.Services
 
     public class ServiceEventPublisher
     {
-        public int ServiceStopped { get; set; }
-        public int ServiceStarted { get; set; }
+        public event System.EventHandler ServiceStopped;
+        public event System.EventHandler ServiceStarted;
+
+        // Called by the service host when the service has started or is stopping.
+        public void PublishServiceStarted()
+        {
+            ServiceStarted?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        public void PublishServiceStopped()
+        {
+            ServiceStopped?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 }
 

@@ -87,8 +87,16 @@ namespace Common
 
     public class WatchdogPipelineEndpointDescriber
     {
+        private readonly WcfServicePipeSecurityType _securityType;
+
         public WatchdogPipelineEndpointDescriber(WcfServicePipeSecurityType securityType)
         {
+            _securityType = securityType;
+        }
+
+        public override string ToString()
+        {
+            return "pipe " + _securityType;
         }
     }
 

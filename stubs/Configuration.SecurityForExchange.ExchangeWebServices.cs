@@ -23,7 +23,7 @@ namespace Configuration.SecurityForExchange.ExchangeWebServices
         }
     }
 
-    public class ExchangeWebServiceListProviderStub
+    public class ExchangeWebServiceListProviderStub : IExchangeWebServiceListProvider
     {
     }
 

@@ -5,7 +5,12 @@ namespace Enterprise.Common.Remoting
 {
     public class RemoteCallsManager
     {
-        public int ShutdownRemoteCallsHandling { get; set; }
+        public bool IsShutDown { get; private set; }
+
+        public void ShutdownRemoteCallsHandling(object sender, EventArgs e)
+        {
+            IsShutDown = true;
+        }
         public RemoteCallConflictResolutionStrategy ConflictResolutionStrategy { get; set; }
     }
 }

@@ -98,15 +98,23 @@ namespace Enterprise.Common.ServiceInfrastructure
     public class WcfServicesPublisher
     {
         public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber)
+            : this(enumerable, watchdogPipelineEndpointDescriber, new global::Enterprise.Logging.ComponentLogger("Kernel"), null)
         {
         }
 
-        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager) : this(enumerable, watchdogPipelineEndpointDescriber)
+        public WcfServicesPublisher(System.Collections.Generic.IEnumerable<PublishedService> enumerable, WatchdogPipelineEndpointDescriber watchdogPipelineEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager)
+            : this(enumerable, (object)watchdogPipelineEndpointDescriber, componentIdAwareComponentLogger, roleBasedAuthorizationManager, Logging.EventSeverity.Error)
         {
         }
 
+        /// <summary>Publishes the services at once, each with its endpoint and the roles allowed to call it.</summary>
         public WcfServicesPublisher(object value, object watchdogTcpEndpointDescriber, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, RoleBasedAuthorizationManager roleBasedAuthorizationManager, Logging.EventSeverity information)
         {
+            var security = watchdogTcpEndpointDescriber + (roleBasedAuthorizationManager == null ? "" : ", " + roleBasedAuthorizationManager);
+            foreach (var service in (System.Collections.Generic.IEnumerable<PublishedService>)value)
+            {
+                PublishedServicesRegistry.Publish(service, security, () => componentIdAwareComponentLogger);
+            }
         }
     }
 }

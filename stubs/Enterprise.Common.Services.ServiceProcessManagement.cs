@@ -75,8 +75,16 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
 
     public class RoleBasedAuthorizationManager
     {
+        private readonly AnyOfGroupMembershipChecker _membershipChecker;
+
         public RoleBasedAuthorizationManager(AnyOfGroupMembershipChecker anyOfGroupMembershipChecker, ComponentLogger<RoleBasedAuthorizationManagerLoggingEvents> componentLogger, IResourceProvider resourceProvider)
         {
+            _membershipChecker = anyOfGroupMembershipChecker;
+        }
+
+        public override string ToString()
+        {
+            return "roles " + _membershipChecker;
         }
     }
 

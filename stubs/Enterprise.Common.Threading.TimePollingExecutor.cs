@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Common.Threading.TimePollingExecutor (not available here): plain.
+// Stand-in for the maker's Enterprise.Common.Threading.TimePollingExecutor (not available here): plain, but for the delayed job executers, which hand on to the timer-driven one.
 using System;
 using Common.Logging;
 using Enterprise.Common.Logging;
@@ -27,13 +27,16 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class TimePollingDelayedJobExecuter : global::Enterprise.Common.Threading.IDelayedJobExecuter
     {
+        private readonly DelayedJobExecuter _delayedJobExecuter;
+
         public TimePollingDelayedJobExecuter(DelayedJobExecuter delayedJobExecuter, TimeSpan timeSpan, ICurrentTimeProvider currentTimeProvider)
         {
+            _delayedJobExecuter = delayedJobExecuter;
         }
 
         public ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job)
         {
-            return default;
+            return _delayedJobExecuter.StartPeriodicJobNow(period, job);
         }
     }
 }
@@ -80,13 +83,16 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class ExecutionContextAwareDelayedJobExecutorWrapper : global::Enterprise.Common.Threading.IDelayedJobExecuter
     {
+        private readonly global::Enterprise.Common.Threading.IDelayedJobExecuter _delayedJobExecuter;
+
         public ExecutionContextAwareDelayedJobExecutorWrapper(global::Enterprise.Common.Threading.IDelayedJobExecuter timePollingDelayedJobExecuter, object v1, object v2)
         {
+            _delayedJobExecuter = timePollingDelayedJobExecuter;
         }
 
         public ICancelableDelayedJob StartPeriodicJobNow(TimeSpan period, Action job)
         {
-            return default;
+            return _delayedJobExecuter.StartPeriodicJobNow(period, job);
         }
     }
 

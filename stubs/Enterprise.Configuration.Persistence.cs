@@ -41,6 +41,10 @@ namespace Enterprise.Configuration
 
         public void AddProperty(object target, PropertyInfo property)
         {
+            if (!property.PropertyType.IsInterface)
+            {
+                return; // only subsets, which are interfaces, are persisted
+            }
             var load = typeof(IConfigurationLoader).GetMethod(nameof(IConfigurationLoader.Load)).MakeGenericMethod(property.PropertyType);
             property.SetValue(target, load.Invoke(_configurationManager, null));
             _notifier.SubsetUpdated += (subsetType, subset) =>

@@ -196,12 +196,23 @@ namespace Enterprise.Configuration
     /// <summary>Hands every call to the configuration manager it wraps.</summary>
     public abstract class ConfigurationManagerDecorator : IConfigurationManager
     {
+        private readonly Lazy<IConfigurationManager> _inner;
+
         protected ConfigurationManagerDecorator(IConfigurationManager inner)
         {
-            Inner = inner;
+            _inner = new Lazy<IConfigurationManager>(() => inner);
         }
 
-        protected IConfigurationManager Inner { get; }
+        /// <summary>The wrapped manager is created when first used.</summary>
+        protected ConfigurationManagerDecorator(Func<IConfigurationManager> createInner)
+        {
+            _inner = new Lazy<IConfigurationManager>(createInner);
+        }
+
+        protected IConfigurationManager Inner
+        {
+            get { return _inner.Value; }
+        }
 
         public T Load<T>()
         {
@@ -438,9 +449,12 @@ namespace Enterprise.Configuration
 {
     public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager
     {
+        /// <summary>A subset with its default values.</summary>
         public T CreateObject<T>() where T : class
         {
-            return default;
+            return typeof(T).IsInterface
+                ? (T)SubsetProxy.Create(typeof(T), new System.Collections.Generic.Dictionary<string, System.Text.Json.JsonElement>())
+                : System.Activator.CreateInstance<T>();
         }
     }
 }

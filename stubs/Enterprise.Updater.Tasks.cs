@@ -125,7 +125,7 @@ namespace Enterprise.Updater.Tasks
     {
         public static TaskManagerBuilder CreateBuilder(TaskManager tm, Func<object, IMethodInterceptor> func)
         {
-            return default;
+            return new TaskManagerBuilder();
         }
 
         public static object TaskLoggerProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)

@@ -89,8 +89,16 @@ namespace ExchangeWebServicesMailSender
 {
     public class AnyOfGroupMembershipChecker
     {
+        private readonly List<UserRoleMembershipChecker> _membershipCheckers;
+
         public AnyOfGroupMembershipChecker(List<UserRoleMembershipChecker> membershipCheckers)
         {
+            _membershipCheckers = membershipCheckers;
+        }
+
+        public override string ToString()
+        {
+            return string.Join(" ", _membershipCheckers);
         }
     }
 
@@ -239,8 +247,16 @@ namespace ExchangeWebServicesMailSender
 
     public class UserRoleMembershipChecker
     {
+        private readonly UserRole _userRole;
+
         public UserRoleMembershipChecker(IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, UserRole userRole)
         {
+            _userRole = userRole;
+        }
+
+        public override string ToString()
+        {
+            return _userRole.ToString();
         }
     }
 }

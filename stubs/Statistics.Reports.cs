@@ -41,7 +41,7 @@ namespace Statistics.Reports
         }
     }
 
-    public class AntispamStandardReportTransformer
+    public class AntispamStandardReportTransformer : global::Enterprise.Statistics.Reports.IReportTransformer
     {
         public AntispamStandardReportTransformer(string reportPath, ModelBasedReportTransformerParameters reportTransformerParameters)
         {

@@ -17,7 +17,7 @@ namespace Watchdog.Implementation.Configuration
         }
 
         private CachingConfigurationManager(DeferredEventRaiser eventRaiser, Func<ISubsetUpdatedEventRaiser, IConfigurationManager> createConfigurationManager, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier)
-            : base(createConfigurationManager(eventRaiser))
+            : base(() => createConfigurationManager(eventRaiser))
         {
             eventRaiser.Target = this;
             _subsetUpdatingNotifier = subsetUpdatingNotifier;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Watchdog.Implementation.Logging (not available here): plain.
+// Stand-in for the maker's Watchdog.Implementation.Logging (not available here): plain; the lifecycle logger logs the service start and stop.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -71,12 +71,24 @@ namespace Watchdog.Implementation.Logging
 
     public class WatchdogLifeCycleLogger
     {
+        private readonly ComponentLogger<WatchdogLifeCycleLoggerEvents> _componentLogger;
+        private readonly IResourceProvider _resourceProvider;
+
         public WatchdogLifeCycleLogger(ComponentLogger<WatchdogLifeCycleLoggerEvents> componentLogger, IResourceProvider resourceProvider)
         {
+            _componentLogger = componentLogger;
+            _resourceProvider = resourceProvider;
         }
 
-        public int OnServiceStarted { get; set; }
-        public int OnServiceStopped { get; set; }
+        public void OnServiceStarted(object sender, EventArgs e)
+        {
+            _componentLogger.Write(WatchdogLifeCycleLoggerEvents.Started);
+        }
+
+        public void OnServiceStopped(object sender, EventArgs e)
+        {
+            _componentLogger.Write(WatchdogLifeCycleLoggerEvents.Stopped);
+        }
 
         public IWatchdogCustomService ShutdownAccessServiceRemoteAccess()
         {
@@ -90,12 +102,12 @@ namespace Watchdog.Implementation.Logging
 
         public TaskStateLogger TaskStateLogger(TaskManager tm)
         {
-            return default;
+            return new TaskStateLogger(_componentLogger, _resourceProvider);
         }
 
         public TaskStateLogger TaskStateLogger(string taskName)
         {
-            return default;
+            return new TaskStateLogger(_componentLogger, _resourceProvider);
         }
     }
 }

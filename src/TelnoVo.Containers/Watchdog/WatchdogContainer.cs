@@ -1008,7 +1008,8 @@ namespace Renvilia.Containers.Watchdog
 					new[]
 					{
 						CreatePublishedService<IConnectionManagementService>( ConnectionManagementService( false ) ),
-					} ) );
+					},
+					(Common.ActiveDirectoryConfigurationStorage.UserRole[])Enum.GetValues( typeof( Common.ActiveDirectoryConfigurationStorage.UserRole ) ) ) );
 			
 			//
 			// Создание и настройка контракта для взаимодействия со всеми администраторами продукта, авторизованными, хоть на каком-то уровне.
@@ -1023,7 +1024,8 @@ namespace Renvilia.Containers.Watchdog
 						CreatePublishedService<BusinessRules.Notifications.IScheduleWriteAccess>( ConfigurationContainer.ConfigManager() ),
 						CreatePublishedService<IExchangeServerRawStatistics>( WatchdogLoggingContainer.RawEmailSender() ),
 						CreatePublishedService<Common.DatabaseAccess.Synchronization.RemoteAccess.ISqlDeadlockCsrfCleanerService>( watchdogLifeCycleLogger().SqlDeadlockCsrfCleanerService() ),
-					} ) );
+					},
+					(Common.ActiveDirectoryConfigurationStorage.UserRole[])Enum.GetValues( typeof( Common.ActiveDirectoryConfigurationStorage.UserRole ) ) ) );
 			
 			//
 			// Создание и настройка контракта для взаимодействия с теми, кто управляет.
@@ -1052,7 +1054,10 @@ namespace Renvilia.Containers.Watchdog
 					{
 						CreatePublishedService<IProductRegistrationService>( ProductRegistrationService() ),
 						CreatePublishedService<IExtensionOrReinstallProductFactService>( ConfigurationContainer.ExtensionOrReinstallProductFactService() ),
-					} ) );
+					},
+					Common.ActiveDirectoryConfigurationStorage.UserRole.NetworkOperator,
+					Common.ActiveDirectoryConfigurationStorage.UserRole.DomainAdmins,
+					Common.ActiveDirectoryConfigurationStorage.UserRole.EnterpriseAdmins ) );
 					
 			var aspectApplier				= RegisterSingleton( ()=>new AspectApplier() );
 			
@@ -1069,7 +1074,8 @@ namespace Renvilia.Containers.Watchdog
 						CreatePublishedService<BusinessRules.Scanning.IWatchdogCustomService>( watchdogLifeCycleLogger().ShutdownAccessServiceRemoteAccess() ),
 						CreatePublishedService<ICrashDumpArchiveRemoteAccessService>( crashDumpArchiveRemoteAccessService.CrashDumpArchiveRemoteAccessService ),
 						CreatePublishedService<IMainProcessDiagnosticsService>( crashDumpArchiveRemoteAccessService.MainProcessDiagnosticsService ),
-					} );
+					},
+					(Common.ActiveDirectoryConfigurationStorage.UserRole[])Enum.GetValues( typeof( Common.ActiveDirectoryConfigurationStorage.UserRole ) ) );
 				} );
 			
 			ReportAreaDescriptorProvider		= RegisterSingleton( ()=>new ReportAreaDescriptorProvider(

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using Common.Containers;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Common.LiteContainer.EagerInitialization;
+using Enterprise.Common.Logging;
+using Renvilia.Containers.Watchdog;
+
+namespace Renvilia.Start
+{
+    /// <summary>
+    /// Does what the service host does for the watchdog: the root container, its eager objects, the
+    /// startup environment and the watchdog container; the service start and stop reach its subscribers.
+    /// </summary>
+    public sealed class WatchdogService : IDisposable
+    {
+        private readonly ILiteContainer _container;
+
+        private WatchdogService(ILiteContainer container, WatchdogContainer watchdog)
+        {
+            _container = container;
+            Watchdog = watchdog;
+        }
+
+        public WatchdogContainer Watchdog { get; }
+
+        /// <summary>Starts the watchdog in the data folder, which becomes the current folder.</summary>
+        public static WatchdogService Start(string dataFolder)
+        {
+            Directory.CreateDirectory(dataFolder);
+            Directory.SetCurrentDirectory(dataFolder);
+            var container = new StrictXmlOverridableLiteContainerFactory(new EmptyComponentLogger()).CreateContainer("watchdog");
+            var eagerObjectsInitializer = new EagerObjectsInitializer(container);
+            var startupEnvironmentContainer = new StartupEnvironmentContainer(container, c => new Renvilia.Containers.Events.LoggerEventsContainer(c));
+            var watchdog = new WatchdogContainer(container, eagerObjectsInitializer, startupEnvironmentContainer);
+            foreach (var property in typeof(WatchdogContainer).GetProperties().Where(p => typeof(LiteContainerBase).IsAssignableFrom(p.PropertyType)))
+            {
+                watchdog.KernelLogger().Write(EventSeverity.Information, "sub-container " + property.Name + ": " + (property.GetValue(watchdog)?.GetType().Name ?? "none"));
+            }
+            container.OnProvidersRegistrationIsComplete();
+            watchdog.ServiceEventPublisher().PublishServiceStarted();
+            watchdog.KernelLogger().Write(EventSeverity.Information, "started watchdog");
+            return new WatchdogService(container, watchdog);
+        }
+
+        public void Dispose()
+        {
+            Watchdog.ServiceEventPublisher().PublishServiceStopped();
+            Watchdog.KernelLogger().Write(EventSeverity.Information, "stopped watchdog");
+            _container.Dispose();
+        }
+    }
+}
