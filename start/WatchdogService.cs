@@ -34,9 +34,12 @@ namespace Renvilia.Start
             var eagerObjectsInitializer = new EagerObjectsInitializer(container);
             var startupEnvironmentContainer = new StartupEnvironmentContainer(container, c => new Renvilia.Containers.Events.LoggerEventsContainer(c));
             var watchdog = new WatchdogContainer(container, eagerObjectsInitializer, startupEnvironmentContainer);
-            foreach (var property in typeof(WatchdogContainer).GetProperties().Where(p => typeof(LiteContainerBase).IsAssignableFrom(p.PropertyType)))
+            foreach (var property in typeof(WatchdogContainer).GetProperties().Where(p => !typeof(Delegate).IsAssignableFrom(p.PropertyType)))
             {
-                watchdog.KernelLogger().Write(EventSeverity.Information, "sub-container " + property.Name + ": " + (property.GetValue(watchdog)?.GetType().Name ?? "none"));
+                if (property.GetValue(watchdog) is LiteContainerBase subContainer)
+                {
+                    watchdog.KernelLogger().Write(EventSeverity.Information, "sub-container " + property.Name + ": " + subContainer.GetType().Name);
+                }
             }
             container.OnProvidersRegistrationIsComplete();
             watchdog.ServiceEventPublisher().PublishServiceStarted();

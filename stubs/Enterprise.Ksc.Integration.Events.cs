@@ -29,6 +29,7 @@ namespace Enterprise.Ksc.Integration.Events
     {
         public RenviliaProductSpecificKscEventsNotifier(KscEventsProvider kscEventsProvider, RenviliaKscEventSettingsFactory renviliaKscEventSettingsFactory)
         {
+            KscEventSettingsFactory = renviliaKscEventSettingsFactory;
         }
 
         public global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory KscEventSettingsFactory { get; set; }
