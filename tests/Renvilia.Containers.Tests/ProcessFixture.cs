@@ -19,12 +19,21 @@ namespace Renvilia.Containers.Tests
             Directory.CreateDirectory(DataFolder);
             prepareDataFolder?.Invoke(DataFolder);
             Console.SetOut(_log);
-            Process = ServiceProcess.Start(name, DataFolder);
+            if (name == "watchdog")
+            {
+                Watchdog = WatchdogService.Start(DataFolder);
+            }
+            else
+            {
+                Process = ServiceProcess.Start(name, DataFolder);
+            }
         }
 
         public string DataFolder { get; }
 
         public ServiceProcess Process { get; }
+
+        public WatchdogService Watchdog { get; }
 
         public string Log
         {
@@ -33,7 +42,7 @@ namespace Renvilia.Containers.Tests
 
         public void Dispose()
         {
-            Process.Dispose();
+            ((IDisposable)Watchdog ?? Process).Dispose();
             Console.SetOut(_originalOut);
         }
     }

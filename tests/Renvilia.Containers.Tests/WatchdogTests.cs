@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Threading;
+using Configuration.SecurityForExchange.ExchangeServer;
+using Renvilia.Containers.Antispam;
+using Renvilia.Containers.Antivirus;
+using Renvilia.Containers.Watchdog.ExchangeStorages;
+using Xunit;
+
+namespace Renvilia.Containers.Tests
+{
+    public class WatchdogTests
+    {
+        private const string AllComponents = "{\"Components\":[{\"ComponentId\":\"Antivirus\"},{\"ComponentId\":\"AntivirusEws\"},{\"ComponentId\":\"Antispam\"}]}";
+
+        [Fact]
+        public void ServiceStartsWithItsServicesPublishedUnderTheirRolesAndItsStopReachesTheLifecycleLogger()
+        {
+            var running = new RunningProcess("watchdog");
+            running.Dispose();
+
+            Assert.Contains("published IProductRegistrationService (tcp localhost:13100, roles NetworkOperator DomainAdmins EnterpriseAdmins)", running.Log);
+            Assert.Contains("published ILicensingStatusProvider (tcp localhost:13100, roles KsnProcessing Security Reports)", running.Log);
+            Assert.Contains("published ILogger (pipe InternalUsers)", running.Log);
+            Assert.Contains("[Configuration] Information (0): Upgrading the configuration to", running.Log);
+            Assert.Contains("[Kernel] Information (32403): Started", running.Log);
+            Assert.Contains("[Kernel] Information (32404): Stopped", running.Log);
+        }
+
+        [Fact]
+        public void DeploymentInformationChoosesTheRealOrTheStubFeatureContainers()
+        {
+            using (var bare = new RunningProcess("watchdog"))
+            {
+                Assert.IsType<AntivirusFeatureContainerStub>(bare.Watchdog.Watchdog.AntivirusFeatureContainer);
+                Assert.IsType<AntispamFeatureContainerStub>(bare.Watchdog.Watchdog.AntispamFeatureContainer);
+                Assert.IsType<NoMailboxStoragesSettingsContainer>(bare.Watchdog.Watchdog.ExchangeStoragesSettingsStorageContainer);
+            }
+            using (var full = new RunningProcess("watchdog", WriteDeploymentInformation))
+            {
+                Assert.IsType<AntivirusFeatureContainer>(full.Watchdog.Watchdog.AntivirusFeatureContainer);
+                Assert.IsType<AntispamFeatureContainer>(full.Watchdog.Watchdog.AntispamFeatureContainer);
+                Assert.IsType<Exchange2013StoragesSettingsContainer>(full.Watchdog.Watchdog.ExchangeStoragesSettingsStorageContainer);
+            }
+        }
+
+        [Fact]
+        public void MailboxCountOfAServerWithoutTheMailboxRoleReachesItsSubset()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var configuration = running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager();
+                for (var i = 0; i < 100 && !configuration.Load<IExchangeMailboxCountSubset>().IsValid; i++)
+                {
+                    Thread.Sleep(50);
+                }
+
+                var subset = configuration.Load<IExchangeMailboxCountSubset>();
+                Assert.True(subset.IsValid);
+                Assert.Equal(0, subset.Count);
+            }
+        }
+
+        private static void WriteDeploymentInformation(string dataFolder)
+        {
+            Directory.CreateDirectory(Path.Combine(dataFolder, "config"));
+            File.WriteAllText(Path.Combine(dataFolder, "config", "IRenviliaDeploymentInformation.json"), AllComponents);
+        }
+    }
+}
