@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Threading;
+using System.Collections.Generic;
+using Configuration.SecurityForExchange.AttachmentFiltering;
 using Configuration.SecurityForExchange.ExchangeServer;
+using Configuration.SecurityForExchange.Ksn;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
 using Renvilia.Containers.Watchdog.ExchangeStorages;
@@ -58,6 +61,22 @@ namespace Renvilia.Containers.Tests
                 var subset = configuration.Load<IExchangeMailboxCountSubset>();
                 Assert.True(subset.IsValid);
                 Assert.Equal(0, subset.Count);
+            }
+        }
+
+        [Fact]
+        public void ASubsetSavedThroughTheConfigurationReachesItsPersistedPropertyAndAWatchableOneIsAudited()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var watchdog = running.Watchdog.Watchdog;
+                var configuration = watchdog.ConfigurationContainer.ConfigManager();
+
+                configuration.Modify<IKsnCloudSettingsSubset4>(subset => subset.KsnCloudType = KsnCloudType.KpsnCloud);
+                configuration.Modify<IAttachmentFilteringFormats>(subset => { subset.AuditDataUserLogin = "CORP\\admin"; subset.List = new List<uint> { 7 }; });
+
+                Assert.Equal(KsnCloudType.KpsnCloud, watchdog.KsnSettingsAwareOutprocReloader().KsnCloudSettingsSubset.KsnCloudType);
+                Assert.Contains("Configuration_SubsetChanged IAttachmentFilteringFormats by CORP\\admin", running.Log);
             }
         }
 
