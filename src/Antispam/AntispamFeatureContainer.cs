@@ -715,7 +715,7 @@ namespace Renvilia.Containers.Antispam
 			_antiphishingBasesProperties = base.RegisterSingleton(() => new TerminalBaseProperties(
 				BasesGuard(),
 				watchdogContainer.UpdaterFacadeContainer.AntiphishingBasesOperations(),
-				basesWorkingPath()));
+				antiphishingBasesFolder()));
 
 			Func<IUpdateStatus> updateStatus = () => ConfigurationLoaderExtensions.Load<IAntispamUpdateStatusSubset>(watchdogContainer.ConfigurationContainer.ConfigManager());
 
