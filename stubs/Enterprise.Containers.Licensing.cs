@@ -65,7 +65,7 @@ namespace Enterprise.Containers.Licensing
         public Func<object> LicensingSettingsTransport { get; }
     }
 
-    /// <summary>Asks the licensing provider for the status and tells of each change of the functionality level or of the key.</summary>
+    /// <summary>Asks the licensing provider for the status and tells of each change of the functionality level or of the key, and a new listener of the status known.</summary>
     public sealed class LicensingStatusManager : global::Enterprise.Licensing.LicensingStatus.LicensingStatusChangedEventManager, ILicensingStatusChangedEventProvider, ILicensingStatusProvider, ILicensingStatusRefresher
     {
         private readonly ILicensingProvider _licensingProvider;
@@ -76,7 +76,21 @@ namespace Enterprise.Containers.Licensing
             _licensingProvider = licensingProvider;
         }
 
-        public event Action LicensingStatusChanged;
+        private Action _licensingStatusChanged;
+
+        /// <summary>A handler that subscribes once the status is known hears of it at once.</summary>
+        public event Action LicensingStatusChanged
+        {
+            add
+            {
+                _licensingStatusChanged += value;
+                if (_lastStatus != null)
+                {
+                    value();
+                }
+            }
+            remove { _licensingStatusChanged -= value; }
+        }
 
         public LicensingStatusInfo2 GetLicensingStatusInfo()
         {
@@ -92,7 +106,7 @@ namespace Enterprise.Containers.Licensing
                 return;
             }
             _lastStatus = current;
-            LicensingStatusChanged?.Invoke();
+            _licensingStatusChanged?.Invoke();
         }
     }
 }

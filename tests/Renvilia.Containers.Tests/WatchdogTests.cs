@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using Configuration.SecurityForExchange.AttachmentFiltering;
 using Configuration.SecurityForExchange.ExchangeServer;
 using Configuration.SecurityForExchange.Ksn;
+using Configuration.SecurityForExchange.Licensing;
+using Enterprise.Eka.Interfaces.Licensing;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
 using Renvilia.Containers.Watchdog.ExchangeStorages;
@@ -80,10 +82,25 @@ namespace Renvilia.Containers.Tests
             }
         }
 
+        [Fact]
+        public void TheRefusedLicenceBringsTheLicensingSubsetToTheUnlicensedLevel()
+        {
+            using (var running = new RunningProcess("watchdog", folder => WriteSubset(folder, "ILicensingStatusSubset", "{\"FunctionalityLevel\":1}")))
+            {
+                var subset = running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager().Load<ILicensingStatusSubset>();
+                Assert.Equal(FunctionalityLevel.NoFunctionality, subset.FunctionalityLevel);
+            }
+        }
+
         private static void WriteDeploymentInformation(string dataFolder)
         {
+            WriteSubset(dataFolder, "IRenviliaDeploymentInformation", AllComponents);
+        }
+
+        private static void WriteSubset(string dataFolder, string subsetType, string json)
+        {
             Directory.CreateDirectory(Path.Combine(dataFolder, "config"));
-            File.WriteAllText(Path.Combine(dataFolder, "config", "IRenviliaDeploymentInformation.json"), AllComponents);
+            File.WriteAllText(Path.Combine(dataFolder, "config", subsetType + ".json"), json);
         }
     }
 }
