@@ -31,7 +31,7 @@ namespace Renvilia.Start
             Directory.CreateDirectory(dataFolder);
             Directory.SetCurrentDirectory(dataFolder);
             var container = new StrictXmlOverridableLiteContainerFactory(new EmptyComponentLogger()).CreateContainer("watchdog");
-            var eagerObjectsInitializer = new EagerObjectsInitializer(container);
+            var eagerObjectsInitializer = new CountingEagerObjectsInitializer(new EagerObjectsInitializer(container));
             var startupEnvironmentContainer = new StartupEnvironmentContainer(container, c => new Renvilia.Containers.Events.LoggerEventsContainer(c));
             var watchdog = new WatchdogContainer(container, eagerObjectsInitializer, startupEnvironmentContainer);
             foreach (var property in typeof(WatchdogContainer).GetProperties().Where(p => !typeof(Delegate).IsAssignableFrom(p.PropertyType)))
@@ -42,6 +42,7 @@ namespace Renvilia.Start
                 }
             }
             container.OnProvidersRegistrationIsComplete();
+            watchdog.KernelLogger().Write(EventSeverity.Information, "startup actions run: " + eagerObjectsInitializer.Count);
             watchdog.ServiceEventPublisher().PublishServiceStarted();
             watchdog.KernelLogger().Write(EventSeverity.Information, "started watchdog");
             return new WatchdogService(container, watchdog);
@@ -52,6 +53,28 @@ namespace Renvilia.Start
             Watchdog.ServiceEventPublisher().PublishServiceStopped();
             Watchdog.KernelLogger().Write(EventSeverity.Information, "stopped watchdog");
             _container.Dispose();
+        }
+
+        /// <summary>Counts the startup actions that the containers hand to the eager objects initializer.</summary>
+        private sealed class CountingEagerObjectsInitializer : IEagerObjectsInitializer
+        {
+            private readonly IEagerObjectsInitializer _initializer;
+
+            public CountingEagerObjectsInitializer(IEagerObjectsInitializer initializer)
+            {
+                _initializer = initializer;
+            }
+
+            public int Count { get; private set; }
+
+            public void Add(Action initialize)
+            {
+                _initializer.Add(() =>
+                {
+                    initialize();
+                    Count++;
+                });
+            }
         }
     }
 }
