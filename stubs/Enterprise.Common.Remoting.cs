@@ -5,11 +5,8 @@ namespace Enterprise.Common.Remoting
 {
     public class RemoteCallsManager
     {
-        public bool IsShutDown { get; private set; }
-
         public void ShutdownRemoteCallsHandling(object sender, EventArgs e)
         {
-            IsShutDown = true;
         }
         public RemoteCallConflictResolutionStrategy ConflictResolutionStrategy { get; set; }
     }
