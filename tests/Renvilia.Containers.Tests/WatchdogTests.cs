@@ -92,6 +92,17 @@ namespace Renvilia.Containers.Tests
             }
         }
 
+        [Fact]
+        public void TheLicenceNotInstalledTaskLogsItsEventWithoutAnInstalledKey()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                running.Watchdog.Watchdog.LicensingNotificationContainer.LicensingNotInstalledTask().Run();
+
+                Assert.Contains("[Licensing] Error (1007): Licensing_NotInstalledEventLogMessage()", running.Log);
+            }
+        }
+
         private static void WriteDeploymentInformation(string dataFolder)
         {
             WriteSubset(dataFolder, "IRenviliaDeploymentInformation", AllComponents);
