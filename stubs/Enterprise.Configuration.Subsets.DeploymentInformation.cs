@@ -10,14 +10,9 @@ namespace Enterprise.Configuration.Subsets.DeploymentInformation
 {
     using System.Collections.Generic;
 
-    public sealed class DeploymentComponent
-    {
-        public string ComponentId { get; set; }
-    }
-
     public interface IDeploymentInformation
     {
-        List<DeploymentComponent> Components { get; set; }
+        List<global::Enterprise.Logging.ComponentLogging.IComponentInformation> Components { get; set; }
     }
 }
 

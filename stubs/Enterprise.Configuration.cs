@@ -178,11 +178,30 @@ namespace Enterprise.Configuration
             {
                 JsonElement element;
                 value = _stored.TryGetValue(name, out element)
-                    ? element.Deserialize(returnType)
+                    ? FromJson(element, returnType)
                     : DefaultValue(returnType);
                 _values[name] = value;
             }
             return value;
+        }
+
+        /// <summary>Nested subset objects, alone or in a list, are property bags too.</summary>
+        private static object FromJson(JsonElement element, Type type)
+        {
+            if (type.IsInterface && element.ValueKind == JsonValueKind.Object)
+            {
+                return Create(type, element.Deserialize<Dictionary<string, JsonElement>>());
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && type.GetGenericArguments()[0].IsInterface && element.ValueKind == JsonValueKind.Array)
+            {
+                var list = (System.Collections.IList)Activator.CreateInstance(type);
+                foreach (var item in element.EnumerateArray())
+                {
+                    list.Add(FromJson(item, type.GetGenericArguments()[0]));
+                }
+                return list;
+            }
+            return element.Deserialize(type);
         }
 
         private static object DefaultValue(Type type)

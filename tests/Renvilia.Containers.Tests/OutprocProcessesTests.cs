@@ -8,6 +8,7 @@ using Enterprise.Common.ServiceInfrastructure;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.Configuration.Subsets.Diagnostics;
 using Enterprise.Eka.Interfaces.ZufLight;
+using Enterprise.Logging.ComponentLogging;
 using Enterprise.Scanning.Antiphishing;
 using InterceptorContext;
 using InterceptorContext.MessageProperties;
@@ -73,8 +74,9 @@ namespace Renvilia.Containers.Tests
                 Assert.Equal("bases\\av\\bases\\", common.GetKsnConfigurationFolder());
                 Assert.Equal("bases\\av\\cache\\", common.GetKsnModuleCacheFolder());
 
-                common.ConfigurationManager().Modify<IRenviliaDeploymentInformation>(
-                    subset => subset.Components.Add(new DeploymentComponent { ComponentId = "Antispam" }));
+                var antispam = new Enterprise.Configuration.SubsetTypeManager().CreateObject<IComponentInformation>();
+                antispam.ComponentId = "Antispam";
+                common.ConfigurationManager().Modify<IRenviliaDeploymentInformation>(subset => subset.Components.Add(antispam));
 
                 Assert.Equal("bases\\as\\bases\\", common.GetKsnConfigurationFolder());
                 Assert.Equal("bases\\as\\cache\\", common.GetKsnModuleCacheFolder());
