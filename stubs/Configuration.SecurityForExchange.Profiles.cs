@@ -46,7 +46,7 @@ namespace Configuration.SecurityForExchange.Profiles
 {
     public interface IProfileCentralizationSubset
     {
-        object ProfileEnvironment { get; set; }
+        ProfileEnvironment ProfileEnvironment { get; set; }
     }
 
     public interface IProfilesRoleManager
@@ -81,9 +81,22 @@ namespace Configuration.SecurityForExchange.Profiles
 
 namespace Configuration.SecurityForExchange.Profiles
 {
+    public sealed class ProfileEnvironment
+    {
+        public string OwningProfile { get; set; }
+    }
+
+    /// <summary>Each call gives a fresh environment.</summary>
     public static class ProfileCentralizationEnvironment
     {
-        public static object Profile { get; set; }
-        public static object StandaloneServer { get; set; }
+        public static ProfileEnvironment Profile
+        {
+            get { return new ProfileEnvironment(); }
+        }
+
+        public static ProfileEnvironment StandaloneServer
+        {
+            get { return new ProfileEnvironment(); }
+        }
     }
 }
