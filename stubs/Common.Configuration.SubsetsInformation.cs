@@ -71,17 +71,6 @@ namespace Common.Configuration.SubsetsInformation
     {
     }
 
-    public class RenviliaDefaultSubsetProvider
-    {
-        protected RenviliaDefaultSubsetProvider()
-        {
-        }
-
-        public RenviliaDefaultSubsetProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
-        {
-        }
-    }
-
     public class SubsetNameGetter
     {
         public SubsetNameGetter(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, object v)
@@ -113,15 +102,21 @@ namespace Common.Configuration.SubsetsInformation
 
     public class SubsetInstantiator : global::Common.Configuration.SubsetsInformation.ISubsetLoader, global::Common.Configuration.SubsetsInformation.IDefaultSubsetProvider
     {
+        private readonly global::Enterprise.Configuration.Persistence.ISubsetTypeManager _subsetTypeManager;
+
         public SubsetInstantiator(global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
+            _subsetTypeManager = subsetTypeManager;
         }
 
-        public RenviliaDefaultSubsetProvider DefaultSubsetsProvider { get; set; }
+        public IDefaultSubsetProvider DefaultSubsetsProvider { get; set; }
 
+        /// <summary>The default subset of its provider, else a subset with default values.</summary>
         public object CreateDefaultSubset(System.Type type)
         {
-            return default;
+            return DefaultSubsetsProvider != null
+                ? DefaultSubsetsProvider.CreateDefaultSubset(type)
+                : global::Common.Configuration.SubsetsInformation.DefaultSubsetsProvider.CreateEmptySubset(_subsetTypeManager, type);
         }
     }
 }
@@ -171,10 +166,33 @@ namespace Common.Configuration.SubsetsInformation
         }
     }
 
-    public class DefaultSubsetsProvider : global::Common.Configuration.SubsetsInformation.RenviliaDefaultSubsetProvider
+    /// <summary>Hands out the default subsets it is given, and a subset with default values for any other type.</summary>
+    public class DefaultSubsetsProvider : IDefaultSubsetProvider
     {
-        public DefaultSubsetsProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, object value1, object value2, object value3)
+        private readonly global::Enterprise.Configuration.Persistence.ISubsetTypeManager _subsetTypeManager;
+        private readonly object[] _defaultSubsets;
+
+        public DefaultSubsetsProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, params object[] defaultSubsets)
         {
+            _subsetTypeManager = subsetTypeManager;
+            _defaultSubsets = defaultSubsets;
+        }
+
+        public object CreateDefaultSubset(System.Type type)
+        {
+            foreach (var subset in _defaultSubsets)
+            {
+                if (type.IsInstanceOfType(subset))
+                {
+                    return subset;
+                }
+            }
+            return CreateEmptySubset(_subsetTypeManager, type);
+        }
+
+        internal static object CreateEmptySubset(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, System.Type type)
+        {
+            return typeof(global::Enterprise.Configuration.Persistence.ISubsetTypeManager).GetMethod("CreateObject").MakeGenericMethod(type).Invoke(subsetTypeManager, null);
         }
     }
 }

@@ -313,7 +313,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
 				bigListStorageChooser(),
 				activeDirectorySubsetContainersManager(),
 				defaultSubsetsProvider(),
-				new SubsetUpdatingNotifier(),
+				SubsetUpdatingNotifier(),
 				new CurrentWindowsIdentityAuditDataProvider(consoleContainer.SubsetTypeManager()),
 				activeDirectorySubsetsCache()
 				));
