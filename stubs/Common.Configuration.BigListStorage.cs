@@ -59,6 +59,13 @@ namespace Common.Configuration.BigListStorage
     {
     }
 
+    public class ClientSideBigListSubsetModifierFactory : IClientSideBigListSubsetModifierFactory
+    {
+        public ClientSideBigListSubsetModifierFactory(ITransportBigListSubsetModifier transportBigListSubsetModifier, global::Enterprise.Common.XmlSerialization.IXmlSerializerProvider xmlSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
+        {
+        }
+    }
+
     public interface IServiceSideBigListSubsetModifierFactory
     {
     }

@@ -202,8 +202,20 @@ namespace Common.Containers
     using System;
     using Enterprise.Common.Logging;
 
-    public abstract class CommonWatchdogClientContainerBase
+    /// <summary>A client of the watchdog of a server: its services come from the provider for that server (in this process, the ones published here).</summary>
+    public abstract class CommonWatchdogClientContainerBase : Enterprise.Common.LiteContainer.LiteContainerBase
     {
+        protected CommonWatchdogClientContainerBase(Enterprise.Common.LiteContainer.ILiteContainerContentManager container, StartupEnvironmentContainer startupContainer, string serverName, int servicesPort)
+            : base(container)
+        {
+            StartupContainer = startupContainer;
+            RemoteServiceProvider = container.RegisterSingleton<Enterprise.Configuration.IProvider>(() => new Enterprise.Common.Services.PublishedServicesProvider());
+        }
+
+        public StartupEnvironmentContainer StartupContainer { get; }
+
+        public Func<Enterprise.Configuration.IProvider> RemoteServiceProvider { get; }
+
         protected abstract Func<IComponentLogger> ObjectStoreComponentLogger { get; }
 
         protected abstract string GetDataFolderPath();

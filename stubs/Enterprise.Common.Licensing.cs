@@ -45,3 +45,31 @@ namespace Enterprise.Common.Licensing
         void RefreshLicensingStatus();
     }
 }
+
+namespace Enterprise.Common.Licensing
+{
+    using Enterprise.Eka.Interfaces.Licensing;
+
+    /// <summary>A licensing provider whose status comes from a status provider of its own.</summary>
+    public sealed class LicensingProviderWithAdditionalStatusProviderWrapper : ILicensingProvider
+    {
+        private readonly ILicensingProvider _licensingProvider;
+        private readonly ILicensingStatusProvider _licensingStatusProvider;
+
+        public LicensingProviderWithAdditionalStatusProviderWrapper(ILicensingProvider licensingProvider, ILicensingStatusProvider licensingStatusProvider)
+        {
+            _licensingProvider = licensingProvider;
+            _licensingStatusProvider = licensingStatusProvider;
+        }
+
+        public LicensingStatusInfo2 GetLicensingStatusInfo() { return _licensingStatusProvider.GetLicensingStatusInfo(); }
+        public LicenseOperationResult ChangeActiveKey(byte[] key) { return _licensingProvider.ChangeActiveKey(key); }
+        public LicenseOperationResult ChangeAdditionalKey(byte[] key) { return _licensingProvider.ChangeAdditionalKey(key); }
+        public LicenseOperationResult ApplyActivationCode(string activationCode) { return _licensingProvider.ApplyActivationCode(activationCode); }
+        public LicenseOperationResult RefreshTicket() { return _licensingProvider.RefreshTicket(); }
+        public void RefreshDataStorage() { _licensingProvider.RefreshDataStorage(); }
+        public void RemoveActiveKey() { _licensingProvider.RemoveActiveKey(); }
+        public void RemoveAdditionalKey() { _licensingProvider.RemoveAdditionalKey(); }
+        public LicenseApplicabilityCheckResult2 CheckLicenseApplicability(LicenseObjectToCheck licenseObject) { return _licensingProvider.CheckLicenseApplicability(licenseObject); }
+    }
+}

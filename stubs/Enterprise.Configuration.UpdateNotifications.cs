@@ -16,9 +16,10 @@ namespace Enterprise.Configuration.UpdateNotifications
         event Action<Type, object> SubsetUpdated;
     }
 
-    public class TransportSubsetUpdatingNotifier
+    public class TransportSubsetUpdatingNotifier : global::Enterprise.Configuration.Transport.SettingsTransportAdapter
     {
         public TransportSubsetUpdatingNotifier(SettingsTransport settingsTransport)
+            : base(settingsTransport)
         {
         }
     }

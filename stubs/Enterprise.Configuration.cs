@@ -129,6 +129,11 @@ namespace Enterprise.Configuration
             return proxy;
         }
 
+        public static object Parse(Type subsetType, string json)
+        {
+            return Create(subsetType, JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(json));
+        }
+
         public static string ToJson(Type subsetType, object subset)
         {
             var values = new Dictionary<string, object>();
@@ -480,20 +485,20 @@ namespace Enterprise.Configuration
 
 namespace Enterprise.Configuration
 {
-    public class BasesAgeStatusCalculator
+    public class BasesAgeStatusCalculator : global::Enterprise.Configuration.Editing.IBasesAgeStatusCalculator
     {
-        public static IBasesAgeStatusCalculator CreateAntispamBasesAgeCalculator(ICurrentTimeProvider currentTimeProvider)
+        public static BasesAgeStatusCalculator CreateAntispamBasesAgeCalculator(ICurrentTimeProvider currentTimeProvider)
         {
-            return default;
+            return new BasesAgeStatusCalculator();
         }
 
-        public static IBasesAgeStatusCalculator CreateAntivirusBasesAgeCalculator(ICurrentTimeProvider currentTimeProvider)
+        public static BasesAgeStatusCalculator CreateAntivirusBasesAgeCalculator(ICurrentTimeProvider currentTimeProvider)
         {
-            return default;
+            return new BasesAgeStatusCalculator();
         }
     }
 
-    public interface IProvider
+    public interface IProvider : global::Enterprise.Common.Services.IWcfServiceProvider
     {
     }
 }
@@ -684,28 +689,39 @@ namespace Enterprise.Configuration
         }
     }
 
+    /// <summary>The configuration of a server, loaded and saved through its settings service.</summary>
     public class RemoteConfigManager : global::Enterprise.Configuration.IConfigurationManager
     {
+        private readonly ISettingsService _settingsService;
+        private readonly global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser _subsetUpdatingNotifier;
+
         public RemoteConfigManager(ISettingsService settingsService, Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
+            _settingsService = settingsService;
+            _subsetUpdatingNotifier = subsetUpdatingNotifier;
         }
 
         public T Load<T>(object context, bool useCache, bool throwIfMissing)
         {
-            return default;
+            return Load<T>();
         }
 
         public T Load<T>()
         {
-            return default;
+            return (T)SubsetProxy.Parse(typeof(T), _settingsService.LoadSubset(typeof(T)));
         }
 
         public void Modify<T>(System.Action<T> modify) where T : class
         {
+            var subset = Load<T>();
+            modify(subset);
+            Save(subset);
         }
 
         public void Save<T>(T subset) where T : class
         {
+            _settingsService.SaveSubset(typeof(T), SubsetProxy.ToJson(typeof(T), subset));
+            _subsetUpdatingNotifier.Notify(typeof(T), subset);
         }
     }
 

@@ -204,9 +204,10 @@ namespace Enterprise.Logging
         }
     }
 
-    public class LoggingSettingsTransportDecorator
+    public class LoggingSettingsTransportDecorator : global::Enterprise.Configuration.Transport.SettingsTransportAdapter
     {
         public LoggingSettingsTransportDecorator(TransportSubsetUpdatingNotifier transportSubsetUpdatingNotifier, IVerboseLogger verboseLogger)
+            : base(transportSubsetUpdatingNotifier)
         {
         }
     }

@@ -34,6 +34,27 @@ namespace Renvilia.Containers.TestFacade
     {
         private readonly Func<IXmlSubsetSerializerProvider> _xmlSubsetSerializerProvider;
         private readonly Func<IProvider> _watchdogWcfServiceProvider;
+
+        public ServerApiFeaturesContainer(ILiteContainerContentManager container, Common.Containers.StartupEnvironmentContainer startupContainer, string serverName)
+            : base(container, startupContainer, serverName, 13100)
+        {
+            _watchdogWcfServiceProvider = this.ServiceProvider;
+            _xmlSubsetSerializerProvider = this.RegisterSingleton<IXmlSubsetSerializerProvider>(this.CreateXmlSubsetSerializerProvider);
+            this.SubsetTypeManager = this.RegisterSingleton(() => new SubsetTypeManager());
+            this.SubsetStatusUpdater = this.RegisterSingleton(() => new SubsetUpdatingNotifier());
+            this.SettingsService = this.RegisterSingleton(() => _watchdogWcfServiceProvider().GetService<ISettingsService>());
+            this.ConfigurationManager = this.RegisterSingleton(this.CreateConfigurationManager);
+            this.BigListSubsetModifierFactory = this.RegisterSingleton<IClientSideBigListSubsetModifierFactory>(() => new ClientSideBigListSubsetModifierFactory(_watchdogWcfServiceProvider().GetService<ITransportBigListSubsetModifier>(), this.StartupContainer.CommonContainer.XmlSerializerProvider(), this.SubsetTypeManager()));
+            this.BackupPresentation = this.RegisterSingleton(() => _watchdogWcfServiceProvider().GetService<IBackupPresentation>());
+            this.LicensingProvider = this.RegisterSingleton<ILicensingProvider>(() => new LicensingProviderWithAdditionalStatusProviderWrapper(_watchdogWcfServiceProvider().GetService<ILicensingProvider>(), _watchdogWcfServiceProvider().GetService<ILicensingStatusProvider>()));
+            this.RemoteTaskManager = this.RegisterSingleton(() => _watchdogWcfServiceProvider().GetService<IRemoteTaskManager>());
+            this.ComplianceInformationProvider = this.RegisterSingleton(() => _watchdogWcfServiceProvider().GetService<IComplianceInformationProvider>());
+            this.ServerReportStatisticsDataLoader = this.RegisterSingleton(() => _watchdogWcfServiceProvider().GetService<Statistics.Automation.IServerReportStatisticsDataLoader>());
+            this.DashboardDataProvider = this.RegisterSingleton(() => _watchdogWcfServiceProvider().GetService<IDashboardDataProvider>());
+            this.AntivirusBasesStateCalculator = this.RegisterSingleton(() => BasesAgeStatusCalculator.CreateAntivirusBasesAgeCalculator(this.StartupContainer.CommonContainer.CurrentTimeProvider()));
+            this.AntispamBasesStateCalculator = this.RegisterSingleton(() => BasesAgeStatusCalculator.CreateAntispamBasesAgeCalculator(this.StartupContainer.CommonContainer.CurrentTimeProvider()));
+            this.ObjectStoreComponentLogger = this.RegisterSingleton<IComponentLogger>(() => new Enterprise.Logging.ComponentLogger("ObjectStore"));
+        }
         public Func<IConfigurationManager> ConfigurationManager { get; }
         public Func<IClientSideBigListSubsetModifierFactory> BigListSubsetModifierFactory { get; }
         public Func<IBackupPresentation> BackupPresentation { get; }

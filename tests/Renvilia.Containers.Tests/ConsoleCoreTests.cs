@@ -1,0 +1,59 @@
+using Common.Containers;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Common.LiteContainer.EagerInitialization;
+using Enterprise.Common.Logging;
+using Enterprise.Configuration.Subsets.Miscellaneous;
+using Renvilia.Containers.Mmc;
+using Xunit;
+
+namespace Renvilia.Containers.Tests
+{
+    public class ConsoleCoreTests
+    {
+        [Fact]
+        public void LocalSettingsSavedByTheConsoleComeBackInTheNextConsole()
+        {
+            TestDoubles.UseFreshDataFolder();
+            TestDoubles.CaptureConsole(() =>
+            {
+                using (var first = StartConsole())
+                {
+                    first.Console.LocalStorage().Modify<IDebuggingSettings>(subset => subset.IsDebugModeEnabled = true);
+                }
+                using (var second = StartConsole())
+                {
+                    Assert.True(second.Console.LocalStorage().Load<IDebuggingSettings>().IsDebugModeEnabled);
+                }
+            });
+        }
+
+        /// <summary>The non-visual part of what the snap-in hands to MmcConsoleContainer.</summary>
+        private static RunningConsole StartConsole()
+        {
+            var container = new StrictXmlOverridableLiteContainerFactory(new EmptyComponentLogger()).CreateContainer("console");
+            var eagerObjectsInitializer = new EagerObjectsInitializer(container);
+            var startupEnvironmentContainer = new StartupEnvironmentContainer(container, c => new Events.LoggerEventsContainer(c));
+            var console = new CommonConsoleContainer(container, startupEnvironmentContainer, eagerObjectsInitializer);
+            container.OnProvidersRegistrationIsComplete();
+            return new RunningConsole(container, console);
+        }
+
+        private sealed class RunningConsole : System.IDisposable
+        {
+            private readonly ILiteContainer _container;
+
+            public RunningConsole(ILiteContainer container, CommonConsoleContainer console)
+            {
+                _container = container;
+                Console = console;
+            }
+
+            public CommonConsoleContainer Console { get; }
+
+            public void Dispose()
+            {
+                _container.Dispose();
+            }
+        }
+    }
+}
