@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Scheduling.Managing.TaskFactories (not available here): plain.
+// Stand-in for the maker's Enterprise.Scheduling.Managing.TaskFactories (not available here): plain, but for the static task factories, which create the tasks they were given by id.
 using System;
 using System.Collections.Generic;
 using Enterprise.Common.Scheduling;
@@ -10,8 +10,16 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
 {
     public class LazyTaskDescription : global::Enterprise.Updater.Tasks.TaskDescription
     {
+        private readonly Func<ITask> _task;
+
         public LazyTaskDescription(Func<ITask> basesUpdater, Func<IJobExecuter> updaterExecuter)
         {
+            _task = basesUpdater;
+        }
+
+        public override ITask CreateTask()
+        {
+            return _task();
         }
     }
 
@@ -19,7 +27,10 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
     {
         public ScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, BasesDistributionUpdaterScheduleProvider basesDistributionUpdaterScheduleProvider)
         {
+            TaskDescription = lazyTaskDescription;
         }
+
+        public LazyTaskDescription TaskDescription { get; }
 
         public IScheduleProvider ScheduleProvider { get; set; }
     }
@@ -28,7 +39,10 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
     {
         public StaticScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, global::Enterprise.Common.Scheduling.NextTimeCalculators.INextTimeCalculator neverRunNextTimeCalculator)
         {
+            TaskDescription = lazyTaskDescription;
         }
+
+        public LazyTaskDescription TaskDescription { get; }
 
         public object NextTimeCalculator { get; set; }
     }
@@ -46,7 +60,22 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
     public class StaticTaskFactoryForDescriptors : global::Enterprise.Scheduling.Managing.TaskFactories.StaticTaskFactory
     {
         public StaticTaskFactoryForDescriptors(Dictionary<string, Func<StaticScheduledTaskDescriptor>> staticTaskDescriptors, Dictionary<string, Func<ScheduledTaskDescriptor>> taskDescriptors)
+            : base(Tasks(staticTaskDescriptors, taskDescriptors))
         {
+        }
+
+        private static Dictionary<string, Func<ITask>> Tasks(Dictionary<string, Func<StaticScheduledTaskDescriptor>> staticTaskDescriptors, Dictionary<string, Func<ScheduledTaskDescriptor>> taskDescriptors)
+        {
+            var tasks = new Dictionary<string, Func<ITask>>();
+            foreach (var descriptor in staticTaskDescriptors)
+            {
+                tasks[descriptor.Key] = () => descriptor.Value().TaskDescription.CreateTask();
+            }
+            foreach (var descriptor in taskDescriptors)
+            {
+                tasks[descriptor.Key] = () => descriptor.Value().TaskDescription.CreateTask();
+            }
+            return tasks;
         }
     }
 }

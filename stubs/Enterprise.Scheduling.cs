@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Scheduling (not available here): plain.
+// Stand-in for the maker's Enterprise.Scheduling (not available here): plain, but for the static task factory, which creates the tasks it was given by id.
 using System;
 using System.Collections.Generic;
 using Common.Licensing;
@@ -35,23 +35,49 @@ namespace Enterprise.Scheduling.Managing
 {
     public interface IQuerableTaskFactory
     {
+        ITask CreateTask(string taskId);
+
+        bool Supports(string taskId);
     }
 }
 
 namespace Enterprise.Scheduling.Managing.TaskFactories
 {
+    /// <summary>Creates the tasks it was given, by task id.</summary>
     public class StaticTaskFactory : global::Enterprise.Scheduling.Managing.IQuerableTaskFactory
     {
+        private readonly Dictionary<string, Func<ITask>> _tasks = new Dictionary<string, Func<ITask>>();
+
         public StaticTaskFactory()
         {
         }
 
         public StaticTaskFactory(KeyValuePair<string, TaskDescription>[] keyValuePairs)
         {
+            foreach (var pair in keyValuePairs)
+            {
+                _tasks[pair.Key] = pair.Value.CreateTask;
+            }
         }
 
         public StaticTaskFactory(Dictionary<string, TaskDescription> taskDescriptions)
+            : this(new List<KeyValuePair<string, TaskDescription>>(taskDescriptions).ToArray())
         {
+        }
+
+        protected StaticTaskFactory(Dictionary<string, Func<ITask>> tasks)
+        {
+            _tasks = tasks;
+        }
+
+        public ITask CreateTask(string taskId)
+        {
+            return _tasks[taskId]();
+        }
+
+        public bool Supports(string taskId)
+        {
+            return _tasks.ContainsKey(taskId);
         }
     }
 }

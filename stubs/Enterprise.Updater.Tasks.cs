@@ -88,6 +88,10 @@ namespace Enterprise.Updater.Tasks
 
     public class TaskDescription
     {
+        public virtual global::Enterprise.Scheduling.ITask CreateTask()
+        {
+            return null;
+        }
     }
 
     public class UpdateTaskDescription

@@ -50,6 +50,24 @@ namespace Renvilia.Containers.Tests
         }
 
         [Fact]
+        public void TheUpdateAndScanTasksOfTheInstalledFeaturesAreRegistered()
+        {
+            using (var bare = new RunningProcess("watchdog"))
+            {
+                Assert.False(bare.Watchdog.Watchdog.AntivirusFeatureContainer.AntivirusTaskFactory().Supports("backgroundScanning"));
+                Assert.True(bare.Watchdog.Watchdog.WatchdogTasksContainer.StaticTaskFactory().Supports("licensingExpiration"));
+            }
+            using (var full = new RunningProcess("watchdog", WriteDeploymentInformation))
+            {
+                var watchdog = full.Watchdog.Watchdog;
+                Assert.True(watchdog.AntivirusFeatureContainer.AntivirusTaskFactory().Supports("antivirusUpdating"));
+                Assert.True(watchdog.AntivirusFeatureContainer.AntivirusTaskFactory().Supports("backgroundScanning"));
+                Assert.True(watchdog.AntispamFeatureContainer.AntispamTaskFactory().Supports("antispamUpdating"));
+                Assert.True(watchdog.WatchdogTasksContainer.StaticTaskFactory().Supports("updateRetranslationMirror"));
+            }
+        }
+
+        [Fact]
         public void MailboxCountOfAServerWithoutTheMailboxRoleReachesItsSubset()
         {
             using (var running = new RunningProcess("watchdog"))
