@@ -6,6 +6,8 @@ using Configuration.SecurityForExchange.AttachmentFiltering;
 using Configuration.SecurityForExchange.ExchangeServer;
 using Configuration.SecurityForExchange.Ksn;
 using Configuration.SecurityForExchange.Licensing;
+using Enterprise.Common;
+using Enterprise.Configuration.Subsets.Licensing;
 using Enterprise.Eka.Interfaces.Licensing;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
@@ -107,6 +109,19 @@ namespace Renvilia.Containers.Tests
             {
                 var subset = running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager().Load<ILicensingStatusSubset>();
                 Assert.Equal(FunctionalityLevel.NoFunctionality, subset.FunctionalityLevel);
+            }
+        }
+
+        [Fact]
+        public void AKeyChangeThroughTheWatchdogIsAuditedAndTheLicenceServerRefusesIt()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var watchdog = running.Watchdog.Watchdog;
+
+                Assert.Equal(LicenseOperationResult.Refused, watchdog.BaseLicensingProviderForUi().ChangeActiveKey(new byte[] { 1 }));
+                Assert.Equal(UserLoginExtractor.GetWcfUserLogin(), watchdog.ConfigurationContainer.ConfigManager().Load<ILicensingDataSubset>().AuditDataUserLogin);
+                Assert.Equal(FunctionalityLevel.NoFunctionality, watchdog.BaseLicensingContainer.LicensingStatusProvider().GetLicensingStatusInfo().FunctionalityLevel);
             }
         }
 
