@@ -65,7 +65,9 @@ namespace BusinessRules.Scanning
         {
         }
 
-        public object Execute { get; set; }
+        public void Execute()
+        {
+        }
     }
 
     public class KsnStatisticSenderTask
@@ -76,7 +78,9 @@ namespace BusinessRules.Scanning
 
         public static readonly System.TimeSpan DefaultExecuteInterval = System.TimeSpan.FromHours(1);
 
-        public object Execute { get; set; }
+        public void Execute()
+        {
+        }
     }
 
     public class KsnStatisticsFilter
@@ -96,7 +100,9 @@ namespace BusinessRules.Scanning
         {
         }
 
-        public object Execute { get; set; }
+        public void Execute()
+        {
+        }
     }
 
     public class RemoteAccessTokenProvider

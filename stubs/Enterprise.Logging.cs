@@ -174,7 +174,7 @@ namespace Enterprise.Logging
 
         public object DecorateWithLogging(object value)
         {
-            return default;
+            return this;
         }
     }
 

@@ -61,8 +61,11 @@ namespace Enterprise.Updater.Tasks.Interfaces
 {
     public class TaskManager : ITaskManager
     {
+        private readonly TaskActionProxy _taskActionProxy;
+
         public TaskManager(TaskActionProxy taskActionProxy, object v1, object v2, IDelayedJobExecuter delayedJobExecuter, object v3, Func<System.Data.Common.DbConnection> connectionProvider)
         {
+            _taskActionProxy = taskActionProxy;
         }
 
         public JobStateChangingPipeline JobStateChangingPipeline { get; } = new JobStateChangingPipeline();
@@ -76,6 +79,12 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
         public void RegisterTask(UpdateTaskDescription updateTaskDescription)
         {
+            Schedule(updateTaskDescription.Task);
+        }
+
+        internal void Schedule(object task)
+        {
+            _taskActionProxy.Logger.Write(global::Enterprise.Common.Logging.EventSeverity.Information, "scheduled task " + (task == null ? "none" : task.GetType().Name));
         }
     }
 }
@@ -111,18 +120,29 @@ namespace Enterprise.Updater.Tasks.Interfaces
         }
     }
 
+    /// <summary>Registers the tasks with the task manager, which logs each.</summary>
     public sealed class TaskManagerBuilder
     {
-        public void RegisterTaskSortedByPriorityDescription(IdleTime idleTime, object v, StubActionAsync stubActionAsync, int taskPriority, Func<StartState> startStateProvider)
+        private readonly TaskManager _taskManager;
+
+        public TaskManagerBuilder(TaskManager taskManager)
         {
+            _taskManager = taskManager;
         }
 
-        public void RegisterTaskSortedByPriorityDescription(object executionCycleOnDefinedIntervalTrigger, object execute)
+        public void RegisterTaskSortedByPriorityDescription(IdleTime idleTime, object v, StubActionAsync stubActionAsync, int taskPriority, Func<StartState> startStateProvider)
         {
+            _taskManager.Schedule(stubActionAsync);
+        }
+
+        public void RegisterTaskSortedByPriorityDescription(object executionCycleOnDefinedIntervalTrigger, Action execute)
+        {
+            _taskManager.Schedule(execute.Target);
         }
 
         public void RegisterTaskSortedByPriorityDescription(ExecutionCycleOnDefinedIntervalTrigger executionCycleOnDefinedIntervalTrigger, object v, TaskPriority overallMinimum)
         {
+            _taskManager.Schedule(v);
         }
     }
 }

@@ -83,7 +83,10 @@ namespace Enterprise.Updater.Tasks
     {
         public TaskActionProxy(object attempts, object overflowAttempts, object sleepIntervalCount, object sleepInterval, object breakpoints, IJobExecuter jobExecuter, global::Enterprise.Common.Logging.IComponentLogger logger, object retryableExceptionsProvider, ServiceSideFailureStatisticsSender exceptionStatisticSender, IDeadlockWatcher deadlockWatcher, FailoverPartnerResolver<IBackendDatabaseConfiguration2> failoverPartnerResolver)
         {
+            Logger = logger;
         }
+
+        public global::Enterprise.Common.Logging.IComponentLogger Logger { get; }
     }
 
     public class TaskDescription
@@ -98,7 +101,10 @@ namespace Enterprise.Updater.Tasks
     {
         public UpdateTaskDescription(object executionCycleOnDefinedIntervalTrigger, BasicTaskValueStorageKeySet basicTaskValueStorageKeySet, AntivirusUpdateTask antivirusUpdateTask)
         {
+            Task = antivirusUpdateTask;
         }
+
+        public AntivirusUpdateTask Task { get; }
     }
 
     public class UpdateTaskLoggingWrapper : global::Enterprise.Scheduling.Remote.IProgressReporter
@@ -129,7 +135,7 @@ namespace Enterprise.Updater.Tasks
     {
         public static TaskManagerBuilder CreateBuilder(TaskManager tm, Func<object, IMethodInterceptor> func)
         {
-            return new TaskManagerBuilder();
+            return new TaskManagerBuilder(tm);
         }
 
         public static object TaskLoggerProvider(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)

@@ -30,6 +30,7 @@ namespace Renvilia.Containers.Tests
             Assert.Contains("published ILicensingStatusProvider (tcp localhost:13100, roles KsnProcessing Security Reports)", running.Log);
             Assert.Contains("published ILogger (pipe InternalUsers)", running.Log);
             Assert.Contains("[Configuration] Information (0): Upgrading the configuration to", running.Log);
+            Assert.Contains("scheduled task AntivirusUpdateTask", running.Log);
             Assert.Contains("[Kernel] Information (32403): Started", running.Log);
             Assert.Contains("[Kernel] Information (32404): Stopped", running.Log);
         }
