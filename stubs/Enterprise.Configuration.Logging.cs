@@ -104,7 +104,7 @@ namespace Enterprise.Configuration.Logging
 
         private object Load(Type subsetType)
         {
-            return typeof(IConfigurationLoader).GetMethod("Load").MakeGenericMethod(subsetType).Invoke(_parameters.ConfigurationManager, null);
+            return ConfigurationLoaderByType.Load(_parameters.ConfigurationManager, subsetType);
         }
     }
 

@@ -45,8 +45,7 @@ namespace Enterprise.Configuration
             {
                 return; // only subsets, which are interfaces, are persisted
             }
-            var load = typeof(IConfigurationLoader).GetMethod(nameof(IConfigurationLoader.Load)).MakeGenericMethod(property.PropertyType);
-            property.SetValue(target, load.Invoke(_configurationManager, null));
+            property.SetValue(target, ConfigurationLoaderByType.Load(_configurationManager, property.PropertyType));
             _notifier.SubsetUpdated += (subsetType, subset) =>
             {
                 if (property.PropertyType.IsAssignableFrom(subsetType))

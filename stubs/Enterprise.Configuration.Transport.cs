@@ -56,8 +56,7 @@ namespace Enterprise.Configuration.Transport
 
         public string LoadSubset(System.Type subsetType)
         {
-            var subset = typeof(IConfigurationLoader).GetMethod(nameof(IConfigurationLoader.Load)).MakeGenericMethod(subsetType).Invoke(_loadingManager, null);
-            return SubsetProxy.ToJson(subsetType, subset);
+            return SubsetProxy.ToJson(subsetType, ConfigurationLoaderByType.Load(_loadingManager, subsetType));
         }
 
         public void SaveSubset(System.Type subsetType, string subset)

@@ -45,6 +45,15 @@ namespace Enterprise.Configuration
         T Load<T>();
     }
 
+    internal static class ConfigurationLoaderByType
+    {
+        /// <summary>Load&lt;T&gt; for a subset type known only at run time.</summary>
+        public static object Load(IConfigurationLoader loader, Type subsetType)
+        {
+            return typeof(IConfigurationLoader).GetMethod(nameof(IConfigurationLoader.Load)).MakeGenericMethod(subsetType).Invoke(loader, null);
+        }
+    }
+
     public interface IConfigurationManager : IConfigurationLoader, global::BusinessRules.Notifications.IScheduleWriteAccess
     {
         void Save<T>(T subset) where T : class;
