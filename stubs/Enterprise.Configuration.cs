@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Configuration (not available here): a small working replacement; each subset interface is served by one property bag and kept as config/<subset type>.json in the data folder; the audit helpers, the licensing change logger and the subsets' difference provider work on that property bag.
+// Stand-in for the maker's Enterprise.Configuration (not available here): a small working replacement; each subset interface is served by one property bag and kept as config/<subset type>.json in the data folder; the audit helpers, the licensing change logger and the subsets' difference provider work on that property bag; the mirror update starter starts the task it was given.
 using BusinessRules.Antispam.Statistics;
 using BusinessRules.Antivirus.AttachmentFiltering;
 using BusinessRules.Antivirus.BulkMessagesFiltering;
@@ -685,8 +685,16 @@ namespace Enterprise.Configuration
 
     public class MirrorUpdateStarterOnConfigurationChange
     {
+        private readonly object _mirrorUpdateTaskOperator;
+
         public MirrorUpdateStarterOnConfigurationChange(object v)
         {
+            _mirrorUpdateTaskOperator = v;
+        }
+
+        public void OnConfigurationChanged()
+        {
+            (_mirrorUpdateTaskOperator as global::Enterprise.Updater.Tasks.Interfaces.TaskOperator)?.Start();
         }
     }
 

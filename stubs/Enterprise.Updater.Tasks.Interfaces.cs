@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain.
+// Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain, but for the task manager, which logs each task it schedules and each task its operators start.
 using System;
 using System.Collections.Generic;
 using ClusterAwareness.Interfaces;
@@ -74,7 +74,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
         public object GetTaskOperator(string v)
         {
-            return default;
+            return new TaskOperator(v, _taskActionProxy.Logger);
         }
 
         public void RegisterTask(UpdateTaskDescription updateTaskDescription)
@@ -91,6 +91,24 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
 namespace Enterprise.Updater.Tasks.Interfaces
 {
+    /// <summary>Starts a task of the task manager by its id, which it logs.</summary>
+    public sealed class TaskOperator
+    {
+        private readonly string _taskId;
+        private readonly global::Enterprise.Common.Logging.IComponentLogger _logger;
+
+        public TaskOperator(string taskId, global::Enterprise.Common.Logging.IComponentLogger logger)
+        {
+            _taskId = taskId;
+            _logger = logger;
+        }
+
+        public void Start()
+        {
+            _logger.Write(global::Enterprise.Common.Logging.EventSeverity.Information, "started task " + _taskId);
+        }
+    }
+
     public sealed class JobStateChangingPipeline
     {
         public JobStateChangingPipeline HandleJobStateChanging(Action<JobStateNotification, JobStateContinuation> handler)

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Updater.BusinessRules.SecurityForExchange.BasesDistribution (not available here): plain.
+// Stand-in for the maker's Updater.BusinessRules.SecurityForExchange.BasesDistribution (not available here): plain, but for the settings applier, which starts the mirror update when its settings change.
 using System;
 using Enterprise.Common;
 using Enterprise.Common.Logging;
@@ -10,13 +10,30 @@ using Enterprise.UpdaterFacade.UpdaterServices;
 
 namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
 {
+    /// <summary>Starts the mirror update when its settings change (not when they are first set).</summary>
     public class BasesDistributionSettingsApplier
     {
+        private readonly MirrorUpdateStarterOnConfigurationChange _mirrorUpdateStarter;
+        private global::Common.IBasesDistributionSettings _basesDistributionSettings;
+
         public BasesDistributionSettingsApplier(BasesRetranslationController basesRetranslationController, MirrorUpdateStarterOnConfigurationChange mirrorUpdateStarterOnConfigurationChange)
         {
+            _mirrorUpdateStarter = mirrorUpdateStarterOnConfigurationChange;
         }
 
-        public object BasesDistributionSettings { get; set; }
+        public global::Common.IBasesDistributionSettings BasesDistributionSettings
+        {
+            get { return _basesDistributionSettings; }
+            set
+            {
+                var changed = _basesDistributionSettings != null;
+                _basesDistributionSettings = value;
+                if (changed)
+                {
+                    _mirrorUpdateStarter.OnConfigurationChanged();
+                }
+            }
+        }
     }
 
     public class BasesDistributionUpdaterScheduleProvider

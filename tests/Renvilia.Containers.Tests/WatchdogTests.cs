@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Collections.Generic;
+using Common;
 using Configuration.SecurityForExchange.AttachmentFiltering;
 using Configuration.SecurityForExchange.ExchangeServer;
 using Configuration.SecurityForExchange.Ksn;
@@ -134,6 +135,19 @@ namespace Renvilia.Containers.Tests
                 running.Watchdog.Watchdog.LicensingNotificationContainer.LicensingNotInstalledTask().Run();
 
                 Assert.Contains("[Licensing] Error (1007): Licensing_NotInstalledEventLogMessage()", running.Log);
+            }
+        }
+
+        [Fact]
+        public void TheRetranslationMirrorUpdateStartsWhenTheBasesDistributionSettingsChange()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                Assert.DoesNotContain("started task", running.Log);
+
+                running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager().Modify<IBasesDistributionSettings>(subset => { });
+
+                Assert.Contains("[Kernel] Information (32414): started task updateRetranslationMirror", running.Log);
             }
         }
 
