@@ -22,7 +22,16 @@ namespace BackupServices.Utilities
     {
         public BackupFullnessReporter(IBackupPresentation backupPresentation, BackupConfiguration backupConfiguration, ComponentLogger<BackupStoreEvent> componentLogger, IResourceProvider resourceProvider, BackupStoreEvent reportedEvent, Func<string, string> getReportedMessage, uint lowestReportableFillPercentage, uint highestReportableFillPercentage, Guid guid)
         {
+            ReportedEvent = reportedEvent;
+            GetReportedMessage = getReportedMessage;
+            LowestReportableFillPercentage = lowestReportableFillPercentage;
+            HighestReportableFillPercentage = highestReportableFillPercentage;
         }
+
+        public BackupStoreEvent ReportedEvent { get; }
+        public Func<string, string> GetReportedMessage { get; }
+        public uint LowestReportableFillPercentage { get; }
+        public uint HighestReportableFillPercentage { get; }
     }
 
     public class BackuperParameters

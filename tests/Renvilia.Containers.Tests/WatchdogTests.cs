@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Collections.Generic;
+using BackupServices;
+using BackupServices.Utilities;
 using Common;
 using Configuration.SecurityForExchange.AttachmentFiltering;
 using Configuration.SecurityForExchange.ExchangeServer;
@@ -148,6 +150,22 @@ namespace Renvilia.Containers.Tests
                 running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager().Modify<IBasesDistributionSettings>(subset => { });
 
                 Assert.Contains("[Kernel] Information (32414): started task updateRetranslationMirror", running.Log);
+            }
+        }
+
+        [Fact]
+        public void TheBackupFullnessTasksWarnFromNinetyPercentAndReportAFullStoreFromAHundred()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var tasks = running.Watchdog.Watchdog.WatchdogTasksContainer.StaticTaskFactory();
+                var almostFull = Assert.IsType<BackupFullnessReporter>(tasks.CreateTask("backupAlmostFullWarningPoster"));
+                var full = Assert.IsType<BackupFullnessReporter>(tasks.CreateTask("backupFullWarningPoster"));
+
+                Assert.Equal((BackupStoreEvent.BackupIsAlmostFull, 90u, 100u), (almostFull.ReportedEvent, almostFull.LowestReportableFillPercentage, almostFull.HighestReportableFillPercentage));
+                Assert.Equal("Backup_StoreIsAlmostFullWarning(95)", almostFull.GetReportedMessage("95"));
+                Assert.Equal((BackupStoreEvent.BackupIsFull, 100u, uint.MaxValue), (full.ReportedEvent, full.LowestReportableFillPercentage, full.HighestReportableFillPercentage));
+                Assert.Equal("Backup_StoreIsFullError()", full.GetReportedMessage("100"));
             }
         }
 
