@@ -23,7 +23,12 @@ namespace Enterprise.Statistics.Reports
     {
         public ReportBuilderArguments(object antispamStatisticsSchema, IReportTransformer transformer, ReportType antispam, object v, ICurrentTimeProvider currentTimeProvider, IReportAreaDescriptorProvider reportAreaDescriptorProvider, IAggregatedStatisticsFetcher aggregatedStatisticsFetcher)
         {
+            Transformer = transformer;
+            ReportType = antispam;
         }
+
+        public IReportTransformer Transformer { get; }
+        public ReportType ReportType { get; }
     }
 
     public enum ReportDetalization

@@ -52,14 +52,22 @@ namespace Statistics.Reports
     {
         public AntivirusDetailedReportTransformer(object reportPath, ModelBasedReportTransformerParameters modelBasedReportTransformerParameters, AntivirusStatisticsElementSource source, bool keepAggregatedAntivirusStatistics)
         {
+            ReportPath = reportPath;
+            KeepAggregatedAntivirusStatistics = keepAggregatedAntivirusStatistics;
         }
+
+        public object ReportPath { get; }
+        public bool KeepAggregatedAntivirusStatistics { get; }
     }
 
     public class AntivirusStandardReportTransformer : global::Enterprise.Statistics.Reports.IReportTransformer
     {
         public AntivirusStandardReportTransformer(object value, ModelBasedReportTransformerParameters modelBasedReportTransformerParameters, AntivirusStatisticsElementSource source)
         {
+            ReportPath = value;
         }
+
+        public object ReportPath { get; }
     }
 
     public class ReportAreaDescriptorParameters
@@ -92,7 +100,10 @@ namespace Statistics.Reports
     {
         public ReportBuilder(ReportBuilderArguments arguments)
         {
+            Arguments = arguments;
         }
+
+        public ReportBuilderArguments Arguments { get; }
     }
 
     public class ReportFileNameGenerator

@@ -15,6 +15,7 @@ using Enterprise.Eka.Interfaces.Licensing;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
 using Renvilia.Containers.Watchdog.ExchangeStorages;
+using Statistics.Reports;
 using Xunit;
 
 namespace Renvilia.Containers.Tests
@@ -166,6 +167,25 @@ namespace Renvilia.Containers.Tests
                 Assert.Equal("Backup_StoreIsAlmostFullWarning(95)", almostFull.GetReportedMessage("95"));
                 Assert.Equal((BackupStoreEvent.BackupIsFull, 100u, uint.MaxValue), (full.ReportedEvent, full.LowestReportableFillPercentage, full.HighestReportableFillPercentage));
                 Assert.Equal("Backup_StoreIsFullError()", full.GetReportedMessage("100"));
+            }
+        }
+
+        [Fact]
+        public void EachAntivirusReportTemplateHasTheTransformerAndReportTypeOfItsDetailAndSource()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var statistics = running.Watchdog.Watchdog.WatchdogStatisticsContainer;
+
+                var detailedTransport = ((ReportBuilder)statistics.AntivirusDetailedTransportReportTemplate()).Arguments;
+                var detailedTransformer = Assert.IsType<AntivirusDetailedReportTransformer>(detailedTransport.Transformer);
+                Assert.Equal(ReportType.Transport, detailedTransport.ReportType);
+                Assert.EndsWith("AntivirusDetailedReport.xsl", (string)detailedTransformer.ReportPath);
+                Assert.True(detailedTransformer.KeepAggregatedAntivirusStatistics);
+
+                var standardMailbox = ((ReportBuilder)statistics.AntivirusStandardMailboxReportTemplate()).Arguments;
+                Assert.Equal(ReportType.Mailbox, standardMailbox.ReportType);
+                Assert.EndsWith("AntivirusStandardReport.xsl", (string)Assert.IsType<AntivirusStandardReportTransformer>(standardMailbox.Transformer).ReportPath);
             }
         }
 
