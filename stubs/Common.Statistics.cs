@@ -17,7 +17,10 @@ namespace Common.Statistics
     {
         public ComponentStatisticsFetcherParameters(StatisticsSchema schema, DashboardStatisticsReportModelParameters dashboardStatisticsReportModelParameters, IAggregatedStatisticsFetcher aggregatedStatisticsFetcher, object v)
         {
+            ReportModelParameters = dashboardStatisticsReportModelParameters;
         }
+
+        public DashboardStatisticsReportModelParameters ReportModelParameters { get; }
     }
 
     public interface IAggregatedStatisticsFetcher

@@ -14,7 +14,16 @@ namespace Statistics.Dashboard
     {
         public DashboardStatisticsReportModelParameters(IResourceProvider resourceProvider, object v, int[] good, IEnumerable<int> uncertain, int[] bad, int[] @unchecked)
         {
+            Good = good;
+            Uncertain = uncertain;
+            Bad = bad;
+            Unchecked = @unchecked;
         }
+
+        public int[] Good { get; }
+        public IEnumerable<int> Uncertain { get; }
+        public int[] Bad { get; }
+        public int[] Unchecked { get; }
     }
 }
 
@@ -24,14 +33,20 @@ namespace Statistics.Dashboard
     {
         public DashboardDataBuilder(DashboardDataBuilderEnvironment dashboardDataBuilderEnvironment)
         {
+            Environment = dashboardDataBuilderEnvironment;
         }
+
+        public DashboardDataBuilderEnvironment Environment { get; }
     }
 
     public class DashboardDataProviderDaemon : global::Common.Dashboard.IDashboardDataProvider, global::Watchdog.Implementation.ReactiveTests.IDashboardDataProviderDaemonTestFacade, global::Renvilia.ReactiveTests.IStatefulTestFacade
     {
         public DashboardDataProviderDaemon(IDelayedJobExecuter delayedJobExecuter, DashboardDataBuilder dashboardDataBuilder, IReactiveEventPublisher<DashboardDateProviderEvents> reactiveEventPublisher, IConfigurationManager configurationManager, TimeSpan timeSpan, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
+            DataBuilder = dashboardDataBuilder;
         }
+
+        public DashboardDataBuilder DataBuilder { get; }
     }
 
     public enum DashboardDateProviderEvents

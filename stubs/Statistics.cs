@@ -40,7 +40,10 @@ namespace Statistics
     {
         public AntivirusStatisticsFetcher(ComponentStatisticsFetcherParameters componentStatisticsFetcherParameters, object mailboxAntivirus)
         {
+            Parameters = componentStatisticsFetcherParameters;
         }
+
+        public ComponentStatisticsFetcherParameters Parameters { get; }
     }
 
     public class AttachmentFilteringStatistics

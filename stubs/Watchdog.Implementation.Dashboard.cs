@@ -18,7 +18,12 @@ namespace Watchdog.Implementation.Dashboard
     {
         public DashboardDataBuilderEnvironment(IExchangeServerEnvironment exchangeServerEnvironment, object v1, AntivirusStatisticsFetcher antivirusStatisticsFetcher1, AntivirusStatisticsFetcher antivirusStatisticsFetcher2, AntispamStatisticsFetcher antispamStatisticsFetcher, IContentReputationStatisticsProvider contentReputationStatisticsProvider, ICurrentTimeProvider currentTimeProvider, IConfigurationManager configurationManager, object v2, IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, IActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, bool v3, object v4, object v5)
         {
+            MailboxAntivirusStatisticsFetcher = antivirusStatisticsFetcher1;
+            TransportAntivirusStatisticsFetcher = antivirusStatisticsFetcher2;
         }
+
+        public AntivirusStatisticsFetcher MailboxAntivirusStatisticsFetcher { get; }
+        public AntivirusStatisticsFetcher TransportAntivirusStatisticsFetcher { get; }
 
         public object DeploymentInformation { get; set; }
         public object TransportAntivirusSettings { get; set; }

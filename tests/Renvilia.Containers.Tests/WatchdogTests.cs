@@ -15,6 +15,7 @@ using Enterprise.Eka.Interfaces.Licensing;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
 using Renvilia.Containers.Watchdog.ExchangeStorages;
+using Statistics.Dashboard;
 using Statistics.Reports;
 using Xunit;
 
@@ -186,6 +187,25 @@ namespace Renvilia.Containers.Tests
                 var standardMailbox = ((ReportBuilder)statistics.AntivirusStandardMailboxReportTemplate()).Arguments;
                 Assert.Equal(ReportType.Mailbox, standardMailbox.ReportType);
                 Assert.EndsWith("AntivirusStandardReport.xsl", (string)Assert.IsType<AntivirusStandardReportTransformer>(standardMailbox.Transformer).ReportPath);
+            }
+        }
+
+        [Fact]
+        public void TheDashboardCountsTheAntivirusVerdictsAsGoodBadOrUnchecked()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var dashboard = (DashboardDataProviderDaemon)running.Watchdog.Watchdog.WatchdogDashboardContainer.DashboardDataProvider();
+                var environment = dashboard.DataBuilder.Environment;
+
+                foreach (var fetcher in new[] { environment.MailboxAntivirusStatisticsFetcher, environment.TransportAntivirusStatisticsFetcher })
+                {
+                    var verdicts = fetcher.Parameters.ReportModelParameters;
+                    Assert.Equal(new[] { 0 }, verdicts.Good);
+                    Assert.Equal(new[] { 1, 2 }, verdicts.Bad);
+                    Assert.Equal(new[] { 12, 13, 11, 8 }, verdicts.Unchecked);
+                }
+                Assert.Equal(new[] { 100, 10 }, environment.TransportAntivirusStatisticsFetcher.Parameters.ReportModelParameters.Uncertain);
             }
         }
 
