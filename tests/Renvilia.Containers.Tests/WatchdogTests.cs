@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using System.Collections.Generic;
 using BackupServices;
+using BackupServices.ClientFacade;
 using BackupServices.Utilities;
 using Common;
 using Configuration.SecurityForExchange.AttachmentFiltering;
@@ -206,6 +207,17 @@ namespace Renvilia.Containers.Tests
                     Assert.Equal(new[] { 12, 13, 11, 8 }, verdicts.Unchecked);
                 }
                 Assert.Equal(new[] { 100, 10 }, environment.TransportAntivirusStatisticsFetcher.Parameters.ReportModelParameters.Uncertain);
+            }
+        }
+
+        [Fact]
+        public void ABackupEventIsLoggedWithTheIdAndSeverityOfTheEventCatalogue()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                running.Watchdog.Watchdog.WatchdogBackupContainer.BackupLogger().Write(BackupLogEventType.CreateStackFileError);
+
+                Assert.Contains("[Backup] Error (42407): CreateStackFileError", running.Log);
             }
         }
 
