@@ -11,10 +11,15 @@ using Configuration.SecurityForExchange.ExchangeServer;
 using Configuration.SecurityForExchange.Ksn;
 using Configuration.SecurityForExchange.Licensing;
 using Enterprise.Common;
+using Enterprise.Common.Services;
 using Enterprise.Configuration.Subsets.Licensing;
 using Enterprise.Eka.Interfaces.Licensing;
+using Enterprise.Statistics.Core;
+using ExchangeWebServicesMailSender;
+using Renvilia.Containers.AntiPhishing;
 using Renvilia.Containers.Antispam;
 using Renvilia.Containers.Antivirus;
+using Renvilia.Containers.Licensing;
 using Renvilia.Containers.Watchdog.ExchangeStorages;
 using Statistics.Dashboard;
 using Statistics.Reports;
@@ -218,6 +223,20 @@ namespace Renvilia.Containers.Tests
                 running.Watchdog.Watchdog.WatchdogBackupContainer.BackupLogger().Write(BackupLogEventType.CreateStackFileError);
 
                 Assert.Contains("[Backup] Error (42407): CreateStackFileError", running.Log);
+            }
+        }
+
+        [Fact]
+        public void TheSettingsForKscArePublishedToKsc()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var configuration = running.Watchdog.Watchdog.ConfigurationContainer;
+                var ksc = new PublishedServicesProvider();
+
+                Assert.Same(configuration.LicensingSubsetForKscProvider(), ksc.GetService<ISettingsForKscTransferService<LicensingSubsetForKsc, ISettingsSubset>>());
+                Assert.Same(configuration.AntivirusAntispamSubsetForKscProvider(), ksc.GetService<ISettingsForKscTransferService<AntivirusAntispamSubsetForKsc, ISettingsSubset>>());
+                Assert.Same(configuration.AntiPhishingSubsetForKscProvider(), ksc.GetService<ISettingsForKscTransferService<AntiPhishingSubsetForKsc, ISettingsSubset>>());
             }
         }
 
