@@ -120,6 +120,11 @@ namespace BusinessRules.Scanning
 
     public static class ResourcesBrandInvariantResourceProviderHelper
     {
+        public static string GetString_Installer_EventLogCategory(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installer_EventLogCategory", arguments);
+        }
+
         public static string GetString_Antispam_NewHeaderName_Info(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Info", arguments);

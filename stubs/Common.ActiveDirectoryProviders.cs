@@ -1,17 +1,19 @@
 // Stand-in for the maker's Common.ActiveDirectoryProviders (not available here): plain.
-using System;
 using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
-using Common.UserScanExclusion;
 using Common.Configuration.Diagnostics;
+using Common.Configuration;
+using Common.Logging;
+using Common.UserScanExclusion;
 using Configuration.SecurityForExchange.ExchangeServer;
+using Configuration.SecurityForExchange.Profiles;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Logging;
-using Enterprise.Configuration;
-using Enterprise.Configuration.Logging;
-using Watchdog.Implementation.Configuration;
 using Enterprise.Common.Threading;
-using Common.Configuration;
+using Enterprise.Configuration.Logging;
+using Enterprise.Configuration;
+using System;
+using Watchdog.Implementation.Configuration;
 
 namespace Common.ActiveDirectoryProviders
 {
@@ -70,6 +72,10 @@ namespace Common.ActiveDirectoryProviders
         public AggregatedRoleSidProvider(IRoleSidProvider[] roleSidProviders)
         {
         }
+
+        public AggregatedRoleSidProvider(IRoleSidProvider roleSidProvider, AllProfilesRoleSidProvider allProfilesRoleSidProvider)
+        {
+        }
     }
 
     public class DirectoryEntryFactoryWithDcRediscovery : global::Common.ActiveDirectoryConfigurationStorage.IDirectoryEntryFactory
@@ -79,7 +85,7 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class DomainUserMemberOfUserRoleCheckerWithEdgeMode : global::Common.UserScanExclusion.IDomainUserMemberOfUserRoleChecker
+    public class DomainUserMemberOfUserRoleCheckerWithEdgeMode : global::Common.UserScanExclusion.IDomainUserMemberOfUserRoleChecker, global::Enterprise.Common.ActingUser.IDomainUserMemberOfUserRoleChecker
     {
         public DomainUserMemberOfUserRoleCheckerWithEdgeMode(LdapDcResolverWithAdamSupport ldapDcResolverWithAdamSupport, Func<DomainUserMemberOfUserRoleCheckerMemoizerDecorator> value1, Func<IDomainUserMemberOfUserRoleChecker> value2)
         {
@@ -134,6 +140,16 @@ namespace Common.ActiveDirectoryProviders
         public global::Common.Configuration.ServerProfileStatus GetServerProfileStatus()
         {
             return global::Common.Configuration.ServerProfileStatus.DisabledProfile;
+        }
+    }
+}
+
+namespace Common.ActiveDirectoryProviders
+{
+    public class AllProfilesRoleSidProvider
+    {
+        public AllProfilesRoleSidProvider(IComponentLogger<ConsoleLogEvents> componentLogger, IProfileSettingsProvider profileSettingsProvider, IProfileRoleSidProviderFactory profileRoleSidProviderFactory)
+        {
         }
     }
 }

@@ -57,12 +57,18 @@ namespace Common.Configuration.BigListStorage
 {
     public interface IClientSideBigListSubsetModifierFactory
     {
+        object Create<T1, T2>();
     }
 
     public class ClientSideBigListSubsetModifierFactory : IClientSideBigListSubsetModifierFactory
     {
         public ClientSideBigListSubsetModifierFactory(ITransportBigListSubsetModifier transportBigListSubsetModifier, global::Enterprise.Common.XmlSerialization.IXmlSerializerProvider xmlSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
         {
+        }
+
+        public object Create<T1, T2>()
+        {
+            return default;
         }
     }
 

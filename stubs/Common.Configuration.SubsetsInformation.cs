@@ -98,6 +98,11 @@ namespace Common.Configuration.SubsetsInformation
         public SubsetEditableObjectProvider(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager1, SubsetTypeManager subsetTypeManager2)
         {
         }
+
+        public object GetEditableObject(object loggerSettings)
+        {
+            return default;
+        }
     }
 
     public class SubsetInstantiator : global::Common.Configuration.SubsetsInformation.ISubsetLoader, global::Common.Configuration.SubsetsInformation.IDefaultSubsetProvider
@@ -190,7 +195,7 @@ namespace Common.Configuration.SubsetsInformation
             return CreateEmptySubset(_subsetTypeManager, type);
         }
 
-        internal static object CreateEmptySubset(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, System.Type type)
+        public static object CreateEmptySubset(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, System.Type type)
         {
             return typeof(global::Enterprise.Configuration.Persistence.ISubsetTypeManager).GetMethod("CreateObject").MakeGenericMethod(type).Invoke(subsetTypeManager, null);
         }

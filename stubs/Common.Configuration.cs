@@ -11,5 +11,6 @@ namespace Common.Configuration
         public static readonly ServerProfileStatus DisabledProfile = new ServerProfileStatus();
 
         public string ProfileName { get; set; }
+        public string ProfileDisplayName { get; set; }
     }
 }

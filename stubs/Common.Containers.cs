@@ -125,6 +125,15 @@ namespace Common.Containers
     public class SettingsContainer
     {
         public IEnumerable<ContainedSetting> ContainedSettings { get; set; } = new List<ContainedSetting>();
+
+        public object GetPersistedPropertiesNames()
+        {
+            return default;
+        }
+
+        public void SetDefaultSettings(SubsetTypeManager subsetTypeManager)
+        {
+        }
     }
 
     public sealed class ContainedSetting
@@ -173,6 +182,11 @@ namespace Common.Containers
         public Func<object> DeferredCallback { get; }
         public Func<object> BinaryConverter { get; }
         public Func<object> ObjectFactory { get; }
+
+        public CommonServices CommonServices()
+        {
+            return new CommonServices();
+        }
     }
 }
 
@@ -191,6 +205,11 @@ namespace Common.Containers
     public static class InlineInitializerExtensions
     {
         public static T Initialize<T>(this T instance, System.Action<T> initialize)
+        {
+            return InlineInitializer.Initialize(instance, initialize);
+        }
+
+        public static T InlineInitialize<T>(this T instance, System.Action<T> initialize)
         {
             return InlineInitializer.Initialize(instance, initialize);
         }
@@ -265,5 +284,15 @@ namespace Common.Containers
                 return created;
             });
         }
+    }
+}
+
+namespace Common.Containers
+{
+    public class CommonServices
+    {
+        public IFormatProvider FormatProvider { get; set; }
+
+        public ICurrentTimeProvider CurrentTimeProvider { get; set; }
     }
 }

@@ -182,13 +182,6 @@ namespace Common.Logging
 
 namespace Common.Logging
 {
-    public static class Actions
-    {
-        public static void DoNothing(object t)
-        {
-        }
-    }
-
     public static class EventLogCategorySettings
     {
         public static object ApplicationNameIdentificator { get; set; }

@@ -5,7 +5,7 @@ namespace Common.Scheduling
     {
     }
 
-    public interface IAntivirusOnDemandScanningRemoteTaskManager
+    public interface IAntivirusOnDemandScanningRemoteTaskManager : global::Common.Scheduling.IAntivirusBackgroundScanningRemoteTaskManager
     {
     }
 

@@ -1,11 +1,13 @@
 // Stand-in for the maker's Common.Services (not available here): plain; the service event publisher raises what the host publishes.
 using Enterprise.Common.Aop;
+using Enterprise.Configuration;
 using Enterprise.Logging;
 
 namespace Common.Services
 {
     public interface IProviderFactory
     {
+        IProvider GetProvider(string serverName);
     }
 
     public class ServiceEventPublisher
@@ -32,6 +34,11 @@ namespace Common.Services
     {
         public AspectedServiceProviderFactory(DisposableProviderFactoryAdapter disposableProviderFactoryAdapter, AspectApplier aspectApplier)
         {
+        }
+
+        public IProvider GetProvider(string serverName)
+        {
+            return default;
         }
     }
 }

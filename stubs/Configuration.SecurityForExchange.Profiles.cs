@@ -1,6 +1,8 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Profiles (not available here): plain.
+using System.Collections.Generic;
 using System;
 using Common.ActiveDirectoryConfigurationStorage;
+using Common.ActiveDirectoryProviders;
 using Common.Configuration;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Configuration;
@@ -9,6 +11,31 @@ using Enterprise.Configuration.SubsetTraits;
 
 namespace Configuration.SecurityForExchange.Profiles
 {
+    public enum ProfileCentralizationState
+    {
+        Idle,
+        UnknownOrNotCentralized,
+        Enabled,
+        IsCentralizating,
+        OffsiteSecondary,
+        CentralizedSharedProfile,
+        Centralized,
+        CommonProfiles,
+        CentralNode,
+        DebtorNode,
+        Absent,
+        ProfileSpecific,
+        Secondary
+    }
+
+    public static class ProfilesListSubsetExtensions
+    {
+        public static string GetProfileDisplayName(object profiles, string name)
+        {
+            return default;
+        }
+    }
+
     public class OverriddenProfileStorageFactory
     {
         public OverriddenProfileStorageFactory(object v1, IServerProfileStatusProvider profileStatusProvider, SerializableConfigurationStorageFactoryParameters serializableConfigurationStorageFactoryParameters, global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, bool v2)
@@ -28,6 +55,7 @@ namespace Configuration.SecurityForExchange.Profiles
 {
     public interface IProfileRoleSidProviderFactory
     {
+        AllProfilesRoleSidProvider Create(object name);
     }
 
     public interface IProfileSettingsProvider
@@ -39,6 +67,14 @@ namespace Configuration.SecurityForExchange.Profiles
 {
     public interface IProfileSettings
     {
+        string Name { get; set; }
+
+        List<IProfileMember> Members { get; set; }
+    }
+
+    public interface IProfileMember
+    {
+        string ServerIdentity { get; set; }
     }
 }
 
@@ -57,6 +93,11 @@ namespace Configuration.SecurityForExchange.Profiles
     {
         public ProfileRoleSidProviderFactory(IProfileSettingsProvider profileSettingsProvider, global::Enterprise.Common.Logging.IComponentLogger componentLoggerUntypedWrapper)
         {
+        }
+
+        public AllProfilesRoleSidProvider Create(object name)
+        {
+            return default;
         }
     }
 
@@ -84,6 +125,8 @@ namespace Configuration.SecurityForExchange.Profiles
     public sealed class ProfileEnvironment
     {
         public string OwningProfile { get; set; }
+
+        public ProfileCentralizationState State { get; set; }
     }
 
     /// <summary>Each call gives a fresh environment.</summary>

@@ -1,9 +1,27 @@
 // Stand-in for the maker's Enterprise.Common.Helpers (not available here): plain; the product version is this assembly's version; the property extractor reads the property an expression names.
+using System;
 namespace Enterprise.Common.Helpers
 {
     using System;
     using System.Linq.Expressions;
     using System.Reflection;
+
+    public static class BasesExpirationChecker
+    {
+        public static TimeSpan AntivirusBasesExpirationThreshold { get; set; }
+        public static TimeSpan AntispamBasesExpirationThreshold { get; set; }
+
+        public static object CreateAntispamBasesExpirationChecker(ICurrentTimeProvider currentTimeProvider)
+        {
+            return default;
+        }
+
+        public static object CreateAntivirusBasesExpirationChecker(ICurrentTimeProvider currentTimeProvider)
+        {
+            return default;
+        }
+    }
+
 
     public static class PropertyInfoExtractor<T>
     {
@@ -11,6 +29,12 @@ namespace Enterprise.Common.Helpers
         {
             var body = property.Body is UnaryExpression ? ((UnaryExpression)property.Body).Operand : property.Body;
             return (PropertyInfo)((MemberExpression)body).Member;
+        }
+
+        public static string GetName(Expression<Func<T, object>> property)
+        {
+            var body = property.Body is UnaryExpression conversion ? conversion.Operand : property.Body;
+            return ((MemberExpression)body).Member.Name;
         }
     }
 

@@ -20,11 +20,39 @@ namespace Enterprise.Common.LiteContainer
     using System.Xml.Linq;
     using Enterprise.Common.Logging;
 
+    public static class MemberNameExtensions
+    {
+        public static string GetMemberName<T>(this Expression<Func<T>> member)
+        {
+            return ((MemberExpression)member.Body).Member.Name;
+        }
+    }
+
+    public static class LiteContainerExtensions
+    {
+        public static Func<T> RegisterSingleton<T>(ILiteContainerContentManager container, Func<T> createObject)
+        {
+            return container.RegisterSingleton(createObject);
+        }
+
+        /// <summary>A singleton handed to onCreate when it is created; the container's disposal stands for onDestroy.</summary>
+        public static Func<T> RegisterSingleton<T>(this ILiteContainerContentManager container, Func<T> createObject, bool isUsed, Action<T> onCreate, Action<T> onDestroy)
+        {
+            return container.RegisterSingleton(() =>
+            {
+                var item = createObject();
+                onCreate(item);
+                return item;
+            });
+        }
+    }
+
     public interface ILiteContainerContentManager
     {
         Func<T> RegisterSingleton<T>(Func<T> createObject);
 
         Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault);
+        Func<T> RegisterSingleton<T>(string name, Func<T> createObject);
     }
 
     public interface ILiteContainerLifeCycleManager
@@ -122,6 +150,11 @@ namespace Enterprise.Common.LiteContainer
             if (type.IsEnum) return Enum.Parse(type, value);
             return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
+
+        public Func<T> RegisterSingleton<T>(string name, Func<T> createObject)
+        {
+            return RegisterSingleton(createObject);
+        }
     }
 
     public sealed class StrictXmlOverridableLiteContainerFactory
@@ -197,6 +230,11 @@ namespace Enterprise.Common.LiteContainer
         public Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault)
         {
             return _container.RegisterOverridableSingleton(member, createDefault);
+        }
+
+        public Func<T> RegisterSingleton<T>(string name, Func<T> createObject)
+        {
+            return RegisterSingleton(createObject);
         }
     }
 

@@ -32,8 +32,316 @@ namespace Enterprise.Common.Localizing
 
     }
 
+    public static class EnterpriseResourcesStringsResourceProviderHelper
+    {
+        public static string GetString_Stats_ReportNodeName(IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Stats_ReportNodeName", arguments);
+        }
+
+        public static string GetString_Reports_ReportsWillNotSend(IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Reports_ReportsWillNotSend", arguments);
+        }
+
+        public static string GetString_Common_ProductName(IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Common_ProductName", arguments);
+        }
+
+        public static string GetString_Backup_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_SubsystemName", arguments);
+        }
+
+        public static string GetString_RemoveServer(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RemoveServer", arguments);
+        }
+
+        public static string GetString_RemoveServerDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RemoveServerDescription", arguments);
+        }
+
+        public static string GetString_RemoveServerFromProfile(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RemoveServerFromProfile", arguments);
+        }
+
+        public static string GetString_RemoveServerFromProfileDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RemoveServerFromProfileDescription", arguments);
+        }
+    }
+
     public static class ResourcesStringsResourceProviderHelper
     {
+        public static string GetString_Report_TaskSettingsDialogTitle(IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Report_TaskSettingsDialogTitle", arguments);
+        }
+
+        public static string GetString_Report_ReportGeneratingProperties(IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Report_ReportGeneratingProperties", arguments);
+        }
+
+        public static string GetString_AdvancedProtection_AuthorizationNode(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AdvancedProtection_AuthorizationNode", arguments);
+        }
+
+        public static string GetString_AsSettingsPane_EnableCustomSurblList(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AsSettingsPane_EnableCustomSurblList", arguments);
+        }
+
+        public static string GetString_AsSettingsPane_UseCustomDnsbl(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AsSettingsPane_UseCustomDnsbl", arguments);
+        }
+
+        public static string GetString_AvSettings_DoNotCheckEmailsToAddresses(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AvSettings_DoNotCheckEmailsToAddresses", arguments);
+        }
+
+        public static string GetString_AvSettings_ExcludeFileMaskEditableListTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "AvSettings_ExcludeFileMaskEditableListTitle", arguments);
+        }
+
+        public static string GetString_Backup_SendClaimNotSpamMessageCompletedSuccessfully(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_SendClaimNotSpamMessageCompletedSuccessfully", arguments);
+        }
+
+        public static string GetString_Backup_SendObjectMenuTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_SendObjectMenuTitle", arguments);
+        }
+
+        public static string GetString_Backup_SendObjectsForAnalysisCompletedSuccessfully(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_SendObjectsForAnalysisCompletedSuccessfully", arguments);
+        }
+
+        public static string GetString_Backup_SendObjectsToRecipientsCompletedSuccessfully(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_SendObjectsToRecipientsCompletedSuccessfully", arguments);
+        }
+
+        public static string GetString_Backup_SentToCustomAddresses_MessageWasSentSuccessfully(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Backup_SentToCustomAddresses_MessageWasSentSuccessfully", arguments);
+        }
+
+        public static string GetString_BulkMessagesFiltering_SendersWhiteListTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "BulkMessagesFiltering_SendersWhiteListTitle", arguments);
+        }
+
+        public static string GetString_Common_FileDialogAllFilesFilter(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Common_FileDialogAllFilesFilter", arguments);
+        }
+
+        public static string GetString_Dashbord_Licence(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Dashbord_Licence", arguments);
+        }
+
+        public static string GetString_Installer_AdminConsoleMutexName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Installer_AdminConsoleMutexName", arguments);
+        }
+
+        public static string GetString_Licensing_AddKeyCaption(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Licensing_AddKeyCaption", arguments);
+        }
+
+        public static string GetString_Licensing_KeyDoesNotProvideSupport(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Licensing_KeyDoesNotProvideSupport", arguments);
+        }
+
+        public static string GetString_Licensing_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Licensing_SubsystemName", arguments);
+        }
+
+        public static string GetString_Licensing_Wizard_ClosingQuestion(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Licensing_Wizard_ClosingQuestion", arguments);
+        }
+
+        public static string GetString_Logging_DetailedDiagnosticsSettings(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Logging_DetailedDiagnosticsSettings", arguments);
+        }
+
+        public static string GetString_NotificationsWillNotSent(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "NotificationsWillNotSent", arguments);
+        }
+
+        public static string GetString_Notifications_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Notifications_SubsystemName", arguments);
+        }
+
+        public static string GetString_Profile_AddServer(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profile_AddServer", arguments);
+        }
+
+        public static string GetString_Profile_DeleteDag(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profile_DeleteDag", arguments);
+        }
+
+        public static string GetString_Profile_DeleteDagDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profile_DeleteDagDescription", arguments);
+        }
+
+        public static string GetString_Profiles_AddNewProfile(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_AddNewProfile", arguments);
+        }
+
+        public static string GetString_Profiles_AddNewProfileDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_AddNewProfileDescription", arguments);
+        }
+
+        public static string GetString_Profiles_CreateNewProfile(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_CreateNewProfile", arguments);
+        }
+
+        public static string GetString_Profiles_CreateNewProfileName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_CreateNewProfileName", arguments);
+        }
+
+        public static string GetString_Profiles_Delete(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_Delete", arguments);
+        }
+
+        public static string GetString_Profiles_ProfileListNodeName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_ProfileListNodeName", arguments);
+        }
+
+        public static string GetString_Profiles_ProfileName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_ProfileName", arguments);
+        }
+
+        public static string GetString_Profiles_Rename(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_Rename", arguments);
+        }
+
+        public static string GetString_Profiles_RenameExistingProfile(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Profiles_RenameExistingProfile", arguments);
+        }
+
+        public static string GetString_Protection_Hub(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Protection_Hub", arguments);
+        }
+
+        public static string GetString_Protection_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Protection_SubsystemName", arguments);
+        }
+
+        public static string GetString_Reports_ReportsWillNotSend(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Reports_ReportsWillNotSend", arguments);
+        }
+
+        public static string GetString_RootPane_AddServer(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RootPane_AddServer", arguments);
+        }
+
+        public static string GetString_RootPane_AddServerDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RootPane_AddServerDescription", arguments);
+        }
+
+        public static string GetString_RootPane_DuplicateConnectionFound(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RootPane_DuplicateConnectionFound", arguments);
+        }
+
+        public static string GetString_RootPane_Remove(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RootPane_Remove", arguments);
+        }
+
+        public static string GetString_RootPane_RemoveServerDescription(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "RootPane_RemoveServerDescription", arguments);
+        }
+
+        public static string GetString_ServerListScopeNode_AddServerCommandCaption(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "ServerListScopeNode_AddServerCommandCaption", arguments);
+        }
+
+        public static string GetString_ServerListScopeNode_Caption(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "ServerListScopeNode_Caption", arguments);
+        }
+
+        public static string GetString_Server_GeneralVersion(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Server_GeneralVersion", arguments);
+        }
+
+        public static string GetString_Settings_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Settings_SubsystemName", arguments);
+        }
+
+        public static string GetString_Stats_ReportNodeName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Stats_ReportNodeName", arguments);
+        }
+
+        public static string GetString_Update_AsBasesUpdates(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Update_AsBasesUpdates", arguments);
+        }
+
+        public static string GetString_Update_AvBasesUpdates(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Update_AvBasesUpdates", arguments);
+        }
+
+        public static string GetString_Update_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Update_SubsystemName", arguments);
+        }
+
+        public static string GetString_Update_UpdateAsBases(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Update_UpdateAsBases", arguments);
+        }
+
+        public static string GetString_Update_UpdateAvBases(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "Update_UpdateAvBases", arguments);
+        }
+
         public static string GetString_Antivirus_UnhandledException(this IResourceProvider resourceProvider)
         {
             return resourceProvider.GetString("Antivirus_UnhandledException");

@@ -3,12 +3,21 @@ using Common.Logging;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Ksc.Integration.Interfaces;
+using Enterprise.Logging.TraceListeners;
 using Enterprise.Statistics.Schema;
 
 namespace Enterprise.Common.Logging
 {
     using System;
     using global::Common.Logging;
+
+    public static class ExceptionIgnoringAggregateLogger
+    {
+        public static ILogger CreateExceptionIgnoringLogger(ILogger[] loggers)
+        {
+            return default;
+        }
+    }
 
     public enum EventSeverity
     {
@@ -36,6 +45,15 @@ namespace Enterprise.Common.Logging
     public interface IComponentLogger<T> : IComponentLogger where T : struct
     {
         void Write(T eventType);
+    }
+
+    public static class NamedEventComponentLoggerExtensions
+    {
+        /// <summary>An event about a named object: the event, with the object's name as its message.</summary>
+        public static void Write<T>(this IComponentLogger<T> logger, string name, T eventType) where T : struct
+        {
+            logger.Write((Enum)(object)eventType, name);
+        }
     }
 
     public interface IComponentIdAwareComponentLogger : IComponentLogger
@@ -176,6 +194,11 @@ namespace Enterprise.Common.Logging
         }
 
         public static object CreateEventLogTraceListener(string v1, string v2, CategoryCodeLookuper categoryCodeLookuper, object v3)
+        {
+            return default;
+        }
+
+        public static ITraceListener CreateEventLogTraceListener(string v, object value, CategoryCodeLookuper categoryCodeLookuper)
         {
             return default;
         }

@@ -132,12 +132,6 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
 namespace Enterprise.Common.Threading.TimePollingExecutor
 {
-    public enum JobExecuterCleanupBehaviour
-    {
-        StopWhenJobThrowsException,
-        ExecuteAllJobs,
-        All
-    }
 
     public static class ProhibitExecutionInSynchronizationContextAspect
     {

@@ -7,6 +7,50 @@ namespace Enterprise.Common.Threading
     using System;
     using System.Threading.Tasks;
 
+    public interface IBlockingQueue<T>
+    {
+    }
+
+    public class BlockingQueue<T> : IBlockingQueue<T>
+    {
+        public static BlockingQueue<T> CreateMaximumOneElementQueue()
+        {
+            return new BlockingQueue<T>();
+        }
+    }
+
+    public static class CurrentSynchronizationContext
+    {
+        public static object GetLoggingCurrentSynchronizationContext(IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+            return default;
+        }
+    }
+
+    public enum JobExecuterCleanupBehaviour
+    {
+        StopWhenJobThrowsException,
+        ExecuteAllJobs,
+        All,
+        Clear,
+        ExecuteAll
+    }
+
+    public class ExecutionContextAwareSyncronizationContext : ISynchronizationContext
+    {
+        public ExecutionContextAwareSyncronizationContext(object value, object v)
+        {
+        }
+    }
+
+    public class EmptyQueue<T>
+    {
+    }
+
+    public interface ISynchronizationContext
+    {
+    }
+
     public interface IJobExecuter
     {
         void Add(Action job);

@@ -1,12 +1,67 @@
 // Stand-in for the maker's Enterprise.Common (not available here): plain, but for the data-path resolver (paths under the current data folder), the time provider and the caller's login (the current user's).
 using BusinessRules.Antispam;
 using BusinessRules.Scanning.AcceptedDomains;
+using Configuration.SecurityForExchange.Profiles;
 using InterceptorContext;
+using System;
 
 namespace Enterprise.Common
 {
     using System;
     using System.IO;
+    using Enterprise.Common.Licensing.Helpers;
+    using Enterprise.Common.Logging;
+
+    public static class DisposableExtensions
+    {
+        public static void DisposeIfDisposable(this object item)
+        {
+            (item as IDisposable)?.Dispose();
+        }
+    }
+
+    public static class Actions
+    {
+        public static void DoNothing()
+        {
+        }
+
+        public static void DoNothing(object t)
+        {
+        }
+
+        public static void DoNothing<T1, T2>(T1 first, T2 second)
+        {
+        }
+    }
+
+    public static class AppDomainCodeBaseAssemblyResolverFactory
+    {
+        public static AppDomainCodeBaseAssemblyResolver CreateX86AssemblyResolver(IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger)
+        {
+            return default;
+        }
+    }
+
+    public static class ProxySettingsFactory
+    {
+        public static object CreateSettingsFromIE { get; set; }
+    }
+
+    public static class AdvancedGuard
+    {
+        public static void CheckValuesNotNull(object value)
+        {
+        }
+    }
+
+    public static class Weak
+    {
+        public static Action Action(Action action)
+        {
+            return action;
+        }
+    }
 
     public interface IProcessFailureEventSaver
     {
@@ -84,10 +139,24 @@ namespace Enterprise.Common
 {
     public interface IProductUserRoles
     {
+        bool IsProductAdministrator { get; }
+        bool IsAvSecurityOfficer { get; }
+        bool IsProfileAdministrator { get; }
+        bool IsAvOperator { get; }
+    }
+
+    public static class ProductUserRolesExtensions
+    {
+        /// <summary>A user has access to the console with any of the product's roles.</summary>
+        public static bool HasUserAccess(this IProductUserRoles roles)
+        {
+            return roles.IsProductAdministrator || roles.IsProfileAdministrator || roles.IsAvOperator || roles.IsAvSecurityOfficer;
+        }
     }
 
     public interface IProductUserRolesFactory
     {
+        IProductUserRoles CreateUserRoles(IProfileSettings profileSettings);
     }
 }
 

@@ -1,4 +1,8 @@
 // Stand-in for the maker's Enterprise.Configuration.BatchLoading (not available here): plain.
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Persistence;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
+
 namespace Enterprise.Configuration.BatchLoading
 {
     public class PersistenceManagerBatchingDecorator : IPersistenceManager
@@ -8,7 +12,15 @@ namespace Enterprise.Configuration.BatchLoading
             Downstream = downstream;
         }
 
+        public PersistenceManagerBatchingDecorator(IBuildingPersistenceManager buildingPersistenceManager, object settingsContainer, ISynchronizationContext synchronizationContext)
+        {
+        }
+
         public string[] DomainsToLoad { get; set; }
         public IPersistenceManager Downstream { get; set; }
+
+        public void LoadFromStorage(bool v)
+        {
+        }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the maker's Enterprise.Configuration.Editing (not available here): plain.
+using Enterprise.Configuration.UpdateNotifications;
+
 namespace Enterprise.Configuration.Editing
 {
     public interface IBasesAgeStatusCalculator
@@ -7,6 +9,7 @@ namespace Enterprise.Configuration.Editing
 
     public interface IRemoteConfigurationManagerFactory
     {
+        IConfigurationManager GetConfigurationManager(string serverName, SubsetUpdatingNotifier subsetUpdatingNotifier);
     }
 
     public class ObjectModifier

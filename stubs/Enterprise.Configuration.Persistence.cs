@@ -13,7 +13,7 @@ namespace Enterprise.Configuration
 
     public static class PersistenceManagerConfiguratorExtensions
     {
-        public static IInitializedPersistenceManagerConfigurator AddPersistedProperty<TSubset>(this IInitializedPersistenceManagerConfigurator configurator, Expression<Func<TSubset>> property, bool isRequired = true)
+        public static IInitializedPersistenceManagerConfigurator AddPersistedProperty<TSubset>(this IInitializedPersistenceManagerConfigurator configurator, Expression<Func<TSubset>> property, bool isNecessary = true)
         {
             var member = (MemberExpression)property.Body;
             var target = Expression.Lambda<Func<object>>(Expression.Convert(member.Expression, typeof(object))).Compile()();
@@ -25,6 +25,7 @@ namespace Enterprise.Configuration
     /// <summary>Keeps persisted properties current.</summary>
     public interface IPersistenceManager
     {
+        void LoadFromStorage(bool v);
     }
 
     public sealed class PersistenceManager : IInitializedPersistenceManagerConfigurator, IPersistenceManager
@@ -54,11 +55,19 @@ namespace Enterprise.Configuration
                 }
             };
         }
+
+        public void LoadFromStorage(bool v)
+        {
+        }
     }
 }
 
 namespace Enterprise.Configuration.Persistence
 {
+    public interface IBuildingPersistenceManager : IPersistenceManager
+    {
+    }
+
     public interface ISubsetTypeManager
     {
         T CreateObject<T>() where T : class;

@@ -9,11 +9,12 @@ using Common.Notifications;
 using Common.Services;
 using Common.UserScanExclusion;
 using Configuration.SecurityForExchange.ExchangeServer;
-using Enterprise.Common;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Mailing;
 using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Common.Threading;
+using Enterprise.Common;
 using Enterprise.Configuration.Cryptography;
 using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Logging;
@@ -39,6 +40,15 @@ namespace Enterprise.Configuration
     using Enterprise.Configuration.Storage;
     using Enterprise.Configuration.UpdateNotifications;
     using Renvilia.Ksc.Integration.Interfaces;
+
+    public class InfrastructureConfigHolder
+    {
+        public global::Enterprise.AI.Interfaces.InfrastructureConfig InfrastructureConfig { get; set; }
+    }
+
+    public interface IHandler<TIn, TOut>
+    {
+    }
 
     public interface IConfigurationLoader
     {
@@ -416,6 +426,10 @@ namespace Enterprise.Configuration.UpdateNotifications
         {
             SubsetUpdated?.Invoke(subsetType, subset);
         }
+
+        public void RaiseSubsetUpdatedEvent(Type type)
+        {
+        }
     }
 }
 
@@ -757,6 +771,11 @@ namespace Enterprise.Configuration
     {
         public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
         {
+        }
+
+        public IConfigurationManager GetConfigurationManager(string serverName, UpdateNotifications.SubsetUpdatingNotifier subsetUpdatingNotifier)
+        {
+            return default;
         }
     }
 }

@@ -11,6 +11,11 @@ using Enterprise.Configuration;
 using Enterprise.Configuration.UpdateNotifications;
 using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Licensing.LicensingStatus;
+using Enterprise.Common.Localizing;
+using Common.Configuration.Resolvers;
+using Enterprise.Licensing;
+using Enterprise.Logging;
+using Enterprise.Common;
 
 namespace Enterprise.Containers.Licensing
 {
@@ -20,6 +25,27 @@ namespace Enterprise.Containers.Licensing
     using Enterprise.Configuration;
     using Enterprise.Configuration.Subsets.Miscellaneous;
     using Enterprise.Eka.Interfaces.Licensing;
+
+    public class LicensingSubsetStorageBasedContainer
+    {
+        public LicensingSubsetStorageBasedContainer(object containerSetup, LicensingInfrastructureContainer licensingInfrastructureContainer, LicensingContainerArguments licensingContainerArguments)
+        {
+        }
+    }
+
+    public class LicensingContainerArguments
+    {
+        public LicensingContainerArguments(ILiteContainerContentManager containerSetup, Func<IResourceProvider> resourceProvider, Func<PathResolver> value1, Func<BasesStatusStub> value2, Func<ComponentLogger<LicensingEventType>> value3, Func<IConfigurationManager> configurationManager, Func<IConfigurationManager> localStorage, Func<ICurrentTimeProvider> value4, object createSettingsFromIE, Func<bool> value5, Func<object> value6, Func<string> value7, WellKnownAppInfoId appInfoId)
+        {
+        }
+    }
+
+    public class LicensingInfrastructureContainer
+    {
+        public LicensingInfrastructureContainer(LicensingContainerArguments licensingContainerArguments)
+        {
+        }
+    }
 
     public abstract class LicensingCommonOutprocContainer : OutprocServiceLiteContainerBase<CommonOutprocServiceContainer>
     {

@@ -5,7 +5,8 @@ namespace Enterprise.Eka.Interfaces.Licensing
 
     public enum WellKnownAppInfoId
     {
-        Renvilia
+        Renvilia,
+        SecurityForExchange
     }
 
     public enum FunctionalityLevel

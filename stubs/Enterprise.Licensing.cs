@@ -1,12 +1,13 @@
 // Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each licensing status change with the key info its product class builds, and for the activation ticket refresher, which asks the licensing provider on its schedule.
+using BusinessRules.Antivirus.Vsapi;
+using BusinessRules.Antivirus;
+using Common.Logging;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
-using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Common.Logging;
-using BusinessRules.Antivirus;
-using BusinessRules.Antivirus.Vsapi;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
+using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Logging;
 using Enterprise.Statistics.Schema;
 using Enterprise.Updater.Tasks;
@@ -22,6 +23,63 @@ namespace Enterprise.Licensing
     using Enterprise.Eka.Interfaces.Licensing;
     using Enterprise.Licensing.LicensingStatus;
     using Renvilia.Ksc.Integration.Interfaces;
+
+    public static class LicensingInfrastructureConfigHolderFactory
+    {
+        public static global::Enterprise.Configuration.InfrastructureConfigHolder Create(global::Common.Configuration.Resolvers.PathResolver installationPathResolver)
+        {
+            return new global::Enterprise.Configuration.InfrastructureConfigHolder();
+        }
+    }
+
+    public class LicensingProviderSynchronizingWrapper : global::Enterprise.Common.Licensing.ILicensingProvider
+    {
+        public LicensingProviderSynchronizingWrapper(ActiveOnRequestLicensingProvider activeOnRequestLicensingProvider)
+        {
+        }
+
+        public LicenseOperationResult ApplyActivationCode(string activationCode)
+        {
+            return default;
+        }
+
+        public LicenseOperationResult ChangeActiveKey(byte[] key)
+        {
+            return default;
+        }
+
+        public LicenseOperationResult ChangeAdditionalKey(byte[] key)
+        {
+            return default;
+        }
+
+        public LicenseApplicabilityCheckResult2 CheckLicenseApplicability(LicenseObjectToCheck licenseObject)
+        {
+            return default;
+        }
+
+        public LicensingStatusInfo2 GetLicensingStatusInfo()
+        {
+            return default;
+        }
+
+        public void RefreshDataStorage()
+        {
+        }
+
+        public LicenseOperationResult RefreshTicket()
+        {
+            return default;
+        }
+
+        public void RemoveActiveKey()
+        {
+        }
+
+        public void RemoveAdditionalKey()
+        {
+        }
+    }
 
     public enum LicensingEventType
     {
@@ -188,6 +246,16 @@ namespace Enterprise.Licensing
     public class LicensingSmokeTester : global::Enterprise.Updater.Tasks.UpdaterTransactions.IBasesSmokeTester
     {
         public LicensingSmokeTester(IUpdateStatusSubsetRefresher updateStatusSubsetRefresher, Common.Licensing.ILicensingStatusRefresher licensingStatusRefresher, object v)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Licensing
+{
+    public class ActiveOnRequestLicensingProvider
+    {
+        public ActiveOnRequestLicensingProvider(IComponentLogger<ConsoleLogEvents> componentLogger, System.Func<object, global::Enterprise.Containers.Licensing.LicensingSubsetStorageBasedContainer> createContainer)
         {
         }
     }

@@ -164,6 +164,11 @@ namespace Enterprise.Logging
         public DisposableProviderFactoryAdapter(WatchdogProviderFactory watchdogProviderFactory)
         {
         }
+
+        public IProvider GetProvider(string serverName)
+        {
+            return default;
+        }
     }
 
     public class FailureLogTasksClearer

@@ -82,7 +82,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
             Schedule(updateTaskDescription.Task);
         }
 
-        internal void Schedule(object task)
+        public void Schedule(object task)
         {
             _taskActionProxy.Logger.Write(global::Enterprise.Common.Logging.EventSeverity.Information, "scheduled task " + (task == null ? "none" : task.GetType().Name));
         }

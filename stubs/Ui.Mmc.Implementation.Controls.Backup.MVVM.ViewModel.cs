@@ -3,5 +3,6 @@ namespace Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel
 {
     public interface IBackupPresentationProvider
     {
+        object GetBackupPresentation();
     }
 }

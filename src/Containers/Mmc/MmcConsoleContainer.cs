@@ -58,7 +58,6 @@ using Common.ActiveDirectoryProviders;
 using Common.Containers;
 using Common.Logging;
 
-using Renvilia.Containers.ReactiveTests.Logging;
 using Ui.Mmc.Implementation.ConnectionManagement;
 using Ui.Mmc.Implementation;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;

@@ -173,6 +173,11 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Backup
 				return new FilteredBackupDataViewModel(this.BackupDataViewModelArguments());
 			}
 
+			private FilteredBackupDataViewModel CreateAndSetupFilteredBackupDataViewModel()
+			{
+				return this.CreateFilteredBackupDataViewModel();
+			}
+
 			protected virtual BackupContextLoader CreateBackupContextLoader()
 			{
 				return new BackupContextLoader(this._backupPresentationProvider, this.BackupPaneModel(), this.ConsoleContainerDeclaration.SynchronizationContext());

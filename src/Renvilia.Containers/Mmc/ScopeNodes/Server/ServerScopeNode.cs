@@ -11,7 +11,6 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Server {
   using Common.Emailing;
   using Common.Scheduling;
   using Common.Scheduling.Antispam;
-  using Config;
   using Configuration.SecurityForExchange;
   using Configuration.SecurityForExchange.Profiles;
   using Configuration.SecurityForExchange.Protection;
@@ -36,15 +35,14 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Server {
   using Enterprise.Ui.Mmc.Presentation.ViewModel;
   using Enterprise.Updater.Tasks;
   using Microsoft.ManagementConsole;
-  using Scanning;
-  using Scopes.Backup;
-  using Scopes.Licensing;
-  using Scopes.Notifications;
-  using Scopes.Profiles;
-  using Scopes.Protection;
-  using Scopes.Reports;
-  using Scopes.Settings;
-  using Scopes.Update;
+  using ScopeNodes.Backup;
+  using ScopeNodes.Licensing;
+  using ScopeNodes.Notifications;
+  using ScopeNodes.Profiles;
+  using ScopeNodes.Protection;
+  using ScopeNodes.Reports;
+  using ScopeNodes.Settings;
+  using ScopeNodes.Update;
   using Ui.Mmc.Implementation.Configuration;
   using Ui.Mmc.Implementation.Controls.Backup.MVVM.View;
   using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel;
@@ -163,7 +161,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Server {
                                                                                                 : EnterpriseResourcesStringsResourceProviderHelper.GetString_RemoveServerFromProfileDescription(consoleContainerDeclaration.CommonContainer.ResourceProvider(), serverName);
       string displayName = profileCentralizationState == ProfileCentralizationState.CentralNode ? EnterpriseResourcesStringsResourceProviderHelper.GetString_RemoveServer(consoleContainerDeclaration.CommonContainer.ResourceProvider()) : EnterpriseResourcesStringsResourceProviderHelper.GetString_RemoveServerFromProfile(consoleContainerDeclaration.CommonContainer.ResourceProvider());
 
-      AddActionsPaneItem(removeServer, displayName, description, ActionsPaneItemType.RemoveSubscopeNode, consoleContainerDeclaration.ErrorPresenter());
+      AddActionsPaneItem(removeServer, displayName, description, (int)RenviliaImagesIndexes.RemoveServer, consoleContainerDeclaration.ErrorPresenter());
     }
 
     /// <summary>
@@ -256,7 +254,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Server {
                                                                                                                                                          consoleContainer.AntispamBasesStateCalculator()),
                                                                                   (configurer, item) => configurer.AddPersistedProperty(() => item.ServerInformationSubset, true).AddPersistedProperty(() => item.DeploymentInformation, true));
 
-        _common.SetupOnPaneLoad(() => _dashboardPaneViewModel().DashboardDataLoader.ConvertToLoadOnlyPersistenceManager());
+        _common.SetupOnPaneLoad(() => _dashboardPaneViewModel().DashboardDataLoader);
 
         _dashboardPane = container.RegisterSingleton(() => new DashboardView() { DataContext = _dashboardPaneViewModel() });
 

@@ -255,8 +255,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                 {
                     var persistedManager = getPersistedManager();
                     var instance = getInstance();
-                    persistedManager.Initialize(instance);
-                    configurePersistenceManager(persistedManager, instance);
+                    configurePersistenceManager(persistedManager.Initialize(instance), instance);
                     return persistedManager;
                 };
 
@@ -264,7 +263,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                     () =>
                     {
                         manager().LoadFromStorage(false);
-                        taskOperator().SetOperationResult(((ITaskLifetimeManager)manager()).OpStatus);
+                        taskOperator().SetOperationResult(((ITaskLifetimeManager)getInstance()).OpStatus);
                     });
             }
         }

@@ -18,7 +18,6 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Reports
     using Enterprise.Common.LiteContainer.EagerInitialization;
     using Enterprise.Common.Logging;
     using Enterprise.Configuration;
-    using Enterprise.Configuration.SubsetTypeManager;
     using Enterprise.Configuration.Validation;
     using Enterprise.Ui.Mmc;
     using Enterprise.Ui.Mmc.InputServices;

@@ -16,7 +16,6 @@ using Renvilia.Containers.Mmc.ScopeNodes.Server;
 using Microsoft.ManagementConsole;
 using System;
 
-using Renvilia.Solveno.Integration;
 
 
 namespace Renvilia.Containers.Mmc.ScopeNodes.Root
@@ -76,7 +75,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Root
 					DisplayName = consoleContainerDeclaration.CommonContainer.ResourceProvider().GetString_RootPane_Remove(),
 					Description = consoleContainerDeclaration.CommonContainer.ResourceProvider().GetString_RootPane_RemoveServerDescription(consoleContainerDeclaration.CommonContainer.ResourceProvider().GetString_Common_ProductName()),
 					ImageIndex = (int) RenviliaImagesIndexes.RemoveServer,
-					Command = new CommandSkeleton(() =>ServerConnectionManager().CreateConnection()),
+					Command = new CommandSkeleton(() =>ServerConnectionManager().RemoveConnection()),
 					ErrorPresenter = consoleContainerDeclaration.ErrorPresenter()
 				});
 

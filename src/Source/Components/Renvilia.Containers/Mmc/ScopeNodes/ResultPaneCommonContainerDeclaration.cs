@@ -37,7 +37,6 @@ using Enterprise.Ui.Mmc.Presentation.TaskManaging;
 using Enterprise.Ui.Mmc.Presentation.Validation;
 using Enterprise.Ui.Mmc.Presentation.View;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Renvilia.Containers.Mmc.Implementation;
 using Ui.Mmc.Implementation.Application;
 using Ui.Mmc.Implementation.Commands;
 using Ui.Mmc.Implementation.Controls;

@@ -8,6 +8,7 @@ using Enterprise.Configuration.Subsets.Subsets;
 using Enterprise.Ui.Mmc;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.ConnectionManagement;
+using Microsoft.ManagementConsole;
 
 using Renvilia.Containers.Mmc.ScopeNodes.Server;
 using Enterprise.Ui.Mmc.Presentation.Commands;

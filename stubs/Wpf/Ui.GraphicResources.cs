@@ -1,24 +1,17 @@
-// Stand-in for the maker's Ui.GraphicResources (not available here): plain.
-using System;
+// Stand-in for the maker's Ui.GraphicResources (not available here): plain, no images are drawn.
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
-
-namespace Ui.GraphicResources
-{
-    public class Bitmap
-    {
-    }
-}
 
 namespace Ui.GraphicResources
 {
     public class PictureManager
     {
-        public PictureManager(object v)
+        public PictureManager(object resourceProvider)
         {
         }
 
-        public Bitmap GetImageStrip(List<string> list, int v)
+        public Bitmap GetImageStrip(List<string> names, int size)
         {
             return default;
         }

@@ -1,0 +1,8 @@
+namespace Renvilia.Containers.Mmc
+{
+    public enum SnapInLifeCycleEvents
+    {
+        SnapInInitialized,
+        SnapInShutDown
+    }
+}

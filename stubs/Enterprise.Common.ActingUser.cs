@@ -1,0 +1,28 @@
+// Stand-in for the maker's Enterprise.Common.ActingUser (not available here): plain.
+using System;
+using Common.ActiveDirectory;
+using Enterprise.Common.ActiveDirectory;
+using Enterprise.Common.Localizing;
+
+namespace Enterprise.Common.ActingUser
+{
+    public static class ActingUserDisplayNameProvider
+    {
+        public static IUserDisplayNameProvider CreateClientSideUserDisplayNameProvider(DirectoryEntryFactory directoryEntryFactory, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IResourceProvider resourceProvider)
+        {
+            return default;
+        }
+    }
+
+    public interface IDomainUserMemberOfUserRoleChecker
+    {
+    }
+}
+
+namespace Enterprise.Common.ActingUser
+{
+    public interface IUserDisplayNameProvider
+    {
+        string GetInvokingUserDisplayName();
+    }
+}

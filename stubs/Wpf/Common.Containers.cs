@@ -1,0 +1,40 @@
+// Stand-in for the maker's Common.Containers (not available here): plain.
+using System;
+using Enterprise.Common.Licensing;
+using Enterprise.Common.LiteContainer;
+using Enterprise.Common.Localizing;
+using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Services;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
+
+namespace Common.Containers
+{
+    public class LicensingNodeCommonContainer
+    {
+        public LicensingNodeCommonContainer(ILiteContainerContentManager container, Func<Func<string>, Func<string>, LicensingUiServices> createBaseLicenseUiServices, Func<IResourceProvider> resourceProvider, Func<IUiJobExecuter> value1, Func<ILicensingProvider> baseLicensingProvider, Action notifyLicenseUpdated, Func<object> value2)
+        {
+        }
+
+        public Func<LicensingUiServices> BaseLicensesUiServices { get; set; }
+        public Func<LicenseStatusLoader> StatusLoader { get; set; }
+        public Func<object> BaseLicensesViewModel { get; set; }
+    }
+}
+
+namespace Common.Containers
+{
+    public class AntispamSubsetsContainer
+    {
+        public AntispamSubsetsContainer(SyncPersistenceManager syncPersistenceManager)
+        {
+        }
+    }
+
+    public class ReportsSettingsContainer : global::Common.Containers.SettingsContainer
+    {
+    }
+
+    public class VsapiScanningSettingsContainer : global::Common.Containers.SettingsContainer
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's Common.Scheduling (not available here): plain.
+namespace Common.Scheduling
+{
+    public class TaskState
+    {
+    }
+}

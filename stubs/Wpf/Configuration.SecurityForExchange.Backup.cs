@@ -1,0 +1,18 @@
+// Stand-in for the maker's Configuration.SecurityForExchange.Backup (not available here): plain.
+using System;
+using Enterprise.Common.Localizing;
+using Enterprise.Configuration.Validation;
+using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
+using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane;
+
+namespace Configuration.SecurityForExchange.Backup
+{
+    public class SendObjectForAnalysisBackupAction : global::Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane.IUserActivatableBackupAction
+    {
+        public SendObjectForAnalysisBackupAction(IResourceProvider resourceProvider, TrackableAsyncOperationPerformer trackableAsyncOperationPerformer, SilentableConfirmationRequester silentableConfirmationRequester, BackupedObjectActionsExecuter backupedObjectActionsExecuter)
+        {
+        }
+
+        public event Action BackupActionSucceeded;
+    }
+}

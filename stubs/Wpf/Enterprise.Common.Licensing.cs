@@ -1,0 +1,43 @@
+// Stand-in for the maker's Enterprise.Common.Licensing (not available here): plain.
+using System;
+using Enterprise.Common.ActingUser;
+using Enterprise.Common.Localizing;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Validation;
+using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using Enterprise.Ui.Mmc.Presentation.ResultPane;
+using Enterprise.Ui.Mmc.Presentation.Services;
+using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
+using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
+using Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel;
+
+namespace Enterprise.Common.Licensing
+{
+    public class LicenseStatusLoader : global::Enterprise.Configuration.IPersistenceManager
+    {
+        public LicenseStatusLoader(ILicensingProvider licensingProvider, IUiJobExecuter uiJobExecuter, ProfileDashboardLicenseViewModel profileDashboardLicenseViewModel)
+        {
+        }
+
+        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
+        {
+            return default;
+        }
+
+        public void LoadFromStorage(bool force)
+        {
+        }
+    }
+
+    public enum LicensingEvents
+    {
+        LicenseImported
+    }
+
+    public class LicensingWithSubscriptionUiServices : global::Enterprise.Ui.Mmc.InputServices.LicensingUiServices
+    {
+        public LicensingWithSubscriptionUiServices(SilentableOpenFileDialogAdapter silentableOpenFileDialogAdapter, TrackableAsyncOperationPerformer trackableAsyncOperationPerformer, SilentableUserNotifier silentableUserNotifier, IResourceProvider resourceProvider, ILicensingProvider licensingProvider, SilentableConfirmationRequester silentableConfirmationRequester, Func<string> deleteActiveBaseLicenseQuestion, Func<string> deleteAdditionalBaseLicenseQuestion, AddDataWizardPresenter<LicenseWizardViewModel> addDataWizardPresenter)
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for the maker's Enterprise.Common.Services (not available here): plain.
+using Enterprise.Common.ActingUser;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration;
+using Enterprise.Configuration.Editing;
+using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
+
+namespace Enterprise.Common.Services
+{
+    public interface ICommonUiServices
+    {
+    }
+}
+
+namespace Enterprise.Common.Services
+{
+    public class CommonUiServices : global::Enterprise.Common.Services.ICommonUiServices
+    {
+        public CommonUiServices(SilentableUserNotifier silentableUserNotifier, object v, TrackableAsyncOperationPerformer trackableAsyncOperationPerformer, SilentableOpenFileDialogAdapter silentableOpenFileDialogAdapter, SilentableSaveFileDialogAdapter silentableSaveFileDialogAdapter, InvalidInputNotifier invalidInputNotifier, ISynchronizationContext synchronizationContext, SubsetTypeManager subsetTypeManager, ObjectModifier objectModifier)
+        {
+        }
+    }
+}

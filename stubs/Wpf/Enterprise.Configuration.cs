@@ -1,0 +1,76 @@
+// Stand-in for the maker's Enterprise.Configuration (not available here): plain.
+using Configuration.SecurityForExchange.Profiles;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Threading;
+using Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedEvents;
+using Enterprise.Ui.Mmc.Presentation.Services;
+using Enterprise.Ui.Mmc.Presentation.UiDataBinding;
+using System.Collections.Generic;
+using System;
+using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
+
+namespace Enterprise.Configuration
+{
+    public class DagMembersEnumerator
+    {
+        public DagMembersEnumerator(IConfigurationManager configurationManager)
+        {
+        }
+
+        public IEnumerable<string> ListMembersOfDagCluster(string dagClusterName)
+        {
+            return default;
+        }
+    }
+
+    public interface IConfirmationRequester
+    {
+    }
+
+    public class ProfileCentralizationViewModel
+    {
+        public object ProfileCentralization { get; set; }
+        public ProfileEnvironment ProfileEnvironment { get; set; }
+    }
+
+    public class RenviliaEmailConfigurationProvider : global::Enterprise.Configuration.Validation.IEmailConfigurationProvider
+    {
+        public object EmailSendingSettings { get; set; }
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    public class ColumnDefinitionsFactory
+    {
+        public ColumnDefinitionsFactory(IConfigurationManager configurationManager)
+        {
+        }
+
+        public object CreateColumnDefinitions<T>(object v)
+        {
+            return default;
+        }
+    }
+
+    public class KeywordsEditor
+    {
+        public KeywordsEditor(IResourceProvider resourceProvider, IDataEditDialogPresenter dataEditDialogPresenter, object value, SubsetEditableListViewModelParameters subsetEditableListViewModelParameters, SubsetTypeManager subsetTypeManager)
+        {
+        }
+    }
+
+    public class PeriodicTriggerer
+    {
+        public PeriodicTriggerer(IDelayedJobExecuter delayedJobExecuter, IUiJobExecuter uiJobExecuter, IContentPresenterEventSource contentPresenterEventSource)
+        {
+        }
+    }
+
+    public class ResourceProviderWithPrefix
+    {
+        public ResourceProviderWithPrefix(string v, IResourceProvider resourceProvider)
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters (not available here): plain.
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Threading;
+using Enterprise.Common;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
+using Enterprise.Configuration;
+
+namespace Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters
+{
+    public class PaneFiltersManager : global::Enterprise.Configuration.Validation.ILoader
+    {
+        public PaneFiltersManager(FiltersViewModel filtersViewModel, IMmcControlHost mmcControlHost, ISynchronizationContext synchronizationContext)
+        {
+        }
+
+        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
+        {
+            return default;
+        }
+    }
+
+    public class TypedQuarantineMetadataFilterExpressionFactory
+    {
+        public TypedQuarantineMetadataFilterExpressionFactory(IResourceProvider resourceProvider, ICurrentTimeProvider currentTimeProvider)
+        {
+        }
+    }
+}

@@ -1,0 +1,108 @@
+// Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.Dialogs (not available here): plain.
+using Common.Logging;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Logging;
+using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Common.Threading;
+using Enterprise.Configuration.Subsets.Logging;
+using Enterprise.Ui.Mmc.HelpPresenting;
+using System;
+using Ui.Mmc.Implementation.Nodes.Licensing.View;
+using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
+using Ui.Mmc.Implementation.ViewModel.Features;
+
+namespace Enterprise.Ui.Mmc.Presentation.Dialogs
+{
+    public class UserNotifier
+    {
+        public UserNotifier(DialogPresenter dialogPresenter, string v)
+        {
+        }
+    }
+
+    public class WizardPageDescriptor
+    {
+        public WizardPageDescriptor(object viewModel, Func<System.Windows.Controls.UserControl> createView)
+        {
+        }
+    }
+
+    public class ChooseFolderDialog
+    {
+        public ChooseFolderDialog(IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
+    }
+
+    public class DataEditDialogPresenter : global::Enterprise.Ui.Mmc.Presentation.UiDataBinding.IDataEditDialogPresenter
+    {
+        public DataEditDialogPresenter(HelpExecuter helpExecuter, DialogPresenter dialogPresenter, IEditingDialogFactory editingDialogFactory)
+        {
+        }
+
+        public DataEditDialogPresenter(HelpExecuter helpExecuter, DialogPresenter dialogPresenter, EditingDialogFactory editingDialogFactory, bool v)
+        {
+        }
+    }
+
+    public class DialogPresenter
+    {
+        public DialogPresenter(object console)
+        {
+        }
+
+        public void ShowDialog(SubsetEditingDialog subsetEditingDialog)
+        {
+        }
+    }
+
+    public interface IEditingDialogFactory
+    {
+    }
+
+    public class ModalWaitDialogProgressReporterFacility
+    {
+        public ModalWaitDialogProgressReporterFacility(ISynchronizationContext synchronizationContext, TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, TimeSpan timeSpan, IResourceProvider resourceProvider)
+        {
+        }
+    }
+
+    public class SilentableOpenFileDialogAdapter
+    {
+        public SilentableOpenFileDialogAdapter(DialogPresenter dialogPresenter)
+        {
+        }
+    }
+
+    public class SilentableSaveFileDialogAdapter
+    {
+        public SilentableSaveFileDialogAdapter(DialogPresenter dialogPresenter)
+        {
+        }
+    }
+
+    public class SubsetEditingDialog
+    {
+        public SubsetEditingDialog(object value, CustomizeLoggingLevels customizeLoggingLevels, object v1, HelpExecuter helpExecuter, Action onModelChanged)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Ui.Mmc.Presentation.Dialogs
+{
+    public class EditingDialogFactory : global::Enterprise.Ui.Mmc.Presentation.Dialogs.IEditingDialogFactory
+    {
+    }
+
+    public class ErrorDialogPresenter
+    {
+    }
+
+    public class SettingsDialogPresenter
+    {
+        public SettingsDialogPresenter(DelegatingViewFactory delegatingViewFactory, DataEditDialogPresenter dataEditDialogPresenter)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.Services (not available here): plain.
+using Enterprise.Common.Threading;
+
+namespace Enterprise.Ui.Mmc.Presentation.Services
+{
+    public class JobExecuterWithSynchronizationContext : global::Enterprise.Ui.Mmc.Presentation.Services.IUiJobExecuter
+    {
+        public JobExecuterWithSynchronizationContext(ISynchronizationContext synchronizationContext)
+        {
+        }
+    }
+
+    public interface IUiJobExecuter
+    {
+    }
+}

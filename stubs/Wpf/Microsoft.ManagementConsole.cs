@@ -1,0 +1,81 @@
+// Stand-in for the MMC host's Microsoft.ManagementConsole (not available here): plain.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using Common.Containers;
+using Enterprise.Common;
+using Enterprise.Common.Localizing;
+using Enterprise.Common.Threading;
+using Enterprise.Ui.Mmc;
+using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
+using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.Utils;
+
+namespace Microsoft.ManagementConsole
+{
+    [System.Flags]
+    public enum StandardVerbs
+    {
+        None = 0,
+        Refresh = 1
+    }
+
+    public class ScopeNode
+    {
+        public string DisplayName { get; set; }
+
+        public int ImageIndex { get; set; }
+
+        public int SelectedImageIndex { get; set; }
+
+        public string HelpTopicId { get; set; }
+
+        public StandardVerbs EnabledStandardVerbs { get; set; }
+
+        public List<ScopeNode> Children { get; } = new List<ScopeNode>();
+
+        public List<ActionsPaneItem> ActionsPaneItems { get; } = new List<ActionsPaneItem>();
+
+        protected virtual void OnDelete(SyncStatus status)
+        {
+        }
+    }
+
+    public class ActionsPaneItem
+    {
+    }
+}
+
+namespace Microsoft.ManagementConsole
+{
+    public class SnapInBase
+    {
+        public object Console { get; set; }
+
+        public ScopeNode RootNode { get; set; }
+
+        public SnapInImageList SmallImages { get; } = new SnapInImageList();
+
+        public SnapInImageList LargeImages { get; } = new SnapInImageList();
+
+        protected virtual void OnShutdown(AsyncStatus status)
+        {
+        }
+    }
+
+    public class SyncStatus
+    {
+    }
+
+    public class AsyncStatus
+    {
+    }
+
+    public class SnapInImageList
+    {
+        public void AddStrip(Bitmap strip)
+        {
+        }
+    }
+}

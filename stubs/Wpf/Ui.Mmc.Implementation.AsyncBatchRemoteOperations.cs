@@ -1,0 +1,25 @@
+// Stand-in for the maker's Ui.Mmc.Implementation.AsyncBatchRemoteOperations (not available here): plain.
+using System;
+using Enterprise.Common;
+using Enterprise.Common.Threading;
+using Enterprise.Common.Threading.TimePollingExecutor;
+using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using Enterprise.Ui.Mmc.Presentation.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Services;
+
+namespace Ui.Mmc.Implementation.AsyncBatchRemoteOperations
+{
+    public class AsyncBatchRemoteOperationsPerformer
+    {
+        public AsyncBatchRemoteOperationsPerformer(IJobExecuter jobExecuter, TimePollingDelayedJobExecuter timePollingDelayedJobExecuter, IUiJobExecuter uiJobExecuter, ICurrentTimeProvider currentTimeProvider, TimeSpan timeSpan, int v, ISynchronizationContext synchronizationContext)
+        {
+        }
+    }
+
+    public class TrackableAsyncOperationPerformer : global::Enterprise.Ui.Mmc.Presentation.AsyncOperations.ITrackableAsyncOperationPerformer
+    {
+        public TrackableAsyncOperationPerformer(ModalWaitDialogProgressReporterFacility modalWaitDialogProgressReporterFacility, IJobExecuter jobExecuter, SilentableErrorPresenter silentableErrorPresenter)
+        {
+        }
+    }
+}
