@@ -145,9 +145,15 @@ namespace Common.Containers
 namespace Common.Containers
 {
     /// <summary>The services every process of the product shares: strings, time, cultures, paths, the product version.</summary>
-    public class CommonContainer
+    public class CommonContainer : LiteContainerBase
     {
+        public CommonContainer(ILiteContainerContentManager container, global::Enterprise.Common.LiteContainer.EagerInitialization.IEagerObjectsInitializer eagerObjectsInitializer, bool option)
+            : this(container)
+        {
+        }
+
         public CommonContainer(ILiteContainerContentManager container)
+            : base(container)
         {
             ResourceProvider = container.RegisterSingleton<IResourceProvider>(() => new ResourceProvider());
             CurrentTimeProvider = container.RegisterSingleton<ICurrentTimeProvider>(() => new CurrentTimeProvider());

@@ -35,7 +35,7 @@ namespace Common.Logging
         public IReadOnlyList<LogEventSettings> Settings { get; }
     }
 
-    public sealed class EventRegistry
+    public class EventRegistry
     {
         private readonly Dictionary<string, SubsystemEventRegistry> _subsystems;
 

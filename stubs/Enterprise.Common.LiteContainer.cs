@@ -20,6 +20,10 @@ namespace Enterprise.Common.LiteContainer
     using System.Xml.Linq;
     using Enterprise.Common.Logging;
 
+    public interface ILiteContainerSetup
+    {
+    }
+
     public static class MemberNameExtensions
     {
         public static string GetMemberName<T>(this Expression<Func<T>> member)
@@ -30,6 +34,18 @@ namespace Enterprise.Common.LiteContainer
 
     public static class LiteContainerExtensions
     {
+        /// <summary>A singleton whose persisted properties its persistence manager loads and saves.</summary>
+        public static Func<TInterface> RegisterSingletonWithPersistenceManager<TInterface, TClass>(this ILiteContainerContentManager container, Func<SyncPersistenceManager> persistenceManager, Func<IPersistenceManager, TClass> createObject, Action<IInitializedPersistenceManagerConfigurator, TClass> configurePersistenceManager) where TClass : TInterface
+        {
+            return container.RegisterSingleton<TInterface>(() =>
+            {
+                var manager = persistenceManager();
+                var item = createObject(manager);
+                configurePersistenceManager(manager.Initialize(item), item);
+                return item;
+            });
+        }
+
         public static Func<T> RegisterSingleton<T>(ILiteContainerContentManager container, Func<T> createObject)
         {
             return container.RegisterSingleton(createObject);
@@ -155,6 +171,7 @@ namespace Enterprise.Common.LiteContainer
         {
             return RegisterSingleton(createObject);
         }
+
     }
 
     public sealed class StrictXmlOverridableLiteContainerFactory
@@ -206,9 +223,9 @@ namespace Enterprise.Common.LiteContainer
         }
     }
 
-    public class LiteContainerSetup
+    public class LiteContainerSetup : ILiteContainerSetup
     {
-        public LiteContainerSetup(ILiteContainer container)
+        public LiteContainerSetup(ILiteContainerContentManager container)
         {
         }
     }
@@ -236,6 +253,7 @@ namespace Enterprise.Common.LiteContainer
         {
             return RegisterSingleton(createObject);
         }
+
     }
 
     public class ProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider

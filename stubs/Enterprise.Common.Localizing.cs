@@ -77,6 +77,56 @@ namespace Enterprise.Common.Localizing
 
     public static class ResourcesStringsResourceProviderHelper
     {
+        public static string GetString_PostInstallationWizard_ClosingQuestion(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_ClosingQuestion", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_KsnSettingsStepTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_KsnSettingsStepTitle", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_LoadErrorMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_LoadErrorMessage", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_LoadMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_LoadMessage", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_NotificationsSettingsTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_NotificationsSettingsTitle", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_ProtectionSettingsTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_ProtectionSettingsTitle", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_ProxySettingsTitle(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_ProxySettingsTitle", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_SaveErrorMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_SaveErrorMessage", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_SaveMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_SaveMessage", arguments);
+        }
+
+        public static string GetString_PostInstallationWizard_SaveWelcomeMessage(this IResourceProvider resourceProvider, params object[] arguments)
+        {
+            return ResourceText.Format(resourceProvider, "PostInstallationWizard_SaveWelcomeMessage", arguments);
+        }
+
         public static string GetString_Report_TaskSettingsDialogTitle(IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "Report_TaskSettingsDialogTitle", arguments);

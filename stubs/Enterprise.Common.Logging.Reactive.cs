@@ -5,6 +5,27 @@ namespace Enterprise.Common.Logging.Reactive
 {
     using Enterprise.Logging;
 
+    public interface IReactiveTestsApplicationFacade : IEventRiser
+    {
+    }
+
+    public interface IReactiveTestsApplicationFacadeProvider
+    {
+        IReactiveTestsApplicationFacade ReactiveTestsApplicationFacade { get; }
+    }
+
+    public sealed class ReactiveTestsApplicationFacadeProviderStub : IReactiveTestsApplicationFacadeProvider
+    {
+        public IReactiveTestsApplicationFacade ReactiveTestsApplicationFacade
+        {
+            get { return new EventRiserStub(); }
+        }
+
+        private sealed class EventRiserStub : IReactiveTestsApplicationFacade
+        {
+        }
+    }
+
     public interface IReactiveEventsProductLogger
     {
     }

@@ -28,7 +28,8 @@ namespace Enterprise.Common.Logging
         Verbose,
         Debug,
         Notice,
-        Resources
+        Resources,
+        Info
     }
 
     public interface IComponentLogger
@@ -85,7 +86,7 @@ namespace Enterprise.Common.Logging
     }
 
     /// <summary>Writes to standard output; the event registry, when given, supplies each event's id and severity.</summary>
-    public sealed class EmptyComponentLogger : IComponentLogger
+    public class EmptyComponentLogger : IComponentLogger
     {
         public void Write(Enum eventType, string message = null)
         {

@@ -123,7 +123,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
     public class UnorderedJobExecuterFactory
     {
-        public object CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
+        public IJobExecuter CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
             return default;
         }

@@ -21,9 +21,13 @@ namespace Enterprise.Common.Threading
 
     public static class CurrentSynchronizationContext
     {
-        public static object GetLoggingCurrentSynchronizationContext(IComponentLogger<ConsoleLogEvents> componentLogger)
+        public static ISynchronizationContext GetLoggingCurrentSynchronizationContext(IComponentLogger<ConsoleLogEvents> componentLogger)
         {
-            return default;
+            return new CurrentThreadContext();
+        }
+
+        private sealed class CurrentThreadContext : ISynchronizationContext
+        {
         }
     }
 
@@ -33,7 +37,8 @@ namespace Enterprise.Common.Threading
         ExecuteAllJobs,
         All,
         Clear,
-        ExecuteAll
+        ExecuteAll,
+        LastOnce
     }
 
     public class ExecutionContextAwareSyncronizationContext : ISynchronizationContext

@@ -12,6 +12,12 @@ namespace Enterprise.Common
     using Enterprise.Common.Licensing.Helpers;
     using Enterprise.Common.Logging;
 
+    public enum Features
+    {
+        Antivirus,
+        Antispam
+    }
+
     public static class DisposableExtensions
     {
         public static void DisposeIfDisposable(this object item)

@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.Configuration.BatchLoading (not available here): plain.
 using Enterprise.Common.Threading;
 using Enterprise.Configuration.Persistence;
-using Enterprise.Ui.Mmc.Presentation.ViewModel;
 
 namespace Enterprise.Configuration.BatchLoading
 {

@@ -7,6 +7,10 @@ namespace Enterprise.Configuration.Loader
 {
     public class ConfigurationLogger
     {
+        protected ConfigurationLogger()
+        {
+        }
+
         public ConfigurationLogger(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider)
         {
         }

@@ -20,6 +20,7 @@ using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Subsets.Logging;
 using Enterprise.Configuration.Transport;
+using Enterprise.Configuration.Validation;
 using Enterprise.Containers;
 using Enterprise.Ksc.Integration.Interfaces;
 using Enterprise.Logging;
@@ -40,6 +41,39 @@ namespace Enterprise.Configuration
     using Enterprise.Configuration.Storage;
     using Enterprise.Configuration.UpdateNotifications;
     using Renvilia.Ksc.Integration.Interfaces;
+
+    public interface IDisposableServiceProvider
+    {
+        T GetService<T>();
+    }
+
+    public class SyncPersistenceManager : IBuildingPersistenceManager
+    {
+        public SyncPersistenceManager(ISynchronizationContext synchronizationContext, ISubsetTypeManager subsetTypeManager, ISubsetValidator subsetValidator, IConfigurationManager storage, ISubsetUpdatesEventSource subsetUpdatesEventSource, IComponentLogger componentLogger)
+        {
+        }
+
+        public SyncPersistenceManager(ISynchronizationContext synchronizationContext, SubsetTypeManager subsetTypeManager1, SubsetTypeManager subsetTypeManager2, IConfigurationManager configurationManager, ISubsetUpdatesEventSource subsetUpdatesEventSource, object settingsContainer, object v, IComponentLogger<ConsoleLogEvents> componentLogger)
+        {
+        }
+
+        public SyncPersistenceManager(ISynchronizationContext synchronizationContext, SubsetTypeManager subsetTypeManager1, SubsetTypeManager subsetTypeManager2, IConfigurationManager configurationManager, SubsetUpdatingNotifier subsetUpdatingNotifier, object viewModel, PropertyInfo[] persistedProperties)
+        {
+        }
+
+        public void AddProperty(object target, PropertyInfo property)
+        {
+        }
+
+        public void LoadFromStorage(bool v)
+        {
+        }
+
+        public IInitializedPersistenceManagerConfigurator Initialize(object target)
+        {
+            return default;
+        }
+    }
 
     public class InfrastructureConfigHolder
     {
@@ -494,7 +528,7 @@ namespace Enterprise.Configuration
 
 namespace Enterprise.Configuration
 {
-    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager
+    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager, global::Enterprise.Configuration.Validation.ISubsetValidator
     {
         /// <summary>A subset with its default values.</summary>
         public T CreateObject<T>() where T : class

@@ -25,6 +25,19 @@ namespace Enterprise.Containers
     using Enterprise.Logging.TraceListeners;
     using Enterprise.ObjectStore;
 
+    public static class LicensingInfrastructureConfigHolderFactory
+    {
+        public static global::Enterprise.Configuration.InfrastructureConfigHolder Create(global::Common.Configuration.Resolvers.PathResolver installationPathResolver)
+        {
+            return new global::Enterprise.Configuration.InfrastructureConfigHolder();
+        }
+
+        public static global::Enterprise.Configuration.InfrastructureConfigHolder Create(global::Enterprise.Common.IPathResolver installationPathResolver)
+        {
+            return new global::Enterprise.Configuration.InfrastructureConfigHolder();
+        }
+    }
+
     public abstract class CommonOutprocServiceContainer : LiteContainerBase
     {
         protected CommonOutprocServiceContainer(

@@ -6,7 +6,8 @@ namespace Enterprise.Eka.Interfaces.Licensing
     public enum WellKnownAppInfoId
     {
         Renvilia,
-        SecurityForExchange
+        SecurityForExchange,
+        ProtectionAgent
     }
 
     public enum FunctionalityLevel

@@ -24,14 +24,6 @@ namespace Enterprise.Licensing
     using Enterprise.Licensing.LicensingStatus;
     using Renvilia.Ksc.Integration.Interfaces;
 
-    public static class LicensingInfrastructureConfigHolderFactory
-    {
-        public static global::Enterprise.Configuration.InfrastructureConfigHolder Create(global::Common.Configuration.Resolvers.PathResolver installationPathResolver)
-        {
-            return new global::Enterprise.Configuration.InfrastructureConfigHolder();
-        }
-    }
-
     public class LicensingProviderSynchronizingWrapper : global::Enterprise.Common.Licensing.ILicensingProvider
     {
         public LicensingProviderSynchronizingWrapper(ActiveOnRequestLicensingProvider activeOnRequestLicensingProvider)

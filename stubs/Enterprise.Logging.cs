@@ -12,6 +12,7 @@ using Enterprise.Logging.AdvancedProtection;
 using Enterprise.Logging.CsvFileLogger;
 using ExchangeWebServicesMailSender;
 using Ui.Mmc.Implementation;
+using Common.Services;
 
 namespace Enterprise.Logging
 {
@@ -255,6 +256,11 @@ namespace Enterprise.Logging
     {
         public WatchdogProviderFactory(int v)
         {
+        }
+
+        public IDisposableServiceProvider GetProvider(string v)
+        {
+            return default;
         }
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for the maker's BackupServices.ClientFacade (not available here): plain.
-using System;
 using Common.Services;
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane;
 

@@ -16,11 +16,4 @@ namespace Common.ActiveDirectoryProviders
         }
     }
 
-    public class ActiveDirectoryUserNamePicker : global::Enterprise.Common.ActingUser.IUserNameRequester
-    {
-        public ActiveDirectoryUserNamePicker(IAdObjectPicker adObjectPicker)
-        {
-        }
-    }
-
 }

@@ -1,11 +1,13 @@
 // Stand-in for the maker's Common.Containers (not available here): plain.
-using System;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Localizing;
+using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
+using System;
 
 namespace Common.Containers
 {
@@ -38,3 +40,4 @@ namespace Common.Containers
     {
     }
 }
+

@@ -1,7 +1,8 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Backup (not available here): plain.
-using System;
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration.Validation;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane;
 

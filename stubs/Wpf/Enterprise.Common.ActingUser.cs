@@ -2,6 +2,7 @@
 using Enterprise.Common.Localizing;
 using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using Microsoft.ManagementConsole;
 using System;
 
@@ -13,6 +14,10 @@ namespace Enterprise.Common.ActingUser
 
     public class SilentableUserNotifier : global::Enterprise.Ui.Mmc.InputServices.IUserNotifier
     {
+        protected SilentableUserNotifier()
+        {
+        }
+
         public SilentableUserNotifier(UserNotifier userNotifier)
         {
         }

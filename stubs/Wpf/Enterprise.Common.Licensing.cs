@@ -1,12 +1,13 @@
 // Stand-in for the maker's Enterprise.Common.Licensing (not available here): plain.
-using System;
 using Enterprise.Common.ActingUser;
 using Enterprise.Common.Localizing;
-using Enterprise.Configuration;
 using Enterprise.Configuration.Validation;
+using Enterprise.Configuration;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.ResultPane;
 using Enterprise.Ui.Mmc.Presentation.Services;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
 using Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel;
@@ -34,7 +35,7 @@ namespace Enterprise.Common.Licensing
         LicenseImported
     }
 
-    public class LicensingWithSubscriptionUiServices : global::Enterprise.Ui.Mmc.InputServices.LicensingUiServices
+    public class LicensingWithSubscriptionUiServices : global::Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel.LicensingUiServices
     {
         public LicensingWithSubscriptionUiServices(SilentableOpenFileDialogAdapter silentableOpenFileDialogAdapter, TrackableAsyncOperationPerformer trackableAsyncOperationPerformer, SilentableUserNotifier silentableUserNotifier, IResourceProvider resourceProvider, ILicensingProvider licensingProvider, SilentableConfirmationRequester silentableConfirmationRequester, Func<string> deleteActiveBaseLicenseQuestion, Func<string> deleteAdditionalBaseLicenseQuestion, AddDataWizardPresenter<LicenseWizardViewModel> addDataWizardPresenter)
         {

@@ -1,14 +1,19 @@
 // Stand-in for the maker's Enterprise.Common.Services (not available here): plain.
 using Enterprise.Common.ActingUser;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration;
 using Enterprise.Configuration.Editing;
+using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Enterprise.Common.Services
 {
+    public interface IExchangeWebServiceTester
+    {
+    }
+
     public interface ICommonUiServices
     {
     }
@@ -23,3 +28,4 @@ namespace Enterprise.Common.Services
         }
     }
 }
+

@@ -46,6 +46,10 @@ namespace Enterprise.Configuration.Validation
 
     public class SilentableConfirmationRequester : global::Enterprise.Configuration.IConfirmationRequester
     {
+        protected SilentableConfirmationRequester()
+        {
+        }
+
         public SilentableConfirmationRequester(DialogPresenter dialogPresenter, IResourceProvider resourceProvider)
         {
         }

@@ -2,15 +2,32 @@
 using Configuration.SecurityForExchange.Profiles;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading;
+using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
 using Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedEvents;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.UiDataBinding;
 using System.Collections.Generic;
 using System;
 using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
+using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using PostInstallationWizard.Ui.ViewModel;
 
 namespace Enterprise.Configuration
 {
+    public class ActiveDirectoryUserNamePicker : global::Enterprise.Common.ActingUser.IUserNameRequester
+    {
+        public ActiveDirectoryUserNamePicker(IAdObjectPicker adObjectPicker)
+        {
+        }
+    }
+
+    public class JobExecuterWithSynchronizationContext : global::Enterprise.Ui.Mmc.Presentation.Services.IUiJobExecuter
+    {
+        public JobExecuterWithSynchronizationContext(ISynchronizationContext synchronizationContext)
+        {
+        }
+    }
+
     public class DagMembersEnumerator
     {
         public DagMembersEnumerator(IConfigurationManager configurationManager)
@@ -72,5 +89,43 @@ namespace Enterprise.Configuration
         public ResourceProviderWithPrefix(string v, IResourceProvider resourceProvider)
         {
         }
+    }
+}
+
+namespace Enterprise.Configuration
+{
+    public class ConfirmationRequester : global::Enterprise.Configuration.Validation.SilentableConfirmationRequester
+    {
+        public ConfirmationRequester(DialogPresenter dialogPresenter, IResourceProvider resourceProvider) : base(dialogPresenter, resourceProvider)
+        {
+        }
+    }
+
+}
+
+namespace Enterprise.Configuration
+{
+    public class EmptyConfigurationLogger : global::Enterprise.Configuration.Loader.ConfigurationLogger
+    {
+    }
+
+    public class FinishMessage : global::System.Windows.Controls.UserControl
+    {
+    }
+
+    public class IntermediateControl : global::System.Windows.Controls.UserControl
+    {
+    }
+
+    public class KsnSettings : global::System.Windows.Controls.UserControl
+    {
+    }
+
+    public class Message : global::System.Windows.Controls.UserControl
+    {
+    }
+
+    public class ProxyParameters : global::System.Windows.Controls.UserControl
+    {
     }
 }

@@ -16,7 +16,4 @@ namespace Enterprise.Ui.Mmc.InputServices
         }
     }
 
-    public class LicensingUiServices
-    {
-    }
 }

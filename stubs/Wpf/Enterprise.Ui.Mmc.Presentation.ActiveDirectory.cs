@@ -1,10 +1,6 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.ActiveDirectory (not available here): plain.
 namespace Enterprise.Ui.Mmc.Presentation.ActiveDirectory
 {
-    public class AdObjectPicker
-    {
-    }
-
     public interface IAdObjectPicker
     {
     }

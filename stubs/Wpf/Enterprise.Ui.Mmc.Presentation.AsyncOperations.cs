@@ -1,9 +1,11 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.AsyncOperations (not available here): plain.
 using Enterprise.Common.ActingUser;
 using Enterprise.Common.Threading;
+using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.TaskManaging;
+using PostInstallationWizard.Ui.ViewModel;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Commands;
 
@@ -42,5 +44,22 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
         public SynchronousTrackableAsyncOperationPerformer(SilentableErrorPresenter silentableErrorPresenter)
         {
         }
+    }
+}
+
+namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
+{
+    public class TrackableAsyncOperationPerformer : ITrackableAsyncOperationPerformer
+    {
+        public TrackableAsyncOperationPerformer(ModalWaitDialogProgressReporterFacility modalWaitDialogProgressReporterFacility, IJobExecuter jobExecuter, object silentableErrorPresenter)
+        {
+        }
+    }
+}
+
+namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
+{
+    public class AsyncOperationPage : global::System.Windows.Controls.UserControl
+    {
     }
 }

@@ -1,11 +1,29 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.Commands (not available here): plain.
+using System.Windows.Input;
 using Enterprise.Common.Localizing;
+using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.MmcActions;
+using Enterprise.Ui.Mmc.Presentation.Services;
 using System;
 
 namespace Enterprise.Ui.Mmc.Presentation.Commands
 {
+    public static class CommandToActionConverter
+    {
+        public static object ConvertToAction(object v)
+        {
+            return default;
+        }
+    }
+
+    public class AsyncCommandExecuter : global::Ui.Mmc.Implementation.Commands.IAsyncCommandExecuter
+    {
+        public AsyncCommandExecuter(IUiJobExecuter uiJobExecuter, ICommand command, IJobExecuter jobExecuter)
+        {
+        }
+    }
+
     public class LoggerManagingCommand
     {
         public LoggerManagingCommand(IResourceProvider resourceProvider, IConfigurationManager configurationManager)
@@ -37,3 +55,4 @@ namespace Enterprise.Ui.Mmc.Presentation.Commands
         }
     }
 }
+

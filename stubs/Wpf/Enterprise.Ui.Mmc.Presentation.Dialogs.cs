@@ -6,6 +6,7 @@ using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration.Subsets.Logging;
 using Enterprise.Ui.Mmc.HelpPresenting;
+using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using System;
 using Ui.Mmc.Implementation.Nodes.Licensing.View;
 using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
@@ -13,7 +14,7 @@ using Ui.Mmc.Implementation.ViewModel.Features;
 
 namespace Enterprise.Ui.Mmc.Presentation.Dialogs
 {
-    public class UserNotifier
+    public class UserNotifier : global::Enterprise.Common.ActingUser.SilentableUserNotifier
     {
         public UserNotifier(DialogPresenter dialogPresenter, string v)
         {
@@ -22,7 +23,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
 
     public class WizardPageDescriptor
     {
-        public WizardPageDescriptor(object viewModel, Func<System.Windows.Controls.UserControl> createView)
+        public WizardPageDescriptor(object viewModel, Func<System.Windows.FrameworkElement> createView)
         {
         }
     }
@@ -47,6 +48,10 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
 
     public class DialogPresenter
     {
+        protected DialogPresenter()
+        {
+        }
+
         public DialogPresenter(object console)
         {
         }
@@ -104,5 +109,12 @@ namespace Enterprise.Ui.Mmc.Presentation.Dialogs
         public SettingsDialogPresenter(DelegatingViewFactory delegatingViewFactory, DataEditDialogPresenter dataEditDialogPresenter)
         {
         }
+    }
+}
+
+namespace Enterprise.Ui.Mmc.Presentation.Dialogs
+{
+    public class NotForUseInMmcDialogPresenter : global::Enterprise.Ui.Mmc.Presentation.Dialogs.DialogPresenter
+    {
     }
 }

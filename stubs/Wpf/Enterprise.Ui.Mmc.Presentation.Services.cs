@@ -3,13 +3,6 @@ using Enterprise.Common.Threading;
 
 namespace Enterprise.Ui.Mmc.Presentation.Services
 {
-    public class JobExecuterWithSynchronizationContext : global::Enterprise.Ui.Mmc.Presentation.Services.IUiJobExecuter
-    {
-        public JobExecuterWithSynchronizationContext(ISynchronizationContext synchronizationContext)
-        {
-        }
-    }
-
     public interface IUiJobExecuter
     {
     }

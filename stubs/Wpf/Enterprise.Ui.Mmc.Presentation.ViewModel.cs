@@ -1,9 +1,12 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.ViewModel (not available here): plain.
+using System;
+using System.Collections.Generic;
 using System.Windows;
 using BackupServices.ClientFacade;
 using Common.Containers;
 using Common.Logging;
 using Configuration.SecurityForExchange.Antivirus;
+using Enterprise.Common;
 using Enterprise.Common.ActingUser;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
@@ -19,6 +22,7 @@ using Enterprise.Ui.Mmc.Presentation.Dialogs.KsnAgreement;
 using Enterprise.Ui.Mmc.Presentation.ResultPane;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.TaskManaging;
+using PostInstallationWizard.Ui.ViewModel;
 using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.Utils;
@@ -27,6 +31,17 @@ using Ui.Mmc.Implementation.ViewModel.Features;
 
 namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 {
+    public class AdObjectPicker : global::Enterprise.Ui.Mmc.Presentation.ActiveDirectory.IAdObjectPicker
+    {
+    }
+
+    public class DelegatingViewFactory : global::PostInstallationWizard.Ui.ViewModel.IViewFactory
+    {
+        public DelegatingViewFactory(Func<System.Windows.Controls.UserControl> createView)
+        {
+        }
+    }
+
     public class SaveOnModifyBinder
     {
         public SaveOnModifyBinder(SyncPersistenceManager syncPersistenceManager)
@@ -197,5 +212,24 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
 
     public class SendToCustomAddressesRequestViewModel
     {
+    }
+}
+
+namespace Enterprise.Ui.Mmc.Presentation.ViewModel
+{
+    public class ProtectionViewModel
+    {
+        public ProtectionViewModel(Features[] features, AntispamAndAntivirusAutoUpdatesViewModel antispamAndAntivirusAutoUpdatesViewModel)
+        {
+        }
+
+        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; set; }
+    }
+
+    public class ViewPresenter
+    {
+        public ViewPresenter(Dictionary<object, IViewFactory> dictionary)
+        {
+        }
     }
 }

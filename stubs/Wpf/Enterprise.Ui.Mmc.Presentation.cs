@@ -1,14 +1,15 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation (not available here): plain.
-using System;
-using System.Windows;
-using System.Windows.Controls;
 using Enterprise.Common.Interop;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.ReactiveTests;
 using Enterprise.Ui.Mmc.HelpPresenting;
 using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.ResultPane;
+using System.Windows.Controls;
+using System.Windows;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Enterprise.Ui.Mmc.Presentation

@@ -45,7 +45,7 @@ namespace Enterprise.Ui.Mmc
 {
     public class ErrorPresenter : global::Enterprise.Ui.Mmc.Presentation.ViewModel.IErrorViewModelPresenter
     {
-        public ErrorPresenter(ErrorDialogPresenter errorDialogPresenter, object value, ISynchronizationContext synchronizationContext, IResourceProvider resourceProvider)
+        public ErrorPresenter(object errorDialogPresenter, object errorFilter, ISynchronizationContext synchronizationContext, IResourceProvider resourceProvider)
         {
         }
     }

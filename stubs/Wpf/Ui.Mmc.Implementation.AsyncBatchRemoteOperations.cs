@@ -15,11 +15,4 @@ namespace Ui.Mmc.Implementation.AsyncBatchRemoteOperations
         {
         }
     }
-
-    public class TrackableAsyncOperationPerformer : global::Enterprise.Ui.Mmc.Presentation.AsyncOperations.ITrackableAsyncOperationPerformer
-    {
-        public TrackableAsyncOperationPerformer(ModalWaitDialogProgressReporterFacility modalWaitDialogProgressReporterFacility, IJobExecuter jobExecuter, SilentableErrorPresenter silentableErrorPresenter)
-        {
-        }
-    }
 }

@@ -23,29 +23,10 @@ namespace Ui.Mmc.Implementation.Commands
     {
     }
 
-    public class PersistenceManagerCommands
-    {
-        public PersistenceManagerCommands(IPersistenceManager persistenceManager, IUiJobExecuter uiJobExecuter)
-        {
-        }
-
-        public ICommand LoadCommand { get; set; }
-
-        public ICommand SaveCommand { get; set; }
-
-        public ICommand RevertCommand { get; set; }
-    }
 }
 
 namespace Ui.Mmc.Implementation.Commands
 {
-    public class AsyncCommandExecuter : global::Ui.Mmc.Implementation.Commands.IAsyncCommandExecuter
-    {
-        public AsyncCommandExecuter(IUiJobExecuter uiJobExecuter, ICommand command, IJobExecuter jobExecuter)
-        {
-        }
-    }
-
     public class AsyncCommandExecuterWithAwaiter : global::Ui.Mmc.Implementation.Commands.IAsyncCommandExecuterWithAwaiter
     {
         public AsyncCommandExecuterWithAwaiter(IUiJobExecuter uiJobExecuter, object loadCommand, IJobExecuter jobExecuter)

@@ -1,11 +1,12 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.ConnectionManagement (not available here): plain.
-using System;
 using Common.Services;
 using Enterprise.Common.Localizing;
-using Enterprise.Configuration;
 using Enterprise.Configuration.Storage;
 using Enterprise.Configuration.Validation;
+using Enterprise.Configuration;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.ConnectionManagement

@@ -8,6 +8,7 @@ using Enterprise.Configuration.Editing;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;

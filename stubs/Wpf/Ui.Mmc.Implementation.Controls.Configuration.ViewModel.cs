@@ -1,11 +1,12 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Controls.Configuration.ViewModel (not available here): plain.
 using Common.Configuration.ExportImport;
-using Enterprise.Common;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
-using Enterprise.Configuration;
+using Enterprise.Common;
 using Enterprise.Configuration.Subsets.Miscellaneous;
+using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;

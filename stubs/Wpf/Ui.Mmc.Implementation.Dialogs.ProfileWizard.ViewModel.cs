@@ -4,6 +4,7 @@ using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.HelpPresenting;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;

@@ -2,6 +2,7 @@
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.HelpPresenting;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Nodes.Licensing.ViewModel (not available here): plain.
-using System;
 using Configuration.SecurityForExchange;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
@@ -8,8 +7,10 @@ using Enterprise.Common;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.HelpPresenting;
 using Enterprise.Ui.Mmc.InputServices;
+using Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc;
+using System;
 
 namespace Ui.Mmc.Implementation.Nodes.Licensing.ViewModel
 {

@@ -1,19 +1,20 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel (not available here): plain.
-using System;
-using System.Collections.Generic;
 using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.Logging;
 using Common.Services;
 using Configuration.SecurityForExchange.Profiles;
-using Enterprise.Common;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration;
+using Enterprise.Common;
 using Enterprise.Configuration.Validation;
-using Enterprise.Ui.Mmc;
+using Enterprise.Configuration;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
+using Enterprise.Ui.Mmc;
+using System.Collections.Generic;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Dialogs.EntityRequester;
 using Ui.Mmc.Implementation.Dialogs.ProfileWizard.ViewModel;

@@ -1,9 +1,10 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Nodes.Protection.BlackAndWhiteListsImportExport (not available here): plain.
-using Enterprise.Common;
 using Enterprise.Common.ActingUser;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.XmlSerialization;
+using Enterprise.Common;
 using Enterprise.Configuration;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
 

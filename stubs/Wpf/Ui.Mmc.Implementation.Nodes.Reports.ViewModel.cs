@@ -1,21 +1,22 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Nodes.Reports.ViewModel (not available here): plain.
-using System;
-using System.Collections.ObjectModel;
 using Common.Containers;
 using Common.Services;
 using Configuration.SecurityForExchange.Statistics;
-using Enterprise.Common;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
-using Enterprise.Configuration;
+using Enterprise.Common;
 using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Validation;
+using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.HelpPresenting;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Controls.Reports.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.ResultPane;
 using Enterprise.Ui.Mmc.Presentation.UiDataBinding;
 using Microsoft.ManagementConsole;
+using System.Collections.ObjectModel;
+using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.Nodes.Reports.ViewModel

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.ViewModel.Features (not available here): plain.
-using System.ComponentModel;
 using Configuration.SecurityForExchange.Antispam.Engine;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
@@ -8,9 +7,11 @@ using Enterprise.Configuration.Editing;
 using Enterprise.Configuration.Validation;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
+using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.TaskManaging;
+using System.ComponentModel;
 using System.Globalization;
 using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
@@ -84,13 +85,6 @@ namespace Ui.Mmc.Implementation.ViewModel.Features
 
     public class BlacklistItemEditDialogViewModel
     {
-    }
-
-    public class DelegatingViewFactory
-    {
-        public DelegatingViewFactory(Func<System.Windows.Controls.UserControl> createView)
-        {
-        }
     }
 
     public class KeywordListViewModel

@@ -24,7 +24,6 @@ namespace Enterprise.Configuration.Validation.Notifications.Email { internal sta
 namespace Enterprise.Containers.Mmc.ScopeNodes.Implementation { internal static class NamespaceMarker { } }
 namespace Enterprise.Installation.PostInstallationWizard.Ui { internal static class NamespaceMarker { } }
 namespace Enterprise.Ui.Mmc.Presentation.Controls.AdUserPicker.ViewModel { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel { internal static class NamespaceMarker { } }
 namespace Enterprise.Ui.Mmc.Presentation.Controls.Logging.View { internal static class NamespaceMarker { } }
 namespace Enterprise.Ui.Mmc.Presentation.Controls.Proxy { internal static class NamespaceMarker { } }
 namespace Enterprise.Ui.Mmc.Presentation.Controls.Reports.Model { internal static class NamespaceMarker { } }
@@ -41,10 +40,12 @@ namespace Ui.Mmc.Implementation.Nodes.Reports.View { internal static class Names
 namespace Ui.Mmc.Implementation.Nodes.Settings.View { internal static class NamespaceMarker { } }
 namespace Ui.Mmc.Implementation.Nodes.Updater.View { internal static class NamespaceMarker { } }
 namespace Ui.Mmc.Localizing.Dictionaries { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Licensing { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Notifications { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Profiles { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Protection { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Reports { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Settings { internal static class NamespaceMarker { } }
-namespace ScopeNodes.Update { internal static class NamespaceMarker { } }
+namespace Enterprise.Common.MailSender.FixedHost { internal static class NamespaceMarker { } }
+namespace Enterprise.Configuration.Sections.Updates.UpdaterTask { internal static class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.Commands { internal static class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.Containers { internal static class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.View { internal static class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Navigation.View { internal static class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.UpdaterUi.Subsets { internal static class NamespaceMarker { } }
+namespace PostInstallationWizard.Ui.View { internal static class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Protection { internal static class NamespaceMarker { } }

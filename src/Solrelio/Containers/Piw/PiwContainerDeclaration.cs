@@ -290,7 +290,7 @@ namespace Renvilia.Containers.Piw {
                     PiwCommonContainerDeclaration.RemoteStorage(),
                     PiwCommonContainerDeclaration.SubsetStatusNotifier(),
                     viewModel, 
-                    protectionViewModel().GetPersistedProperies.ToArray());
+                    protectionViewModel().PersistedProperties.ToArray());
             });
             #endregion
 

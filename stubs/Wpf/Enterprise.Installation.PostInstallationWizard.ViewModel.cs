@@ -1,0 +1,22 @@
+// Stand-in for the maker's Enterprise.Installation.PostInstallationWizard.ViewModel (not available here): plain.
+using System;
+using Enterprise.Common.Localizing;
+using Enterprise.Configuration;
+
+namespace Enterprise.Installation.PostInstallationWizard.ViewModel
+{
+    public static class WizardSuccessfullyLoadedViewModelFactory
+    {
+        public static object Create(IResourceProvider resourceProvider)
+        {
+            return default;
+        }
+    }
+
+    public class IntermediateStepViewModel
+    {
+        public IntermediateStepViewModel(string title, object content)
+        {
+        }
+    }
+}
