@@ -9,6 +9,7 @@ using Microsoft.ManagementConsole;
 namespace Renvilia.Containers.Mmc
 {
     /// <summary>The snap-in that MMC loads: it builds the console as the product does and hands MMC its root node.</summary>
+    [SnapInSettings("{3A6C2E5B-7D41-4F0E-9B8A-5C2D1E4F6A70}", DisplayName = "Renvilia")]
     public sealed class RenviliaSnapIn : SnapInBase
     {
         private readonly ILiteContainer _container;

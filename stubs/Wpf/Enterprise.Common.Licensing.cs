@@ -20,13 +20,14 @@ namespace Enterprise.Common.Licensing
         {
         }
 
-        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
-        {
-            return default;
-        }
 
         public void LoadFromStorage(bool force)
         {
+        }
+
+        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
+        {
+            return this;
         }
     }
 

@@ -33,9 +33,15 @@ namespace Enterprise.Configuration.Validation
 
     public interface ILoader
     {
-        IPersistenceManager ConvertToLoadOnlyPersistenceManager();
     }
 
+    public static class LoaderExtensions
+    {
+        public static IPersistenceManager ConvertToLoadOnlyPersistenceManager(this ILoader loader)
+        {
+            return default;
+        }
+    }
 
     public class ScheduledReportSettingsValidator : global::Enterprise.Configuration.Validation.ISubsetValidator
     {

@@ -12,11 +12,6 @@ namespace Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters
         public PaneFiltersManager(FiltersViewModel filtersViewModel, IMmcControlHost mmcControlHost, ISynchronizationContext synchronizationContext)
         {
         }
-
-        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
-        {
-            return default;
-        }
     }
 
     public class TypedQuarantineMetadataFilterExpressionFactory

@@ -63,11 +63,6 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         public AntispamBlacklistViewModel(object value)
         {
         }
-
-        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
-        {
-            return default;
-        }
     }
 
     public class AntispamKsnSettingsViewModel
@@ -84,11 +79,6 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
     {
         public AntispamWhitelistViewModel(object value)
         {
-        }
-
-        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
-        {
-            return default;
         }
     }
 
@@ -202,11 +192,6 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
     {
         public PostLoadViewModelAdjuster(FilteredBackupDataViewModel filteredBackupDataViewModel, ISynchronizationContext synchronizationContext, ContextActionsProvider contextActionsProvider)
         {
-        }
-
-        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
-        {
-            return default;
         }
     }
 

@@ -68,6 +68,16 @@ namespace Microsoft.ManagementConsole
     {
     }
 
+    [System.AttributeUsage(System.AttributeTargets.Class)]
+    public sealed class SnapInSettingsAttribute : System.Attribute
+    {
+        public SnapInSettingsAttribute(string snapInId)
+        {
+        }
+
+        public string DisplayName { get; set; }
+    }
+
     public class AsyncStatus
     {
     }

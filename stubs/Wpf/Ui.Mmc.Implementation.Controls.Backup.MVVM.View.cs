@@ -11,10 +11,5 @@ namespace Ui.Mmc.Implementation.Controls.Backup.MVVM.View
         public BackupContextLoader(IBackupPresentationProvider backupPresentationProvider, BackupPaneModel backupPaneModel, ISynchronizationContext synchronizationContext)
         {
         }
-
-        public IPersistenceManager ConvertToLoadOnlyPersistenceManager()
-        {
-            return default;
-        }
     }
 }
