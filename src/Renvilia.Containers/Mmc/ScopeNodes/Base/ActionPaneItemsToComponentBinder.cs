@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Configuration.SecurityForExchange;
-using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.Ui.Mmc.Presentation.MmcActions;
 
 namespace Renvilia.Containers.Mmc.ScopeNodes.Base
