@@ -12,12 +12,6 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes
     public class MailboxAntivirusSettings : global::BusinessRules.Antivirus.AntivirusSettings<BusinessRules.Antivirus.OnScanActions.IMailboxAntivirusActionSettings>
     {
         public object MailboxActionSettings { get; set; }
-        public object CommonSettings { get; set; }
-        public object KsnCloudSettingsSubset { get; set; }
-        public object ExclusionSettings { get; set; }
-        public object ExcludedEmailAddressesSettings { get; set; }
-        public object UpdateStatus { get; set; }
-        public object LicensingStatus { get; set; }
     }
 }
 

@@ -21,12 +21,6 @@ namespace BusinessRules.Antivirus
         public object TransportRuleBasedGroupExpandedUsersAttachmentFilteringRules { get; set; }
         public object TransportGeneralSettings { get; set; }
         public object TransportActionSettings { get; set; }
-        public object CommonSettings { get; set; }
-        public object KsnCloudSettingsSubset { get; set; }
-        public object ExclusionSettings { get; set; }
-        public object ExcludedEmailAddressesSettings { get; set; }
-        public object UpdateStatus { get; set; }
-        public object LicensingStatus { get; set; }
         public object AntivirusSubjectPrefixSettings { get; set; }
         public object BulkMessagesFilteringSenderScanExclusions { get; set; }
         public object BulkMessagesFilteringSettings { get; set; }
@@ -40,6 +34,12 @@ namespace BusinessRules.Antivirus
         public FilterAction ErrorFilterAction { get; set; }
         public FilterAction TimeoutFilterAction { get; set; }
         public AntivirusPerformanceSettings PerformanceSettings { get; set; }
+        public object CommonSettings { get; set; }
+        public object KsnCloudSettingsSubset { get; set; }
+        public object ExclusionSettings { get; set; }
+        public object ExcludedEmailAddressesSettings { get; set; }
+        public object UpdateStatus { get; set; }
+        public object LicensingStatus { get; set; }
     }
 }
 
