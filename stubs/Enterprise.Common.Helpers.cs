@@ -33,8 +33,7 @@ namespace Enterprise.Common.Helpers
 
         public static string GetName(Expression<Func<T, object>> property)
         {
-            var body = property.Body is UnaryExpression conversion ? conversion.Operand : property.Body;
-            return ((MemberExpression)body).Member.Name;
+            return GetInfo(property).Name;
         }
     }
 

@@ -110,7 +110,7 @@ namespace Enterprise.Common.LiteContainer
 
         public Func<T> RegisterOverridableSingleton<T>(Expression<Func<Func<T>>> member, Func<T> createDefault)
         {
-            var name = ((MemberExpression)member.Body).Member.Name.TrimStart('_');
+            var name = member.GetMemberName().TrimStart('_');
             string value;
             if (_overrides.TryGetValue(name, out value) || _overrides.TryGetValue(char.ToUpperInvariant(name[0]) + name.Substring(1), out value))
             {
