@@ -14,13 +14,12 @@ using Enterprise.Logging.AdvancedProtection;
 using Enterprise.Logging.TraceListeners;
 using Enterprise.Notifications.Transformation;
 using InterceptorContext;
-using Renvilia.Ksc.Integration.Interfaces;
 
 namespace BusinessRules.Antivirus.BulkMessagesFiltering
 {
     public class AttachmentFilteringMessageProcessedNotifier
     {
-        public AttachmentFilteringMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, AttachmentFilteringNotificationBuilder attachmentFilteringNotificationBuilder, AntivirusTransportMessageRecipientNotificationAddressListProvider antivirusTransportMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IAcceptedDomainsProvider acceptedDomainsProvider, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier)
+        public AttachmentFilteringMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, AttachmentFilteringNotificationBuilder attachmentFilteringNotificationBuilder, AntivirusTransportMessageRecipientNotificationAddressListProvider antivirusTransportMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IAcceptedDomainsProvider acceptedDomainsProvider, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier)
         {
         }
 

@@ -25,7 +25,6 @@ using Enterprise.Logging.TraceListeners;
 using Enterprise.Notifications.Transformation;
 using Enterprise.ObjectStore;
 using InterceptorContext;
-using Renvilia.Ksc.Integration.Interfaces;
 
 namespace BusinessRules.Antivirus.OnProcessedActions
 {
@@ -51,7 +50,7 @@ namespace BusinessRules.Antivirus.OnProcessedActions
         {
         }
 
-        public AntivirusMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, NotificationBuilderForAntivirusWithAttachmentRemoving<IVsapiMessage, IVsapiMessageScanContext, IMailboxAntivirusActionSettings> notificationBuilderForAntivirusWithAttachmentRemoving, VsapiMessageRecipientNotificationAddressListProvider vsapiMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IDetectLoggingFacility<IVsapiMessage, IVsapiMessageScanContext> detectLoggingFacility, IAcceptedDomainsProvider acceptedDomainsProvider)
+        public AntivirusMessageProcessedNotifier(IAsyncEmailSender asyncEmailSender, ILogWriter logWriter, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, NotificationBuilderForAntivirusWithAttachmentRemoving<IVsapiMessage, IVsapiMessageScanContext, IMailboxAntivirusActionSettings> notificationBuilderForAntivirusWithAttachmentRemoving, VsapiMessageRecipientNotificationAddressListProvider vsapiMessageRecipientNotificationAddressListProvider, ConfigurableRollingFileTraceListener configurableRollingFileTraceListener, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IDetectLoggingFacility<IVsapiMessage, IVsapiMessageScanContext> detectLoggingFacility, IAcceptedDomainsProvider acceptedDomainsProvider)
         {
         }
 

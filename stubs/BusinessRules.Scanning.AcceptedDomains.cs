@@ -4,7 +4,6 @@ using Common.ActiveDirectoryConfigurationStorage;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Renvilia.Ksc.Integration.Interfaces;
 
 namespace BusinessRules.Scanning.AcceptedDomains
 {
@@ -17,7 +16,7 @@ namespace BusinessRules.Scanning.AcceptedDomains
 
     public class AntivirusScanningTaskEventsLogger : global::BusinessRules.Antivirus.ScanningTaskEventHandlers.IAntivirusScanningTaskEventsLogger
     {
-        public AntivirusScanningTaskEventsLogger(IEventLogLogger eventLogLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, AntivirusScanningTaskType backgroundScanning)
+        public AntivirusScanningTaskEventsLogger(IEventLogLogger eventLogLogger, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, AntivirusScanningTaskType backgroundScanning)
         {
         }
     }

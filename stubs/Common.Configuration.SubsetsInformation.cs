@@ -208,7 +208,7 @@ namespace Common.Configuration.SubsetsInformation
     {
         public static ISubsetUpgrader[] CreateSubsetUpgraders(Enterprise.Configuration.SubsetTraits.SubsetUpgraderTools subsetUpgraderTools, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IResourceProvider resourceProvider)
         {
-            return default;
+            return new ISubsetUpgrader[0];
         }
     }
 }

@@ -27,6 +27,8 @@ namespace Common.Licensing
     public interface ILicensingNotificationTask : Enterprise.Scheduling.ITask
     {
         void Run();
+
+        void Enterprise.Scheduling.ITask.Execute(Enterprise.Updater.Tasks.UpdaterTransactions.TaskStartReason taskStartReason) => Run();
     }
 
     public class LicensingBlacklistedTask : global::Enterprise.Scheduling.ITask

@@ -164,6 +164,7 @@ namespace Enterprise.Common.LiteContainer
             if (type == typeof(string)) return value;
             if (type == typeof(TimeSpan)) return TimeSpan.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
             if (type.IsEnum) return Enum.Parse(type, value);
+            if (type == typeof(string[])) return value.Split(',');
             return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 

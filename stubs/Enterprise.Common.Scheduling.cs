@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Common.Scheduling (not available here): a small working replacement; the delayed job executer runs a periodic job on a timer.
+// Stand-in for the maker's Enterprise.Common.Scheduling (not available here): a small working replacement; the delayed job executer runs a periodic job on a timer; a schedule provider has no task schedules unless it says otherwise.
 namespace Enterprise.Common.Scheduling
 {
     using System;
@@ -7,6 +7,7 @@ namespace Enterprise.Common.Scheduling
 
     public interface IScheduleProvider
     {
+        System.Collections.Generic.IEnumerable<global::Enterprise.Scheduling.Managing.TaskFactories.TaskSchedule> TaskSchedules => System.Linq.Enumerable.Empty<global::Enterprise.Scheduling.Managing.TaskFactories.TaskSchedule>();
     }
 
     public sealed class DelayedJobExecuter : IDelayedJobExecuter

@@ -128,6 +128,7 @@ namespace Enterprise.Common.Threading
     {
         public void ExecuteGuarded(System.Action action)
         {
+            action();
         }
     }
 }

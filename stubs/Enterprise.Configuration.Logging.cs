@@ -13,7 +13,6 @@ namespace Enterprise.Configuration.Logging
     using Enterprise.Configuration.Persistence;
     using Enterprise.Configuration.SubsetTraits;
     using Enterprise.Configuration.UpdateNotifications;
-    using Renvilia.Ksc.Integration.Interfaces;
 
     public enum ConfigurationEventType
     {
@@ -132,7 +131,7 @@ namespace Enterprise.Configuration.Logging
         private readonly EventLogParameters _parameters;
         private readonly IResourceProvider _resourceProvider;
 
-        public SubsetChangedLogger(IEventLogLogger eventLog, EventLogParameters parameters, IResourceProvider resourceProvider, IRenviliaProductSpecificKscEventsNotifier eventsNotifier)
+        public SubsetChangedLogger(IEventLogLogger eventLog, EventLogParameters parameters, IResourceProvider resourceProvider, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> eventsNotifier)
         {
             _eventLog = eventLog;
             _parameters = parameters;

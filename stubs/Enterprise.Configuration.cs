@@ -40,7 +40,6 @@ namespace Enterprise.Configuration
     using Enterprise.Configuration.Persistence;
     using Enterprise.Configuration.Storage;
     using Enterprise.Configuration.UpdateNotifications;
-    using Renvilia.Ksc.Integration.Interfaces;
 
     public interface IDisposableServiceProvider
     {
@@ -340,7 +339,7 @@ namespace Enterprise.Configuration
         private readonly IResourceProvider _resourceProvider;
         private readonly IEventLogLogger _eventLog;
 
-        public UserChangedLicensingEventLogger(string subsystemName, IResourceProvider resourceProvider, IEventLogLogger eventLog, IRenviliaProductSpecificKscEventsNotifier eventsNotifier)
+        public UserChangedLicensingEventLogger(string subsystemName, IResourceProvider resourceProvider, IEventLogLogger eventLog, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> eventsNotifier)
         {
             _subsystemName = subsystemName;
             _resourceProvider = resourceProvider;
@@ -608,7 +607,7 @@ namespace Enterprise.Configuration
 
     public class BasesStatusNotifierParameters
     {
-        public BasesStatusNotifierParameters(IEmailSender emailSender, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, NotificationEvents avBasesOutdated, NotificationEvents avBasesUpdated, Common.Logging.IEventLogLogger eventLogLogger, Renvilia.Ksc.Integration.Interfaces.IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, KscEventSettings kscEventSettings1, KscEventSettings kscEventSettings2, int v1, int v2)
+        public BasesStatusNotifierParameters(IEmailSender emailSender, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, NotificationEvents avBasesOutdated, NotificationEvents avBasesUpdated, Common.Logging.IEventLogLogger eventLogLogger, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, KscEventSettings kscEventSettings1, KscEventSettings kscEventSettings2, int v1, int v2)
         {
         }
     }

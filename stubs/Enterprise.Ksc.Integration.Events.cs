@@ -24,14 +24,4 @@ namespace Enterprise.Ksc.Integration.Events
     public enum KscEventsStorage
     {
     }
-
-    public class RenviliaProductSpecificKscEventsNotifier : global::Renvilia.Ksc.Integration.Interfaces.IRenviliaProductSpecificKscEventsNotifier
-    {
-        public RenviliaProductSpecificKscEventsNotifier(KscEventsProvider kscEventsProvider, RenviliaKscEventSettingsFactory renviliaKscEventSettingsFactory)
-        {
-            KscEventSettingsFactory = renviliaKscEventSettingsFactory;
-        }
-
-        public global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory KscEventSettingsFactory { get; set; }
-    }
 }

@@ -10,6 +10,6 @@ namespace Enterprise.Ksc.Integration.Interfaces
 {
     public interface IProductSpecificKscEventsNotifier<T>
     {
-        global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory KscEventSettingsFactory { get; set; }
+        T KscEventSettingsFactory { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each licensing status change with the key info its product class builds, and for the activation ticket refresher, which asks the licensing provider on its schedule.
+// Stand-in for the maker's Enterprise.Licensing (not available here): plain, but for the status-change event-log writer's base, which, once watching, writes each change of the functionality level or active key with the key info its product class builds, and for the activation ticket refresher, which asks the licensing provider on its schedule.
 using BusinessRules.Antivirus.Vsapi;
 using BusinessRules.Antivirus;
 using Common.Logging;
@@ -22,7 +22,6 @@ namespace Enterprise.Licensing
     using Enterprise.Common.Logging;
     using Enterprise.Eka.Interfaces.Licensing;
     using Enterprise.Licensing.LicensingStatus;
-    using Renvilia.Ksc.Integration.Interfaces;
 
     public class LicensingProviderSynchronizingWrapper : global::Enterprise.Common.Licensing.ILicensingProvider
     {
@@ -89,7 +88,7 @@ namespace Enterprise.Licensing
     {
         public LicensingStatusChangeEventLogWriterParameters(ILicensingStatusChangedEventProvider licensingStatusChangedEventProvider,
             ILicensingStatusProvider licensingStatusProvider, IEventLogLogger eventLog, IResourceProvider resourceProvider,
-            CultureInfo regionalSettingsCulture, IRenviliaProductSpecificKscEventsNotifier eventsNotifier,
+            CultureInfo regionalSettingsCulture, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> eventsNotifier,
             string subsystemName, string subsystemDisplayNameLogString, Action logUserChangedLicensing)
         {
             LicensingStatusChangedEventProvider = licensingStatusChangedEventProvider;
@@ -115,7 +114,8 @@ namespace Enterprise.Licensing
     public abstract class LicensingStatusChangeEventLogWriterBase
     {
         private readonly LicensingStatusChangeEventLogWriterParameters _parameters;
-        private LicensingStatusInfo2 _licensingStatus;
+        private FunctionalityLevel? _functionalityLevel;
+        private string _activeKey;
 
         protected LicensingStatusChangeEventLogWriterBase(LicensingStatusChangeEventLogWriterParameters parameters)
         {
@@ -134,7 +134,13 @@ namespace Enterprise.Licensing
 
         protected void InitializeLicensingStatus()
         {
-            _licensingStatus = _parameters.LicensingStatusProvider.GetLicensingStatusInfo();
+            Remember(_parameters.LicensingStatusProvider.GetLicensingStatusInfo());
+        }
+
+        private void Remember(LicensingStatusInfo2 status)
+        {
+            _functionalityLevel = status.FunctionalityLevel;
+            _activeKey = status.ActiveKey?.SerialNumber;
         }
 
         protected void StartWatchLicensingChanges()
@@ -144,14 +150,20 @@ namespace Enterprise.Licensing
 
         protected abstract string CreateKeyInfoString(LicenseKeyInfo2 keyInfo, LicensingStatusInfo2 licensingStatusInfo);
 
+        /// <summary>Writes the change, and the user who made it, when the functionality level or the active key differs from what it last saw.</summary>
         private void WriteLicensingStatusChange()
         {
-            var previous = _licensingStatus;
-            _licensingStatus = _parameters.LicensingStatusProvider.GetLicensingStatusInfo();
+            var previous = _functionalityLevel;
+            var status = _parameters.LicensingStatusProvider.GetLicensingStatusInfo();
+            if (previous == status.FunctionalityLevel && _activeKey == status.ActiveKey?.SerialNumber)
+            {
+                return;
+            }
+            Remember(status);
             _parameters.LogUserChangedLicensing();
-            var keyInfo = _licensingStatus.ActiveKey == null ? string.Empty : CreateKeyInfoString(_licensingStatus.ActiveKey, _licensingStatus);
+            var keyInfo = status.ActiveKey == null ? string.Empty : CreateKeyInfoString(status.ActiveKey, status);
             _parameters.EventLog.WriteEntry(_parameters.SubsystemDisplayNameLogString, EventSeverity.Information, 0,
-                _parameters.SubsystemName + ": " + (previous == null ? "none" : previous.FunctionalityLevel.ToString()) + " -> " + _licensingStatus.FunctionalityLevel + " " + keyInfo);
+                _parameters.SubsystemName + ": " + (previous == null ? "none" : previous.ToString()) + " -> " + status.FunctionalityLevel + " " + keyInfo);
         }
     }
 }

@@ -7,7 +7,6 @@ using Enterprise.Configuration;
 using Enterprise.Logging.CsvFileLogger;
 using Enterprise.Notifications.Transformation;
 using InterceptorContext;
-using Renvilia.Ksc.Integration.Interfaces;
 
 namespace Enterprise.Logging.AdvancedProtection
 {
@@ -55,7 +54,7 @@ namespace Enterprise.Logging.AdvancedProtection
 
     public class OutboundMailDetectsLogWriter
     {
-        public OutboundMailDetectsLogWriter(IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, string v1, bool v2)
+        public OutboundMailDetectsLogWriter(global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, IResourceProvider resourceProvider, string v1, bool v2)
         {
         }
 

@@ -3,7 +3,6 @@ namespace Enterprise.Notifications.Notifiers
 {
     using Enterprise.Common.Logging;
     using Enterprise.Notifications.Transformation;
-    using Renvilia.Ksc.Integration.Interfaces;
 
     public sealed class EventLogNotifier
     {
@@ -32,7 +31,7 @@ namespace Enterprise.Notifications.Notifiers
 
     public sealed class KscEventsNotifier
     {
-        public KscEventsNotifier(IRenviliaProductSpecificKscEventsNotifier kscEventsNotifier, ITemplateTransformer templateTransformer, string template, int eventId)
+        public KscEventsNotifier(global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> kscEventsNotifier, ITemplateTransformer templateTransformer, string template, int eventId)
         {
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Scheduling.Configuration (not available here): plain.
+// Stand-in for the maker's Enterprise.Scheduling.Configuration (not available here): plain; a schedule provider hands out the task schedules it was given.
 using Enterprise.Common;
 using Enterprise.Scheduling.Managing.TaskFactories;
 
@@ -8,6 +8,9 @@ namespace Enterprise.Scheduling.Configuration
     {
         public ScheduleProvider(ICurrentTimeProvider currentTimeProvider, TaskSchedule[] taskSchedules)
         {
+            TaskSchedules = taskSchedules;
         }
+
+        public System.Collections.Generic.IEnumerable<TaskSchedule> TaskSchedules { get; }
     }
 }

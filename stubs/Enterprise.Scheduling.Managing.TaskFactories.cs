@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Scheduling.Managing.TaskFactories (not available here): plain, but for the static task factories, which create the tasks they were given by id.
+// Stand-in for the maker's Enterprise.Scheduling.Managing.TaskFactories (not available here): plain, but for the static task factories, which create the tasks they were given by id, and the descriptors and schedules, which keep their schedules.
 using System;
 using System.Collections.Generic;
 using Enterprise.Common.Scheduling;
@@ -25,9 +25,10 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
 
     public class ScheduledTaskDescriptor
     {
-        public ScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, BasesDistributionUpdaterScheduleProvider basesDistributionUpdaterScheduleProvider)
+        public ScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, IScheduleProvider basesDistributionUpdaterScheduleProvider)
         {
             TaskDescription = lazyTaskDescription;
+            ScheduleProvider = basesDistributionUpdaterScheduleProvider;
         }
 
         public LazyTaskDescription TaskDescription { get; }
@@ -40,18 +41,24 @@ namespace Enterprise.Scheduling.Managing.TaskFactories
         public StaticScheduledTaskDescriptor(LazyTaskDescription lazyTaskDescription, global::Enterprise.Common.Scheduling.NextTimeCalculators.INextTimeCalculator neverRunNextTimeCalculator)
         {
             TaskDescription = lazyTaskDescription;
+            NextTimeCalculator = neverRunNextTimeCalculator;
         }
 
         public LazyTaskDescription TaskDescription { get; }
 
-        public object NextTimeCalculator { get; set; }
+        public INextTimeCalculator NextTimeCalculator { get; set; }
     }
 
     public class TaskSchedule
     {
-        public TaskSchedule(object nextTimeCalculator, string key)
+        public TaskSchedule(INextTimeCalculator nextTimeCalculator, string key)
         {
+            NextTimeCalculator = nextTimeCalculator;
+            TaskId = key;
         }
+
+        public INextTimeCalculator NextTimeCalculator { get; }
+        public string TaskId { get; }
     }
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Scheduling (not available here): plain, but for the static task factory, which creates the tasks it was given by id.
+// Stand-in for the maker's Enterprise.Scheduling (not available here): plain, but for the static task factory, which creates the tasks it was given by id, and the scheduler, which starts the tasks of its schedules when they are due.
 using System;
 using System.Collections.Generic;
 using Common.Licensing;
@@ -28,6 +28,13 @@ namespace Enterprise.Scheduling
 {
     public interface ITask
     {
+        void Execute(global::Enterprise.Updater.Tasks.UpdaterTransactions.TaskStartReason taskStartReason)
+        {
+        }
+
+        void TryAbort()
+        {
+        }
     }
 }
 
@@ -156,7 +163,10 @@ namespace Enterprise.Scheduling
     {
         public DayOfWeekSchedule(TimeSpan timeSpan)
         {
+            TimeOfDay = timeSpan;
         }
+
+        public TimeSpan TimeOfDay { get; }
     }
 
     public interface IRollbackActionsPerformer
@@ -167,20 +177,56 @@ namespace Enterprise.Scheduling
     {
         public PeriodicalSchedule(PeriodType minute, int v)
         {
+            Period = minute == PeriodType.Hour ? TimeSpan.FromHours(v) : TimeSpan.FromMinutes(v);
         }
+
+        public TimeSpan Period { get; }
     }
 
-    public class ScheduleProviderAggregator
+    public class ScheduleProviderAggregator : IScheduleProvider
     {
+        private readonly IScheduleProvider[] _scheduleProviders;
+
         public ScheduleProviderAggregator(IScheduleProvider[] scheduleProviders)
         {
+            _scheduleProviders = scheduleProviders;
         }
+
+        public IEnumerable<Managing.TaskFactories.TaskSchedule> TaskSchedules => System.Linq.Enumerable.SelectMany(_scheduleProviders, provider => provider.TaskSchedules);
     }
 
-    public class ScheduleProviderDrivenScheduler
+    /// <summary>Every second, has the task manager start each task whose schedule's next time has come.</summary>
+    public sealed class ScheduleProviderDrivenScheduler : IDisposable
     {
+        private readonly Dictionary<string, DateTime> _nextTimes = new Dictionary<string, DateTime>();
+        private readonly ICancelableDelayedJob _job;
+
         public ScheduleProviderDrivenScheduler(ITaskManager taskManager, ICurrentTimeProvider currentTimeProvider, IDelayedJobExecuter delayedJobExecuter, ScheduleProviderAggregator scheduleProviderAggregator)
         {
+            _job = delayedJobExecuter.StartPeriodicJobNow(TimeSpan.FromSeconds(1), () =>
+            {
+                lock (_nextTimes)
+                {
+                    var now = currentTimeProvider.Now;
+                    foreach (var schedule in scheduleProviderAggregator.TaskSchedules)
+                    {
+                        if (!_nextTimes.TryGetValue(schedule.TaskId, out var next))
+                        {
+                            _nextTimes[schedule.TaskId] = schedule.NextTimeCalculator.GetNextTime(now);
+                        }
+                        else if (next <= now)
+                        {
+                            _nextTimes[schedule.TaskId] = schedule.NextTimeCalculator.GetNextTime(now);
+                            ((TaskOperator)taskManager.GetTaskOperator(schedule.TaskId)).Start();
+                        }
+                    }
+                }
+            });
+        }
+
+        public void Dispose()
+        {
+            _job.Cancel();
         }
     }
 

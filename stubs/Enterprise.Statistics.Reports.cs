@@ -44,7 +44,7 @@ namespace Enterprise.Statistics.Reports
         }
     }
 
-    public class ReportGenerationTaskFactory
+    public class ReportGenerationTaskFactory : global::Enterprise.Scheduling.Managing.TaskFactories.StaticTaskFactory
     {
         public ReportGenerationTaskFactory(global::Enterprise.Common.Logging.IComponentLogger componentLogger, IResourceProvider resourceProvider, Func<object> value, ReportGenerationTaskArguments reportGenerationTaskArguments)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain, but for the task manager, which logs each task it schedules and each task its operators start.
+// Stand-in for the maker's Enterprise.Updater.Tasks.Interfaces (not available here): plain, but for the task manager, which logs each task it schedules and runs each task its operators start, created by its task factories.
 using System;
 using System.Collections.Generic;
 using ClusterAwareness.Interfaces;
@@ -59,9 +59,11 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
 namespace Enterprise.Updater.Tasks.Interfaces
 {
+    /// <summary>Runs a task by its id: the first of its factories that supports the id creates it.</summary>
     public class TaskManager : ITaskManager
     {
         private readonly TaskActionProxy _taskActionProxy;
+        private readonly List<global::Enterprise.Scheduling.Managing.IQuerableTaskFactory> _taskFactories = new List<global::Enterprise.Scheduling.Managing.IQuerableTaskFactory>();
 
         public TaskManager(TaskActionProxy taskActionProxy, object v1, object v2, IDelayedJobExecuter delayedJobExecuter, object v3, Func<System.Data.Common.DbConnection> connectionProvider)
         {
@@ -74,7 +76,18 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
         public object GetTaskOperator(string v)
         {
-            return new TaskOperator(v, _taskActionProxy.Logger);
+            return new TaskOperator(v, this);
+        }
+
+        public void AddTaskFactories(global::Enterprise.Scheduling.Managing.IQuerableTaskFactory[] taskFactories)
+        {
+            _taskFactories.AddRange(taskFactories);
+        }
+
+        public void Run(string taskId)
+        {
+            _taskActionProxy.Logger.Write(global::Enterprise.Common.Logging.EventSeverity.Information, "started task " + taskId);
+            _taskFactories.Find(factory => factory.Supports(taskId))?.CreateTask(taskId).Execute(new global::Enterprise.Updater.Tasks.UpdaterTransactions.TaskStartReason());
         }
 
         public void RegisterTask(UpdateTaskDescription updateTaskDescription)
@@ -91,21 +104,21 @@ namespace Enterprise.Updater.Tasks.Interfaces
 
 namespace Enterprise.Updater.Tasks.Interfaces
 {
-    /// <summary>Starts a task of the task manager by its id, which it logs.</summary>
+    /// <summary>Starts a task of the task manager by its id.</summary>
     public sealed class TaskOperator
     {
         private readonly string _taskId;
-        private readonly global::Enterprise.Common.Logging.IComponentLogger _logger;
+        private readonly TaskManager _taskManager;
 
-        public TaskOperator(string taskId, global::Enterprise.Common.Logging.IComponentLogger logger)
+        public TaskOperator(string taskId, TaskManager taskManager)
         {
             _taskId = taskId;
-            _logger = logger;
+            _taskManager = taskManager;
         }
 
         public void Start()
         {
-            _logger.Write(global::Enterprise.Common.Logging.EventSeverity.Information, "started task " + _taskId);
+            _taskManager.Run(_taskId);
         }
     }
 
@@ -138,7 +151,7 @@ namespace Enterprise.Updater.Tasks.Interfaces
         }
     }
 
-    /// <summary>Registers the tasks with the task manager, which logs each.</summary>
+    /// <summary>Registers the tasks with the task manager, which logs each, and hands it the task factories.</summary>
     public sealed class TaskManagerBuilder
     {
         private readonly TaskManager _taskManager;
@@ -146,6 +159,11 @@ namespace Enterprise.Updater.Tasks.Interfaces
         public TaskManagerBuilder(TaskManager taskManager)
         {
             _taskManager = taskManager;
+        }
+
+        public void RegisterTaskFactories(params global::Enterprise.Scheduling.Managing.IQuerableTaskFactory[] taskFactories)
+        {
+            _taskManager.AddTaskFactories(taskFactories);
         }
 
         public void RegisterTaskSortedByPriorityDescription(IdleTime idleTime, object v, StubActionAsync stubActionAsync, int taskPriority, Func<StartState> startStateProvider)

@@ -16,7 +16,6 @@ using Enterprise.Logging;
 using Enterprise.Logging.AdvancedProtection;
 using Enterprise.Scheduling.Remote;
 using Enterprise.Updater.Tasks.Interfaces;
-using Renvilia.Ksc.Integration.Interfaces;
 using Statistics.Reports.Storage;
 
 namespace Enterprise.Updater.Tasks
@@ -109,14 +108,14 @@ namespace Enterprise.Updater.Tasks
 
     public class UpdateTaskLoggingWrapper : global::Enterprise.Scheduling.Remote.IProgressReporter
     {
-        public UpdateTaskLoggingWrapper(UpdateTaskLoggingWrapperParameters<IRenviliaProductSpecificKscEventsNotifier> updateTaskLoggingWrapperParameters, object value)
+        public UpdateTaskLoggingWrapper(object updateTaskLoggingWrapperParameters, object value)
         {
         }
     }
 
     public class UpdateTaskLoggingWrapperParameters<T>
     {
-        public UpdateTaskLoggingWrapperParameters(BasesIssueDateProvider basesIssueDateProvider, Func<IAntivirusUpdateStatusSubset> value, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IProgressReporter progressReporter, AdvancedProtectionLoggingFacility advancedProtectionLoggingFacility, object v)
+        public UpdateTaskLoggingWrapperParameters(BasesIssueDateProvider basesIssueDateProvider, Func<IAntivirusUpdateStatusSubset> value, IResourceProvider resourceProvider, global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, IProgressReporter progressReporter, AdvancedProtectionLoggingFacility advancedProtectionLoggingFacility, object v)
         {
         }
     }

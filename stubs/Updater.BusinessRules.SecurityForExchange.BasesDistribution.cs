@@ -36,7 +36,7 @@ namespace Updater.BusinessRules.SecurityForExchange.BasesDistribution
         }
     }
 
-    public class BasesDistributionUpdaterScheduleProvider
+    public class BasesDistributionUpdaterScheduleProvider : global::Enterprise.Common.Scheduling.IScheduleProvider
     {
         public BasesDistributionUpdaterScheduleProvider(ICurrentTimeProvider currentTimeProvider)
         {

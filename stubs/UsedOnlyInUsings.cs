@@ -10,7 +10,6 @@ namespace Enterprise.Configuration.Subsets.WitmConnectionSettings.Attributes { i
 namespace Enterprise.Configuration.Enumerations { internal static class NamespaceMarker { } }
 namespace Enterprise.Configuration.Enumerations.Profiles { internal static class NamespaceMarker { } }
 namespace Enterprise.Configuration.PolicyEnforcement { internal static class NamespaceMarker { } }
-namespace Renvilia.Ksc.Integration.Events { internal static class NamespaceMarker { } }
 namespace BusinessRules.Antivirus.BackgroundScanning { internal static class NamespaceMarker { } }
 namespace BusinessRules.Antivirus.Logging { internal static class NamespaceMarker { } }
 namespace BusinessRules.Antivirus.Singletons { internal static class NamespaceMarker { } }
@@ -73,9 +72,6 @@ namespace Enterprise.Updater.Tasks.Updating { internal static class NamespaceMar
 namespace Enterprise.UpdaterFacade.Common { internal static class NamespaceMarker { } }
 namespace InterceptorContext.ExternalApi { internal static class NamespaceMarker { } }
 namespace InterceptorContext.Logging { internal static class NamespaceMarker { } }
-namespace Renvilia.Ksc.Integration.Interfaces.Statistics { internal static class NamespaceMarker { } }
-namespace Renvilia.Ksc.Integration.Statistics { internal static class NamespaceMarker { } }
-namespace Renvilia.KscIntegration { internal static class NamespaceMarker { } }
 namespace System.Runtime.Remoting.Messaging { internal static class NamespaceMarker { } }
 namespace Updater.BusinessRules.SecurityForExchange.Antivirus { internal static class NamespaceMarker { } }
 namespace Updater.BusinessRules.SecurityForExchange.Tasks { internal static class NamespaceMarker { } }
@@ -151,7 +147,6 @@ namespace Ui.Mmc.Implementation.Configuration { internal static class NamespaceM
 namespace Ui.Mmc.Implementation.Controls.Backup.Services { internal static class NamespaceMarker { } }
 namespace Ui.Mmc.Implementation.Logging { internal static class NamespaceMarker { } }
 namespace Ui.Mmc.Implementation.Nodes.Protection.Model { internal static class NamespaceMarker { } }
-namespace Renvilia.Constants { internal static class NamespaceMarker { } }
 namespace Exchange.Scanning.Antivirus.Bases { internal static class NamespaceMarker { } }
 namespace Configuration.SecurityForExchange.Backup { internal static class NamespaceMarker { } }
 namespace Enterprise.Ui.Mmc.Presentation { internal static class NamespaceMarker { } }

@@ -8,7 +8,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
-using Renvilia.Ksc.Integration.Interfaces;
 using Statistics;
 using Statistics.Dashboard;
 
@@ -42,7 +41,7 @@ namespace Watchdog.Implementation.Dashboard
 {
     public class ModulesStateMonitoringDaemon
     {
-        public ModulesStateMonitoringDaemon(DashboardDataBuilder dashboardDataBuilder, IEventLogLogger eventLogLogger, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
+        public ModulesStateMonitoringDaemon(DashboardDataBuilder dashboardDataBuilder, IEventLogLogger eventLogLogger, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, IResourceProvider resourceProvider, IDelayedJobExecuter delayedJobExecuter, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger)
         {
         }
     }

@@ -18,13 +18,12 @@ using Enterprise.Logging;
 using Enterprise.Updater.Tasks.Interfaces;
 using ExchangeWebServicesMailSender;
 using QuarantineBackup.Adapters.Events;
-using Renvilia.Ksc.Integration.Interfaces;
 
 namespace Watchdog.Implementation.Logging
 {
     public class BackupLoggingExecuter
     {
-        public BackupLoggingExecuter(QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, global::Enterprise.Common.Logging.IComponentLogger componentLogger, TypedMetadataParser typedMetadataParser, IResourceProvider resourceProvider, IReactiveEventPublisher<BackupLogEventType> reactiveEventPublisher, IRenviliaProductSpecificKscEventsNotifier renviliaProductSpecificKscEventsNotifier, bool v)
+        public BackupLoggingExecuter(QuarantineBackupAdaptersEventManager quarantineBackupAdaptersEventManager, global::Enterprise.Common.Logging.IComponentLogger componentLogger, TypedMetadataParser typedMetadataParser, IResourceProvider resourceProvider, IReactiveEventPublisher<BackupLogEventType> reactiveEventPublisher, global::Enterprise.Ksc.Integration.Interfaces.IProductSpecificKscEventsNotifier<global::Enterprise.Common.Logging.RenviliaKscEventSettingsFactory> renviliaProductSpecificKscEventsNotifier, bool v)
         {
         }
 

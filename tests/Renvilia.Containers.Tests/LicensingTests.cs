@@ -97,7 +97,7 @@ namespace Renvilia.Containers.Tests
         }
 
         [Fact]
-        public void StatusChangeWriterWatchesOnceTheServerHasAnIdentifierAndDatesTheKeyByItsTicket()
+        public void StatusChangeWriterWatchesOnceTheServerHasAnIdentifierWritesOnlyChangesAndDatesTheKeyByItsTicket()
         {
             var eventLog = new RecordingEventLog();
             var userChanges = 0;
@@ -116,12 +116,13 @@ namespace Renvilia.Containers.Tests
             writer.ServerProductInstallation = installation;
             writer.ServerProductInstallation = installation;
             status.Change(FunctionalityLevel.FullFunctionality);
-            Assert.EndsWith("Licensing_KeyInfo(2027-01-31, 10, KEY-1)", Assert.Single(eventLog.Entries));
+            status.Change(FunctionalityLevel.FullFunctionality);
+            Assert.EndsWith(": none -> FullFunctionality Licensing_KeyInfo(2027-01-31, 10, KEY-1)", Assert.Single(eventLog.Entries));
             Assert.Equal(1, userChanges);
 
-            status.Info.ActiveKey.IsActivationTicket = true;
+            status.Info.ActiveKey = new LicenseKeyInfo2 { SerialNumber = "KEY-2", IsInstalled = true, IsActivationTicket = true, LicensesCount = 10 };
             status.Change(FunctionalityLevel.FullFunctionality);
-            Assert.EndsWith("Licensing_KeyInfo(2026-06-30, 10, KEY-1)", eventLog.Entries[1]);
+            Assert.EndsWith("Licensing_KeyInfo(2026-06-30, 10, KEY-2)", eventLog.Entries[1]);
         }
 
         [Fact]

@@ -35,16 +35,13 @@ namespace Renvilia.Containers.Tests
         [Fact]
         public void UpgraderUpgradesOnlyWhenTheProductVersionGrew()
         {
-            var freshInstallation = Upgrade(null);
-            Assert.DoesNotContain("Upgraded", freshInstallation);
-            Assert.Equal("2.1", _configuration.Load<IProductVersionSubsetLocal>().ProductVersion);
-            Assert.False(_configuration.Load<IDebuggingSettings>().UseLastInstallationData);
+            Assert.DoesNotContain("Upgraded", Upgrade("null"));
 
-            var olderVersion = Upgrade("1.4");
-            Assert.Contains("Local configuration version=1.4", olderVersion);
+            var olderVersion = Upgrade("\"0.9\"");
+            Assert.Contains("Local configuration version=0.9", olderVersion);
             Assert.Contains("Upgraded IDebuggingSettings", olderVersion);
 
-            Assert.DoesNotContain("Upgrading", Upgrade("2.1"));
+            Assert.DoesNotContain("Upgrading", Upgrade("\"1.0\""));
         }
 
         [Fact]
@@ -71,10 +68,15 @@ namespace Renvilia.Containers.Tests
         }
 
         [Fact]
-        public void KsnReloaderReloadsTheAntispamControllersWhenTheKpsnSettingsChange()
+        public void KsnReloaderReloadsTheAntispamControllersWhenTheKpsnSettingsChangeEvenWithoutAntispamInstalled()
         {
             var controllers = new RecordingReloader();
-            var reloader = new KsnSettingsAwareOutprocReloader(controllers, new ReadWriteGuard(), new ReadWriteGuard());
+            KsnSettingsAwareOutprocReloader reloader;
+            using (var running = new RunningProcess("watchdog", folder => WatchdogTests.WriteSubset(folder, "IRenviliaDeploymentInformation", "{\"Components\":[{\"ComponentId\":\"Antivirus\"}]}")))
+            {
+                var watchdog = running.Watchdog.Watchdog;
+                reloader = new KsnSettingsAwareOutprocReloader(controllers, watchdog.AntispamFeatureContainer.BasesGuard(), watchdog.AntivirusCommonUpdaterContainer.AntivirusBasesGuard());
+            }
 
             reloader.KsnCloudSettingsSubset = Ksn(KsnCloudType.KpsnCloud, 1);
             reloader.KsnCloudSettingsSubset = Ksn(KsnCloudType.KsnCloud, 2);
@@ -88,13 +90,20 @@ namespace Renvilia.Containers.Tests
             Assert.Equal(3, controllers.Reloads);
         }
 
-        private string Upgrade(string localVersion)
+        /// <summary>Starts the watchdog on a configuration of the given version; it leaves the product's version and no last installation data.</summary>
+        private static string Upgrade(string localVersion)
         {
-            _configuration.Modify<IProductVersionSubsetLocal>(subset => subset.ProductVersion = localVersion);
-            _configuration.Modify<IDebuggingSettings>(subset => subset.UseLastInstallationData = true);
-            return TestDoubles.CaptureConsole(() => new WatchdogConfigurationUpgrader(new ConfigurationUpgraderParameters(
-                new Version(2, 1, 5), _configuration, new ComponentLogger("Configuration"), new ISubsetUpgrader[0], new SubsetDescriptionProvider(), null, null, false))
-                .UpgradeConfiguration());
+            using (var running = new RunningProcess("watchdog", folder =>
+            {
+                WatchdogTests.WriteSubset(folder, "IProductVersionSubsetLocal", "{\"ProductVersion\":" + localVersion + "}");
+                WatchdogTests.WriteSubset(folder, "IDebuggingSettings", "{\"UseLastInstallationData\":true}");
+            }))
+            {
+                var configuration = running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager();
+                Assert.Equal("1.0", configuration.Load<IProductVersionSubsetLocal>().ProductVersion);
+                Assert.False(configuration.Load<IDebuggingSettings>().UseLastInstallationData);
+                return running.Log;
+            }
         }
 
         private IKsnCloudSettingsSubset4 Ksn(KsnCloudType type, byte privateFiles)

@@ -6,6 +6,7 @@ using BackupServices;
 using BackupServices.ClientFacade;
 using BackupServices.Utilities;
 using Common;
+using Common.Licensing;
 using Configuration.SecurityForExchange.AttachmentFiltering;
 using Configuration.SecurityForExchange.ExchangeServer;
 using Configuration.SecurityForExchange.Ksn;
@@ -15,6 +16,7 @@ using Enterprise.Common.Services;
 using Enterprise.Configuration.Subsets.Licensing;
 using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Statistics.Core;
+using Enterprise.Updater.Tasks.Interfaces;
 using ExchangeWebServicesMailSender;
 using Renvilia.Containers.AntiPhishing;
 using Renvilia.Containers.Antispam;
@@ -76,8 +78,34 @@ namespace Renvilia.Containers.Tests
                 var watchdog = full.Watchdog.Watchdog;
                 Assert.True(watchdog.AntivirusFeatureContainer.AntivirusTaskFactory().Supports("antivirusUpdating"));
                 Assert.True(watchdog.AntivirusFeatureContainer.AntivirusTaskFactory().Supports("backgroundScanning"));
-                Assert.True(watchdog.AntispamFeatureContainer.AntispamTaskFactory().Supports("antispamUpdating"));
+                Assert.IsType<LicensingBlacklistedTask>(watchdog.AntispamFeatureContainer.AntispamTaskFactory().CreateTask("antispamUpdating"));
                 Assert.True(watchdog.WatchdogTasksContainer.StaticTaskFactory().Supports("updateRetranslationMirror"));
+            }
+        }
+
+        [Fact]
+        public void TheEveryMinuteBackupTasksRunOnTheirSchedule()
+        {
+            using (var running = new RunningProcess("watchdog", WriteDeploymentInformation))
+            {
+                for (var i = 0; i < 150 && !running.Log.Contains("started task backupFullWarningPoster"); i++)
+                {
+                    Thread.Sleep(500);
+                }
+
+                Assert.Contains("started task backupDailyCleanups", running.Log);
+                Assert.Contains("started task backupAlmostFullWarningPoster", running.Log);
+                Assert.Contains("started task backupFullWarningPoster", running.Log);
+                Assert.DoesNotContain("started task licensing", running.Log);
+            }
+        }
+
+        [Fact]
+        public void AnOverrideOfTheUpdaterComponentsIsACommaSeparatedList()
+        {
+            using (var running = new RunningProcess("watchdog", folder => File.WriteAllText(Path.Combine(folder, "watchdog.xml"), "<Overrides><AntivirusUpdateComponents>a,b</AntivirusUpdateComponents></Overrides>")))
+            {
+                Assert.Equal(new[] { "a", "b" }, running.Watchdog.Watchdog.CommonRenviliaUpdaterContainer.AntivirusUpdateComponents());
             }
         }
 
@@ -115,12 +143,19 @@ namespace Renvilia.Containers.Tests
         }
 
         [Fact]
-        public void TheRefusedLicenceBringsTheLicensingSubsetToTheUnlicensedLevel()
+        public void TheRefusedLicenceBringsTheLicensingSubsetToTheUnlicensedLevelAndLogsNoChangeThatDidNotHappen()
         {
-            using (var running = new RunningProcess("watchdog", folder => WriteSubset(folder, "ILicensingStatusSubset", "{\"FunctionalityLevel\":1}")))
+            using (var running = new RunningProcess("watchdog", folder =>
+            {
+                WriteSubset(folder, "ILicensingStatusSubset", "{\"FunctionalityLevel\":1}");
+                WriteSubset(folder, "IServerProductInstallation3", "{\"ServerIdentifier\":\"SRV-01\"}");
+                WriteSubset(folder, "ILicensingDataSubset", "{\"AuditDataUserLogin\":\"CORP\\\\bob\"}");
+            }))
             {
                 var subset = running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager().Load<ILicensingStatusSubset>();
                 Assert.Equal(FunctionalityLevel.NoFunctionality, subset.FunctionalityLevel);
+                Assert.DoesNotContain("Licensing_LicenseWasChangedByUser", running.Log);
+                Assert.DoesNotContain("NoFunctionality -> NoFunctionality", running.Log);
             }
         }
 
@@ -142,7 +177,7 @@ namespace Renvilia.Containers.Tests
         {
             using (var running = new RunningProcess("watchdog"))
             {
-                running.Watchdog.Watchdog.LicensingNotificationContainer.LicensingNotInstalledTask().Run();
+                ((TaskOperator)running.Watchdog.Watchdog.TaskManager().GetTaskOperator("licensingNotInstalled")).Start();
 
                 Assert.Contains("[Licensing] Error (1007): Licensing_NotInstalledEventLogMessage()", running.Log);
             }
@@ -245,7 +280,7 @@ namespace Renvilia.Containers.Tests
             WriteSubset(dataFolder, "IRenviliaDeploymentInformation", AllComponents);
         }
 
-        private static void WriteSubset(string dataFolder, string subsetType, string json)
+        internal static void WriteSubset(string dataFolder, string subsetType, string json)
         {
             Directory.CreateDirectory(Path.Combine(dataFolder, "config"));
             File.WriteAllText(Path.Combine(dataFolder, "config", subsetType + ".json"), json);

@@ -441,6 +441,7 @@ namespace Renvilia.Containers.Watchdog
 						);
 					
 				var builder				= TaskManagerFactory.CreateBuilder( tm, executionContextAwareInterceptor() );
+				builder.RegisterTaskFactories( WatchdogTasksContainer.StaticTaskFactory(), AntispamFeatureContainer.AntispamTaskFactory(), AntivirusCommonUpdaterContainer.UpdaterTaskFactory(), WatchdogStatisticsContainer.ReportGenerationTaskFactory() );
 
 				tm.JobStateChangingPipeline.HandleJobStateChanging(
 						( notification, continuation ) =>
