@@ -150,7 +150,10 @@ namespace Enterprise.Configuration
         {
             var subsetType = typeof(T);
             Directory.CreateDirectory(_folder);
-            File.WriteAllText(FileOf(subsetType), SubsetProxy.ToJson(subsetType, subset));
+            // A reader sees the old file or the new one, never a partly written one.
+            var temporaryFile = FileOf(subsetType) + "." + Guid.NewGuid().ToString("N");
+            File.WriteAllText(temporaryFile, SubsetProxy.ToJson(subsetType, subset));
+            File.Move(temporaryFile, FileOf(subsetType), true);
             _notifier.Notify(subsetType, subset);
         }
 
