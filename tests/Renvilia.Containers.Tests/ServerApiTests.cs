@@ -1,8 +1,11 @@
 using Common.Containers;
 using Configuration.SecurityForExchange.ExchangeServer;
+using Enterprise.Common;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Logging;
+using Enterprise.Configuration.Subsets.Licensing;
 using Enterprise.Eka.Interfaces.Licensing;
+using Enterprise.Scheduling.Remote;
 using Renvilia.Containers.TestFacade;
 using Xunit;
 
@@ -21,6 +24,24 @@ namespace Renvilia.Containers.Tests
 
                 Assert.Equal(42, running.Watchdog.Watchdog.ConfigurationContainer.ConfigManager().Load<IExchangeMailboxCountSubset>().Count);
                 Assert.Equal(FunctionalityLevel.NoFunctionality, api.LicensingProvider().GetLicensingStatusInfo().FunctionalityLevel);
+            }
+        }
+
+        [Fact]
+        public void TheApiGetsTheWatchdogsOwnServicesAndItsAuditedRefusalOfKeys()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            {
+                var watchdog = running.Watchdog.Watchdog;
+                var api = CreateServerApi("localhost");
+
+                Assert.IsType<RemoteTaskManager>(api.RemoteTaskManager());
+                Assert.Same(watchdog.WatchdogBackupContainer.BackupPresentation(), api.BackupPresentation());
+                Assert.Same(watchdog.WatchdogDashboardContainer.DashboardDataProvider(), api.DashboardDataProvider());
+                Assert.Same(watchdog.WatchdogStatisticsContainer.StatisticsComponentContainer.ServerReportStatisticsDataLoader(), api.ServerReportStatisticsDataLoader());
+                Assert.Equal(LicenseOperationResult.Refused, api.LicensingProvider().ChangeActiveKey(new byte[] { 1 }));
+                Assert.Equal(LicenseOperationResult.Refused, api.LicensingProvider().ApplyActivationCode("AAAAA-BBBBB-CCCCC-DDDDD"));
+                Assert.Equal(UserLoginExtractor.GetWcfUserLogin(), watchdog.ConfigurationContainer.ConfigManager().Load<ILicensingDataSubset>().AuditDataUserLogin);
             }
         }
 

@@ -238,6 +238,7 @@ namespace Renvilia.Containers.Watchdog
 
         public Func<IProfileBackupPresentation> ProfileBackupPresentation { get; }
         public Func<IServerBackupPresentation> ServerBackupPresentation { get; }
+        public Func<IBackupPresentation> BackupPresentation => _backupPresentation;
         public Func<IQuarantineBackupFacade> QuarantineBackupFacade { get; }
         
         public Func<ReplayDirectoryBasedEmailSender> ReplayDirectoryBasedEmailSender { get; }

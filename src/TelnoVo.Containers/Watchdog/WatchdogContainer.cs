@@ -1037,6 +1037,14 @@ namespace Renvilia.Containers.Watchdog
 							CreatePublishedService<BackupServices.ClientFacade.IServerBackupPresentation>( WatchdogBackupContainer.ServerBackupPresentation() ),
 							CreatePublishedService<BackupServices.ClientFacade.IProfileBackupPresentation>( WatchdogBackupContainer.ProfileBackupPresentation() ),
 							CreatePublishedService<BackupServices.ClientFacade.IBackupObjectSender>( WatchdogBackupContainer.BackupObjectSender() ),
+							CreatePublishedService<BackupServices.ClientFacade.IBackupPresentation>( WatchdogBackupContainer.BackupPresentation() ),
+							CreatePublishedService<IRemoteTaskManager>( _remoteTaskManager() ),
+							CreatePublishedService<Common.Scheduling.IAntivirusBackgroundScanningRemoteTaskManager>( AntivirusBackgroundScanningRemoteTaskManager() ),
+							CreatePublishedService<Common.Scheduling.IAntivirusOnDemandScanningRemoteTaskManager>( AntivirusOnDemandScanningRemoteTaskManager() ),
+							CreatePublishedService<Common.Dashboard.IDashboardDataProvider>( WatchdogDashboardContainer.DashboardDataProvider() ),
+							CreatePublishedService<Statistics.Automation.IServerReportStatisticsDataLoader>( WatchdogStatisticsContainer.StatisticsComponentContainer.ServerReportStatisticsDataLoader() ),
+							CreatePublishedService<Common.Configuration.BigListStorage.ITransportBigListSubsetModifier>( ConfigurationContainer.TransportBigListSubsetModifier() ),
+							CreatePublishedService<Enterprise.Configuration.Transport.ISettingsService>( ConfigurationContainer.SettingsWcfTransport() ),
 						
 							// Licensing
 							CreatePublishedService<Enterprise.Common.Licensing.ILicensingStatusProvider>(_readOnlyBaseLicensingProviderForUi() ),
@@ -1054,6 +1062,7 @@ namespace Renvilia.Containers.Watchdog
 					{
 						CreatePublishedService<IProductRegistrationService>( ProductRegistrationService() ),
 						CreatePublishedService<IExtensionOrReinstallProductFactService>( ConfigurationContainer.ExtensionOrReinstallProductFactService() ),
+						CreatePublishedService<Enterprise.Common.Licensing.ILicensingProvider>( BaseLicensingProviderForUi() ),
 					},
 					Common.ActiveDirectoryConfigurationStorage.UserRole.NetworkOperator,
 					Common.ActiveDirectoryConfigurationStorage.UserRole.DomainAdmins,
