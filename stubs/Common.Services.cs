@@ -32,13 +32,16 @@ namespace Common.Services
 {
     public class AspectedServiceProviderFactory : global::Common.Services.IProviderFactory
     {
+        private readonly DisposableProviderFactoryAdapter _disposableProviderFactoryAdapter;
+
         public AspectedServiceProviderFactory(DisposableProviderFactoryAdapter disposableProviderFactoryAdapter, AspectApplier aspectApplier)
         {
+            _disposableProviderFactoryAdapter = disposableProviderFactoryAdapter;
         }
 
         public IProvider GetProvider(string serverName)
         {
-            return default;
+            return _disposableProviderFactoryAdapter.GetProvider(serverName);
         }
     }
 }

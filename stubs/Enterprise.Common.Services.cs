@@ -10,7 +10,7 @@ namespace Enterprise.Common.Services
         T GetService<T>() where T : class;
     }
 
-    public sealed class PublishedServicesProvider : IWcfServiceProvider, global::Enterprise.Configuration.IProvider
+    public sealed class PublishedServicesProvider : IWcfServiceProvider, global::Enterprise.Configuration.IDisposableServiceProvider
     {
         public T GetService<T>() where T : class
         {

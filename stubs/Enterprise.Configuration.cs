@@ -42,9 +42,8 @@ namespace Enterprise.Configuration
     using Enterprise.Configuration.UpdateNotifications;
     using Renvilia.Ksc.Integration.Interfaces;
 
-    public interface IDisposableServiceProvider
+    public interface IDisposableServiceProvider : IProvider
     {
-        T GetService<T>();
     }
 
     public class SyncPersistenceManager : IBuildingPersistenceManager
@@ -806,13 +805,21 @@ namespace Enterprise.Configuration
 
     public class UiRemoteConfigurationManagerFactory : global::Enterprise.Configuration.Editing.IRemoteConfigurationManagerFactory
     {
+        private readonly IProviderFactory _providerFactory;
+        private readonly global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider _xmlSubsetSerializerProvider;
+        private readonly global::Enterprise.Configuration.Persistence.ISubsetTypeManager _subsetTypeManager;
+
         public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
         {
+            _providerFactory = providerFactory;
+            _xmlSubsetSerializerProvider = xmlSubsetSerializerProvider;
+            _subsetTypeManager = subsetTypeManager;
         }
 
+        /// <summary>The configuration of the server, over the settings service of its watchdog.</summary>
         public IConfigurationManager GetConfigurationManager(string serverName, UpdateNotifications.SubsetUpdatingNotifier subsetUpdatingNotifier)
         {
-            return default;
+            return new RemoteConfigManager(_providerFactory.GetProvider(serverName).GetService<ISettingsService>(), _xmlSubsetSerializerProvider, subsetUpdatingNotifier, _subsetTypeManager);
         }
     }
 }

@@ -162,13 +162,16 @@ namespace Enterprise.Logging
 
     public class DisposableProviderFactoryAdapter : global::Common.Services.IProviderFactory
     {
+        private readonly WatchdogProviderFactory _watchdogProviderFactory;
+
         public DisposableProviderFactoryAdapter(WatchdogProviderFactory watchdogProviderFactory)
         {
+            _watchdogProviderFactory = watchdogProviderFactory;
         }
 
         public IProvider GetProvider(string serverName)
         {
-            return default;
+            return _watchdogProviderFactory.GetProvider(serverName);
         }
     }
 
@@ -258,9 +261,10 @@ namespace Enterprise.Logging
         {
         }
 
+        /// <summary>The watchdog of the server: here, the services published in this process.</summary>
         public IDisposableServiceProvider GetProvider(string v)
         {
-            return default;
+            return new global::Enterprise.Common.Services.PublishedServicesProvider();
         }
     }
 }

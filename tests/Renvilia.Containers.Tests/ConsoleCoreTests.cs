@@ -1,8 +1,11 @@
 using Common.Containers;
+using Common.Scheduling;
+using Configuration.SecurityForExchange.ExchangeServer;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.LiteContainer.EagerInitialization;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration.Subsets.Miscellaneous;
+using Enterprise.Configuration.UpdateNotifications;
 using Renvilia.Containers.Mmc;
 using Xunit;
 
@@ -25,6 +28,23 @@ namespace Renvilia.Containers.Tests
                     Assert.True(second.Console.LocalStorage().Load<IDebuggingSettings>().IsDebugModeEnabled);
                 }
             });
+        }
+
+        [Fact]
+        public void TheConsoleConnectedToTheServerGetsTheWatchdogsServicesAndSettings()
+        {
+            using (var running = new RunningProcess("watchdog"))
+            using (var console = StartConsole())
+            {
+                var watchdog = running.Watchdog.Watchdog;
+                var server = console.Console.RemoteProviderFactory().GetProvider("localhost");
+
+                console.Console.RemoteConfigurationManagerFactory().GetConfigurationManager("localhost", new SubsetUpdatingNotifier())
+                    .Modify<IExchangeMailboxCountSubset>(subset => subset.Count = 7);
+
+                Assert.Same(watchdog.AntivirusBackgroundScanningRemoteTaskManager(), server.GetService<IAntivirusBackgroundScanningRemoteTaskManager>());
+                Assert.Equal(7, watchdog.ConfigurationContainer.ConfigManager().Load<IExchangeMailboxCountSubset>().Count);
+            }
         }
 
         /// <summary>The non-visual part of what the snap-in hands to MmcConsoleContainer.</summary>
