@@ -169,14 +169,22 @@ namespace Common.ActiveDirectoryConfigurationStorage
         }
     }
 
-    public class ProfileConsoleSubsetStorageFactoryResolver
+    public class ProfileConsoleSubsetStorageFactoryResolver : global::Enterprise.Configuration.Storage.ISubsetStorageFactory
     {
+        private readonly HardcodedSubsetsFactory _hardcodedSubsetsFactory;
+
         protected ProfileConsoleSubsetStorageFactoryResolver()
         {
         }
 
         public ProfileConsoleSubsetStorageFactoryResolver(global::Enterprise.Configuration.SubsetTraits.ISubsetDescriptionProvider subsetDescriptionProvider, global::Enterprise.Common.Logging.IComponentLogger emptyComponentLogger, HardcodedSubsetsFactory hardcodedSubsetsFactory, SubsetStorageFactoryGlobalResolverArguments subsetStorageFactoryGlobalResolverArguments)
         {
+            _hardcodedSubsetsFactory = hardcodedSubsetsFactory;
+        }
+
+        public object FindSubset(System.Type subsetType)
+        {
+            return _hardcodedSubsetsFactory?.FindSubset(subsetType);
         }
     }
 

@@ -18,12 +18,20 @@ namespace Common.Configuration.Resolvers
 
     public class SubsetStorageFactoryResolverAdapter : global::Common.Configuration.ConfigurationVersioning.ISubsetStorageFactoryResolver, global::Enterprise.Configuration.Storage.ISubsetStorageFactory
     {
+        private readonly ISubsetStorageFactory _resolver;
+
         protected SubsetStorageFactoryResolverAdapter()
         {
         }
 
         public SubsetStorageFactoryResolverAdapter(object profileConsoleSubsetStorageFactoryResolver, global::Enterprise.Common.Logging.IComponentLogger emptyComponentLogger)
         {
+            _resolver = profileConsoleSubsetStorageFactoryResolver as ISubsetStorageFactory;
+        }
+
+        public object FindSubset(Type subsetType)
+        {
+            return _resolver?.FindSubset(subsetType);
         }
     }
 

@@ -50,14 +50,24 @@ namespace Common.Configuration.SubsetsInformation.Traits
 
 namespace Common.Configuration.SubsetsInformation
 {
+    /// <summary>Keeps the subsets it is handed; each serves its own type.</summary>
     public class HardcodedSubsetsFactory
     {
+        private readonly object[] _subsets;
+
         public HardcodedSubsetsFactory(object value, object[] objects)
         {
+            _subsets = objects;
         }
 
         public HardcodedSubsetsFactory(global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, IRenviliaDeploymentInformation renviliaDeploymentInformation, IServerInformationSubset serverInformationSubset, IMailboxClusteringModeSubset mailboxClusteringModeSubset, IAntispamUpdateStatusSubset antispamUpdateStatusSubset, IAntivirusUpdateStatusSubset antivirusUpdateStatusSubset, IBasesDistributionUpdateStatusSubset basesDistributionUpdateStatusSubset, Enterprise.Configuration.SubsetTraits.IBackupConfigurationSubset2 backupConfigurationSubset2, IBasesDistributionSettings basesDistributionSettings, IProfileCentralizationSubset profileCentralizationSubset)
+            : this(subsetTypeManager, new object[] { renviliaDeploymentInformation, serverInformationSubset, mailboxClusteringModeSubset, antispamUpdateStatusSubset, antivirusUpdateStatusSubset, basesDistributionUpdateStatusSubset, backupConfigurationSubset2, basesDistributionSettings, profileCentralizationSubset })
         {
+        }
+
+        public object FindSubset(System.Type subsetType)
+        {
+            return System.Array.Find(_subsets, subsetType.IsInstanceOfType);
         }
     }
 

@@ -258,13 +258,17 @@ namespace Enterprise.Common.LiteContainer
 
     public class ProfileStatusProvider : global::Common.Configuration.IServerProfileStatusProvider
     {
+        private readonly IProfileSettings _profileSettings;
+
         public ProfileStatusProvider(IProfileSettings profileSettings)
         {
+            _profileSettings = profileSettings;
         }
 
+        /// <summary>The status of the profile it was given: its name is its name and display name.</summary>
         public ServerProfileStatus GetServerProfileStatus()
         {
-            return default;
+            return new ServerProfileStatus { ProfileName = _profileSettings.Name, ProfileDisplayName = _profileSettings.Name };
         }
     }
 

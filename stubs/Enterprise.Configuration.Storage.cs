@@ -48,6 +48,8 @@ namespace Enterprise.Configuration.Storage
 {
     public interface ISubsetStorageFactory
     {
+        /// <summary>The subset this factory holds for the type (a hardcoded one), or null: the configuration files keep the others.</summary>
+        object FindSubset(Type subsetType);
     }
 
     public class XmlSubsetSerializerProvider : global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider

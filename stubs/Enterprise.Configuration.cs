@@ -109,6 +109,7 @@ namespace Enterprise.Configuration
     {
         private readonly string _folder;
         private readonly ISubsetUpdatedEventRaiser _notifier;
+        private readonly global::Enterprise.Configuration.Storage.ISubsetStorageFactory _subsetStorageFactory;
 
         public ConfigurationManager(global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser notifier)
         {
@@ -119,10 +120,11 @@ namespace Enterprise.Configuration
         public ConfigurationManager(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
             : this(subsetUpdatingNotifier)
         {
+            _subsetStorageFactory = subsetStorageFactoryResolverAdapter;
         }
 
         public ConfigurationManager(global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
-            : this(eventRaiser)
+            : this(componentLogger, cryptographyCodecProvider, subsetLoader, xmlSubsetSerializerProvider, subsetStorageFactoryResolverAdapter, eventRaiser, subsetTypeManager)
         {
         }
 
@@ -138,6 +140,11 @@ namespace Enterprise.Configuration
 
         public object Load(Type subsetType)
         {
+            var hardcodedSubset = _subsetStorageFactory?.FindSubset(subsetType);
+            if (hardcodedSubset != null)
+            {
+                return hardcodedSubset;
+            }
             var file = FileOf(subsetType);
             var values = File.Exists(file)
                 ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file))

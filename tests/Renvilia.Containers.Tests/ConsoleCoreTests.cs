@@ -1,12 +1,15 @@
 using Common.Containers;
 using Common.Scheduling;
+using Configuration.SecurityForExchange;
 using Configuration.SecurityForExchange.ExchangeServer;
+using Configuration.SecurityForExchange.Profiles;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.LiteContainer.EagerInitialization;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration.Subsets.Miscellaneous;
 using Enterprise.Configuration.UpdateNotifications;
 using Renvilia.Containers.Mmc;
+using Renvilia.Containers.Mmc.ScopeNodes.Profiles;
 using Xunit;
 
 namespace Renvilia.Containers.Tests
@@ -47,6 +50,24 @@ namespace Renvilia.Containers.Tests
             }
         }
 
+        [Fact]
+        public void AProfileContextReadsTheHardcodedSubsetsOfItsProfile()
+        {
+            TestDoubles.UseFreshDataFolder();
+            TestDoubles.CaptureConsole(() =>
+            {
+                using (var console = StartConsole())
+                {
+                    var profile = console.Console.SubsetTypeManager().CreateObject<IProfileSettings>();
+                    profile.Name = "Profile1";
+                    var configuration = new ProfileContext(console.Container, console.Console, profile).ConfigurationManager();
+
+                    Assert.Equal("Profile1", configuration.Load<IProfileCentralizationSubset>().ProfileEnvironment.OwningProfile);
+                    Assert.Equal(4, configuration.Load<IRenviliaDeploymentInformation>().Components.Count);
+                }
+            });
+        }
+
         /// <summary>The non-visual part of what the snap-in hands to MmcConsoleContainer.</summary>
         private static RunningConsole StartConsole()
         {
@@ -60,19 +81,28 @@ namespace Renvilia.Containers.Tests
 
         private sealed class RunningConsole : System.IDisposable
         {
-            private readonly ILiteContainer _container;
-
             public RunningConsole(ILiteContainer container, CommonConsoleContainer console)
             {
-                _container = container;
+                Container = container;
                 Console = console;
             }
+
+            public ILiteContainer Container { get; }
 
             public CommonConsoleContainer Console { get; }
 
             public void Dispose()
             {
-                _container.Dispose();
+                Container.Dispose();
+            }
+        }
+
+        /// <summary>The profile's context as the profile nodes build it, on the console core alone.</summary>
+        private sealed class ProfileContext : ProfileBoundContext
+        {
+            public ProfileContext(ILiteContainer container, CommonConsoleContainer console, IProfileSettings profile)
+                : base(container, console, profile)
+            {
             }
         }
     }

@@ -313,7 +313,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
 				bigListStorageChooser(),
 				activeDirectorySubsetContainersManager(),
 				defaultSubsetsProvider(),
-				SubsetUpdatingNotifier(),
+				new SubsetUpdatingNotifier(),
 				new CurrentWindowsIdentityAuditDataProvider(consoleContainer.SubsetTypeManager()),
 				activeDirectorySubsetsCache()
 				));
