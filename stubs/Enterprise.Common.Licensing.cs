@@ -50,26 +50,38 @@ namespace Enterprise.Common.Licensing
 {
     using Enterprise.Eka.Interfaces.Licensing;
 
-    /// <summary>A licensing provider whose status comes from a status provider of its own.</summary>
-    public sealed class LicensingProviderWithAdditionalStatusProviderWrapper : ILicensingProvider
+    /// <summary>Hands each call on to the licensing provider it wraps, which it gets on the first call.</summary>
+    public abstract class LicensingProviderWrapper : ILicensingProvider
     {
-        private readonly ILicensingProvider _licensingProvider;
+        private readonly System.Lazy<ILicensingProvider> _licensingProvider;
+
+        protected LicensingProviderWrapper(System.Func<ILicensingProvider> getLicensingProvider)
+        {
+            _licensingProvider = new System.Lazy<ILicensingProvider>(getLicensingProvider);
+        }
+
+        public virtual LicensingStatusInfo2 GetLicensingStatusInfo() { return _licensingProvider.Value.GetLicensingStatusInfo(); }
+        public LicenseOperationResult ChangeActiveKey(byte[] key) { return _licensingProvider.Value.ChangeActiveKey(key); }
+        public LicenseOperationResult ChangeAdditionalKey(byte[] key) { return _licensingProvider.Value.ChangeAdditionalKey(key); }
+        public LicenseOperationResult ApplyActivationCode(string activationCode) { return _licensingProvider.Value.ApplyActivationCode(activationCode); }
+        public LicenseOperationResult RefreshTicket() { return _licensingProvider.Value.RefreshTicket(); }
+        public void RefreshDataStorage() { _licensingProvider.Value.RefreshDataStorage(); }
+        public void RemoveActiveKey() { _licensingProvider.Value.RemoveActiveKey(); }
+        public void RemoveAdditionalKey() { _licensingProvider.Value.RemoveAdditionalKey(); }
+        public LicenseApplicabilityCheckResult2 CheckLicenseApplicability(LicenseObjectToCheck licenseObject) { return _licensingProvider.Value.CheckLicenseApplicability(licenseObject); }
+    }
+
+    /// <summary>A licensing provider whose status comes from a status provider of its own.</summary>
+    public sealed class LicensingProviderWithAdditionalStatusProviderWrapper : LicensingProviderWrapper
+    {
         private readonly ILicensingStatusProvider _licensingStatusProvider;
 
         public LicensingProviderWithAdditionalStatusProviderWrapper(ILicensingProvider licensingProvider, ILicensingStatusProvider licensingStatusProvider)
+            : base(() => licensingProvider)
         {
-            _licensingProvider = licensingProvider;
             _licensingStatusProvider = licensingStatusProvider;
         }
 
-        public LicensingStatusInfo2 GetLicensingStatusInfo() { return _licensingStatusProvider.GetLicensingStatusInfo(); }
-        public LicenseOperationResult ChangeActiveKey(byte[] key) { return _licensingProvider.ChangeActiveKey(key); }
-        public LicenseOperationResult ChangeAdditionalKey(byte[] key) { return _licensingProvider.ChangeAdditionalKey(key); }
-        public LicenseOperationResult ApplyActivationCode(string activationCode) { return _licensingProvider.ApplyActivationCode(activationCode); }
-        public LicenseOperationResult RefreshTicket() { return _licensingProvider.RefreshTicket(); }
-        public void RefreshDataStorage() { _licensingProvider.RefreshDataStorage(); }
-        public void RemoveActiveKey() { _licensingProvider.RemoveActiveKey(); }
-        public void RemoveAdditionalKey() { _licensingProvider.RemoveAdditionalKey(); }
-        public LicenseApplicabilityCheckResult2 CheckLicenseApplicability(LicenseObjectToCheck licenseObject) { return _licensingProvider.CheckLicenseApplicability(licenseObject); }
+        public override LicensingStatusInfo2 GetLicensingStatusInfo() { return _licensingStatusProvider.GetLicensingStatusInfo(); }
     }
 }

@@ -31,6 +31,9 @@ namespace Enterprise.Containers.Licensing
         public LicensingSubsetStorageBasedContainer(object containerSetup, LicensingInfrastructureContainer licensingInfrastructureContainer, LicensingContainerArguments licensingContainerArguments)
         {
         }
+
+        /// <summary>The licensing server is not here: it refuses every key and activation code.</summary>
+        public Func<ILicensingProvider> LicensingProvider { get; } = () => new RefusingLicensingProvider();
     }
 
     public class LicensingContainerArguments

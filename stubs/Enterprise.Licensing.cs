@@ -24,51 +24,10 @@ namespace Enterprise.Licensing
     using Enterprise.Licensing.LicensingStatus;
     using Renvilia.Ksc.Integration.Interfaces;
 
-    public class LicensingProviderSynchronizingWrapper : global::Enterprise.Common.Licensing.ILicensingProvider
+    public class LicensingProviderSynchronizingWrapper : global::Enterprise.Common.Licensing.LicensingProviderWrapper
     {
         public LicensingProviderSynchronizingWrapper(ActiveOnRequestLicensingProvider activeOnRequestLicensingProvider)
-        {
-        }
-
-        public LicenseOperationResult ApplyActivationCode(string activationCode)
-        {
-            return default;
-        }
-
-        public LicenseOperationResult ChangeActiveKey(byte[] key)
-        {
-            return default;
-        }
-
-        public LicenseOperationResult ChangeAdditionalKey(byte[] key)
-        {
-            return default;
-        }
-
-        public LicenseApplicabilityCheckResult2 CheckLicenseApplicability(LicenseObjectToCheck licenseObject)
-        {
-            return default;
-        }
-
-        public LicensingStatusInfo2 GetLicensingStatusInfo()
-        {
-            return default;
-        }
-
-        public void RefreshDataStorage()
-        {
-        }
-
-        public LicenseOperationResult RefreshTicket()
-        {
-            return default;
-        }
-
-        public void RemoveActiveKey()
-        {
-        }
-
-        public void RemoveAdditionalKey()
+            : base(() => activeOnRequestLicensingProvider)
         {
         }
     }
@@ -245,9 +204,11 @@ namespace Enterprise.Licensing
 
 namespace Enterprise.Licensing
 {
-    public class ActiveOnRequestLicensingProvider
+    /// <summary>Creates its licensing container on the first call and hands each call on to that container's provider.</summary>
+    public class ActiveOnRequestLicensingProvider : global::Enterprise.Common.Licensing.LicensingProviderWrapper
     {
         public ActiveOnRequestLicensingProvider(IComponentLogger<ConsoleLogEvents> componentLogger, System.Func<object, global::Enterprise.Containers.Licensing.LicensingSubsetStorageBasedContainer> createContainer)
+            : base(() => createContainer(null).LicensingProvider())
         {
         }
     }
