@@ -41,9 +41,8 @@ namespace Enterprise.Configuration
     using Enterprise.Configuration.Storage;
     using Enterprise.Configuration.UpdateNotifications;
 
-    public interface IDisposableServiceProvider
+    public interface IDisposableServiceProvider : IProvider
     {
-        T GetService<T>();
     }
 
     public class SyncPersistenceManager : IBuildingPersistenceManager
@@ -109,6 +108,7 @@ namespace Enterprise.Configuration
     {
         private readonly string _folder;
         private readonly ISubsetUpdatedEventRaiser _notifier;
+        private readonly global::Enterprise.Configuration.Storage.ISubsetStorageFactory _subsetStorageFactory;
 
         public ConfigurationManager(global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser notifier)
         {
@@ -119,10 +119,11 @@ namespace Enterprise.Configuration
         public ConfigurationManager(global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, global::Enterprise.Configuration.UpdateNotifications.ISubsetUpdatedEventRaiser subsetUpdatingNotifier, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager)
             : this(subsetUpdatingNotifier)
         {
+            _subsetStorageFactory = subsetStorageFactoryResolverAdapter;
         }
 
         public ConfigurationManager(global::Enterprise.Common.Logging.IComponentLogger componentLogger, global::Enterprise.Configuration.Cryptography.ICryptographyCodecProvider cryptographyCodecProvider, ISubsetLoader subsetLoader, IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Storage.ISubsetStorageFactory subsetStorageFactoryResolverAdapter, ISubsetUpdatedEventRaiser eventRaiser, ISubsetTypeManager subsetTypeManager, Type[] types)
-            : this(eventRaiser)
+            : this(componentLogger, cryptographyCodecProvider, subsetLoader, xmlSubsetSerializerProvider, subsetStorageFactoryResolverAdapter, eventRaiser, subsetTypeManager)
         {
         }
 
@@ -138,6 +139,11 @@ namespace Enterprise.Configuration
 
         public object Load(Type subsetType)
         {
+            var hardcodedSubset = _subsetStorageFactory?.FindSubset(subsetType);
+            if (hardcodedSubset != null)
+            {
+                return hardcodedSubset;
+            }
             var file = FileOf(subsetType);
             var values = File.Exists(file)
                 ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file))
@@ -149,7 +155,10 @@ namespace Enterprise.Configuration
         {
             var subsetType = typeof(T);
             Directory.CreateDirectory(_folder);
-            File.WriteAllText(FileOf(subsetType), SubsetProxy.ToJson(subsetType, subset));
+            // A reader sees the old file or the new one, never a partly written one.
+            var temporaryFile = FileOf(subsetType) + "." + Guid.NewGuid().ToString("N");
+            File.WriteAllText(temporaryFile, SubsetProxy.ToJson(subsetType, subset));
+            File.Move(temporaryFile, FileOf(subsetType), true);
             _notifier.Notify(subsetType, subset);
         }
 
@@ -802,13 +811,21 @@ namespace Enterprise.Configuration
 
     public class UiRemoteConfigurationManagerFactory : global::Enterprise.Configuration.Editing.IRemoteConfigurationManagerFactory
     {
+        private readonly IProviderFactory _providerFactory;
+        private readonly global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider _xmlSubsetSerializerProvider;
+        private readonly global::Enterprise.Configuration.Persistence.ISubsetTypeManager _subsetTypeManager;
+
         public UiRemoteConfigurationManagerFactory(IProviderFactory providerFactory, global::Enterprise.Configuration.Storage.IXmlSubsetSerializerProvider xmlSubsetSerializerProvider, global::Enterprise.Configuration.Persistence.ISubsetTypeManager subsetTypeManager, SubsetInstantiator subsetInstantiator, Common.Localizing.IResourceProvider resourceProvider)
         {
+            _providerFactory = providerFactory;
+            _xmlSubsetSerializerProvider = xmlSubsetSerializerProvider;
+            _subsetTypeManager = subsetTypeManager;
         }
 
+        /// <summary>The configuration of the server, over the settings service of its watchdog.</summary>
         public IConfigurationManager GetConfigurationManager(string serverName, UpdateNotifications.SubsetUpdatingNotifier subsetUpdatingNotifier)
         {
-            return default;
+            return new RemoteConfigManager(_providerFactory.GetProvider(serverName).GetService<ISettingsService>(), _xmlSubsetSerializerProvider, subsetUpdatingNotifier, _subsetTypeManager);
         }
     }
 }
