@@ -47,7 +47,7 @@ namespace Enterprise.Configuration
         T GetService<T>();
     }
 
-    public class SyncPersistenceManager : IBuildingPersistenceManager
+    public class SyncPersistenceManager : IBuildingPersistenceManager, IInitializedPersistenceManagerConfigurator, global::Enterprise.Ui.Mmc.Presentation.TaskManaging.ITaskLifetimeManager
     {
         public SyncPersistenceManager(ISynchronizationContext synchronizationContext, ISubsetTypeManager subsetTypeManager, ISubsetValidator subsetValidator, IConfigurationManager storage, ISubsetUpdatesEventSource subsetUpdatesEventSource, IComponentLogger componentLogger)
         {
@@ -71,8 +71,10 @@ namespace Enterprise.Configuration
 
         public IInitializedPersistenceManagerConfigurator Initialize(object target)
         {
-            return default;
+            return this;
         }
+
+        public object OpStatus { get; set; }
     }
 
     public class InfrastructureConfigHolder

@@ -24,11 +24,6 @@ namespace Enterprise.Ui.Mmc.Presentation.TaskManaging
 
 namespace Enterprise.Ui.Mmc.Presentation.TaskManaging
 {
-    public interface ITaskLifetimeManager
-    {
-        object OpStatus { get; set; }
-    }
-
     public class MailboxScanningRemoteTaskManagerToRemoteTaskOperatorAdapter : global::Enterprise.Ui.Mmc.Presentation.TaskManaging.IRemoteTaskOperator
     {
         public MailboxScanningRemoteTaskManagerToRemoteTaskOperatorAdapter(IAntivirusBackgroundScanningRemoteTaskManager antivirusBackgroundScanningRemoteTaskManager)

@@ -255,7 +255,8 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                 {
                     var persistedManager = getPersistedManager();
                     var instance = getInstance();
-                    configurePersistenceManager(persistedManager.Initialize(instance), instance);
+                    persistedManager.Initialize(instance);
+                    configurePersistenceManager(persistedManager, instance);
                     return persistedManager;
                 };
 
@@ -263,7 +264,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                     () =>
                     {
                         manager().LoadFromStorage(false);
-                        taskOperator().SetOperationResult(((ITaskLifetimeManager)getInstance()).OpStatus);
+                        taskOperator().SetOperationResult(((ITaskLifetimeManager)manager()).OpStatus);
                     });
             }
         }
