@@ -11,11 +11,11 @@ namespace Enterprise.Configuration.Persistence
         {
         }
 
-        public ICommand LoadCommand { get; set; }
+        public ICommand LoadCommand { get; } = new global::Enterprise.Ui.Mmc.Presentation.Commands.CommandSkeleton(() => { });
 
-        public ICommand SaveCommand { get; set; }
+        public ICommand SaveCommand { get; } = new global::Enterprise.Ui.Mmc.Presentation.Commands.CommandSkeleton(() => { });
 
-        public ICommand RevertCommand { get; set; }
+        public ICommand RevertCommand { get; } = new global::Enterprise.Ui.Mmc.Presentation.Commands.CommandSkeleton(() => { });
     }
 
     public class PersistenceManagerAggregator : global::Enterprise.Configuration.IPersistenceManager

@@ -9,7 +9,7 @@ namespace Enterprise.Installation.PostInstallationWizard.ViewModel
     {
         public static object Create(IResourceProvider resourceProvider)
         {
-            return default;
+            return new object();
         }
     }
 

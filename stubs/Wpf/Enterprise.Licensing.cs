@@ -27,7 +27,7 @@ namespace Enterprise.Licensing
 
         public Func<ILoader> LicensingDataLoader { get; } = () => default;
 
-        public Func<object> LicensingSettingsViewModel { get; } = () => default;
+        public Func<object> LicensingSettingsViewModel { get; } = () => new object();
 
         public Func<System.Windows.Controls.UserControl> LicensingStepView { get; } = () => new System.Windows.Controls.UserControl();
 

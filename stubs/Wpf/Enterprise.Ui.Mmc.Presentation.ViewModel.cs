@@ -208,7 +208,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         {
         }
 
-        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; set; }
+        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> GetPersistedProperies { get; } = Array.Empty<System.Reflection.PropertyInfo>();
     }
 
     public class ViewPresenter

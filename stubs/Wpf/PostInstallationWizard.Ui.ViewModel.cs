@@ -28,8 +28,8 @@ namespace PostInstallationWizard.Ui.ViewModel
 
         public object DefaultAntispamUpdateSchedule { get; set; }
         public object DefaultAntivirusUpdateSchedule { get; set; }
-        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; set; }
-        public object RunUpdatesIfEnabled { get; set; }
+        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; } = System.Array.Empty<System.Reflection.PropertyInfo>();
+        public object RunUpdatesIfEnabled { get; } = new CommandSkeleton(() => { });
     }
 }
 

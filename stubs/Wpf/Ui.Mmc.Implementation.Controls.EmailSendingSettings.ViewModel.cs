@@ -23,7 +23,7 @@ namespace Ui.Mmc.Implementation.Controls.EmailSendingSettings.ViewModel
         public object ExchangeWebServicesSettings { get; set; }
         public object AuthenticationLoginSubset { get; set; }
         public object AuthenticationPasswordSubset { get; set; }
-        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; set; }
+        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; } = System.Array.Empty<System.Reflection.PropertyInfo>();
     }
 }
 
@@ -49,7 +49,7 @@ namespace Ui.Mmc.Implementation.Controls.EmailSendingSettings.ViewModel
         {
         }
 
-        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; set; }
+        public System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> PersistedProperties { get; } = System.Array.Empty<System.Reflection.PropertyInfo>();
     }
 
     public class NotificationSettings : global::System.Windows.Controls.UserControl

@@ -290,7 +290,7 @@ namespace Renvilia.Containers.Piw {
                     PiwCommonContainerDeclaration.RemoteStorage(),
                     PiwCommonContainerDeclaration.SubsetStatusNotifier(),
                     viewModel, 
-                    protectionViewModel().PersistedProperties.ToArray());
+                    protectionViewModel().GetPersistedProperies.ToArray());
             });
             #endregion
 
