@@ -23,7 +23,7 @@ namespace Enterprise.Configuration.Validation
 
         public static FontStylesDescriber CreateProductCultureSpecificFontStylesProvider()
         {
-            return default;
+            return new FontStylesDescriber();
         }
     }
 
@@ -39,7 +39,7 @@ namespace Enterprise.Configuration.Validation
     {
         public static IPersistenceManager ConvertToLoadOnlyPersistenceManager(this ILoader loader)
         {
-            return default;
+            return new global::Enterprise.Configuration.Persistence.PersistenceManagerAggregator(false, Array.Empty<IPersistenceManager>());
         }
     }
 

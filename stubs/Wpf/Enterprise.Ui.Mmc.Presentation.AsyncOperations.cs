@@ -31,8 +31,13 @@ namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations
         {
         }
 
-        public int StartWatching { get; set; }
-        public int StopWatching { get; set; }
+        public void StartWatching()
+        {
+        }
+
+        public void StopWatching()
+        {
+        }
 
         public void SetOperationResult(object opStatus)
         {

@@ -31,7 +31,7 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane.ViewModel
         {
         }
 
-        public ValidationViewModel Validation { get; set; }
+        public ValidationViewModel Validation { get; set; } = new ValidationViewModel();
         public IAsyncCommandExecuter SaveCommand { get; set; }
         public IAsyncCommandExecuter CancelCommand { get; set; }
         public object ButtonsAreVisible { get; set; }

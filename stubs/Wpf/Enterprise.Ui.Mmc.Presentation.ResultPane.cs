@@ -33,8 +33,8 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
 
     public class ContentPanePresenter
     {
-        public int ContentShowing { get; set; }
-        public int ContentHiding { get; set; }
+        public event Action ContentShowing;
+        public event Action ContentHiding;
     }
 
     public enum ContentPanePresenterEvents
@@ -107,22 +107,22 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
 
         public static ResultPaneSettings CreateHeaderless(string empty)
         {
-            return default;
+            return new ResultPaneSettings();
         }
 
         public static ResultPaneSettings CreateTopless(object value)
         {
-            return default;
+            return new ResultPaneSettings();
         }
 
         public static ResultPaneSettings CreateWithHeader(object value, bool v)
         {
-            return default;
+            return new ResultPaneSettings();
         }
 
         public static ResultPaneSettings CreateWithHeader(string v)
         {
-            return default;
+            return new ResultPaneSettings();
         }
     }
 
@@ -140,7 +140,9 @@ namespace Enterprise.Ui.Mmc.Presentation.ResultPane
         {
         }
 
-        public int OnNavigatingAwayFromResultPane { get; set; }
+        public void OnNavigatingAwayFromResultPane()
+        {
+        }
     }
 
     public class UpdatesPane : global::System.Windows.Controls.UserControl

@@ -3,16 +3,21 @@ using Common.Scheduling;
 
 namespace Enterprise.Ui.Mmc.Presentation.TaskManaging
 {
-    public class ContentPresenterEventManager
+    public class ContentPresenterEventManager : global::Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedEvents.IContentPresenterEventSource
     {
-        public int OnContentShowing { get; set; }
-        public int OnContentHiding { get; set; }
+        public void OnContentShowing()
+        {
+        }
+
+        public void OnContentHiding()
+        {
+        }
     }
 
     public interface IAsyncRemoteTaskOperator
     {
-        int StartWatching { get; set; }
-        int StopWatching { get; set; }
+        void StartWatching();
+        void StopWatching();
 
         void SetOperationResult(object opStatus);
     }

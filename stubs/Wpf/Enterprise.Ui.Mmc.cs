@@ -18,9 +18,13 @@ namespace Enterprise.Ui.Mmc
         }
     }
 
-    public abstract class WpfScopeNode : ScopeNode, IDisposable
+    public abstract class WpfScopeNode : ScopeNode, IScopeNode, IDisposable
     {
         protected WpfScopeNode(SilentableErrorPresenter silentableErrorPresenter, IGuard guard, bool hideExpandIcon)
+        {
+        }
+
+        public void SelectByAllViews()
         {
         }
 
@@ -33,7 +37,7 @@ namespace Enterprise.Ui.Mmc
 
     public interface IMmcControlHost
     {
-        int Hiding { get; set; }
+        event Action Hiding;
 
         event Action Showing;
 
