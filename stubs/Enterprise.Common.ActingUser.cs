@@ -10,7 +10,15 @@ namespace Enterprise.Common.ActingUser
     {
         public static IUserDisplayNameProvider CreateClientSideUserDisplayNameProvider(DirectoryEntryFactory directoryEntryFactory, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, IResourceProvider resourceProvider)
         {
-            return default;
+            return new UserDisplayNameProvider();
+        }
+
+        private sealed class UserDisplayNameProvider : IUserDisplayNameProvider
+        {
+            public string GetInvokingUserDisplayName()
+            {
+                return default;
+            }
         }
     }
 

@@ -530,7 +530,7 @@ namespace Enterprise.Configuration
 
 namespace Enterprise.Configuration
 {
-    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager, global::Enterprise.Configuration.Validation.ISubsetValidator
+    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager, global::Enterprise.Configuration.Validation.ISubsetValidator, global::Ui.Mmc.Implementation.Controls.AdObjectsEditableList.IObjectCreator
     {
         /// <summary>A subset with its default values.</summary>
         public T CreateObject<T>() where T : class

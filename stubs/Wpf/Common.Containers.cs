@@ -13,13 +13,15 @@ namespace Common.Containers
 {
     public class LicensingNodeCommonContainer
     {
-        public LicensingNodeCommonContainer(ILiteContainerContentManager container, Func<Func<string>, Func<string>, LicensingUiServices> createBaseLicenseUiServices, Func<IResourceProvider> resourceProvider, Func<IUiJobExecuter> value1, Func<ILicensingProvider> baseLicensingProvider, Action notifyLicenseUpdated, Func<object> value2)
+        public LicensingNodeCommonContainer(ILiteContainerContentManager container, Func<Func<string>, Func<string>, LicensingUiServices> createBaseLicenseUiServices, Func<IResourceProvider> resourceProvider, Func<IUiJobExecuter> value1, Func<ILicensingProvider> baseLicensingProvider, Action notifyLicenseUpdated, Func<IPersistenceManager> statusLoader)
         {
+            BaseLicensesUiServices = () => createBaseLicenseUiServices(() => string.Empty, () => string.Empty);
+            StatusLoader = statusLoader;
         }
 
-        public Func<LicensingUiServices> BaseLicensesUiServices { get; set; }
-        public Func<LicenseStatusLoader> StatusLoader { get; set; }
-        public Func<object> BaseLicensesViewModel { get; set; }
+        public Func<LicensingUiServices> BaseLicensesUiServices { get; }
+        public Func<IPersistenceManager> StatusLoader { get; }
+        public Func<object> BaseLicensesViewModel { get; } = () => new object();
     }
 }
 

@@ -30,7 +30,7 @@ namespace Enterprise.Ui.Mmc.Presentation.Commands
         {
         }
 
-        public MmcAction Action { get; set; }
+        public MmcAction Action { get; set; } = new MmcAction();
     }
 
     public class CommandSkeleton : global::System.Windows.Input.ICommand

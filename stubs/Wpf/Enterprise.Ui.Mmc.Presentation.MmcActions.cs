@@ -16,7 +16,7 @@ namespace Enterprise.Ui.Mmc.Presentation.MmcActions
 
         public ActionsPaneItem ToActionPaneItem()
         {
-            return default;
+            return new ActionsPaneItem();
         }
     }
 }

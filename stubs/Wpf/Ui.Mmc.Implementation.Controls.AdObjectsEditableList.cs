@@ -47,10 +47,3 @@ namespace Ui.Mmc.Implementation.Controls.AdObjectsEditableList
         }
     }
 }
-
-namespace Ui.Mmc.Implementation.Controls.AdObjectsEditableList
-{
-    public interface IObjectCreator
-    {
-    }
-}

@@ -11,7 +11,7 @@ using Enterprise.Ui.Mmc.Presentation.TaskManaging;
 
 namespace Ui.Mmc.Implementation.Dialogs.OnDemandMailboxScanning
 {
-    public interface IBackgroundScanningInformationSubset2
+    public interface IBackgroundScanningInformationSubset2 : IMailboxScanningInformationBase
     {
     }
 
@@ -19,7 +19,7 @@ namespace Ui.Mmc.Implementation.Dialogs.OnDemandMailboxScanning
     {
     }
 
-    public interface IOnDemandScanningInformationSubset
+    public interface IOnDemandScanningInformationSubset : IMailboxScanningInformationBase
     {
     }
 
