@@ -21,7 +21,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
 
         public IJobExecuter CreateSynchronizableJobExecuterDecorator(object v)
         {
-            return default;
+            return (IJobExecuter)v;
         }
     }
 
@@ -125,7 +125,7 @@ namespace Enterprise.Common.Threading.TimePollingExecutor
     {
         public IJobExecuter CreateJobExecuter(BackgroundTaskJobExceptionHandlingStrategy backgroundTaskJobExceptionHandlingStrategy, global::Enterprise.Common.Logging.IComponentLogger componentLogger)
         {
-            return default;
+            return new JobExecuter();
         }
     }
 }

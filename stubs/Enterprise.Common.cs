@@ -45,7 +45,7 @@ namespace Enterprise.Common
     {
         public static AppDomainCodeBaseAssemblyResolver CreateX86AssemblyResolver(IComponentLogger<global::Common.Logging.ConsoleLogEvents> componentLogger)
         {
-            return default;
+            return new AppDomainCodeBaseAssemblyResolver();
         }
     }
 

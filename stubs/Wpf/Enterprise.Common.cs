@@ -4,7 +4,7 @@ using Enterprise.Common.ActingUser;
 
 namespace Enterprise.Common
 {
-    public class ProductUserRoles : global::Enterprise.Common.IProductUserRoles
+    public class ProductUserRoles : global::Enterprise.Common.IProductUserRoles, IDisposable
     {
         public ProductUserRoles(IDomainUserMemberOfUserRoleChecker domainUserMemberOfUserRoleChecker, Func<object, object> value)
         {
@@ -17,5 +17,9 @@ namespace Enterprise.Common
         public bool IsProfileAdministrator => default;
 
         public bool IsAvOperator => default;
+
+        public void Dispose()
+        {
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace Enterprise.Configuration
 
         public IEnumerable<string> ListMembersOfDagCluster(string dagClusterName)
         {
-            return default;
+            return Array.Empty<string>();
         }
     }
 
@@ -47,7 +47,7 @@ namespace Enterprise.Configuration
     public class ProfileCentralizationViewModel
     {
         public object ProfileCentralization { get; set; }
-        public ProfileEnvironment ProfileEnvironment { get; set; }
+        public ProfileEnvironment ProfileEnvironment { get; set; } = new ProfileEnvironment();
     }
 
     public class RenviliaEmailConfigurationProvider : global::Enterprise.Configuration.Validation.IEmailConfigurationProvider

@@ -25,12 +25,15 @@ namespace Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel
 {
     public class ProfileManager : global::Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel.IProfileManager
     {
+        private readonly SubsetTypeManager _subsetTypeManager;
+
         public ProfileManager(ProfileConfigurationManager profileConfigurationManager, SubsetTypeManager subsetTypeManager1, IProfileArtifactsInActiveDirectoryRemover profileArtifactsInActiveDirectoryRemover, TrackableAsyncOperationPerformer trackableAsyncOperationPerformer, StringRequester stringRequester1, StringRequester stringRequester2, AddEntitiesToProfileWizard addEntitiesToProfileWizard, SilentableConfirmationRequester silentableConfirmationRequester, IJobExecuter jobExecuter, ISynchronizationContext synchronizationContext, IResourceProvider resourceProvider, SubsetTypeManager subsetTypeManager2, DialogPresenter dialogPresenter, DefaultNameGenerator defaultNameGenerator, ActiveDirectoryPartitionResolver activeDirectoryPartitionResolver, bool v)
         {
+            _subsetTypeManager = subsetTypeManager1;
         }
 
         public event Action ProfileListModified;
-        public IEnumerable<IProfileSettings> Profiles { get; set; }
+        public IEnumerable<IProfileSettings> Profiles { get; } = Array.Empty<IProfileSettings>();
 
         public object CreateNew()
         {
@@ -53,7 +56,7 @@ namespace Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel
 
         public IProfileSettings Find(string profileName)
         {
-            return default;
+            return _subsetTypeManager.CreateObject<IProfileSettings>();
         }
 
         public object RemoveServerFromProfile(string memberName)
