@@ -45,7 +45,7 @@ namespace Enterprise.Configuration
     {
     }
 
-    public class SyncPersistenceManager : IBuildingPersistenceManager
+    public class SyncPersistenceManager : IBuildingPersistenceManager, IInitializedPersistenceManagerConfigurator, global::Enterprise.Ui.Mmc.Presentation.TaskManaging.ITaskLifetimeManager
     {
         public SyncPersistenceManager(ISynchronizationContext synchronizationContext, ISubsetTypeManager subsetTypeManager, ISubsetValidator subsetValidator, IConfigurationManager storage, ISubsetUpdatesEventSource subsetUpdatesEventSource, IComponentLogger componentLogger)
         {
@@ -69,8 +69,10 @@ namespace Enterprise.Configuration
 
         public IInitializedPersistenceManagerConfigurator Initialize(object target)
         {
-            return default;
+            return this;
         }
+
+        public object OpStatus { get; set; }
     }
 
     public class InfrastructureConfigHolder
@@ -536,7 +538,7 @@ namespace Enterprise.Configuration
 
 namespace Enterprise.Configuration
 {
-    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager, global::Enterprise.Configuration.Validation.ISubsetValidator
+    public class SubsetTypeManager : global::Enterprise.Configuration.Persistence.ISubsetTypeManager, global::Enterprise.Configuration.Validation.ISubsetValidator, global::Ui.Mmc.Implementation.Controls.AdObjectsEditableList.IObjectCreator
     {
         /// <summary>A subset with its default values.</summary>
         public T CreateObject<T>() where T : class
