@@ -6,7 +6,6 @@ using BusinessRules.Scanning.AcceptedDomains;
 using Configuration.SecurityForExchange.ExchangeServer;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Configuration;
 using Enterprise.Logging;
 using Enterprise.ObjectStore;

@@ -2,12 +2,10 @@
 using Common.Licensing;
 using Configuration.SecurityForExchange.Updates;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Updater.Tasks;
-using Enterprise.Updater.Tasks.Interfaces;
 using Enterprise.Updater.Tasks.UpdaterTransactions;
 using Enterprise.UpdaterFacade.UpdaterServices;
 using InterceptorContext;

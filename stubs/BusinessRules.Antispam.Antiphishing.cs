@@ -14,8 +14,6 @@ namespace BusinessRules.Antispam.Antiphishing
 
     public enum AntiphishingScanningType
     {
-        Mail,
-        Url
     }
 }
 

@@ -2,7 +2,6 @@
 using System;
 using BusinessRules.Antispam.AddressMatching;
 using BusinessRules.Antispam.Statistics;
-using Enterprise.Common.Logging;
 using Enterprise.Statistics.Schema;
 using InterceptorContext;
 

@@ -6,7 +6,6 @@ using BusinessRules.Scanning.Transport;
 using Common.PerformanceCounters;
 using Common.UserScanExclusion;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.ObjectStore;
 using Enterprise.Scanning.Antispam;
 using Enterprise.Statistics.Schema;

@@ -1,9 +1,6 @@
 // Stand-in for the maker's BusinessRules.Antispam (not available here): plain.
-using System;
-using BusinessRules.Antispam.OnScanActions;
 using BusinessRules.Antispam.Statistics;
 using Common.UserScanExclusion;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Logging.Reactive;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Configuration;

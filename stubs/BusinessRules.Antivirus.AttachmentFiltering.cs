@@ -1,7 +1,6 @@
 // Stand-in for the maker's BusinessRules.Antivirus.AttachmentFiltering (not available here): plain.
 using BusinessRules.Scanning.AcceptedDomains;
 using Configuration.SecurityForExchange.AttachmentFiltering;
-using Enterprise.Common.Logging;
 
 namespace BusinessRules.Antivirus.AttachmentFiltering
 {

@@ -3,7 +3,6 @@ using System;
 using BackupServices.Utilities;
 using BusinessRules.Antivirus.Notification;
 using BusinessRules.Scanning.AcceptedDomains;
-using BusinessRules.Scanning.Logging;
 using Common.Emailing;
 using Configuration.SecurityForExchange.AttachmentFiltering;
 using Enterprise.Common;

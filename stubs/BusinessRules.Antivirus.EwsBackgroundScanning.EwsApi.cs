@@ -3,7 +3,6 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning.EwsApi
 {
     using System;
     using BusinessRules.Antivirus.EwsBackgroundScanning.Impersonation;
-    using Enterprise.Common.Logging;
     using Enterprise.Configuration;
 
     public interface IVerboseLogComponentInfoProvider

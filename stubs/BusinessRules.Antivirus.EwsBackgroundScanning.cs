@@ -1,11 +1,8 @@
 // Stand-in for the maker's BusinessRules.Antivirus.EwsBackgroundScanning (not available here): plain.
-using Enterprise.Common.Logging;
 using System;
 using BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes;
 using BusinessRules.Antivirus.ScanningTaskEventHandlers;
-using BusinessRules.Antivirus.Vsapi;
 using BusinessRules.Scanning;
-using Common.Logging;
 using Enterprise.Common.Logging.Reactive;
 
 namespace BusinessRules.Antivirus.EwsBackgroundScanning
@@ -30,7 +27,6 @@ namespace BusinessRules.Antivirus.EwsBackgroundScanning
     using BusinessRules.Antivirus.OnScanActions;
     using Enterprise.Common;
     using Enterprise.Common.Localizing;
-    using Enterprise.Common.Logging;
     using Enterprise.Common.Threading;
     using Enterprise.ObjectStore;
     using InterceptorContext;

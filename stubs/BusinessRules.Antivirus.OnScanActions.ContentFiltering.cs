@@ -1,8 +1,6 @@
 // Stand-in for the maker's BusinessRules.Antivirus.OnScanActions.ContentFiltering (not available here): plain.
 using BusinessRules.Scanning.AcceptedDomains;
-using BusinessRules.Scanning.Logging;
 using Enterprise.Common;
-using Enterprise.Common.Logging;
 
 namespace BusinessRules.Antivirus.OnScanActions.ContentFiltering
 {

@@ -1,7 +1,6 @@
 // Stand-in for the maker's BusinessRules.Antivirus.ScanningTaskEventHandlers (not available here): plain.
 using BusinessRules.Antivirus.EwsBackgroundScanning;
 using BusinessRules.Antivirus.EwsBackgroundScanning.Mailboxes;
-using BusinessRules.Scanning.AcceptedDomains;
 using BusinessRules.Scanning.Logging;
 using Configuration.SecurityForExchange.ExchangeWebServices;
 using Enterprise.Common;

@@ -8,7 +8,6 @@ using BusinessRules.Antivirus.ScanningTaskEventHandlers;
 using BusinessRules.Antivirus.VersionProcessor;
 using BusinessRules.Scanning;
 using BusinessRules.Scanning.AcceptedDomains;
-using BusinessRules.Scanning.Logging;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.PerformanceCounters;
 using Enterprise.Common;

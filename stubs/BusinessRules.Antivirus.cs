@@ -1,8 +1,6 @@
 // Stand-in for the maker's BusinessRules.Antivirus (not available here): plain.
 using System;
-using BusinessRules.Antivirus.ScanningTaskEventHandlers;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Scanning.Antivirus;
 using InterceptorContext;
 

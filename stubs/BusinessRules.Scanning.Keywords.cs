@@ -2,7 +2,6 @@
 using System;
 using Common.Emailing;
 using Enterprise.Common;
-using Enterprise.Common.Logging;
 using Enterprise.ObjectStore;
 
 namespace BusinessRules.Scanning.Keywords

@@ -1,8 +1,6 @@
 // Stand-in for the maker's BusinessRules.Scanning.Transport (not available here): plain.
 using BusinessRules.Scanning.AcceptedDomains;
-using BusinessRules.Scanning.Logging;
 using Enterprise.Common;
-using Enterprise.Common.Logging;
 using InterceptorContext;
 
 namespace BusinessRules.Scanning.Transport

@@ -1,9 +1,7 @@
 // Stand-in for the maker's BusinessRules.Scanning (not available here): plain.
 using System;
-using BusinessRules.Scanning.AcceptedDomains;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.PostMortemDebugging;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Common.Threading;
@@ -120,11 +118,6 @@ namespace BusinessRules.Scanning
 
     public static class ResourcesBrandInvariantResourceProviderHelper
     {
-        public static string GetString_Installer_EventLogCategory(this IResourceProvider resourceProvider, params object[] arguments)
-        {
-            return ResourceText.Format(resourceProvider, "Installer_EventLogCategory", arguments);
-        }
-
         public static string GetString_Antispam_NewHeaderName_Info(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "Antispam_NewHeaderName_Info", arguments);

@@ -1,8 +1,5 @@
 // Stand-in for the maker's Common.ActiveDirectory (not available here): plain.
-using System;
-using Common.Logging;
 using Enterprise.Common;
-using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration;
@@ -39,11 +36,6 @@ namespace Common.ActiveDirectory
 
     public static class LdapPathResolverHelpers
     {
-        public static object CreateLdapPathResolver(object domainController, global::Enterprise.Common.Logging.IComponentLogger componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v)
-        {
-            return default;
-        }
-
         public static object CreateLdapPathResolver(object domainController, IComponentIdAwareComponentLogger<ConfigurationEventType> componentIdAwareComponentLogger, ICurrentTimeProvider currentTimeProvider, bool v)
         {
             return default;

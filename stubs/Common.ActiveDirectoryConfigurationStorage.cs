@@ -1,15 +1,12 @@
 // Stand-in for the maker's Common.ActiveDirectoryConfigurationStorage (not available here): plain.
 using System;
-using Common.ActiveDirectory;
 using Common.ActiveDirectory.ChangeTracking;
 using Common.ActiveDirectoryProviders;
-using Common.Configuration.BigListStorage;
 using Common.Configuration.Resolvers;
 using Common.Configuration.SubsetsInformation;
 using Configuration.SecurityForExchange.ExchangeWebServices;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Storage;
 using Enterprise.Configuration.SubsetTraits;

@@ -7,11 +7,8 @@ using Common.Logging;
 using Common.UserScanExclusion;
 using Configuration.SecurityForExchange.ExchangeServer;
 using Configuration.SecurityForExchange.Profiles;
-using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration.Logging;
-using Enterprise.Configuration;
 using System;
 using Watchdog.Implementation.Configuration;
 

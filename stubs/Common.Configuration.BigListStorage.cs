@@ -1,15 +1,8 @@
 // Stand-in for the maker's Common.Configuration.BigListStorage (not available here): plain.
-using ClusterAwareness;
-using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.Configuration.SubsetsInformation;
-using Common.Logging;
 using Configuration.SecurityForExchange.Profiles;
-using Enterprise.Common.ActiveDirectory;
-using Enterprise.Common.Logging;
-using Enterprise.Configuration;
 using Enterprise.Configuration.Storage;
-using Enterprise.Configuration.UpdateNotifications;
 
 namespace Common.Configuration.BigListStorage
 {

@@ -1,10 +1,8 @@
 // Stand-in for the maker's Common.Configuration.Resolvers (not available here): plain.
 using System;
-using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.Configuration.BigListStorage;
 using Configuration.SecurityForExchange.Profiles;
-using Enterprise.Common.Logging;
 using Enterprise.Configuration.Storage;
 
 namespace Common.Configuration.Resolvers

@@ -1,7 +1,6 @@
 // Stand-in for the maker's Common.Configuration.SubsetsInformation (not available here): a small working replacement; the subset lists and trait checks read the subsets' trait attributes.
 using ClusterAwareness;
 using Common.Configuration.ConfigurationVersioning;
-using Common.Configuration.Resolvers;
 using Configuration.SecurityForExchange;
 using Configuration.SecurityForExchange.Profiles;
 using Enterprise.Common.Localizing;

@@ -1,7 +1,6 @@
 // Stand-in for the maker's Common.Containers.ReactiveTests (not available here): plain; the wrapper hands on to the scanner it wraps.
 namespace Common.Containers.ReactiveTests
 {
-    using Enterprise.Common.Logging;
     using Enterprise.Scanning.Antivirus;
 
     public sealed class AntivirusScannerProblemsEmulatingWrapper : IAntivirusScanner

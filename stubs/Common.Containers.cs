@@ -4,13 +4,10 @@ using Enterprise.Common.LiteContainer;
 using System.Collections.Generic;
 using System.Globalization;
 using ClusterAwareness.Interfaces;
-using Common.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
-using Enterprise.Configuration.Subsets.DeploymentInformation;
 using Enterprise.Configuration.UpdateNotifications;
-using InterceptorContext;
 
 namespace Common.Containers
 {
@@ -183,11 +180,6 @@ namespace Common.Containers
         public Func<object> LogFileTimeSeriesLogCountWatcher { get; }
         public Func<IntervalOrEventTrigger> KsnStatisticsCronIntervalProvider { get; }
         public Func<IntervalOrEventTrigger> UpdatesCronIntervalProvider { get; }
-        public Func<object> Proxy { get; }
-        public Func<object> ProxyFactory { get; }
-        public Func<object> DeferredCallback { get; }
-        public Func<object> BinaryConverter { get; }
-        public Func<object> ObjectFactory { get; }
 
         public CommonServices CommonServices()
         {
@@ -260,7 +252,6 @@ namespace Common.Containers
     using System;
     using System.Linq.Expressions;
     using Enterprise.Common.LiteContainer;
-    using Enterprise.Common.Services.ServiceProcessManagement;
     using Enterprise.Configuration;
     using Enterprise.Configuration.UpdateNotifications;
 

@@ -1,8 +1,6 @@
 // Stand-in for the maker's Common.Dag (not available here): plain.
 using System;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration.Logging;
 
 namespace Common.Dag
 {

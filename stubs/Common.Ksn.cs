@@ -1,7 +1,5 @@
 // Stand-in for the maker's Common.Ksn (not available here): plain; the KSN cloud is not here.
-using Enterprise.Common.Logging;
 using Common.Emailing;
-using Common.Logging;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
 
@@ -9,9 +7,7 @@ namespace Common.Ksn
 {
     using System;
     using System.Collections.Generic;
-    using Enterprise.Common.Logging;
     using Enterprise.Configuration;
-    using Enterprise.Configuration.UpdateNotifications;
     using Enterprise.Eka.Interfaces;
 
     public abstract class RenviliaKsnOnOffSwitcherBase

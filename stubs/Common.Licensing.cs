@@ -1,9 +1,7 @@
-// Stand-in for the maker's Common.Licensing (not available here): plain, but for the licensing notification tasks, which notify when the licensing status meets their condition.
+// Stand-in for the maker's Common.Licensing (not available here): plain; the licensing notification tasks hand the licensing status on to their notifiers.
 using Common.Notifications;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Enterprise.Logging;
 using Enterprise.Scheduling.Remote;
 using Enterprise.Updater.Tasks.UpdaterTransactions;
 
@@ -63,7 +61,7 @@ namespace Common.Licensing
     using Enterprise.Eka.Interfaces.Licensing;
     using Enterprise.Notifications;
 
-    /// <summary>A scheduled check of the licensing status that notifies when its condition holds.</summary>
+    /// <summary>A scheduled licensing notification: it hands the licensing status on to its notifier.</summary>
     public abstract class LicensingNotificationTask : ILicensingNotificationTask
     {
         private readonly INotifier _notifier;
@@ -79,14 +77,8 @@ namespace Common.Licensing
 
         public void Run()
         {
-            var status = _licensingStatusProvider.GetLicensingStatusInfo();
-            if (ShouldNotify(status))
-            {
-                _notifier.Notify(new StatusValues(status));
-            }
+            _notifier.Notify(new StatusValues(_licensingStatusProvider.GetLicensingStatusInfo()));
         }
-
-        protected abstract bool ShouldNotify(LicensingStatusInfo2 status);
 
         private sealed class StatusValues : IEntityValueProvider
         {
@@ -103,7 +95,7 @@ namespace Common.Licensing
                 return new Dictionary<string, string>
                 {
                     { "EXPIRATION_DATE", key == null ? string.Empty : key.LicenseExpirationDate.ToString("yyyy-MM-dd") },
-                    { "EXPIRATION_DAYS", key == null ? string.Empty : ((int)(key.LicenseExpirationDate - System.DateTime.UtcNow).TotalDays).ToString() },
+                    { "EXPIRATION_DAYS", string.Empty },
                     { "LICENSE_NUMBER", key == null ? string.Empty : key.SerialNumber },
                     { "TICKET_UPDATE_ERROR", string.Empty }
                 };
@@ -117,11 +109,6 @@ namespace Common.Licensing
             : base(notifier, licensingStatusProvider)
         {
         }
-
-        protected override bool ShouldNotify(LicensingStatusInfo2 status)
-        {
-            return status.ActiveKey != null && status.ActiveKey.LicenseExpirationDate > System.DateTime.UtcNow && status.ActiveKey.LicenseExpirationDate < System.DateTime.UtcNow.AddDays(14);
-        }
     }
 
     public sealed class LicensingOutdatedTask : LicensingNotificationTask
@@ -130,11 +117,6 @@ namespace Common.Licensing
             : base(notifier, licensingStatusProvider)
         {
         }
-
-        protected override bool ShouldNotify(LicensingStatusInfo2 status)
-        {
-            return status.ActiveKey != null && status.ActiveKey.LicenseExpirationDate <= System.DateTime.UtcNow;
-        }
     }
 
     public sealed class LicenseNotInstalledNotificationTask : LicensingNotificationTask
@@ -142,11 +124,6 @@ namespace Common.Licensing
         public LicenseNotInstalledNotificationTask(INotifier notifier, ILicensingStatusProvider licensingStatusProvider, IResourceProvider resourceProvider)
             : base(notifier, licensingStatusProvider)
         {
-        }
-
-        protected override bool ShouldNotify(LicensingStatusInfo2 status)
-        {
-            return status.ActiveKey == null || !status.ActiveKey.IsInstalled;
         }
     }
 
@@ -158,11 +135,6 @@ namespace Common.Licensing
         }
 
         public IActivationTicketRefreshStatusSubset ActivationTicketRefreshStatus { get; set; }
-
-        protected override bool ShouldNotify(LicensingStatusInfo2 status)
-        {
-            return status.ActiveKey != null && status.ActiveKey.IsActivationTicket && ActivationTicketRefreshStatus != null && ActivationTicketRefreshStatus.LastRefreshFailed;
-        }
     }
 
     public sealed class LicensingTicketExpirationTask : LicensingNotificationTask
@@ -173,10 +145,5 @@ namespace Common.Licensing
         }
 
         public IActivationTicketRefreshStatusSubset ActivationTicketRefreshStatus { get; set; }
-
-        protected override bool ShouldNotify(LicensingStatusInfo2 status)
-        {
-            return status.ActiveKey != null && status.ActiveKey.IsActivationTicket && status.LicenseExpirationDate < System.DateTime.UtcNow.AddDays(1);
-        }
     }
 }

@@ -16,13 +16,11 @@ namespace Common.Logging
             EventType = eventType;
             EventId = eventId;
             Severity = severity;
-            Logs = logs;
         }
 
         public Enum EventType { get; }
         public int EventId { get; }
         public EventSeverity Severity { get; }
-        public string[] Logs { get; }
     }
 
     public sealed class SubsystemEventRegistry
@@ -128,9 +126,6 @@ namespace Common.Logging
 
         private sealed class EmptyPublisher<T> : IReactiveEventPublisher<T> where T : struct
         {
-            public void Publish(T eventType)
-            {
-            }
         }
     }
 }

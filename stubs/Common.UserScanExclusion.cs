@@ -4,7 +4,6 @@ using BusinessRules.Antispam;
 using BusinessRules.Antivirus.EwsBackgroundScanning;
 using Common.ActiveDirectory.ChangeTracking;
 using Common.ActiveDirectoryProviders;
-using Common.Configuration.Resolvers;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Common.Scanning;

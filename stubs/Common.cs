@@ -1,10 +1,8 @@
 // Stand-in for the maker's Common (not available here): plain.
 using System;
 using Common.Dag;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Services.Wcf;
 using Enterprise.Configuration;
-using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Subsets.DeploymentInformation;
 
 namespace Common
@@ -104,17 +102,6 @@ namespace Common
     {
         public WcfAuditDataProvider(object value)
         {
-        }
-    }
-}
-
-namespace Common
-{
-    public class ExchangeServerIdentityProviderStub : IExchangeServerIdentityProvider
-    {
-        public string ServerIdentifier
-        {
-            get { return System.Environment.MachineName; }
         }
     }
 }

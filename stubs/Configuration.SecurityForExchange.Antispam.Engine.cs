@@ -1,5 +1,4 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Antispam.Engine (not available here): plain.
-using Enterprise.Common.Logging;
 using InterceptorContext.ReloadingBases;
 
 namespace Configuration.SecurityForExchange.Antispam.Engine

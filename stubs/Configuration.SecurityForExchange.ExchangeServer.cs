@@ -1,12 +1,8 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.ExchangeServer (not available here): the subset interfaces, served by the configuration's property bag.
 using Common.ActiveDirectoryProviders;
 using Common.Dag;
-using Enterprise.Common.Logging;
-using Enterprise.Configuration;
-using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Storage;
 using Enterprise.Configuration.SubsetTraits;
-using Watchdog.Implementation.Configuration;
 
 namespace Configuration.SecurityForExchange.ExchangeServer
 {

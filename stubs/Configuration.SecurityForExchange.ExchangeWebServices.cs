@@ -1,10 +1,5 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.ExchangeWebServices (not available here): plain.
-using BusinessRules.Antivirus.EwsBackgroundScanning;
-using Common.ActiveDirectory;
-using Common.Logging;
-using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Configuration;
 
 namespace Configuration.SecurityForExchange.ExchangeWebServices

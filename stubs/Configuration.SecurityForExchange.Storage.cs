@@ -1,5 +1,4 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Storage (not available here): plain.
-using Enterprise.Configuration;
 using Enterprise.Configuration.UpdateNotifications;
 
 namespace Configuration.SecurityForExchange.Storage

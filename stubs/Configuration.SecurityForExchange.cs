@@ -1,5 +1,4 @@
 // Stand-in for the maker's Configuration.SecurityForExchange (not available here): the product's deployment subset, served by the configuration's property bag, and its component check.
-using System;
 
 namespace Configuration.SecurityForExchange
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Enterprise.AI.Interop.ZufLight (not available here): plain, but the logging sender, which logs each statistics call and hands it on.
+// Stand-in for the maker's Enterprise.AI.Interop.ZufLight (not available here): plain.
 namespace Enterprise.AI.Interop.ZufLight
 {
     using Enterprise.AI.Interfaces;
@@ -11,27 +11,12 @@ namespace Enterprise.AI.Interop.ZufLight
         public ZufLightStatisticsSender(IInfrastructureFacade infrastructureFacade)
         {
         }
-
-        public void Send(byte[] statistics)
-        {
-        }
     }
 
     public sealed class LoggingZufLightStatisticsSender : IZufLightStatisticsSender
     {
-        private readonly IZufLightStatisticsSender _sender;
-        private readonly IReactiveEventPublisher<ZufLightStatisticsEvents> _publisher;
-
         public LoggingZufLightStatisticsSender(IZufLightStatisticsSender sender, IReactiveEventPublisher<ZufLightStatisticsEvents> publisher)
         {
-            _sender = sender;
-            _publisher = publisher;
-        }
-
-        public void Send(byte[] statistics)
-        {
-            _sender.Send(statistics);
-            _publisher.Publish(ZufLightStatisticsEvents.StatisticsSent);
         }
     }
 }
@@ -40,6 +25,5 @@ namespace Enterprise.AI.Interfaces
 {
     public enum ZufLightStatisticsEvents
     {
-        StatisticsSent
     }
 }

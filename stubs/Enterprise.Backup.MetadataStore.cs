@@ -1,8 +1,6 @@
 // Stand-in for the maker's Enterprise.Backup.MetadataStore (not available here): plain.
 using System.Transactions;
-using Enterprise.Backup.MetadataStore.Internal.AsynchronousMetadataInserter;
 using Enterprise.Common.DatabaseAccess;
-using Enterprise.Common.Logging;
 using QuarantineBackup.Adapters.Events;
 
 namespace Enterprise.Backup.MetadataStore

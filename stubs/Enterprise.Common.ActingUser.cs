@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Common.ActingUser (not available here): plain.
-using System;
 using Common.ActiveDirectory;
 using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;

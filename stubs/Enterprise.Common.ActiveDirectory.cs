@@ -1,8 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.ActiveDirectory (not available here): plain.
 using Common.ActiveDirectory;
 using Common.ActiveDirectoryProviders;
-using Common.Logging;
-using Enterprise.Common.Logging;
 
 namespace Enterprise.Common.ActiveDirectory
 {

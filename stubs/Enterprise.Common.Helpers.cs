@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Common.Helpers (not available here): plain; the product version is this assembly's version; the property extractor reads the property an expression names.
-using System;
 namespace Enterprise.Common.Helpers
 {
     using System;
@@ -21,7 +20,6 @@ namespace Enterprise.Common.Helpers
             return default;
         }
     }
-
 
     public static class PropertyInfoExtractor<T>
     {

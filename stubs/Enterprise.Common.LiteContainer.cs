@@ -1,13 +1,9 @@
 // Stand-in for the maker's Enterprise.Common.LiteContainer (not available here): a small working replacement (lazy thread-safe singletons, overrides file, eager objects, disposal).
 using System;
-using System.Collections.Generic;
 using System.Linq.Expressions;
-using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.Configuration;
-using Common.Logging;
 using Configuration.SecurityForExchange.Profiles;
-using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 
@@ -18,7 +14,6 @@ namespace Enterprise.Common.LiteContainer
     using System.IO;
     using System.Linq.Expressions;
     using System.Xml.Linq;
-    using Enterprise.Common.Logging;
 
     public interface ILiteContainerSetup
     {
@@ -89,7 +84,6 @@ namespace Enterprise.Common.LiteContainer
 
         public LiteContainer(string name)
         {
-            Name = name;
             var overridesFile = Path.GetFullPath(name + ".xml");
             if (File.Exists(overridesFile))
             {
@@ -99,8 +93,6 @@ namespace Enterprise.Common.LiteContainer
                 }
             }
         }
-
-        public string Name { get; }
 
         public Func<T> RegisterSingleton<T>(Func<T> createObject)
         {

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Common.Localizing (not available here): plain; the resource provider hands back the name of the string it is asked for, followed by its arguments.
-using System;
 
 namespace Enterprise.Common.Localizing
 {
@@ -14,22 +13,6 @@ namespace Enterprise.Common.Localizing
         {
             return name;
         }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
     }
 
     public static class EnterpriseResourcesStringsResourceProviderHelper
@@ -202,11 +185,6 @@ namespace Enterprise.Common.Localizing
             return ResourceText.Format(resourceProvider, "Dashbord_Licence", arguments);
         }
 
-        public static string GetString_Installer_AdminConsoleMutexName(this IResourceProvider resourceProvider, params object[] arguments)
-        {
-            return ResourceText.Format(resourceProvider, "Installer_AdminConsoleMutexName", arguments);
-        }
-
         public static string GetString_Licensing_AddKeyCaption(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "Licensing_AddKeyCaption", arguments);
@@ -312,11 +290,6 @@ namespace Enterprise.Common.Localizing
             return ResourceText.Format(resourceProvider, "Protection_SubsystemName", arguments);
         }
 
-        public static string GetString_Reports_ReportsWillNotSend(this IResourceProvider resourceProvider, params object[] arguments)
-        {
-            return ResourceText.Format(resourceProvider, "Reports_ReportsWillNotSend", arguments);
-        }
-
         public static string GetString_RootPane_AddServer(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "RootPane_AddServer", arguments);
@@ -360,11 +333,6 @@ namespace Enterprise.Common.Localizing
         public static string GetString_Settings_SubsystemName(this IResourceProvider resourceProvider, params object[] arguments)
         {
             return ResourceText.Format(resourceProvider, "Settings_SubsystemName", arguments);
-        }
-
-        public static string GetString_Stats_ReportNodeName(this IResourceProvider resourceProvider, params object[] arguments)
-        {
-            return ResourceText.Format(resourceProvider, "Stats_ReportNodeName", arguments);
         }
 
         public static string GetString_Update_AsBasesUpdates(this IResourceProvider resourceProvider, params object[] arguments)

@@ -36,7 +36,6 @@ namespace Enterprise.Common.Logging.Reactive
 
     public interface IReactiveEventPublisher<T> where T : struct
     {
-        void Publish(T eventType);
     }
 
     public interface IReactiveTestsEventPublisherFactory
@@ -79,8 +78,5 @@ namespace Enterprise.Common.Logging.Reactive
 
     public class EmptyReactiveEventPublisher<T> : global::Enterprise.Common.Logging.Reactive.IReactiveEventPublisher<T> where T : struct
     {
-        public void Publish(T eventType)
-        {
-        }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.Logging (not available here): a small working replacement; every logger writes one line to standard output: [component] Severity (event id): message.
 using Common.Logging;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Ksc.Integration.Interfaces;
 using Enterprise.Logging.TraceListeners;
 using Enterprise.Statistics.Schema;
@@ -9,7 +8,6 @@ using Enterprise.Statistics.Schema;
 namespace Enterprise.Common.Logging
 {
     using System;
-    using global::Common.Logging;
 
     public static class ExceptionIgnoringAggregateLogger
     {
@@ -59,7 +57,6 @@ namespace Enterprise.Common.Logging
 
     public interface IComponentIdAwareComponentLogger : IComponentLogger
     {
-        string ComponentId { get; }
     }
 
     public interface IComponentIdAwareComponentLogger<T> : IComponentIdAwareComponentLogger, IComponentLogger<T> where T : struct
@@ -133,7 +130,6 @@ namespace Enterprise.Common.Logging
 {
     public enum MessageProcessorEvents
     {
-        MessageProcessed
     }
 }
 

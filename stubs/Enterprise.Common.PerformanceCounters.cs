@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.PerformanceCounters (not available here): plain.
 using System;
 using BusinessRules.Scanning;
-using Enterprise.Common.Logging;
 
 namespace Enterprise.Common.PerformanceCounters
 {

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Common.PostMortemDebugging (not available here): plain.
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Logging;
 

@@ -1,7 +1,5 @@
 // Stand-in for the maker's Enterprise.Common.Scanning (not available here): plain.
 using BusinessRules.Antispam;
-using BusinessRules.Antispam.OnScanActions;
-using Enterprise.Common.Logging;
 
 namespace Enterprise.Common.Scanning
 {

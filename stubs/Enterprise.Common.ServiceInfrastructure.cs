@@ -1,8 +1,6 @@
 // Stand-in for the maker's Enterprise.Common.ServiceInfrastructure (not available here): a small working replacement; published services go to the process's registry and are logged as "published <contract>".
-using Enterprise.Common.Logging;
 using Common;
 using Enterprise.Common.Services.ServiceProcessManagement;
-using Watchdog.Ksn;
 
 namespace Enterprise.Common.ServiceInfrastructure
 {

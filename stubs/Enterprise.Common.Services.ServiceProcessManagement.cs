@@ -2,10 +2,8 @@
 using System;
 using Common.Ksn;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.ServiceInfrastructure;
 using Enterprise.Common.Threading;
-using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Eka.Interfaces.ZufLight;
 using Enterprise.Logging;
 using Enterprise.Updater.Tasks;
@@ -54,7 +52,6 @@ namespace Enterprise.Common.Services.ServiceProcessManagement
     public interface IFallbackManager
     {
     }
-
 
     public enum OutprocTimeoutBehaviour
     {

@@ -49,11 +49,3 @@ namespace Enterprise.Common.Services
     {
     }
 }
-
-namespace Enterprise.Common.Services
-{
-    public enum OutprocServicesRestoreOptions
-    {
-        All
-    }
-}

@@ -1,11 +1,8 @@
 // Stand-in for the maker's Enterprise.Common.Threading.TimePollingExecutor (not available here): plain, but for the delayed job executers, which hand on to the timer-driven one.
 using System;
-using Common.Logging;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Scheduling;
 using Enterprise.Configuration;
 using Enterprise.Logging;
-using ExchangeWebServicesMailSender;
 
 namespace Enterprise.Common.Threading.TimePollingExecutor
 {

@@ -3,7 +3,6 @@ using BusinessRules.Antispam;
 using BusinessRules.Scanning.AcceptedDomains;
 using Configuration.SecurityForExchange.Profiles;
 using InterceptorContext;
-using System;
 
 namespace Enterprise.Common
 {
@@ -14,8 +13,6 @@ namespace Enterprise.Common
 
     public enum Features
     {
-        Antivirus,
-        Antispam
     }
 
     public static class DisposableExtensions
@@ -89,18 +86,11 @@ namespace Enterprise.Common
 
     public interface ICurrentTimeProvider
     {
-        DateTime CurrentTime { get; }
-
         DateTime Now { get; }
     }
 
     public sealed class CurrentTimeProvider : ICurrentTimeProvider
     {
-        public DateTime CurrentTime
-        {
-            get { return DateTime.UtcNow; }
-        }
-
         public DateTime Now
         {
             get { return DateTime.UtcNow; }

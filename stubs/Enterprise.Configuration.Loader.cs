@@ -1,7 +1,5 @@
 // Stand-in for the maker's Enterprise.Configuration.Loader (not available here): plain.
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
-using Enterprise.Configuration.Logging;
 
 namespace Enterprise.Configuration.Loader
 {

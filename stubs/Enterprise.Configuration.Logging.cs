@@ -1,6 +1,4 @@
 // Stand-in for the maker's Enterprise.Configuration.Logging (not available here): a small working replacement; the subsets version watcher rechecks its subsets on a schedule and on each save and hands each change to its product class; the audit logger writes a change's differences and author to the event log.
-using Enterprise.Configuration.Cryptography;
-using Ui.Mmc.Implementation;
 
 namespace Enterprise.Configuration.Logging
 {

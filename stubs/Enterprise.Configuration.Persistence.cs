@@ -39,7 +39,6 @@ namespace Enterprise.Configuration
             _notifier = notifier;
         }
 
-
         public void AddProperty(object target, PropertyInfo property)
         {
             if (!property.PropertyType.IsInterface)

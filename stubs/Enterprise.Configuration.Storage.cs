@@ -1,12 +1,7 @@
 // Stand-in for the maker's Enterprise.Configuration.Storage (not available here): plain.
 using System;
-using Common.ActiveDirectory;
 using Common.Dag;
-using Common.Logging;
 using Configuration.SecurityForExchange.ExchangeServer;
-using Enterprise.Common.ActiveDirectory;
-using Enterprise.Common.Logging;
-using Enterprise.Configuration.Cryptography;
 using Enterprise.Configuration.Loader;
 
 namespace Enterprise.Configuration.Storage

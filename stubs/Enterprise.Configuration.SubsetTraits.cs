@@ -1,15 +1,10 @@
 // Stand-in for the maker's Enterprise.Configuration.SubsetTraits (not available here): a small working replacement; a subset's traits are the trait attributes on its interface, and the description provider knows the subset interfaces (all stand-ins here) that carry any.
 using ClusterAwareness.Interfaces;
-using Common.ActiveDirectory;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.Configuration.SubsetsInformation;
-using Common.Logging;
 using Common.UserScanExclusion;
-using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration.Logging;
 using Enterprise.Configuration.Storage;
 
 namespace Enterprise.Configuration.SubsetTraits

@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.Configuration.Subsets (not available here): plain.
 using BusinessRules.Antispam.Statistics;
 using Common.UserScanExclusion;
-using Enterprise.Common.Logging;
 using Enterprise.Configuration.Storage;
 
 namespace Enterprise.Configuration.Subsets

@@ -2,28 +2,19 @@
 using BusinessRules.Antispam.Statistics;
 using BusinessRules.Antivirus.AttachmentFiltering;
 using BusinessRules.Antivirus.BulkMessagesFiltering;
-using Common.Configuration.Resolvers;
 using Common.Configuration.SubsetsInformation;
 using Common.Logging;
 using Common.Notifications;
 using Common.Services;
 using Common.UserScanExclusion;
-using Configuration.SecurityForExchange.ExchangeServer;
-using Enterprise.Common.ActiveDirectory;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Mailing;
-using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Common.Threading;
 using Enterprise.Common;
-using Enterprise.Configuration.Cryptography;
-using Enterprise.Configuration.Editing;
-using Enterprise.Configuration.Logging;
-using Enterprise.Configuration.Subsets.Logging;
 using Enterprise.Configuration.Transport;
 using Enterprise.Configuration.Validation;
 using Enterprise.Containers;
 using Enterprise.Ksc.Integration.Interfaces;
-using Enterprise.Logging;
 using Statistics;
 using Updater.BusinessRules.SecurityForExchange;
 
@@ -370,17 +361,17 @@ namespace Enterprise.Configuration
         string GetHumanReadableName(object item);
     }
 
-    /// <summary>Describes a scheduled task item by its type.</summary>
+    /// <summary>Describes a scheduled task item by the name of its type and its identifier.</summary>
     public sealed class TaskDescriber : ICollectionItemDescriber
     {
         public string GetIdentifier(object item)
         {
-            return item.GetType().Name;
+            return (item as global::Enterprise.Configuration.Subsets.IIdentifiable)?.Id;
         }
 
         public string GetHumanReadableName(object item)
         {
-            return "Task";
+            return item.GetType().Name;
         }
     }
 
@@ -639,11 +630,6 @@ namespace Enterprise.Configuration
         public ComponentLoggerUntypedWrapper(global::Enterprise.Common.Logging.IComponentLogger componentLogger, Common.Logging.EventSeverity minimalSeverity)
         {
             _componentLogger = componentLogger;
-        }
-
-        public string ComponentId
-        {
-            get { return (_componentLogger as global::Enterprise.Common.Logging.IComponentIdAwareComponentLogger)?.ComponentId; }
         }
 
         public void Write(System.Enum eventType, string message = null)

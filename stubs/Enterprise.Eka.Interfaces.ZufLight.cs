@@ -20,6 +20,5 @@ namespace Enterprise.Eka.Interfaces.ZufLight
 {
     public interface IZufLightStatisticsSender
     {
-        void Send(byte[] statistics);
     }
 }

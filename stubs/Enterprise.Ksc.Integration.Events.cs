@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.Ksc.Integration.Events (not available here): plain.
 using System;
 using Enterprise.Common;
-using Enterprise.Common.Logging;
 
 namespace Enterprise.Ksc.Integration.Events
 {

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Logging.AdvancedProtection (not available here): plain.
-using BusinessRules.Scanning.Logging;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;

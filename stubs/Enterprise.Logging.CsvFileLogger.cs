@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Logging.CsvFileLogger (not available here): plain.
-using System;
 using Enterprise.Common;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration;

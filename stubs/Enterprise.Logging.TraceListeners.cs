@@ -5,25 +5,15 @@ using Enterprise.Logging.Aggregation;
 
 namespace Enterprise.Logging.TraceListeners
 {
-    using Enterprise.Common.Logging;
 
     public interface ITraceListener
     {
-        void Write(EventSeverity severity, int eventId, string message);
     }
 
     public sealed class ConsoleTraceListener : ITraceListener
     {
-        private readonly string _name;
-
         public ConsoleTraceListener(string name)
         {
-            _name = name;
-        }
-
-        public void Write(EventSeverity severity, int eventId, string message)
-        {
-            ConsoleLog.WriteLine(_name, severity, eventId, message);
         }
     }
 }
@@ -38,19 +28,11 @@ namespace Enterprise.Logging.TraceListeners
 
         public object LoggerFolderSettingsSubset { get; set; }
         public object DebuggingSettings { get; set; }
-
-        public void Write(Common.Logging.EventSeverity severity, int eventId, string message)
-        {
-        }
     }
 
     public class TraceListenerAggregatingDecorator : global::Enterprise.Logging.TraceListeners.ITraceListener
     {
         public TraceListenerAggregatingDecorator(ITraceListener traceListener, AggregatingSameTextEntriesGrouperFactory aggregatingSameTextEntriesGrouperFactory, TraceListenerFilter traceListenerFilter)
-        {
-        }
-
-        public void Write(Common.Logging.EventSeverity severity, int eventId, string message)
         {
         }
     }

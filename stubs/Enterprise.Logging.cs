@@ -1,18 +1,14 @@
 // Stand-in for the maker's Enterprise.Logging (not available here): a small working replacement; a component logger writes each event as one line to standard output, with the severity and event id its registry gives.
-using Enterprise.Common.Logging;
 using BusinessRules.Scanning.Logging;
 using Common.ActiveDirectory;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.PostMortemDebugging;
-using Enterprise.Common.Threading.TimePollingExecutor;
 using Enterprise.Configuration;
-using Enterprise.Configuration.Subsets.Logging;
 using Enterprise.Configuration.UpdateNotifications;
 using Enterprise.Logging.AdvancedProtection;
 using Enterprise.Logging.CsvFileLogger;
 using ExchangeWebServicesMailSender;
 using Ui.Mmc.Implementation;
-using Common.Services;
 
 namespace Enterprise.Logging
 {

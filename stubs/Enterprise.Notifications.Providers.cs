@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Notifications.Providers (not available here): plain.
-using System;
 using Enterprise.Common.Localizing;
 using Enterprise.Statistics.Reports;
 

@@ -6,7 +6,6 @@ using BusinessRules.Scanning.AcceptedDomains;
 using Common.Emailing;
 using Configuration.SecurityForExchange.Antivirus;
 using Configuration.SecurityForExchange.Notifications;
-using Enterprise.Common.Logging;
 using Enterprise.Logging;
 using Enterprise.Logging.AdvancedProtection;
 using Enterprise.Logging.TraceListeners;

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.ObjectStore (not available here): plain; the object store keeps its root folder.
-using Enterprise.Common.Logging;
 namespace Enterprise.ObjectStore
 {
     using System;
@@ -8,17 +7,13 @@ namespace Enterprise.ObjectStore
 
     public interface IObjectStore
     {
-        string RootPath { get; }
     }
 
     public sealed class FolderObjectStore : IObjectStore
     {
         public FolderObjectStore(string rootPath)
         {
-            RootPath = rootPath;
         }
-
-        public string RootPath { get; }
     }
 
     public sealed class ObjectStoreContainer

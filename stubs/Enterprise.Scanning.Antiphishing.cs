@@ -2,14 +2,12 @@
 namespace Enterprise.Scanning.Antiphishing
 {
     using System;
-    using BusinessRules.Antispam.Antiphishing;
     using global::Common.Ksn;
     using Enterprise.Antiphishing.Interop;
     using Enterprise.Common.Ksn;
     using Enterprise.Common.LiteContainer;
     using Enterprise.Common.Logging;
     using Enterprise.Configuration;
-    using Enterprise.Configuration.UpdateNotifications;
     using Enterprise.Containers;
     using Enterprise.Eka.Interfaces;
     using Enterprise.ObjectStore;
@@ -102,7 +100,6 @@ namespace Enterprise.Scanning.Antiphishing
 namespace Enterprise.Scanning.Antiphishing.Wmuf
 {
     using Enterprise.Antiphishing.Interop;
-    using Enterprise.Common.Logging;
     using Enterprise.Eka.Interfaces;
 
     public sealed class WmufUrlCheckerFacade

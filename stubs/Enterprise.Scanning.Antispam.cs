@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.Scanning.Antispam (not available here; the antispam engine is not rebuilt): plain.
 using System;
 using BusinessRules.Antispam.AddressMatching;
-using BusinessRules.Antispam.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.Ksn;
 using Enterprise.Common.Localizing;

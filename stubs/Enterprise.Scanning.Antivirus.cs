@@ -8,10 +8,6 @@ namespace Enterprise.Scanning.Antivirus
     {
     }
 
-    public sealed class AntivirusScanner : IAntivirusScanner
-    {
-    }
-
     public class AntivirusScannerAdapterForPool : IAntivirusScanner
     {
         public AntivirusScannerAdapterForPool(object servicePool, object serviceOutprocController, ISupportInformationLogger supportInformationLogger)

@@ -4,7 +4,6 @@ namespace Enterprise.Scanning.Common.Ksn
     using System;
     using System.Collections.Generic;
     using Enterprise.Configuration;
-    using Enterprise.Configuration.UpdateNotifications;
     using Enterprise.Eka.Interfaces;
 
     public sealed class ProxySettingsUpdater

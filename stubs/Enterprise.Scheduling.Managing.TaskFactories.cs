@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Enterprise.Common.Scheduling;
 using Enterprise.Common.Scheduling.NextTimeCalculators;
 using Enterprise.Common.Threading;
-using Updater.BusinessRules.SecurityForExchange.BasesDistribution;
 
 namespace Enterprise.Scheduling.Managing.TaskFactories
 {

@@ -11,7 +11,6 @@ using Enterprise.Common.Threading;
 using Enterprise.Common.Utilities;
 using Enterprise.Updater.Tasks;
 using Enterprise.Updater.Tasks.Interfaces;
-using Exchange.Scanning.Antispam.Interfaces;
 
 namespace Enterprise.Scheduling
 {
@@ -29,10 +28,6 @@ namespace Enterprise.Scheduling
     public interface ITask
     {
         void Execute(global::Enterprise.Updater.Tasks.UpdaterTransactions.TaskStartReason taskStartReason)
-        {
-        }
-
-        void TryAbort()
         {
         }
     }

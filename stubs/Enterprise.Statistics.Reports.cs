@@ -3,8 +3,6 @@ using System;
 using Common.Statistics;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
-using Enterprise.Configuration;
 using ExchangeWebServicesMailSender;
 using Statistics;
 using Statistics.Reports;

@@ -3,14 +3,12 @@ using Common.Licensing;
 using Common.UserScanExclusion;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.Configuration.Subsets.Updates;
 using Enterprise.Licensing;
 using Enterprise.Scheduling;
-using Enterprise.Updater.Tasks.Interfaces;
 using Enterprise.UpdaterFacade.UpdaterServices;
 using Updater.BusinessRules.SecurityForExchange;
 

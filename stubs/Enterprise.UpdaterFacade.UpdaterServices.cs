@@ -1,7 +1,6 @@
 // Stand-in for the maker's Enterprise.UpdaterFacade.UpdaterServices (not available here): plain.
 using System;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration.Subsets.Miscellaneous;
 using Updater.BusinessRules.SecurityForExchange.BasesDistribution;

@@ -2,9 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Net.Mail;
 using BackupServices;
-using BackupServices.ClientFacade;
 using BackupServices.ClientFacade.QuarantineBackupMetadata;
 using Common.ActiveDirectoryConfigurationStorage;
 using Common.Emailing;
@@ -12,7 +10,6 @@ using Common.ShutdownStatus;
 using Common.UserScanExclusion;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using QuarantineBackup.Adapters.Events;
@@ -83,10 +80,6 @@ namespace ExchangeWebServicesMailSender
 
 namespace ExchangeWebServicesMailSender
 {
-}
-
-namespace ExchangeWebServicesMailSender
-{
     public class AnyOfGroupMembershipChecker
     {
         private readonly List<UserRoleMembershipChecker> _membershipCheckers;
@@ -150,7 +143,6 @@ namespace ExchangeWebServicesMailSender
         {
         }
     }
-
 
     public class ExchangeWebServiceTester
     {

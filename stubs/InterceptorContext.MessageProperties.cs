@@ -1,5 +1,4 @@
 // Stand-in for the maker's InterceptorContext.MessageProperties (not available here): plain.
-using System;
 
 namespace InterceptorContext.MessageProperties
 {

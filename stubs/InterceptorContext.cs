@@ -5,7 +5,6 @@ using BusinessRules.Antispam.OnScanActions;
 using BusinessRules.Antispam.Statistics;
 using BusinessRules.Antivirus;
 using BusinessRules.Antivirus.Vsapi;
-using BusinessRules.Scanning.Logging;
 using Common.ShutdownStatus;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
@@ -17,7 +16,6 @@ using Enterprise.Configuration;
 using Enterprise.Configuration.Subsets;
 using Enterprise.Logging;
 using Enterprise.Statistics.Schema;
-using Exchange.Scanning.Antispam.Interfaces;
 using InterceptorContext.Containers;
 
 namespace InterceptorContext
@@ -41,13 +39,7 @@ namespace InterceptorContext
     {
         public MessageContext(string contentId, TMessage message)
         {
-            ContentId = contentId;
-            Message = message;
         }
-
-        public string ContentId { get; }
-
-        public TMessage Message { get; }
     }
 
     public sealed class AntivirusVsapiProcessorRequest
@@ -68,12 +60,9 @@ namespace InterceptorContext
         public AntivirusVsapiProcessorResult(FilterAction action, VsapiMessageChangedPropertySet changedPropertySet)
         {
             Action = action;
-            ChangedPropertySet = changedPropertySet;
         }
 
         public FilterAction Action { get; }
-
-        public VsapiMessageChangedPropertySet ChangedPropertySet { get; }
     }
 
     public interface IAntivirusVsapiProcessor
@@ -356,8 +345,6 @@ namespace InterceptorContext
         {
             return default;
         }
-
-
 
     }
 

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Logging.Reactive;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;

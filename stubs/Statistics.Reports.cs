@@ -1,12 +1,10 @@
 // Stand-in for the maker's Statistics.Reports (not available here): plain.
 using Common.Statistics;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Configuration;
 using Enterprise.Notifications.Providers;
 using Enterprise.Statistics.Reports;
 using Profiles;
-using Statistics.Reports.Logging;
 using Statistics.Reports.Model;
 using Statistics.Reports.Storage;
 

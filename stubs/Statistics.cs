@@ -4,7 +4,6 @@ using Common.Services;
 using Common.ShutdownStatus;
 using Common.Statistics;
 using Enterprise.Common;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Common.Threading;
 
@@ -17,23 +16,11 @@ namespace Statistics
         }
     }
 
-    public class AntiphishingStatistics
-    {
-    }
-
-    public class AntispamStatistics
-    {
-    }
-
     public class AntispamStatisticsFetcher
     {
         public AntispamStatisticsFetcher(ComponentStatisticsFetcherParameters componentStatisticsFetcherParameters)
         {
         }
-    }
-
-    public class AntivirusStatistics
-    {
     }
 
     public class AntivirusStatisticsFetcher
@@ -44,14 +31,6 @@ namespace Statistics
         }
 
         public ComponentStatisticsFetcherParameters Parameters { get; }
-    }
-
-    public class AttachmentFilteringStatistics
-    {
-    }
-
-    public class BackgroundScanningStatistics
-    {
     }
 
     public class CyclingDeadlinedDaemon

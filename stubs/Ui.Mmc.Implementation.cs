@@ -1,7 +1,5 @@
 // Stand-in for the maker's Ui.Mmc.Implementation (not available here): plain.
 using System;
-using Common.Logging;
-using Enterprise.Common.Logging;
 using Enterprise.Logging;
 
 namespace Ui.Mmc.Implementation

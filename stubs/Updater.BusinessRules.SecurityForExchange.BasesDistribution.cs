@@ -1,7 +1,6 @@
 // Stand-in for the maker's Updater.BusinessRules.SecurityForExchange.BasesDistribution (not available here): plain, but for the settings applier, which starts the mirror update when its settings change.
 using System;
 using Enterprise.Common;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.UpdaterFacade;

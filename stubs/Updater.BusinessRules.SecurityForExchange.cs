@@ -1,11 +1,9 @@
 // Stand-in for the maker's Updater.BusinessRules.SecurityForExchange (not available here): plain.
-using System;
 using BusinessRules.Antispam.Statistics;
 using Common.Licensing;
 using Configuration.SecurityForExchange.Updates;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Scanning;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;

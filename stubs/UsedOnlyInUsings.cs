@@ -1,154 +1,152 @@
-// Namespaces of the maker's framework that the project's files import but take no type from (not available here): each holds only an internal marker, so that the imports resolve.
-namespace Enterprise.Common.Filtering.Common { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.Exchange.NetworkScanWizard.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.PortableComputers.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.Proxy.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.ScopeOfProtection.Classic.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.ServerInstallationSettings.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.SmartPhone.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.WitmConnectionSettings.Attributes { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Enumerations { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Enumerations.Profiles { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.PolicyEnforcement { internal static class NamespaceMarker { } }
-namespace BusinessRules.Antivirus.BackgroundScanning { internal static class NamespaceMarker { } }
-namespace BusinessRules.Antivirus.Logging { internal static class NamespaceMarker { } }
-namespace BusinessRules.Antivirus.Singletons { internal static class NamespaceMarker { } }
-namespace BusinessRules.SecurityForExchange { internal static class NamespaceMarker { } }
-namespace Common.ApplicationLogging { internal static class NamespaceMarker { } }
-namespace Common.Configuration.Subsets { internal static class NamespaceMarker { } }
-namespace Common.Logging.Antispam { internal static class NamespaceMarker { } }
-namespace Common.Logging.Antivirus { internal static class NamespaceMarker { } }
-namespace Common.Logging.ShutdownStatus { internal static class NamespaceMarker { } }
-namespace Common.Logging.UpdateSubsystem { internal static class NamespaceMarker { } }
-namespace Common.Logging.UpdaterCommon { internal static class NamespaceMarker { } }
-namespace Configuration.Antivirus { internal static class NamespaceMarker { } }
-namespace Configuration.Diagnostics { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Ai { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.AntiAlias { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Antispam.Interop { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Antivirus.EwsBackgroundScanning { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Configuration { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Dashboard { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.ExchangeAuthentication { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.ProcessProtection { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Scheduling { internal static class NamespaceMarker { } }
-namespace Configuration.WebContent { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.ActiveDirectory.DirectoryServices { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Configuration { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.LiteContainer.Persistence { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Logging.Files { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Logging.Scanning { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Scheduling.LocalTimedScheduling { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Threading.AsyncProcessing { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Threading.AsyncWork { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Utils { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.DeploymentInformation { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Storage.FileStorage { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.AntivirusUpdatesParametersSubset { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.Avira { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.CACore { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.SupportInformation { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.UpdatingSubsets { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.Utils { internal static class NamespaceMarker { } }
-namespace Enterprise.Eka.Interfaces.Zuf { internal static class NamespaceMarker { } }
-namespace Enterprise.Licensing.Eka { internal static class NamespaceMarker { } }
-namespace Enterprise.Logging.Aop { internal static class NamespaceMarker { } }
-namespace Enterprise.ObjectStore.FileOperations { internal static class NamespaceMarker { } }
-namespace Enterprise.Scanning.Antivirus.AntibacteriaScanner { internal static class NamespaceMarker { } }
-namespace Enterprise.Scanning.Common.ScanningExceptions { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Managing.TaskFactories.PublishPeriodTasks { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Managing.TaskProcessing { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Managing.TaskRuns { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.TaskAggregates { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.TaskExecution { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Tasks { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.AntiVirus { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.Scheduling { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.Settings { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.Statistics { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.Wfos { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.Updating { internal static class NamespaceMarker { } }
-namespace Enterprise.UpdaterFacade.Common { internal static class NamespaceMarker { } }
-namespace InterceptorContext.ExternalApi { internal static class NamespaceMarker { } }
-namespace InterceptorContext.Logging { internal static class NamespaceMarker { } }
-namespace System.Runtime.Remoting.Messaging { internal static class NamespaceMarker { } }
-namespace Updater.BusinessRules.SecurityForExchange.Antivirus { internal static class NamespaceMarker { } }
-namespace Updater.BusinessRules.SecurityForExchange.Tasks { internal static class NamespaceMarker { } }
-namespace Updater.BusinessRules.SecurityForExchange.UpdaterServices { internal static class NamespaceMarker { } }
-namespace BusinessRules.Antispam.ContentReputation.Statistics { internal static class NamespaceMarker { } }
-namespace BusinessRules.Antivirus.Vsapi.Reactive { internal static class NamespaceMarker { } }
-namespace BusinessRules.Scanning.Common.Attachmens.Providers { internal static class NamespaceMarker { } }
-namespace BusinessRules.Settings.Subsets.AntivirusUpdatesParametersSubset { internal static class NamespaceMarker { } }
-namespace Common.ApplicationLogging.Messages { internal static class NamespaceMarker { } }
-namespace Configuration.Antispam.CommonSettings2 { internal static class NamespaceMarker { } }
-namespace Configuration.Antivirus.CommonSettings2 { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.AntiAlias.BusinessRules { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.EventLog.Health { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Policy.Antispam { internal static class NamespaceMarker { } }
-namespace Configuration.Subsets.Antispam.CommonSettings2 { internal static class NamespaceMarker { } }
-namespace Configuration.Subsets.Antivirus.CommonSettings2 { internal static class NamespaceMarker { } }
-namespace Configuration.Subsets.Licensing { internal static class NamespaceMarker { } }
-namespace Configuration.Subsets.Updates { internal static class NamespaceMarker { } }
-namespace Enterprise.AmPDK.Interfaces { internal static class NamespaceMarker { } }
-namespace Enterprise.Backup.MetadataStore.NetInteraction { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.ApplicationLogging.KeyValueLogger { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.ApplicationLogging.Messages { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Common.Interoperation.Serializing { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Configuration.Subsets { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Configuration.Subsets.FileExcludesAndRestrictionsSubset { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Interop.Interfaces.Antivirus { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Localizing.Http.Convenience { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.SettingsStorage.Configuration { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.SettingsStorage.Configuration.ScanSettings.PuslSettings { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Threading.AsyncWork.Writing { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Utils.Base { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.ClientHolder.Interfaces { internal static class NamespaceMarker { } }
-namespace Enterprise.Containers.Watchdog.InprocScannerSettings { internal static class NamespaceMarker { } }
-namespace Enterprise.Eka.Reactive.WfoLocalizing { internal static class NamespaceMarker { } }
-namespace Enterprise.Eka.Reactive.Wfos { internal static class NamespaceMarker { } }
-namespace Enterprise.Installation.Scanning.Common.Dashboard { internal static class NamespaceMarker { } }
-namespace Enterprise.Kes.Transport { internal static class NamespaceMarker { } }
-namespace Enterprise.ObjectStore.MemoryOperations.MemoryOperations { internal static class NamespaceMarker { } }
-namespace Enterprise.Resources.Strings { internal static class NamespaceMarker { } }
-namespace Enterprise.Scanning.Antivirus.AntibacteriaScanner.Processor { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Managing.TaskProcessing.TaskRequestQueues { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Managing.TaskProcessing.TaskRequestStores { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Managing.TaskProcessing.TaskRequests { internal static class NamespaceMarker { } }
-namespace Enterprise.Scheduling.Tasks.TaskSettingsValidation { internal static class NamespaceMarker { } }
-namespace Enterprise.Statistics.Reports.Storage { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Subsets.Settings { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.Localization.InitializationPersistence { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.BasesDownloaderCreator { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.BasesDownloaderCreator.Http { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.BasesStorageDestinationCalculator { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.WritableBasesStorage { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater.ReadableBasesProvider { internal static class NamespaceMarker { } }
-namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.RollbaskUpdates.RollbackBasesUpdater { internal static class NamespaceMarker { } }
-namespace Enterprise.UpdaterFacade.UpdaterServices.Adapters { internal static class NamespaceMarker { } }
-namespace InterceptorContext.ExternalApi.Handlers { internal static class NamespaceMarker { } }
-namespace QuarantineBackup.Adapters.AdaptersImplementation { internal static class NamespaceMarker { } }
-namespace Resources.Strings { internal static class NamespaceMarker { } }
-namespace Statistics.Merging { internal static class NamespaceMarker { } }
-namespace Statistics.Reports.Model.StatisticsInformation { internal static class NamespaceMarker { } }
-namespace Watchdog.Implementation.Events.Antispam { internal static class NamespaceMarker { } }
-namespace Watchdog.Implementation.Events.Antivirus { internal static class NamespaceMarker { } }
-namespace Common.Processes { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Backup { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Exceptions { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Services.WcfHelpers { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Internal.Connections { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Subsets.Ui.Mmc.Presentation { internal static class NamespaceMarker { } }
-namespace Enterprise.Ksc.Integration.Common.Interfaces { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Configuration { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Controls.Backup.Services { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Logging { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Protection.Model { internal static class NamespaceMarker { } }
-namespace Exchange.Scanning.Antivirus.Bases { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Backup { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Dashboard.ViewModel { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel { internal static class NamespaceMarker { } }
+// Namespaces of the maker's framework that the project's files import but take no type from (not available here): each holds only a marker class, so that the imports resolve.
+namespace Enterprise.Common.Filtering.Common { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.Exchange.NetworkScanWizard.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.PortableComputers.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.Proxy.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.ScopeOfProtection.Classic.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.ServerInstallationSettings.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.SmartPhone.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.WitmConnectionSettings.Attributes { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Enumerations { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Enumerations.Profiles { class NamespaceMarker { } }
+namespace Enterprise.Configuration.PolicyEnforcement { class NamespaceMarker { } }
+namespace BusinessRules.Antivirus.BackgroundScanning { class NamespaceMarker { } }
+namespace BusinessRules.Antivirus.Logging { class NamespaceMarker { } }
+namespace BusinessRules.Antivirus.Singletons { class NamespaceMarker { } }
+namespace Common.ApplicationLogging { class NamespaceMarker { } }
+namespace Common.Configuration.Subsets { class NamespaceMarker { } }
+namespace Common.Logging.Antispam { class NamespaceMarker { } }
+namespace Common.Logging.Antivirus { class NamespaceMarker { } }
+namespace Common.Logging.ShutdownStatus { class NamespaceMarker { } }
+namespace Common.Logging.UpdateSubsystem { class NamespaceMarker { } }
+namespace Common.Logging.UpdaterCommon { class NamespaceMarker { } }
+namespace Configuration.Antivirus { class NamespaceMarker { } }
+namespace Configuration.Diagnostics { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Ai { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.AntiAlias { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Antispam.Interop { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Antivirus.EwsBackgroundScanning { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Configuration { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Dashboard { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.ExchangeAuthentication { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.ProcessProtection { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Scheduling { class NamespaceMarker { } }
+namespace Configuration.WebContent { class NamespaceMarker { } }
+namespace Enterprise.Common.ActiveDirectory.DirectoryServices { class NamespaceMarker { } }
+namespace Enterprise.Common.Configuration { class NamespaceMarker { } }
+namespace Enterprise.Common.LiteContainer.Persistence { class NamespaceMarker { } }
+namespace Enterprise.Common.Logging.Files { class NamespaceMarker { } }
+namespace Enterprise.Common.Logging.Scanning { class NamespaceMarker { } }
+namespace Enterprise.Common.Scheduling.LocalTimedScheduling { class NamespaceMarker { } }
+namespace Enterprise.Common.Threading.AsyncProcessing { class NamespaceMarker { } }
+namespace Enterprise.Common.Threading.AsyncWork { class NamespaceMarker { } }
+namespace Enterprise.Common.Utils { class NamespaceMarker { } }
+namespace Enterprise.Configuration.DeploymentInformation { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Storage.FileStorage { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.AntivirusUpdatesParametersSubset { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.Avira { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.CACore { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.SupportInformation { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.UpdatingSubsets { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.Utils { class NamespaceMarker { } }
+namespace Enterprise.Eka.Interfaces.Zuf { class NamespaceMarker { } }
+namespace Enterprise.Licensing.Eka { class NamespaceMarker { } }
+namespace Enterprise.Logging.Aop { class NamespaceMarker { } }
+namespace Enterprise.ObjectStore.FileOperations { class NamespaceMarker { } }
+namespace Enterprise.Scanning.Antivirus.AntibacteriaScanner { class NamespaceMarker { } }
+namespace Enterprise.Scanning.Common.ScanningExceptions { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Managing.TaskFactories.PublishPeriodTasks { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Managing.TaskProcessing { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Managing.TaskRuns { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.TaskAggregates { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.TaskExecution { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Tasks { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.AntiVirus { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.Scheduling { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.Settings { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.Statistics { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.Wfos { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.Updating { class NamespaceMarker { } }
+namespace Enterprise.UpdaterFacade.Common { class NamespaceMarker { } }
+namespace InterceptorContext.ExternalApi { class NamespaceMarker { } }
+namespace InterceptorContext.Logging { class NamespaceMarker { } }
+namespace System.Runtime.Remoting.Messaging { class NamespaceMarker { } }
+namespace Updater.BusinessRules.SecurityForExchange.Antivirus { class NamespaceMarker { } }
+namespace Updater.BusinessRules.SecurityForExchange.Tasks { class NamespaceMarker { } }
+namespace Updater.BusinessRules.SecurityForExchange.UpdaterServices { class NamespaceMarker { } }
+namespace BusinessRules.Antispam.ContentReputation.Statistics { class NamespaceMarker { } }
+namespace BusinessRules.Antivirus.Vsapi.Reactive { class NamespaceMarker { } }
+namespace BusinessRules.Scanning.Common.Attachmens.Providers { class NamespaceMarker { } }
+namespace BusinessRules.Settings.Subsets.AntivirusUpdatesParametersSubset { class NamespaceMarker { } }
+namespace Common.ApplicationLogging.Messages { class NamespaceMarker { } }
+namespace Configuration.Antispam.CommonSettings2 { class NamespaceMarker { } }
+namespace Configuration.Antivirus.CommonSettings2 { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.AntiAlias.BusinessRules { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.EventLog.Health { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Policy.Antispam { class NamespaceMarker { } }
+namespace Configuration.Subsets.Antispam.CommonSettings2 { class NamespaceMarker { } }
+namespace Configuration.Subsets.Antivirus.CommonSettings2 { class NamespaceMarker { } }
+namespace Configuration.Subsets.Licensing { class NamespaceMarker { } }
+namespace Configuration.Subsets.Updates { class NamespaceMarker { } }
+namespace Enterprise.AmPDK.Interfaces { class NamespaceMarker { } }
+namespace Enterprise.Backup.MetadataStore.NetInteraction { class NamespaceMarker { } }
+namespace Enterprise.Common.ApplicationLogging.KeyValueLogger { class NamespaceMarker { } }
+namespace Enterprise.Common.ApplicationLogging.Messages { class NamespaceMarker { } }
+namespace Enterprise.Common.Common.Interoperation.Serializing { class NamespaceMarker { } }
+namespace Enterprise.Common.Configuration.Subsets { class NamespaceMarker { } }
+namespace Enterprise.Common.Configuration.Subsets.FileExcludesAndRestrictionsSubset { class NamespaceMarker { } }
+namespace Enterprise.Common.Interop.Interfaces.Antivirus { class NamespaceMarker { } }
+namespace Enterprise.Common.Localizing.Http.Convenience { class NamespaceMarker { } }
+namespace Enterprise.Common.SettingsStorage.Configuration { class NamespaceMarker { } }
+namespace Enterprise.Common.SettingsStorage.Configuration.ScanSettings.PuslSettings { class NamespaceMarker { } }
+namespace Enterprise.Common.Threading.AsyncWork.Writing { class NamespaceMarker { } }
+namespace Enterprise.Common.Utils.Base { class NamespaceMarker { } }
+namespace Enterprise.Configuration.ClientHolder.Interfaces { class NamespaceMarker { } }
+namespace Enterprise.Containers.Watchdog.InprocScannerSettings { class NamespaceMarker { } }
+namespace Enterprise.Eka.Reactive.WfoLocalizing { class NamespaceMarker { } }
+namespace Enterprise.Eka.Reactive.Wfos { class NamespaceMarker { } }
+namespace Enterprise.Installation.Scanning.Common.Dashboard { class NamespaceMarker { } }
+namespace Enterprise.Kes.Transport { class NamespaceMarker { } }
+namespace Enterprise.ObjectStore.MemoryOperations.MemoryOperations { class NamespaceMarker { } }
+namespace Enterprise.Resources.Strings { class NamespaceMarker { } }
+namespace Enterprise.Scanning.Antivirus.AntibacteriaScanner.Processor { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Managing.TaskProcessing.TaskRequestQueues { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Managing.TaskProcessing.TaskRequestStores { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Managing.TaskProcessing.TaskRequests { class NamespaceMarker { } }
+namespace Enterprise.Scheduling.Tasks.TaskSettingsValidation { class NamespaceMarker { } }
+namespace Enterprise.Statistics.Reports.Storage { class NamespaceMarker { } }
+namespace Enterprise.Updater.Subsets.Settings { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.Localization.InitializationPersistence { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.BasesDownloaderCreator { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.BasesDownloaderCreator.Http { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.BasesStorageDestinationCalculator { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesDownloaders.WritableBasesStorage { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater.ReadableBasesProvider { class NamespaceMarker { } }
+namespace Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.RollbaskUpdates.RollbackBasesUpdater { class NamespaceMarker { } }
+namespace Enterprise.UpdaterFacade.UpdaterServices.Adapters { class NamespaceMarker { } }
+namespace InterceptorContext.ExternalApi.Handlers { class NamespaceMarker { } }
+namespace QuarantineBackup.Adapters.AdaptersImplementation { class NamespaceMarker { } }
+namespace Resources.Strings { class NamespaceMarker { } }
+namespace Statistics.Merging { class NamespaceMarker { } }
+namespace Statistics.Reports.Model.StatisticsInformation { class NamespaceMarker { } }
+namespace Watchdog.Implementation.Events.Antispam { class NamespaceMarker { } }
+namespace Watchdog.Implementation.Events.Antivirus { class NamespaceMarker { } }
+namespace Common.Processes { class NamespaceMarker { } }
+namespace Enterprise.Common.Backup { class NamespaceMarker { } }
+namespace Enterprise.Common.Exceptions { class NamespaceMarker { } }
+namespace Enterprise.Common.Services.WcfHelpers { class NamespaceMarker { } }
+namespace Enterprise.Common.Internal.Connections { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Subsets.Ui.Mmc.Presentation { class NamespaceMarker { } }
+namespace Enterprise.Ksc.Integration.Common.Interfaces { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Configuration { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Controls.Backup.Services { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Logging { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Protection.Model { class NamespaceMarker { } }
+namespace Exchange.Scanning.Antivirus.Bases { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Backup { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Dashboard.ViewModel { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel { class NamespaceMarker { } }

@@ -3,10 +3,7 @@ using System;
 using Common.Emailing;
 using Enterprise.Common;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
-using Enterprise.Logging;
-using ExchangeWebServicesMailSender;
 using Statistics;
 
 namespace Watchdog.Implementation.Emailing
@@ -40,9 +37,5 @@ namespace Watchdog.Implementation.Emailing
 
         public object EmailSendingSettingsSubset { get; set; }
         public object NotificationListSubset { get; set; }
-
-        public void Write(EventSeverity severity, int eventId, string message)
-        {
-        }
     }
 }

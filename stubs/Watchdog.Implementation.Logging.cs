@@ -10,13 +10,11 @@ using Common.Dag;
 using Common.DatabaseAccess.Synchronization.RemoteAccess;
 using Common.Logging;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Logging.Reactive;
 using Enterprise.Common.ServiceInfrastructure;
 using Enterprise.Common.Threading;
 using Enterprise.Logging;
 using Enterprise.Updater.Tasks.Interfaces;
-using ExchangeWebServicesMailSender;
 using QuarantineBackup.Adapters.Events;
 
 namespace Watchdog.Implementation.Logging

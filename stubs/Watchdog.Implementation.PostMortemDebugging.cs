@@ -2,7 +2,6 @@
 using Enterprise.Common;
 using Enterprise.Common.Interop.PostMortemDebugging;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Services.ServiceProcessManagement;
 using Enterprise.Configuration;
 

@@ -4,8 +4,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters;
-using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane;
 
 namespace BackupServices.ClientFacade

@@ -3,10 +3,8 @@ using Enterprise.Common.Licensing;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
-using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Services;
-using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using System;
 
 namespace Common.Containers
@@ -42,4 +40,3 @@ namespace Common.Containers
     {
     }
 }
-

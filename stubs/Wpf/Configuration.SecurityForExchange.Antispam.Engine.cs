@@ -1,5 +1,4 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Antispam.Engine (not available here): plain.
-using System;
 using Enterprise.Common.Localizing;
 
 namespace Configuration.SecurityForExchange.Antispam.Engine

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Configuration.SecurityForExchange.Antivirus (not available here): plain.
-using System;
 using Enterprise.Common.Localizing;
 using Enterprise.Configuration;
 

@@ -3,7 +3,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Configuration.Validation;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane;
 
 namespace Configuration.SecurityForExchange.Backup

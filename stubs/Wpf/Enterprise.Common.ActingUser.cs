@@ -1,10 +1,7 @@
 // Stand-in for the maker's Enterprise.Common.ActingUser (not available here): plain.
 using Enterprise.Common.Localizing;
-using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Microsoft.ManagementConsole;
-using System;
 
 namespace Enterprise.Common.ActingUser
 {

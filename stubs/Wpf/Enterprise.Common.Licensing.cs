@@ -8,7 +8,6 @@ using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.ResultPane;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
 using Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel;
 
@@ -19,7 +18,6 @@ namespace Enterprise.Common.Licensing
         public LicenseStatusLoader(ILicensingProvider licensingProvider, IUiJobExecuter uiJobExecuter, ProfileDashboardLicenseViewModel profileDashboardLicenseViewModel)
         {
         }
-
 
         public void LoadFromStorage(bool force)
         {

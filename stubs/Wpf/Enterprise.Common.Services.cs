@@ -6,7 +6,6 @@ using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Enterprise.Common.Services
 {
@@ -28,4 +27,3 @@ namespace Enterprise.Common.Services
         }
     }
 }
-

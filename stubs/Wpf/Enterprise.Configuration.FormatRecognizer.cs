@@ -1,10 +1,8 @@
 // Stand-in for the maker's Enterprise.Configuration.FormatRecognizer (not available here): plain.
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration.Validation;
 using Enterprise.Ui.Mmc.Presentation.UiDataBinding;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using System;
 
 namespace Enterprise.Configuration.FormatRecognizer
 {

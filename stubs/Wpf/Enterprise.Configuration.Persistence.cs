@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Configuration.Persistence (not available here): plain.
-using System;
 using System.Windows.Input;
 using Enterprise.Ui.Mmc.Presentation.Services;
 
@@ -37,4 +36,3 @@ namespace Enterprise.Configuration.Persistence
         }
     }
 }
-

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System;
 using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
-using PostInstallationWizard.Ui.ViewModel;
 
 namespace Enterprise.Configuration
 {

@@ -1,7 +1,5 @@
 // Stand-in for the maker's Enterprise.Installation.PostInstallationWizard.ViewModel (not available here): plain.
-using System;
 using Enterprise.Common.Localizing;
-using Enterprise.Configuration;
 
 namespace Enterprise.Installation.PostInstallationWizard.ViewModel
 {

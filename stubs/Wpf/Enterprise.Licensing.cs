@@ -1,21 +1,15 @@
 // Stand-in for the maker's Enterprise.Licensing (not available here): plain; the wizard's licensing step applies no key or activation code (the licence server refuses them all).
 using Enterprise.Configuration.Validation;
 using System;
-using Common.Logging;
 using Enterprise.AI.Interfaces;
 using Enterprise.Common;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
-
-namespace Enterprise.Licensing
-{
-}
 
 namespace Enterprise.Licensing
 {

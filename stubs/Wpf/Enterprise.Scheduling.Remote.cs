@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Scheduling.Remote (not available here): plain.
-using System;
 using Enterprise.Configuration;
 
 namespace Enterprise.Scheduling.Remote

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.HelpPresenting (not available here): plain.
-using System;
 using System.Globalization;
 using Enterprise.Common.Localizing;
 

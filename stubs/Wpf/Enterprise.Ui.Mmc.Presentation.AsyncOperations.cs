@@ -5,8 +5,6 @@ using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.TaskManaging;
-using PostInstallationWizard.Ui.ViewModel;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Commands;
 
 namespace Enterprise.Ui.Mmc.Presentation.AsyncOperations

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedEvents (not available here): plain.
-using System;
 using System.Windows.Controls;
 
 namespace Enterprise.Ui.Mmc.Presentation.AttachedBehaviour.AttachedEvents

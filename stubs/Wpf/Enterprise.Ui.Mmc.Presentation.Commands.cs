@@ -55,4 +55,3 @@ namespace Enterprise.Ui.Mmc.Presentation.Commands
         }
     }
 }
-

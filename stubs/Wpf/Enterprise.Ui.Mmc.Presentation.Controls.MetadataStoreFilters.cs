@@ -3,7 +3,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading;
 using Enterprise.Common;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Enterprise.Configuration;
 
 namespace Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters
 {

@@ -8,9 +8,6 @@ using Enterprise.Configuration.Subsets.Logging;
 using Enterprise.Ui.Mmc.HelpPresenting;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using System;
-using Ui.Mmc.Implementation.Nodes.Licensing.View;
-using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
-using Ui.Mmc.Implementation.ViewModel.Features;
 
 namespace Enterprise.Ui.Mmc.Presentation.Dialogs
 {

@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.InputServices (not available here): plain.
-using System;
 
 namespace Enterprise.Ui.Mmc.Presentation.InputServices
 {

@@ -1,6 +1,5 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.MmcActions (not available here): plain.
 using Microsoft.ManagementConsole;
-using System;
 using System.Windows.Input;
 
 namespace Enterprise.Ui.Mmc.Presentation.MmcActions

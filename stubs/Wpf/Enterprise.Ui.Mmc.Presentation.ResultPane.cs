@@ -1,5 +1,4 @@
 // Stand-in for the maker's Enterprise.Ui.Mmc.Presentation.ResultPane (not available here): plain.
-using Configuration.SecurityForExchange;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
 using Enterprise.Configuration;
@@ -8,19 +7,12 @@ using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs.Closers;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel;
-using Enterprise.Ui.Mmc.Presentation.ResultPane.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Microsoft.ManagementConsole;
 using System.Windows;
 using System;
 using Ui.Mmc.Implementation.Commands;
 using Ui.Mmc.Implementation.Nodes.Licensing.View;
 using Ui.Mmc.Implementation.Nodes.Licensing.ViewModel;
-using Ui.Mmc.Implementation.Nodes.Notifications.ViewModel;
-using Ui.Mmc.Implementation.Nodes.Protection.ViewModel;
-using Ui.Mmc.Implementation.Nodes.Reports.ViewModel;
-using Ui.Mmc.Implementation.Nodes.Settings.ViewModel;
-using Ui.Mmc.Implementation.Nodes.Updater.ViewModel;
 
 namespace Enterprise.Ui.Mmc.Presentation.ResultPane
 {

@@ -4,17 +4,12 @@ using System.Collections.Generic;
 using System.Windows;
 using BackupServices.ClientFacade;
 using Common.Containers;
-using Common.Logging;
 using Configuration.SecurityForExchange.Antivirus;
 using Enterprise.Common;
 using Enterprise.Common.ActingUser;
 using Enterprise.Common.Localizing;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
-using Enterprise.Configuration.Persistence;
-using Enterprise.Configuration.UpdateNotifications;
-using Enterprise.Configuration.Validation;
 using Enterprise.Ui.Mmc.HelpPresenting;
 using Enterprise.Ui.Mmc.Presentation.Controls.MetadataStoreFilters;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
@@ -165,7 +160,6 @@ namespace Enterprise.Ui.Mmc.Presentation.ViewModel
         public object ExchangeStorages { get; set; }
         public object GlobalExchangeStoreStates { get; set; }
     }
-
 
     public class ViewModelBasedErrorPresenter
     {

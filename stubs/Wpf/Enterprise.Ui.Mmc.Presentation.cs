@@ -10,7 +10,6 @@ using Enterprise.Ui.Mmc.Presentation.ResultPane;
 using System.Windows.Controls;
 using System.Windows;
 using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Enterprise.Ui.Mmc.Presentation
 {

@@ -4,7 +4,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Common.Threading;
 using Enterprise.Common.Ui;
 using Enterprise.Configuration;
-using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Microsoft.ManagementConsole;
 

@@ -1,23 +1,12 @@
 // Stand-in for the MMC host's Microsoft.ManagementConsole (not available here): plain.
-using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using Common.Containers;
-using Enterprise.Common;
-using Enterprise.Common.Localizing;
-using Enterprise.Common.Threading;
-using Enterprise.Ui.Mmc;
-using Enterprise.Ui.Mmc.Presentation.Dialogs;
-using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.Utils;
 
 namespace Microsoft.ManagementConsole
 {
     [System.Flags]
     public enum StandardVerbs
     {
-        None = 0,
         Refresh = 1
     }
 

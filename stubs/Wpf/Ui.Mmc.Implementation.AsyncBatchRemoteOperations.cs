@@ -3,8 +3,6 @@ using System;
 using Enterprise.Common;
 using Enterprise.Common.Threading;
 using Enterprise.Common.Threading.TimePollingExecutor;
-using Enterprise.Ui.Mmc.Presentation.Dialogs;
-using Enterprise.Ui.Mmc.Presentation.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Services;
 
 namespace Ui.Mmc.Implementation.AsyncBatchRemoteOperations

@@ -1,7 +1,5 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Commands (not available here): plain.
-using System.Windows.Input;
 using Enterprise.Common.Threading;
-using Enterprise.Configuration;
 using Enterprise.Ui.Mmc;
 using Enterprise.Ui.Mmc.Presentation;
 using Enterprise.Ui.Mmc.Presentation.Services;

@@ -7,7 +7,6 @@ using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.ConnectionManagement
 {
@@ -45,11 +44,6 @@ namespace Ui.Mmc.Implementation.ConnectionManagement
         public void OnConnectionCreating(string serverName)
         {
             _testConnection(serverName);
-        }
-
-        public object InlineInitialize(Action<object> value)
-        {
-            return default;
         }
     }
 }

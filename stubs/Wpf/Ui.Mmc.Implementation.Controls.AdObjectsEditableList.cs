@@ -10,8 +10,6 @@ using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.ActiveDirectory;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
-using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.Controls.AdObjectsEditableList
 {

@@ -1,6 +1,5 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Controls.Backup.MVVM.View (not available here): plain.
 using Enterprise.Common.Threading;
-using Enterprise.Configuration;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel;
 using Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.Utils;
 

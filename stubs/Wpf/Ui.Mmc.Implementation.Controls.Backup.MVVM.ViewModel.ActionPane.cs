@@ -10,7 +10,6 @@ using Enterprise.Ui.Mmc.Presentation.ViewModel;
 using System.Collections.Generic;
 using System.Globalization;
 using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.ActionPane
 {

@@ -8,7 +8,6 @@ using Enterprise.Common.Logging;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Microsoft.ManagementConsole;
 
 namespace Ui.Mmc.Implementation.Controls.Backup.MVVM.ViewModel.Utils
 {

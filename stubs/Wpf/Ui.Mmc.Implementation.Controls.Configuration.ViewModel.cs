@@ -10,7 +10,6 @@ using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.Controls.Configuration.ViewModel
 {

@@ -4,8 +4,6 @@ using Enterprise.Common.Localizing;
 using Enterprise.Common.Services;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
-using Enterprise.Ui.Mmc.Presentation.ViewModel;
-using PostInstallationWizard.Ui.ViewModel;
 
 namespace Ui.Mmc.Implementation.Controls.EmailSendingSettings.ViewModel
 {

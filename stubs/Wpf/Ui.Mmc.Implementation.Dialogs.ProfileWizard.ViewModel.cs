@@ -7,7 +7,6 @@ using Enterprise.Ui.Mmc.HelpPresenting;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.Navigation.ViewModel;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 
 namespace Ui.Mmc.Implementation.Dialogs.ProfileWizard.ViewModel
 {

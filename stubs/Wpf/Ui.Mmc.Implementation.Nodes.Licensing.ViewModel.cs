@@ -6,7 +6,6 @@ using Enterprise.Common.Threading;
 using Enterprise.Common;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.HelpPresenting;
-using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Services;
 using Enterprise.Ui.Mmc;

@@ -1,7 +1,6 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ServerList (not available here): plain.
 using System.Collections.Generic;
 using Configuration.SecurityForExchange.ExchangeServer;
-using Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ServerList.ViewModel;
 
 namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ServerList
 {

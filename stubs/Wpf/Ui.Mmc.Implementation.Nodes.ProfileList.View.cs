@@ -1,5 +1,4 @@
 // Stand-in for the maker's Ui.Mmc.Implementation.Nodes.ProfileList.View (not available here): plain.
-using Ui.Mmc.Implementation.Nodes.ProfileList.ViewModel;
 
 namespace Ui.Mmc.Implementation.Nodes.ProfileList.View
 {

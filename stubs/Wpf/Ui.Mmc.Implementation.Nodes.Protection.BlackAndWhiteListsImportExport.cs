@@ -5,7 +5,6 @@ using Enterprise.Common.XmlSerialization;
 using Enterprise.Common;
 using Enterprise.Configuration;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
 
 namespace Ui.Mmc.Implementation.Nodes.Protection.BlackAndWhiteListsImportExport

@@ -14,7 +14,6 @@ using Enterprise.Ui.Mmc.Presentation.Controls.Reports.ViewModel;
 using Enterprise.Ui.Mmc.Presentation.Dialogs;
 using Enterprise.Ui.Mmc.Presentation.ResultPane;
 using Enterprise.Ui.Mmc.Presentation.UiDataBinding;
-using Microsoft.ManagementConsole;
 using System.Collections.ObjectModel;
 using System;
 using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;

@@ -14,10 +14,8 @@ using Enterprise.Ui.Mmc.Presentation.TaskManaging;
 using System.ComponentModel;
 using System.Globalization;
 using System;
-using Ui.Mmc.Implementation.AsyncBatchRemoteOperations;
 using Ui.Mmc.Implementation.Controls.AdObjectsEditableList;
 using Ui.Mmc.Implementation.Nodes.Protection.BlackAndWhiteListsImportExport;
-using Ui.Mmc.Implementation.Nodes.Protection.View;
 using Ui.Mmc.Implementation.Nodes.Updater.ViewModel;
 
 namespace Ui.Mmc.Implementation.ViewModel.Features

@@ -1,51 +1,48 @@
-// Namespaces of the maker's UI framework that the UI files import but take no type from (not available here): each holds only an internal marker, so that the imports resolve.
-namespace Common.Scheduling.Antispam { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.LiteContainer.Internal { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.LiteContainer.RegistrationManager { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.LogicVerification { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.Patterns { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Extensions { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.AdvancedProtection { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Containers { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Controls { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Logging { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Navigation { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Persistence { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.ScopeNode { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Validation { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Application { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Controls.Configuration { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.ProfileList.Model { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Presenters { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Validation { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.ReactiveTests.Logging { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Validation.Notifications.Email { internal static class NamespaceMarker { } }
-namespace Enterprise.Containers.Mmc.ScopeNodes.Implementation { internal static class NamespaceMarker { } }
-namespace Enterprise.Installation.PostInstallationWizard.Ui { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Controls.AdUserPicker.ViewModel { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Controls.Logging.View { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Controls.Proxy { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Controls.Reports.Model { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.ResultPane.View { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.ScopeNode.Declaration { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Notifications.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.Model { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ServerList.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ViewModel { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Reports.Model { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Reports.Services { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Reports.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Settings.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Implementation.Nodes.Updater.View { internal static class NamespaceMarker { } }
-namespace Ui.Mmc.Localizing.Dictionaries { internal static class NamespaceMarker { } }
-namespace Enterprise.Common.MailSender.FixedHost { internal static class NamespaceMarker { } }
-namespace Enterprise.Configuration.Sections.Updates.UpdaterTask { internal static class NamespaceMarker { } }
-namespace Enterprise.Installation.PostInstallationWizard.Commands { internal static class NamespaceMarker { } }
-namespace Enterprise.Installation.PostInstallationWizard.Containers { internal static class NamespaceMarker { } }
-namespace Enterprise.Installation.PostInstallationWizard.View { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.Presentation.Navigation.View { internal static class NamespaceMarker { } }
-namespace Enterprise.Ui.Mmc.UpdaterUi.Subsets { internal static class NamespaceMarker { } }
-namespace PostInstallationWizard.Ui.View { internal static class NamespaceMarker { } }
-namespace Configuration.SecurityForExchange.Protection { internal static class NamespaceMarker { } }
+// Namespaces of the maker's UI framework that the UI files import but take no type from (not available here): each holds only a marker class, so that the imports resolve.
+namespace Common.Scheduling.Antispam { class NamespaceMarker { } }
+namespace Enterprise.Common.LiteContainer.Internal { class NamespaceMarker { } }
+namespace Enterprise.Common.LiteContainer.RegistrationManager { class NamespaceMarker { } }
+namespace Enterprise.Common.LogicVerification { class NamespaceMarker { } }
+namespace Enterprise.Common.Patterns { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Extensions { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.AdvancedProtection { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Containers { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Logging { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Persistence { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.ScopeNode { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Validation { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Application { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.ProfileList.Model { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Presenters { class NamespaceMarker { } }
+namespace Ui.Mmc.Validation { class NamespaceMarker { } }
+namespace Enterprise.Common.ReactiveTests.Logging { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Validation.Notifications.Email { class NamespaceMarker { } }
+namespace Enterprise.Containers.Mmc.ScopeNodes.Implementation { class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.Ui { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Controls.AdUserPicker.ViewModel { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Controls.Logging.View { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Controls.Proxy { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Controls.Reports.Model { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.ResultPane.View { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.ScopeNode.Declaration { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Notifications.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.Model { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ServerList.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.ProfileList.Profile.ViewModel { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Reports.Model { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Reports.Services { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Reports.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Settings.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Implementation.Nodes.Updater.View { class NamespaceMarker { } }
+namespace Ui.Mmc.Localizing.Dictionaries { class NamespaceMarker { } }
+namespace Enterprise.Common.MailSender.FixedHost { class NamespaceMarker { } }
+namespace Enterprise.Configuration.Sections.Updates.UpdaterTask { class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.Commands { class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.Containers { class NamespaceMarker { } }
+namespace Enterprise.Installation.PostInstallationWizard.View { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.Presentation.Navigation.View { class NamespaceMarker { } }
+namespace Enterprise.Ui.Mmc.UpdaterUi.Subsets { class NamespaceMarker { } }
+namespace PostInstallationWizard.Ui.View { class NamespaceMarker { } }
+namespace Configuration.SecurityForExchange.Protection { class NamespaceMarker { } }
