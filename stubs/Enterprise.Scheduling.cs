@@ -205,13 +205,14 @@ namespace Enterprise.Scheduling
                     var now = currentTimeProvider.Now;
                     foreach (var schedule in scheduleProviderAggregator.TaskSchedules)
                     {
-                        if (!_nextTimes.TryGetValue(schedule.TaskId, out var next))
+                        var known = _nextTimes.TryGetValue(schedule.TaskId, out var next);
+                        if (known && next > now)
                         {
-                            _nextTimes[schedule.TaskId] = schedule.NextTimeCalculator.GetNextTime(now);
+                            continue;
                         }
-                        else if (next <= now)
+                        _nextTimes[schedule.TaskId] = schedule.NextTimeCalculator.GetNextTime(now);
+                        if (known)
                         {
-                            _nextTimes[schedule.TaskId] = schedule.NextTimeCalculator.GetNextTime(now);
                             ((TaskOperator)taskManager.GetTaskOperator(schedule.TaskId)).Start();
                         }
                     }
