@@ -13,6 +13,8 @@ namespace Enterprise.Common
 
     public enum Features
     {
+        Antivirus,
+        Antispam
     }
 
     public static class DisposableExtensions
