@@ -26,7 +26,9 @@ namespace Common.Notifications
         BlacklistedEmailEventId,
         BlacklistedEventLogEventId,
         AvBasesOutdated,
-        AvBasesUpdated
+        AvBasesUpdated,
+        AsBasesOutdated,
+        AsBasesUpdated
     }
 
     public interface INotifier

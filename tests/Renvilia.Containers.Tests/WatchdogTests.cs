@@ -251,13 +251,21 @@ namespace Renvilia.Containers.Tests
         }
 
         [Fact]
-        public void ABackupEventIsLoggedWithTheIdAndSeverityOfTheEventCatalogue()
+        public void EventsAreLoggedWithTheIdAndSeverityOfTheEventCatalogue()
         {
             using (var running = new RunningProcess("watchdog"))
             {
                 running.Watchdog.Watchdog.WatchdogBackupContainer.BackupLogger().Write(BackupLogEventType.CreateStackFileError);
 
                 Assert.Contains("[Backup] Error (42407): CreateStackFileError", running.Log);
+
+                running.Watchdog.Watchdog.CreateComponentLogger<Enterprise.Updater.Tasks.UpdaterEventType>("Updater").Write(Enterprise.Updater.Tasks.UpdaterEventType.ProductUpdateFailed);
+                running.Watchdog.Watchdog.CreateComponentLogger<Exchange.Scanning.Antispam.Interfaces.LogLevel>("AntispamEngine").Write(Exchange.Scanning.Antispam.Interfaces.LogLevel.Error);
+                running.Watchdog.Watchdog.CreateComponentLogger<Exchange.Scanning.Antispam.Interfaces.LogLevel>("AntispamEngine").Write(Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic100);
+
+                Assert.Contains("[Updater] Error (42707): ProductUpdateFailed", running.Log);
+                Assert.Contains("[AntispamEngine] Error (13706): Error", running.Log);
+                Assert.Contains("[AntispamEngine] Verbose (13701): Diagnostic100", running.Log);
             }
         }
 

@@ -16,6 +16,8 @@ namespace Renvilia.Containers.Watchdog
             WatchdogContainer watchdogContainer,
             Func<KscEventSettings> basesOutdatedKscEventSettings,
             Func<KscEventSettings> basesUpToDateKscEventSettings,
+            Common.Notifications.NotificationEvents basesOutdatedEvent,
+            Common.Notifications.NotificationEvents basesUpdatedEvent,
             string component)
             : base(container)
         {
@@ -27,8 +29,8 @@ namespace Renvilia.Containers.Watchdog
                 new BasesStatusNotifierParameters(
                     emailSender(),
                     watchdogContainer.ReactiveTestsDefaultContainer.CreateReactiveTestsComponentLogger<Common.Notifications.NotificationEvents>(component),
-                    Common.Notifications.NotificationEvents.AvBasesOutdated,
-                    Common.Notifications.NotificationEvents.AvBasesUpdated,
+                    basesOutdatedEvent,
+                    basesUpdatedEvent,
                     eventLog(),
                     watchdogContainer.KscIntegrationContainer.EventsNotifier(),
                     basesOutdatedKscEventSettings(),
@@ -51,6 +53,8 @@ namespace Renvilia.Containers.Watchdog
                 watchdogContainer,
                 () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAvBasesExpiredEventSettings(),
                 () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAvBasesUpdatedEventSettings(),
+                Common.Notifications.NotificationEvents.AvBasesOutdated,
+                Common.Notifications.NotificationEvents.AvBasesUpdated,
                 "Antivirus");
         }
 
@@ -61,6 +65,8 @@ namespace Renvilia.Containers.Watchdog
                 watchdogContainer,
                 () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAsBasesOutdatedEventSettings(),
                 () => watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory.CreateAsBasesUpdatedEventSettings(),
+                Common.Notifications.NotificationEvents.AsBasesOutdated,
+                Common.Notifications.NotificationEvents.AsBasesUpdated,
                 "Antispam");
         }
 

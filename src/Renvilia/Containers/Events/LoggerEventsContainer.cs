@@ -68,9 +68,9 @@ namespace Renvilia.Containers.Events
                 LoggerEventsContainerUtils.CreateLogEventSettings( EventSeverity.Verbose, 42705,
                     EventSeverity.Verbose ),
                 LoggerEventsContainerUtils.CreateLogEventSettings( UpdaterEventType.ProductUpdateSucceeded, 42706,
-                    EventSeverity.Error, "eventLog" ),
+                    EventSeverity.Information, "eventLog" ),
                 LoggerEventsContainerUtils.CreateLogEventSettings( UpdaterEventType.ProductUpdateFailed, 42707,
-                    EventSeverity.Information, "eventLog" ) );
+                    EventSeverity.Error, "eventLog" ) );
         }
 
         private static SubsystemEventRegistry CreateReportsEventRegistry()
@@ -446,19 +446,19 @@ namespace Renvilia.Containers.Events
         {
             return LoggerEventsContainerUtils.CreateSubsystemEventRegistry(
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic100, 13701, EventSeverity.Error ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic100, 13701, EventSeverity.Verbose ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic200, 13702, EventSeverity.Error ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic200, 13702, EventSeverity.Verbose ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic300, 13703, EventSeverity.Error ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic300, 13703, EventSeverity.Verbose ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Information, 13704, EventSeverity.Warning ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Information, 13704, EventSeverity.Information ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Warning, 13705, EventSeverity.Information ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Warning, 13705, EventSeverity.Warning ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Error, 13706, EventSeverity.Verbose ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Error, 13706, EventSeverity.Error ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
-                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Fatal, 13707, EventSeverity.Verbose ),
+                    Exchange.Scanning.Antispam.Interfaces.LogLevel.Fatal, 13707, EventSeverity.Critical ),
                 LoggerEventsContainerUtils.CreateLogEventSettings(
                     Exchange.Scanning.Antispam.Interfaces.LogLevel.Trace, 13708, EventSeverity.Verbose ),
                 LoggerEventsContainerUtils.CreateLogEventSettings( EventSeverity.Critical, 13709, EventSeverity.Critical, "eventLog" ),

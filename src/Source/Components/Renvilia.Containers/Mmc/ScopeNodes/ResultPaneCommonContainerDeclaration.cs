@@ -276,7 +276,8 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
                                                                            },
                                                                            result =>
                                                                            {
-                                                                              return;
+                                                                              _paneContentTrigger().ContentShowing -= result.StartWatching;
+                                                                              _paneContentTrigger().ContentHiding -= result.StopWatching;
                                                                            } );
       }
 
