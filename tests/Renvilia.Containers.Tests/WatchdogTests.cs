@@ -260,8 +260,9 @@ namespace Renvilia.Containers.Tests
                 Assert.Contains("[Backup] Error (42407): CreateStackFileError", running.Log);
 
                 running.Watchdog.Watchdog.CreateComponentLogger<Enterprise.Updater.Tasks.UpdaterEventType>("Updater").Write(Enterprise.Updater.Tasks.UpdaterEventType.ProductUpdateFailed);
-                running.Watchdog.Watchdog.CreateComponentLogger<Exchange.Scanning.Antispam.Interfaces.LogLevel>("AntispamEngine").Write(Exchange.Scanning.Antispam.Interfaces.LogLevel.Error);
-                running.Watchdog.Watchdog.CreateComponentLogger<Exchange.Scanning.Antispam.Interfaces.LogLevel>("AntispamEngine").Write(Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic100);
+                var antispamEngineLogger = running.Watchdog.Watchdog.CreateComponentLogger<Exchange.Scanning.Antispam.Interfaces.LogLevel>("AntispamEngine");
+                antispamEngineLogger.Write(Exchange.Scanning.Antispam.Interfaces.LogLevel.Error);
+                antispamEngineLogger.Write(Exchange.Scanning.Antispam.Interfaces.LogLevel.Diagnostic100);
 
                 Assert.Contains("[Updater] Error (42707): ProductUpdateFailed", running.Log);
                 Assert.Contains("[AntispamEngine] Error (13706): Error", running.Log);
