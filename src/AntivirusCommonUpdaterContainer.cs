@@ -86,11 +86,10 @@ namespace Renvilia.Containers
                 RegisterSingleton(() =>
                 {
                     var fileOperator = new FileOperator(dataPathResolver(), watchdogContainer.WatchdogLoggingContainer.SupportInformationLogger(), @"bases\av\bases\");
-                    var antivirusBackupFolder = antivirusBasesBackupFolder();
                     return new StorageAwareBasesBackuper(new BasesBackuperArguments(
                         fileOperator,
                         antivirusBasesFolder(),
-                        antivirusBackupFolder,
+                        antivirusBasesBackupFolder(),
                         antivirusCorruptedBasesFolder(),
                         serviceStopper(),
                         _antivirusBasesBackuperLogger(),
@@ -155,7 +154,7 @@ namespace Renvilia.Containers
                 currentAntivirusBasesSmokeTesterLogger);
             });
 
-            Func<IPersistedBasesStatusUpdater> antivirusUpdaterConfigurationContainer = RegisterSingleton<IPersistedBasesStatusUpdater>(() => 
+            Func<IPersistedBasesStatusUpdater> antivirusPersistedBasesStatusUpdater = RegisterSingleton<IPersistedBasesStatusUpdater>(() => 
                 new PersistedBasesStatusUpdater<IAntivirusUpdateStatusSubset>(
                     antivirusUpdaterLogger(),
                     watchdogContainer.CommonContainer.CurrentTimeProvider(),
@@ -168,7 +167,7 @@ namespace Renvilia.Containers
                 RegisterSingleton(() => watchdogContainer.ReactiveTestsDefaultContainer.CreateReactiveTestsComponentLogger<UpdaterOutprocControllersReloadManagerEvents>("Antivirus"));
 
             Func<TransactionalUpdateControllerParameters> antivirusTransactionalUpdateControllerParameters = RegisterSingleton(() =>new TransactionalUpdateControllerParameters(
-                antivirusUpdaterConfigurationContainer(),
+                antivirusPersistedBasesStatusUpdater(),
                 resourceProvider(),
                 AntivirusUpdaterTransactionManager(),
                 antivirusBasesSmokeTester(),
@@ -193,7 +192,7 @@ namespace Renvilia.Containers
                 "AntivirusUpdater",
                 watchdogContainer.ConfigurationContainer.ConfigManager(),
                 watchdogContainer.BaseLicensingContainer.LicensingStatusProvider(),
-                antivirusUpdaterConfigurationContainer(),
+                antivirusPersistedBasesStatusUpdater(),
                 watchdogContainer.LicensingStatusRefresher(),
                 resourceProvider(),
                 antivirusUpdaterLogger(),

@@ -44,14 +44,14 @@ namespace Renvilia.Containers
             return new Enterprise.Common.Logging.Reactive.ReactiveTestsUntypedComponentLogger<T>(
                 _reactiveEventsProductLogger(),
                 componentName,
-                new ReactiveTestsComponentLoggerAdapter<T>((IEventRiser)ReactiveTestsApplicationFacadeProvider().ReactiveTestsApplicationFacade, componentName));
+                new ReactiveTestsComponentLoggerAdapter<T>(ReactiveTestsApplicationFacadeProvider().ReactiveTestsApplicationFacade, componentName));
         }
 
         public IComponentIdAwareComponentLogger<T> CreateTypedReactiveTestsComponentLogger<T>(string componentName, IComponentLogger<T> componentLogger) where T : struct
         {
             return new ReactiveTestsComponentLogger<T>(
                 componentLogger,
-                (IEventRiser)ReactiveTestsApplicationFacadeProvider().ReactiveTestsApplicationFacade,
+                ReactiveTestsApplicationFacadeProvider().ReactiveTestsApplicationFacade,
                 componentName);
         }
     }

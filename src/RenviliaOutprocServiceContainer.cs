@@ -16,7 +16,7 @@ namespace Renvilia.Containers
     using Enterprise.Logging.TraceListeners;
     using Enterprise.ObjectStore;
     using Enterprise.Scanning.Antispam;
-    using global::Configuration.SecurityForExchange;
+    using Configuration.SecurityForExchange;
 
     public sealed class RenviliaOutprocServiceContainer : CommonOutprocServiceContainer, IDisposable
     {

@@ -623,7 +623,7 @@ namespace Renvilia.Containers.Antispam
 			GroupExpandedAntispamMassMailReceiversWhitelistSubsetProvider = base.RegisterSingleton<ISubsetStorage>(
 				() => new GroupExpandedMassMailReceiversWhitelistSubsetProvider(_antispamGroupExpandedMassMailReceiverWhitelistProviderArguments()));
 
-			_antispamUpdaterConfigurationContainer = base.RegisterSingleton(
+			_antispamPersistedBasesStatusUpdater = base.RegisterSingleton(
 				() => new PersistedBasesStatusUpdater<IAntispamUpdateStatusSubset>(
 					_antispamUpdaterLogger(),
 					watchdogContainer.CommonContainer.CurrentTimeProvider(),
@@ -660,7 +660,7 @@ namespace Renvilia.Containers.Antispam
 				"AntispamUpdater",
 				watchdogContainer.ConfigurationContainer.ConfigManager(),
 				watchdogContainer.BaseLicensingContainer.LicensingStatusProvider(),
-				_antispamUpdaterConfigurationContainer(),
+				_antispamPersistedBasesStatusUpdater(),
 				watchdogContainer.LicensingStatusRefresher(),
 				resourceProvider(),
 				_antispamUpdaterLogger(),
@@ -670,7 +670,7 @@ namespace Renvilia.Containers.Antispam
 			_antispamTransactionalUpdateControllerParameters =
 				base.RegisterSingleton(() =>
 					new TransactionalAntispamAndAntiphishingUpdateControllerParameters(
-						_antispamUpdaterConfigurationContainer(),
+						_antispamPersistedBasesStatusUpdater(),
 						resourceProvider(),
 						AntispamUpdaterTransactionManager(),
 						_antispamBasesSmokeTester(),
@@ -935,7 +935,7 @@ namespace Renvilia.Containers.Antispam
 
 		private readonly WatchdogContainer _watchdogContainer;
 		private readonly Func<IStatisticsDataLoader> _antispamStatisticsLoader;
-		private readonly Func<PersistedBasesStatusUpdater<IAntispamUpdateStatusSubset>> _antispamUpdaterConfigurationContainer;
+		private readonly Func<PersistedBasesStatusUpdater<IAntispamUpdateStatusSubset>> _antispamPersistedBasesStatusUpdater;
 		private readonly Func<TerminalBaseProperties> _antispamBasesProperties;
 		private readonly Func<TerminalBaseProperties> _antiphishingBasesProperties;
 		private readonly Func<IAntispamDataBaseCompiler> _outprocCompiler;

@@ -24,6 +24,6 @@ namespace Renvilia.Containers.Licensing
 
         public Enterprise.Containers.Licensing.LicensingFacadeContainer CommonLicensingFacadeContainer { get; private set; }
 
-        public System.Func<global::Statistics.IOrderedLoaderController<global::Common.ShutdownStatus.ILicensingStatusChangedHandler>> LicensingStatusListenerController { get; private set; }
+        public System.Func<Statistics.IOrderedLoaderController<Common.ShutdownStatus.ILicensingStatusChangedHandler>> LicensingStatusListenerController { get; private set; }
 	}
 }

@@ -32,19 +32,16 @@ namespace Renvilia.Containers.Licensing
 
 		protected override string CreateKeyInfoString( Enterprise.Eka.Interfaces.Licensing.LicenseKeyInfo2 keyInfo, Enterprise.Eka.Interfaces.Licensing.LicensingStatusInfo2 licensingStatusInfo)
 		{
-		    var resourceProvider = ResourceProvider;
-		    var serialNumber = keyInfo.SerialNumber;
-		    var expirationDate = Enterprise.Common.Localizing.ResourcesStringsResourceProviderHelper.GetString_Licensing_KeyInfo(
-		        resourceProvider,
+		    return Enterprise.Common.Localizing.ResourcesStringsResourceProviderHelper.GetString_Licensing_KeyInfo(
+		        ResourceProvider,
 		        Enterprise.Common.Licensing.LicensingLocalizationHelpers.GetExpirationDateString(
 		            keyInfo.IsInstalled,
 		            keyInfo.IsActivationTicket ? licensingStatusInfo.LicenseExpirationDate : keyInfo.LicenseExpirationDate,
 		            ResourceProvider
 		            ),
 		        keyInfo.LicensesCount.ToString(FormatProvider),
-		        serialNumber
+		        keyInfo.SerialNumber
 		        );
-            return expirationDate;
 		}
 
         private bool _isLicensingWatched;

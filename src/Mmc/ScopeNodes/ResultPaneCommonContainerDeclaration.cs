@@ -105,14 +105,14 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
          PersistenceManagerCommands = RegisterSingleton( () => new PersistenceManagerCommands( AggregatedPersistenceManager(), _common.UiJobExecuter() ) );
          _asyncSaveCommand = RegisterSingleton<IAsyncCommandExecuter>( () =>
             new AsyncSaveCommand( CreateAsyncPersistenceCommand( PersistenceManagerCommands().SaveCommand,
-                                       ( IGeneralErrorPresenter )_common.ErrorPresenter() ),
+                                       _common.ErrorPresenter() ),
                                   _parameters.MmcControlHost ) );
 
          _asyncRevertChangesCommand = RegisterSingleton( () => CreateAsyncPersistenceCommand( PersistenceManagerCommands().RevertCommand ) );
          _unsavedResultPaneChangesWarner = container.RegisterSingleton( () => new UnsavedResultPaneChangesWarner( AggregatedPersistenceManager(),
-                                                                                                                  ( IUserNotifier )_common.UserNotifier(),
-                                                                                                                  ( IConfirmationRequester )_common.ConfirmationRequester(),
-                                                                                                                  ( ITrackableAsyncOperationPerformer )_common.TrackableAsyncOperationPerformer(),
+                                                                                                                  _common.UserNotifier(),
+                                                                                                                  _common.ConfirmationRequester(),
+                                                                                                                  _common.TrackableAsyncOperationPerformer(),
                                                                                                                   _common.CommonContainer.ResourceProvider() ),
                                                                        isUsed: true,
                                                                        onCreate: result => _parameters.MmcControlHost.Hiding += result.OnNavigatingAwayFromResultPane,
@@ -134,7 +134,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
                _paneContentTrigger().ContentHiding -= item.OnContentHiding;
             } );
 
-         var periodicTriggerer = RegisterSingleton( () => new PeriodicTriggerer( ( IDelayedJobExecuter )_common.DelayedJobExecuter(), _common.UiJobExecuter(), ( IContentPresenterEventSource )_contentPresenterEventManager() ) );
+         var periodicTriggerer = RegisterSingleton( () => new PeriodicTriggerer( _common.DelayedJobExecuter(), _common.UiJobExecuter(), _contentPresenterEventManager() ) );
          var resultPaneRefreshingManager = RegisterSingleton<ResultPaneRefreshingManager>( CreateResultPaneRefreshingManager );
          eagerObjectsInitializer.Add( () => resultPaneRefreshingManager().Initialize() );
          PaneRefresher = RegisterSingleton( () => new PaneRefresher( resultPaneRefreshingManager(), periodicTriggerer() ) );
@@ -256,7 +256,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
          var instance = RegisterSingletonWithPersistenceManager( member, createObject, configurePersistenceManager, getPersistedManager );
 
          RegisterCustomPersistenceManager( memberName + "BatchingPersistenceManagerDecorator", () =>
-                                                                                                  new PersistenceManagerBatchingDecorator( ( IBuildingPersistenceManager )getPersistedManager(), instance(), _common.SynchronizationContext() ) );
+                                                                                                  new PersistenceManagerBatchingDecorator( getPersistedManager(), instance(), _common.SynchronizationContext() ) );
 
          return instance;
       }
@@ -266,7 +266,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
          return _container.RegisterSingleton<IAsyncRemoteTaskOperator>( () =>
                                               new AsyncRemoteTaskOperator( CreateAsyncCommandExecuterFactory(),
                                                                            taskOperator(),
-                                                                           ( IDelayedJobExecuter )_common.DelayedJobExecuter(),
+                                                                           _common.DelayedJobExecuter(),
                                                                            _common.UiJobExecuter() ),
                                                                            true,
                                                                            result =>
@@ -303,11 +303,11 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
       SyncPersistenceManager CreatePersistenceManager( IConfigurationManager storage )
       {
          return new SyncPersistenceManager( _common.SynchronizationContext(),
-                                            ( ISubsetTypeManager )_common.SubsetTypeManager(),
-                                            ( ISubsetValidator )_common.SubsetTypeManager(),
+                                            _common.SubsetTypeManager(),
+                                            _common.SubsetTypeManager(),
                                             storage,
                                             _parameters.ScopeNodeContext.SubsetUpdatesEventSource(),
-                                            ( IComponentLogger )_common.GeneralLogger() );
+                                            _common.GeneralLogger() );
       }
 
       ResultPaneRefreshingManager CreateResultPaneRefreshingManager()
@@ -352,7 +352,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
 
       AsyncCommandExecuterFactory CreateAsyncCommandExecuterFactory()
       {
-         return new AsyncCommandExecuterFactory( ( IGeneralErrorPresenter )_common.ErrorPresenter(),
+         return new AsyncCommandExecuterFactory( _common.ErrorPresenter(),
                                                  _common.CommonCommandExecuter(),
                                                  _common.UiJobExecuter() );
       }
@@ -369,7 +369,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes
                BusyPane = _backgroundedElementFactory().PresentUIElement( new BusyResultPane() ),
                ErrorPane = _backgroundedElementFactory().PresentUIElement( new ErrorResultPane() { DataContext = _errorPaneViewModel() } ),
                ErrorPresenter = _errorPresenter(),
-               MessageErrorPresenter = ( IGeneralErrorPresenter )_common.ErrorPresenter(),
+               MessageErrorPresenter = _common.ErrorPresenter(),
                ControlGreyer = new GreyingPresenter(),
                BlockInReload = !_useNotBlockingRefresh
             };

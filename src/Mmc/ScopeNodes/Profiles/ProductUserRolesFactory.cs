@@ -51,21 +51,21 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
             var aggregatedRoleSidProvider = new AggregatedRoleSidProvider(
                 _roleSidProvider,
                 _profileRoleSidProviderFactory.Create(profile.Name));
-            var correctnessProvider = new DomainUserMemberOfUserRoleChecker(
+            var domainUserMemberOfUserRoleChecker = new DomainUserMemberOfUserRoleChecker(
                 _directoryEntryFactory,
                 _activeDirectoryLogger,
                 _resourceProvider,
                 _groupMembersProvider,
                 aggregatedRoleSidProvider);
 
-            var typedContainerCorrectnessProvider = new DomainUserMemberOfUserRoleCheckerWithEdgeMode(
+            var roleCheckerWithEdgeMode = new DomainUserMemberOfUserRoleCheckerWithEdgeMode(
                 _ldapPathResolver, 
                 () => new DomainUserMemberOfUserRoleCheckerMemoizerDecorator(
-                    correctnessProvider, 
+                    domainUserMemberOfUserRoleChecker, 
                     _delayedJobExecuter),
                 () => new RenviliaDomainUserMemberOfUserRoleCheckerStub(true, false, false));
 
-            return new ProductUserRoles(typedContainerCorrectnessProvider, exception => _errorPresenter.PresentError(exception));
+            return new ProductUserRoles(roleCheckerWithEdgeMode, exception => _errorPresenter.PresentError(exception));
         }
     }
 }

@@ -89,12 +89,12 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
 
 			RegisterContainerObjects(container, eagerObjectsInitializer, profileManager, profileSettings);
 
-			((ILiteContainerLifeCycleManager)container).OnProvidersRegistrationIsComplete();
+			container.OnProvidersRegistrationIsComplete();
 
 			DisplayName = ProfilesExtensions.GetProfileDisplayName(profileManager.Profiles, profileSettings.Name);
 
-			ImageIndex = 18;
-			SelectedImageIndex = 18;
+			ImageIndex = (int)RenviliaImagesIndexes.Profile;
+			SelectedImageIndex = (int)RenviliaImagesIndexes.Profile;
 
 			EnabledStandardVerbs = StandardVerbs.Refresh;
 			HelpTopicId = "ProfileNode_General";
@@ -132,8 +132,8 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
 															serverList => Enumerable.OfType<DagMembersScopeNode>(serverList.Children),
 															(serverList, dagServerNode) => new {serverList, dagServerNode}
 														),
-														@t => Enumerable.OfType<ServerScopeNode>(@t.dagServerNode.Children),
-														(@t, serverNode) => serverNode
+														pair => Enumerable.OfType<ServerScopeNode>(pair.dagServerNode.Children),
+														(pair, serverNode) => serverNode
 												)
 										)
 								),

@@ -60,7 +60,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
                             consoleContainerDeclaration.CommonContainer.ResourceProvider()),
                         Description = ResourcesStringsResourceProviderHelper.GetString_ServerListScopeNode_AddServerCommandCaption(
                             consoleContainerDeclaration.CommonContainer.ResourceProvider()),
-                        ImageIndex = 5,
+                        ImageIndex = (int)RenviliaImagesIndexes.AddServer,
                         Command = new CommandSkeleton(
                             () => _profileManager.AddNewServerToProfile(profileManager.Find(profileName).Name),
                             () => _profileUserRoles.IsProductAdministrator)

@@ -100,7 +100,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Profiles
 					})
 				));
 			
-			var configurationLogger = container.RegisterSingleton(() => new ConfigurationLogger((IComponentLogger<ConfigurationEventType>)consoleContainer.ConfigurationComponentLogger(), consoleContainer.CommonContainer.ResourceProvider()));
+			var configurationLogger = container.RegisterSingleton(() => new ConfigurationLogger(consoleContainer.ConfigurationComponentLogger(), consoleContainer.CommonContainer.ResourceProvider()));
 			var serializableConfigurationStorageFactoryParameters = container.RegisterSingleton(() => new SerializableConfigurationStorageFactoryParameters(consoleContainer.XmlSubsetSerializerProvider(), cryptographyCodecProvider(), configurationLogger()));
 			var overriddenFileStorageFactory = container.RegisterSingleton(() => new OverriddenFileStorageFactory(configurationFolder(), serializableConfigurationStorageFactoryParameters(), consoleContainer.SubsetDescriptionProvider()));
 			var fileStorageFactory = container.RegisterSingleton(() => new TraitBasedFileStorageFactory(configurationFolder(), serializableConfigurationStorageFactoryParameters(), consoleContainer.SubsetDescriptionProvider()));
