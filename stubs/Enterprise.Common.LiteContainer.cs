@@ -41,11 +41,6 @@ namespace Enterprise.Common.LiteContainer
             });
         }
 
-        public static Func<T> RegisterSingleton<T>(ILiteContainerContentManager container, Func<T> createObject)
-        {
-            return container.RegisterSingleton(createObject);
-        }
-
         /// <summary>A singleton handed to onCreate when it is created; the container's disposal stands for onDestroy.</summary>
         public static Func<T> RegisterSingleton<T>(this ILiteContainerContentManager container, Func<T> createObject, bool isUsed, Action<T> onCreate, Action<T> onDestroy)
         {

@@ -36,11 +36,11 @@ namespace Renvilia.Containers.Piw
             KsnSettingsViewModel = container.RegisterSingletonWithPersistenceManager<PostInstallationWizard.Ui.ViewModel.RenviliaKsnSettingsViewModel, PostInstallationWizard.Ui.ViewModel.RenviliaKsnSettingsViewModel>(
                 () => KsnSettingsViewModelsPersistenceManager(),
                 _ => new PostInstallationWizard.Ui.ViewModel.RenviliaKsnSettingsViewModel(),
-                (configurer, switcher) => configurer
-                    .AddPersistedProperty(() => switcher.AntispamAdvancedSettings)
-                    .AddPersistedProperty(() => switcher.KsnCloudSettingsSubset)
-                    .AddPersistedProperty(() => switcher.ContentReputationSettings)
-                    .AddPersistedProperty(() => switcher.CommonAntivirusSettings));
+                (configurer, viewModel) => configurer
+                    .AddPersistedProperty(() => viewModel.AntispamAdvancedSettings)
+                    .AddPersistedProperty(() => viewModel.KsnCloudSettingsSubset)
+                    .AddPersistedProperty(() => viewModel.ContentReputationSettings)
+                    .AddPersistedProperty(() => viewModel.CommonAntivirusSettings));
 
             KsnSettingsViewModelsPersistenceManager = container.RegisterSingleton(
                 () => new SyncPersistenceManager(synchronizationContext,

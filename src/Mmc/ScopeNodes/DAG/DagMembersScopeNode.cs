@@ -46,7 +46,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.DAG
                 removeDag,
                 consoleContainerDeclaration.CommonContainer.ResourceProvider().GetString_Profile_DeleteDag(),
                 consoleContainerDeclaration.CommonContainer.ResourceProvider().GetString_Profile_DeleteDagDescription(),
-                6,
+                (int)RenviliaImagesIndexes.RemoveServer,
                 consoleContainerDeclaration.ErrorPresenter());
 
             scopeNodeContainer.OnProvidersRegistrationIsComplete();
@@ -145,7 +145,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.DAG
                 _serverListViewModel =
                     common.RegisterSingletonWithPersistenceManager<DagMemberListViewModel, DagMemberListViewModel>(
                         () => _serverListViewModel,
-                        configurationManager => new DagMemberListViewModel(dagClusterName, serverListNavigator, mmcControlHost, resourceProvider),
+                        _ => new DagMemberListViewModel(dagClusterName, serverListNavigator, mmcControlHost, resourceProvider),
                         (configurer, item) =>
                         {
                             configurer.AddPersistedProperty(() => item.ServerProductInstallationList, true);

@@ -164,7 +164,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Licensing
                 eagerObjectsInitializer.Add(() =>
                 {
                     parameters.MmcControlHost.SubscribeOnRefreshing(Refresh);
-                    parameters.MmcControlHost.Showing += Enterprise.Common.Weak.Action(new Action(Refresh));
+                    parameters.MmcControlHost.Showing += Enterprise.Common.Weak.Action(Refresh);
                 });
                 Common.Containers.OptionalContainerLoader.Load(
                     "Renvilia.Containers.ReactiveTests.Optional.Mmc.LicensingNodeOptionalContainer",
@@ -244,7 +244,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Licensing
                     _parameters.ConsoleContainerDeclaration.CommonContainer.ResourceProvider.Invoke(),
                     _parameters.ConsoleContainerDeclaration.HelpPresenter.Invoke());
 
-                var licenseActivationKeySimulateView = new LicenseLoadViewModel(
+                var licenseLoadViewModel = new LicenseLoadViewModel(
                         wizardViewModel,
                         _parameters.ConsoleContainerDeclaration.CommonCommandExecuter.Invoke(),
                         _parameters.ConsoleContainerDeclaration.UiJobExecuter.Invoke(),
@@ -265,10 +265,10 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Licensing
                             DataContext = licenseAddViewModel
                         }),
                     new WizardPageDescriptor(
-                        licenseActivationKeySimulateView,
+                        licenseLoadViewModel,
                         () => new LicenseLoadView
                         {
-                            DataContext = licenseActivationKeySimulateView
+                            DataContext = licenseLoadViewModel
                         }),
                     new WizardPageDescriptor(
                         licenseActivationKeyResultViewModel,

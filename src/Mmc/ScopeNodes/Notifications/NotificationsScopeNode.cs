@@ -57,14 +57,14 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Notifications
                 _parameters = parameters;
                 var resourceProvider = parameters.ConsoleContainerDeclaration.CommonContainer.ResourceProvider;
                 var common = new ResultPaneCommonProfilesAwareContainerDeclaration(container, eagerObjectsInitializer, parameters, () => _notificationListPane.Invoke(), () => _paneContentTrigger.Invoke(), () => ResultPaneSettings.CreateWithHeader(resourceProvider.Invoke().GetString_Notifications_SubsystemName(), true), scopeNodeName, false);
-                _notificationListPane = LiteContainerExtensions.RegisterSingleton(container, () => new NotificationListPane { DataContext = _notificationListViewModel.Invoke() });
+                _notificationListPane = container.RegisterSingleton(() => new NotificationListPane { DataContext = _notificationListViewModel.Invoke() });
                 _featuresViewModel = common.RegisterSingletonWithPersistenceManager(() => _featuresViewModel, _ => new FeaturesViewModel(), (configurer, item) => configurer.AddPersistedProperty(() => item.Model, false));
 
-                var mailTemplateEditsQueue = LiteContainerExtensions.RegisterSingleton(container, BlockingQueue<MailTemplateEditorViewModel>.CreateMaximumOneElementQueue);
-                var notificationTemplateEditsQueue = LiteContainerExtensions.RegisterSingleton(container, BlockingQueue<NotificationTemplateEditorViewModel>.CreateMaximumOneElementQueue);
+                var mailTemplateEditsQueue = container.RegisterSingleton(BlockingQueue<MailTemplateEditorViewModel>.CreateMaximumOneElementQueue);
+                var notificationTemplateEditsQueue = container.RegisterSingleton(BlockingQueue<NotificationTemplateEditorViewModel>.CreateMaximumOneElementQueue);
 
-                var mailTemplateEditor = LiteContainerExtensions.RegisterSingleton(container, () => new MailTemplateEditor(resourceProvider.Invoke(), parameters.ConsoleContainerDeclaration.DialogPresenter.Invoke(), mailTemplateEditsQueue.Invoke(), parameters.ConsoleContainerDeclaration.HelpExecuter.Invoke()));
-                var notificationTemplateEditor = LiteContainerExtensions.RegisterSingleton(container, () => new NotificationTemplateEditor(resourceProvider.Invoke(), parameters.ConsoleContainerDeclaration.DialogPresenter.Invoke(), notificationTemplateEditsQueue.Invoke(), parameters.ConsoleContainerDeclaration.HelpExecuter.Invoke()));
+                var mailTemplateEditor = container.RegisterSingleton(() => new MailTemplateEditor(resourceProvider.Invoke(), parameters.ConsoleContainerDeclaration.DialogPresenter.Invoke(), mailTemplateEditsQueue.Invoke(), parameters.ConsoleContainerDeclaration.HelpExecuter.Invoke()));
+                var notificationTemplateEditor = container.RegisterSingleton(() => new NotificationTemplateEditor(resourceProvider.Invoke(), parameters.ConsoleContainerDeclaration.DialogPresenter.Invoke(), notificationTemplateEditsQueue.Invoke(), parameters.ConsoleContainerDeclaration.HelpExecuter.Invoke()));
 
                 _emailSendingSettingsViewModel = common.RegisterSingletonWithPersistenceManager(() => _emailSendingSettingsViewModel,
                      _ => new EmailSendingSettingsViewModel(
@@ -78,13 +78,13 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Notifications
                             .AddPersistedProperty(() => item.AuthenticationLoginSubset, false)
                             .AddPersistedProperty(() => item.AuthenticationPasswordSubset, false));
 
-                var defaultNotificationSettings = LiteContainerExtensions.RegisterSingleton(container, () => new NotificationListSubset5DefaultValuesProvider(_parameters.ConsoleContainerDeclaration.SubsetTypeManager.Invoke(), _parameters.ConsoleContainerDeclaration.CommonContainer.ResourceProvider.Invoke()).Build());
-                var antispamDefaultNotificationSettings = LiteContainerExtensions.RegisterSingleton(container, () => new AntispamNotificationSubsetDefaultValuesProvider(_parameters.ConsoleContainerDeclaration.SubsetTypeManager.Invoke(), resourceProvider.Invoke()).Build());
+                var defaultNotificationSettings = container.RegisterSingleton(() => new NotificationListSubset5DefaultValuesProvider(_parameters.ConsoleContainerDeclaration.SubsetTypeManager.Invoke(), _parameters.ConsoleContainerDeclaration.CommonContainer.ResourceProvider.Invoke()).Build());
+                var antispamDefaultNotificationSettings = container.RegisterSingleton(() => new AntispamNotificationSubsetDefaultValuesProvider(_parameters.ConsoleContainerDeclaration.SubsetTypeManager.Invoke(), resourceProvider.Invoke()).Build());
                 
                 _renviliaEmailConfigurationProvider = common.RegisterSingletonWithPersistenceManager(() => _renviliaEmailConfigurationProvider, _ => new RenviliaEmailConfigurationProvider(),
                         (configurer, item) => configurer.AddPersistedProperty(() => item.EmailSendingSettings, true));
                 
-                var notificationsEmailConfigurationViewModel = LiteContainerExtensions.RegisterSingleton(container, () => new EmailConfigurationWarningViewModel(resourceProvider.Invoke().GetString_NotificationsWillNotSent(), _renviliaEmailConfigurationProvider.Invoke(), resourceProvider.Invoke()));
+                var notificationsEmailConfigurationViewModel = container.RegisterSingleton(() => new EmailConfigurationWarningViewModel(resourceProvider.Invoke().GetString_NotificationsWillNotSent(), _renviliaEmailConfigurationProvider.Invoke(), resourceProvider.Invoke()));
                 
                 _notificationListViewModel = common.RegisterSingletonWithPersistenceManager(() => _notificationListViewModel,
                     _ => new NotificationListViewModel(
@@ -92,7 +92,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Notifications
                         mailTemplateEditor.Invoke(), notificationTemplateEditor.Invoke(), 
                         _emailSendingSettingsViewModel.Invoke(), defaultNotificationSettings.Invoke(), antispamDefaultNotificationSettings.Invoke(), notificationsEmailConfigurationViewModel.Invoke()),
                     (configurer, item) => configurer.AddPersistedProperty(() => item.NotificationListSubset, false).AddPersistedProperty(() => item.AntispamNotificationSubset, false));
-                _paneContentTrigger = LiteContainerExtensions.RegisterSingleton(container, common.CreateFancyContentPaneTrigger);
+                _paneContentTrigger = container.RegisterSingleton(common.CreateFancyContentPaneTrigger);
                 ResultPane = () => common.ResultPaneControl.Invoke();
 
                 OptionalContainerLoader.Load("Renvilia.Containers.ReactiveTests.Optional.Mmc.NotificationsNodeTestContainer",

@@ -106,7 +106,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Protection
 				var editDialogPresenterWithOkDefaultButton = () => new DataEditDialogPresenter(ConsoleContainer.HelpExecuter(), ConsoleContainer.DialogPresenter(), new EditingDialogFactory(), true);
 				var whitelistSettingsReaderWriter = container.RegisterSingleton(() =>
 					new WhitelistFileToIdentifiableListReaderWriter(ConsoleContainer.CommonContainer.XmlSerializerProvider(),
-						ConsoleContainer.CommonContainer.CurrentTimeProvider(), (IObjectCreator)ConsoleContainer.SubsetTypeManager(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(),
+						ConsoleContainer.CommonContainer.CurrentTimeProvider(), ConsoleContainer.SubsetTypeManager(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(),
 						ConsoleContainer.SubsetTypeManager(), ScopeNodeContext.ConfigurationManager()));
 
 				var antispamWhitelistViewModelArguments = container.RegisterSingleton(() =>
@@ -116,7 +116,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Protection
 						new (PropertyInfoExtractor<AntispamWhitelistItemViewModel>.GetName(item => item.ItemValue), ListSortDirection.Descending),
 						resourceProvider(), parameters.ConsoleContainerDeclaration.CommonContainer.RegionalSettingsCulture(),
 						antispamWhiteListModifier, parameters.ConsoleContainerDeclaration.ConfirmationRequester(),
-						parameters.ConsoleContainerDeclaration.TrackableAsyncOperationPerformer(), ConsoleContainer.CommonContainer.CurrentTimeProvider(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(), (IObjectCreator)ConsoleContainer.SubsetTypeManager(),
+						parameters.ConsoleContainerDeclaration.TrackableAsyncOperationPerformer(), ConsoleContainer.CommonContainer.CurrentTimeProvider(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(), ConsoleContainer.SubsetTypeManager(),
 						new SettingsDialogPresenter(new DelegatingViewFactory(() => new WhitelistItemEditDialogView()),
 							editDialogPresenterWithOkDefaultButton()), ConsoleContainer.AdObjectPicker(),
 						editWhitelistItemQueue(), ScopeNodeContext.ConfigurationManager(), ConsoleContainer.DirectoryEntryFactory(), ConsoleContainer.UiJobExecuter(), ConsoleContainer.OpenFileDialog(), ConsoleContainer.SaveFileDialog(),
@@ -133,7 +133,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Protection
 
 				var blacklistSettingsReaderWriter = container.RegisterSingleton(() =>
 					new BlacklistFileToIdentifiableListReaderWriter(ConsoleContainer.CommonContainer.XmlSerializerProvider(),
-						ConsoleContainer.CommonContainer.CurrentTimeProvider(), (IObjectCreator)ConsoleContainer.SubsetTypeManager(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(),
+						ConsoleContainer.CommonContainer.CurrentTimeProvider(), ConsoleContainer.SubsetTypeManager(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(),
 						ConsoleContainer.SubsetTypeManager(), ScopeNodeContext.ConfigurationManager()));
 
 				var antispamBlacklistViewModelArguments = container.RegisterSingleton(() =>
@@ -143,7 +143,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Protection
 						new (PropertyInfoExtractor<AntispamBlacklistItemViewModel>.GetName(item => item.ItemValue), ListSortDirection.Descending),
 						resourceProvider(), parameters.ConsoleContainerDeclaration.CommonContainer.RegionalSettingsCulture(),
 						parameters.ConsoleContainerDeclaration.ConfirmationRequester(), parameters.ConsoleContainerDeclaration.TrackableAsyncOperationPerformer(),
-						ConsoleContainer.CommonContainer.CurrentTimeProvider(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(), (IObjectCreator)ConsoleContainer.SubsetTypeManager(),
+						ConsoleContainer.CommonContainer.CurrentTimeProvider(), parameters.ConsoleContainerDeclaration.ActingUserDisplayName(), ConsoleContainer.SubsetTypeManager(),
 						new SettingsDialogPresenter(new DelegatingViewFactory(() => new BlacklistItemEditDialogView()),
 							editDialogPresenterWithOkDefaultButton()), ScopeNodeContext.ConfigurationManager(),
 						ConsoleContainer.UiJobExecuter(), ConsoleContainer.OpenFileDialog(), ConsoleContainer.SaveFileDialog(), blacklistSettingsReaderWriter(),
@@ -164,7 +164,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Protection
 					new MailboxBackgroundScanningProgressViewModel(
 						ConsoleContainer.CommonCommandExecuter(), ConsoleContainer.UiJobExecuter(), mailboxBackgroundScanningAsyncTaskRunner(),
 						ScopeNodeContext.ConfigurationManager(), resourceProvider(),
-						(IMailboxScanningInformationBase)ConsoleContainer.SubsetTypeManager().CreateObject<IBackgroundScanningInformationSubset2>()));
+						ConsoleContainer.SubsetTypeManager().CreateObject<IBackgroundScanningInformationSubset2>()));
 
 				var publicFolderChoosingDialog = container.RegisterSingleton(() =>
 					new PublicFolderChoosingDialog(ConsoleContainer.HelpExecuter(), ConsoleContainer.DialogPresenter(),
@@ -181,7 +181,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Protection
 				var mailboxOnDemandScanningProgressViewModel = container.RegisterSingleton(() => new MailboxOnDemandScanningProgressViewModel(
 					ConsoleContainer.CommonCommandExecuter(), ConsoleContainer.UiJobExecuter(), mailboxOnDemandScanningAsyncTaskRunner(),
 					ScopeNodeContext.ConfigurationManager(), resourceProvider(),
-					(IMailboxScanningInformationBase)ConsoleContainer.SubsetTypeManager().CreateObject<IOnDemandScanningInformationSubset>()));
+					ConsoleContainer.SubsetTypeManager().CreateObject<IOnDemandScanningInformationSubset>()));
 				var mailboxOnDemandScanningViewModel = container.RegisterSingleton(() => new MailboxOnDemandScanningViewModel(mailboxOnDemandScanningTogglerViewModel(), mailboxOnDemandScanningProgressViewModel(),onDemandScanningDialog(), onDemandScanSettingsContainer()));
 
 				var mailboxBackgroundScanningTogglerViewModel = container.RegisterSingleton(() => new MailboxBackgroundScanningTogglerViewModel(mailboxBackgroundScanningAsyncTaskRunner(), resourceProvider()));

@@ -60,7 +60,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Root
 			_renviliaServerConnectionManagerParameters = container.RegisterSingleton(() => new RenviliaServerConnectionManagerParameters(
 				consoleContainerDeclaration.UserNotifier(),
 				consoleContainerDeclaration.CommonContainer.ResourceProvider(),
-				serverName => new ServerScopeNode(serverName, consoleContainerDeclaration, (Configuration.SecurityForExchange.Profiles.ProfileCentralizationState.Idle), new CommandSkeleton(() => ServerConnectionManager().RemoveConnection(serverName)) ),
+				serverName => new ServerScopeNode(serverName, consoleContainerDeclaration, Configuration.SecurityForExchange.Profiles.ProfileCentralizationState.Idle, new CommandSkeleton(() => ServerConnectionManager().RemoveConnection(serverName)) ),
 				consoleContainerDeclaration.ConfirmationRequester(),
 				_serverConnectionWizard(),
 				this, consoleContainerDeclaration.LocalStorage()));

@@ -168,7 +168,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Settings
                     Enterprise.Common.Weak.Action(_loggingViewModel().OnModelChanged));
 
                 _backupConfigurationViewModel = CommonContainerDeclaration.RegisterSingletonWithPersistenceManager(() => _backupConfigurationViewModel,
-                    consoleRoot => new BackupConfigurationViewModel(),
+                    pm => new BackupConfigurationViewModel(),
                     (configurer, item) => configurer
                         .AddPersistedProperty(() => item.ConfigurationSubset));
 
@@ -240,7 +240,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Settings
                     () => new ConfigurationExportImportViewModel(configurationExportImportViewModelParameters()));
 
                 _ksnSettingsViewModel = CommonContainerDeclaration.RegisterSingletonWithPersistenceManager(() => _ksnSettingsViewModel,
-                    consoleRoot => new KsnSettingsViewModel(
+                    pm => new KsnSettingsViewModel(
                         new KsnAgreementDialog(
                             parameters.ConsoleContainerDeclaration.CommonContainer.ResourceProvider(),
                             parameters.ConsoleContainerDeclaration.DialogPresenter()),

@@ -26,9 +26,8 @@ using AntispamUpdaterViewModel = Ui.Mmc.Implementation.Nodes.Updater.ViewModel.A
 
 namespace Renvilia.Containers.Mmc.ScopeNodes.Update
 {
-    using global::Configuration.SecurityForExchange;
+    using Configuration.SecurityForExchange;
     using Enterprise.Ui.Mmc.Presentation.ScopeNode.Declaration;
-    using System = global::System;
 
     public sealed class UpdateScopeNode : ProductScopeNodeBase
     {
@@ -73,7 +72,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
 
             private readonly Func<IAsyncRemoteTaskOperator> _antispamUpdaterAsyncTaskRunner;
             private readonly Func<IAsyncRemoteTaskOperator> _antivirusUpdaterAsyncTaskRunner;
-            private readonly Func<IAsyncRemoteTaskOperator> _asyncBasesDestributionUpdater;
+            private readonly Func<IAsyncRemoteTaskOperator> _asyncBasesDistributionUpdater;
 
             private readonly Func<MmcAction> _antivirusUpdateAction;
             private readonly Func<MmcAction> _antispamUpdateAction;
@@ -170,7 +169,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                         ProfileCentralization = _commonContainerDeclaration.ProfileCentralizationViewModel()
                     });
 
-                _asyncBasesDestributionUpdater = _commonContainerDeclaration.RegisterAsyncTaskOperator(() => 
+                _asyncBasesDistributionUpdater = _commonContainerDeclaration.RegisterAsyncTaskOperator(() => 
                     new RemoteTaskOperator("updateRetranslationMirror", 
                         _scopeNodeContext.RemoteTaskManager()));
 
@@ -183,7 +182,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                             TimeSpan.FromSeconds(1),
                             parameters.ConsoleContainerDeclaration.SubsetTypeManager(),
                             common.XmlSerializerProvider(),
-                            _asyncBasesDestributionUpdater(),
+                            _asyncBasesDistributionUpdater(),
                             common.ResourceProvider()),
                         new AntispamBasesIssueDateViewModel(common.ResourceProvider(),
                             parameters.ConsoleContainerDeclaration.AntispamBasesStateCalculator())), 
@@ -195,7 +194,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
 
                 RegisterPersistenceManagerWithTaskOperator("basesDistributionStatusPersistenceManager", () => _basesDistributionViewModel(),
                     (configurer, item) => configurer.AddPersistedProperty(() => item.Status, true),
-                    _asyncBasesDestributionUpdater);
+                    _asyncBasesDistributionUpdater);
 
                 _antispamUpdateAction = container.RegisterSingleton(
                     () => new MmcAction
@@ -245,7 +244,7 @@ namespace Renvilia.Containers.Mmc.ScopeNodes.Update
                 Action<IInitializedPersistenceManagerConfigurator, TClass> configurePersistenceManager, 
                 Func<IAsyncRemoteTaskOperator> taskOperator)
             {
-                global::Enterprise.Common.AdvancedGuard.CheckValuesNotNull(new
+                Enterprise.Common.AdvancedGuard.CheckValuesNotNull(new
                     { managerName, getInstance, configurePersistenceManager, taskOperator });
 
                 var getPersistedManager = _commonContainerDeclaration
