@@ -21,17 +21,13 @@ namespace Renvilia.Containers.Watchdog
             string component)
             : base(container)
         {
-            Func<IEventLogLogger> eventLog = () => watchdogContainer.EventLog();
-            Func<IEmailSender> emailSender =
-                () => watchdogContainer.WatchdogLoggingContainer.RawEmailSender();
-
             BasesStatusNotifier = watchdogContainer.RegisterSingletonWithPersistenceManager(() => new BasesStatusNotifier(
                 new BasesStatusNotifierParameters(
-                    emailSender(),
+                    watchdogContainer.WatchdogLoggingContainer.RawEmailSender(),
                     watchdogContainer.ReactiveTestsDefaultContainer.CreateReactiveTestsComponentLogger<Common.Notifications.NotificationEvents>(component),
                     basesOutdatedEvent,
                     basesUpdatedEvent,
-                    eventLog(),
+                    watchdogContainer.EventLog(),
                     watchdogContainer.KscIntegrationContainer.EventsNotifier(),
                     basesOutdatedKscEventSettings(),
                     basesUpToDateKscEventSettings(),
@@ -74,10 +70,10 @@ namespace Renvilia.Containers.Watchdog
 
         #region Persistence
 
-        private void ConfigureNotifierPersistenceObserver(Enterprise.Configuration.IInitializedPersistenceManagerConfigurator configurator, BasesStatusNotifier factory)
+        private void ConfigureNotifierPersistenceObserver(Enterprise.Configuration.IInitializedPersistenceManagerConfigurator configurator, BasesStatusNotifier notifier)
         {
-            configurator.AddPersistedProperty(() => factory.EmailSendingSettingsSubset, false)
-                .AddPersistedProperty(() => factory.NotificationListSubset, false);
+            configurator.AddPersistedProperty(() => notifier.EmailSendingSettingsSubset, false)
+                .AddPersistedProperty(() => notifier.NotificationListSubset, false);
         }
 
         #endregion

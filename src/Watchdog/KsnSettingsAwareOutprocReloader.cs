@@ -43,7 +43,7 @@ namespace Renvilia.Containers.Watchdog
             }
 
             if (KpsnIsTurningOn(oldSettings, newSettings) ||
-                KpsnIsTunringOff(oldSettings, newSettings) ||
+                KpsnIsTurningOff(oldSettings, newSettings) ||
                 FilesChangedForKpsn(oldSettings, newSettings))
             {
                 _antispamBasesGuard.ExecuteGuarded(() => _controllersReloader.ReloadControllers(StaticConfiguration.AS.BasesControllerId));
@@ -64,7 +64,7 @@ namespace Renvilia.Containers.Watchdog
             return newSettings.KsnCloudType == KsnCloudType.KpsnCloud && oldSettings.KsnCloudType != KsnCloudType.KpsnCloud;
         }
 
-        private static bool KpsnIsTunringOff(IKsnCloudSettingsSubset4 oldSettings, IKsnCloudSettingsSubset4 newSettings)
+        private static bool KpsnIsTurningOff(IKsnCloudSettingsSubset4 oldSettings, IKsnCloudSettingsSubset4 newSettings)
         {
             return newSettings.KsnCloudType != KsnCloudType.KpsnCloud && oldSettings.KsnCloudType == KsnCloudType.KpsnCloud;
         }

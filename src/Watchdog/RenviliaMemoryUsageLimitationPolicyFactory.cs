@@ -6,15 +6,13 @@ namespace Renvilia.Containers.Watchdog
     {
 		public static MemoryUsageLimitationPolicy GetKasScannerPolicy()
 		{
-			var policy = new MemoryUsageLimitationPolicy(
+			return new MemoryUsageLimitationPolicy(
 				true,
 				4096,
 				6144,
 				true,
 				false,
 				false);
-
-			return policy;
 		}
     }
 }

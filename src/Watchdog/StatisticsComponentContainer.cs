@@ -26,7 +26,7 @@ namespace Renvilia.Containers.Watchdog
                     new StatisticsDataSaver(connectionFactory()));
                 var queuedJobExecutionFactory = namedContainer.RegisterSingleton(() =>
                     new QueuedJobExecuterFactory(watchdogContainer.GeneralExecuter()));
-                var reactiveStaticticsLogger = namedContainer
+                var reactiveStatisticsLogger = namedContainer
                     .RegisterSingleton<IComponentIdAwareComponentLogger<StatisticsLoggerEvents>>(
                         () => watchdogContainer.ReactiveTestsDefaultContainer.CreateReactiveTestsComponentLogger<StatisticsLoggerEvents>("Reports"));
                 var statisticsDataSink = namedContainer.RegisterSingleton(() =>
@@ -35,7 +35,7 @@ namespace Renvilia.Containers.Watchdog
                         watchdogContainer.CommonContainer.CurrentTimeProvider(),
                         queuedJobExecutionFactory(),
                         watchdogContainer.SchedulerDelayedJobExecuter(),
-                        reactiveStaticticsLogger(),
+                        reactiveStatisticsLogger(),
                         watchdogContainer.SupportInformationLogger()));
                 var statisticsSchemaConverter = namedContainer.RegisterSingleton(
                     () =>

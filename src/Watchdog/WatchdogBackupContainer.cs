@@ -195,14 +195,14 @@ namespace Renvilia.Containers.Watchdog
                           BackupLogger()));
 
             BackupAlmostFullLogger = RegisterSingleton<ITask>(
-                () => CreateBackupFullnesReporter(
+                () => CreateBackupFullnessReporter(
                           BackupStoreEvent.BackupIsAlmostFull,
                           percent =>  resourceProvider().GetString_Backup_StoreIsAlmostFullWarning(percent),
                           90,
                           100));
 
             BackupFullLogger = RegisterSingleton<ITask>(
-                () => CreateBackupFullnesReporter(
+                () => CreateBackupFullnessReporter(
                           BackupStoreEvent.BackupIsFull,
                           _ => resourceProvider().GetString_Backup_StoreIsFullError(),
                           100,
@@ -259,7 +259,7 @@ namespace Renvilia.Containers.Watchdog
                     _watchdogContainer.AcceptedDomainsProvider());
         }
 
-        private BackupFullnessReporter CreateBackupFullnesReporter(
+        private BackupFullnessReporter CreateBackupFullnessReporter(
             BackupStoreEvent reportedEvent,
             Func<string, string> getReportedMessage,
             uint lowestReportableFillPercentage,

@@ -639,12 +639,12 @@ namespace Renvilia.Containers.Watchdog
 				() => _cachingConfigurationManager.Invoke());
 
 			_generalConfigManagerContainer = new WatchdogConfigurationStorageContainer(
-				providesProfileStatusProvider: () => ProfileStatusProvider.Invoke(),
+				getProfileStatusProvider: () => ProfileStatusProvider.Invoke(),
 				arguments: watchdogConfigManagerContainerArguments,
 				productVersion: Constants.CurrentProductVersion);
 
 			this._profilelessConfigManagerContainer = new WatchdogConfigurationStorageContainer(
-				providesProfileStatusProvider: () => new AlwaysOutOfProfileStatusProvider(),
+				getProfileStatusProvider: () => new AlwaysOutOfProfileStatusProvider(),
 				arguments: watchdogConfigManagerContainerArguments,
 				productVersion: Constants.CurrentProductVersion);
 
@@ -657,7 +657,7 @@ namespace Renvilia.Containers.Watchdog
 			this._previousProductVersionConfigManagerContainers =
 				Constants.PreviousProductVersions.Select(version =>
 					new WatchdogConfigurationStorageContainer(
-					providesProfileStatusProvider: () => ProfileStatusProvider.Invoke(),
+					getProfileStatusProvider: () => ProfileStatusProvider.Invoke(),
 					arguments: watchdogConfigManagerContainerArguments,
 					productVersion: version)).ToArray();
 			TransportBigListSubsetModifier = RegisterSingleton(() => _generalConfigManagerContainer.TransportBigListSubsetModifier.Invoke());
@@ -708,7 +708,7 @@ namespace Renvilia.Containers.Watchdog
 				activeDirectoryMemberEmailsProvider: this.ActiveDirectoryMemberEmailsProvider.Invoke(),
 				userScanExclusionSubsetHolder: userScanExclusionSubsetHolder,
 				scheduler: _watchdogContainer.SchedulerDelayedJobExecuter.Invoke(),
-				logger: (IComponentLogger)ConfigurationComponentLogger.Invoke(),
+				logger: ConfigurationComponentLogger.Invoke(),
 				invalidationInterval: _adObjectsCacheInvalidationInterval.Invoke());
 		}
 	}

@@ -24,11 +24,11 @@ namespace Renvilia.Containers.Watchdog
 {
 	public sealed partial class WatchdogConfigurationStorageContainer : LiteContainerBase
 	{
-		public WatchdogConfigurationStorageContainer(Func<IServerProfileStatusProvider> providesProfileStatusProvider, WatchdogConfigurationStorageArguments arguments, string productVersion)
+		public WatchdogConfigurationStorageContainer(Func<IServerProfileStatusProvider> getProfileStatusProvider, WatchdogConfigurationStorageArguments arguments, string productVersion)
 			: base(arguments.Container)
 		{
 			_arguments = arguments;
-			profileStatusProvider = providesProfileStatusProvider;
+			profileStatusProvider = getProfileStatusProvider;
 			this.productVersion = productVersion;
 			configurationLogger = RegisterSingleton(CreateConfigurationLogger);
 			activeDirectoryStorageLogger = RegisterSingleton(CreateActiveDirectoryStorageLogger);
@@ -51,7 +51,7 @@ namespace Renvilia.Containers.Watchdog
 			serviceSideBigListSubsetModifierFactory = RegisterSingleton(CreateServiceSideBigListSubsetModifierFactory);
 			TransportBigListSubsetModifier = RegisterSingleton(CreateTransportBigListSubsetModifier);
 			overriddenProfileStorageFactory = RegisterSingleton(CreateOverriddenProfileStorageFactory);
-			fileIdentifiableStorageFactory = RegisterSingleton(CreateFileGlobalListStorageFactory);
+			globalListFileStorageFactory = RegisterSingleton(CreateFileGlobalListStorageFactory);
 			activeDirectoryConfigurationStorageFactoryParameters = RegisterSingleton(CreateActiveDirectoryConfigurationStorageFactoryParameters);
 			globalSubsetsActiveDirectoryStorageFactory = RegisterSingleton(CreateGlobalSubsetsActiveDirectoryStorageFactory);
 			profileStorageFactory = RegisterSingleton(CreateProfileStorageFactory);
@@ -328,7 +328,7 @@ namespace Renvilia.Containers.Watchdog
 				fileStorageFactory(), overriddenProfileStorageFactory(),
 				arguments.ExplicitStorageFactoryProvider(),
 				globalSubsetsActiveDirectoryStorageFactory(),
-				fileIdentifiableStorageFactory(),
+				globalListFileStorageFactory(),
 				globalSubsetsActiveDirectoryStorageFactory(),
 				profileStorageFactory(),
 				globalListStorageFactory(),
@@ -367,7 +367,7 @@ namespace Renvilia.Containers.Watchdog
 				arguments.ConfigurationComponentLogger(),
 				registryStorageFactory(),
 				edgeSubsetStorageFactory(),
-				fileIdentifiableStorageFactory(),
+				globalListFileStorageFactory(),
 				edgeHardcodedSubsetsFactory(),
 				arguments.ExplicitStorageFactoryProvider());
 		}
@@ -413,7 +413,7 @@ namespace Renvilia.Containers.Watchdog
 		private readonly Func<CommonActiveDirectoryStorageParameters> activeDirectoryStorageParameters;
 		private readonly Func<ServiceSideBigListSubsetModifierFactory> serviceSideBigListSubsetModifierFactory;
 		private readonly Func<OverriddenProfileStorageFactory> overriddenProfileStorageFactory;
-		private readonly Func<GlobalListFileStorageFactory> fileIdentifiableStorageFactory;
+		private readonly Func<GlobalListFileStorageFactory> globalListFileStorageFactory;
 		private readonly Func<ActiveDirectoryConfigurationStorageFactoryParameters> activeDirectoryConfigurationStorageFactoryParameters;
 		private readonly Func<GlobalSubsetsActiveDirectoryStorageFactory> globalSubsetsActiveDirectoryStorageFactory;
 		private readonly Func<ProfileStorageFactory> profileStorageFactory;

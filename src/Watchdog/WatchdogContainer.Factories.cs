@@ -159,7 +159,7 @@ namespace Renvilia.Containers.Watchdog
 			return WatchdogLoggingContainer.CreateVerboseLogger("Kernel");
 		}
 
-		private void WriteMemoryUsageStats()
+		private void WriteKernelTestMessage()
 		{
 			GeneralExecuter().Add(() =>
 			{
@@ -332,7 +332,7 @@ namespace Renvilia.Containers.Watchdog
 				new BackgroundTaskJobExceptionHandlingStrategy());
 		}
 
-		private ComponentLogger CreateReportingComponentLogger()
+		private ComponentLogger CreateNotificationLogger()
 		{
 			return new ComponentLogger(WatchdogLoggingContainer.Logger(), EventRegistry(), "Notifications");
 		}
@@ -374,13 +374,10 @@ namespace Renvilia.Containers.Watchdog
 
 		private ReportBuilderProvider CreateReportBuilderProvider()
 		{
-			var antivirusStandardMailboxReportTemplate = WatchdogStatisticsContainer.AntivirusStandardMailboxReportTemplate();
-			var antivirusStandardTransportReportTemplate = WatchdogStatisticsContainer.AntivirusStandardTransportReportTemplate();
-
 			return new ReportBuilderProvider(
-				antivirusStandardMailboxReportTemplate,
+				WatchdogStatisticsContainer.AntivirusStandardMailboxReportTemplate(),
 				WatchdogStatisticsContainer.AntivirusDetailedMailboxReportTemplate(),
-				antivirusStandardTransportReportTemplate,
+				WatchdogStatisticsContainer.AntivirusStandardTransportReportTemplate(),
 				WatchdogStatisticsContainer.AntivirusDetailedTransportReportTemplate(),
 				WatchdogStatisticsContainer.AntispamStandardReportTemplate(),
 				WatchdogStatisticsContainer.AntispamDetailedReportTemplate());
@@ -429,7 +426,7 @@ namespace Renvilia.Containers.Watchdog
 			return new EmailAddressesTester(WatchdogLoggingContainer.RawEmailSender(), EmailSenderLogger(), CommonContainer.ResourceProvider());
 		}
 
-		private IEventRiser CreateTestMessageEventRiser()
+		private IEventRiser CreateReactiveTestsEventRiser()
 		{
 			return ReactiveTestsDefaultContainer.ReactiveTestsApplicationFacadeProvider().ReactiveTestsApplicationFacade;
 		}

@@ -138,7 +138,7 @@ namespace Renvilia.Containers.Watchdog
 		public CentralEventLoggerContainer CentralEventLoggerContainer { get; } = new CentralEventLoggerContainer();
 		public BusinessRules.SecurityForExchange.AntiSpamFilterUpdateTaskExecuted.AntiSpamContainer AntiSpamContainer { get; } = new BusinessRules.SecurityForExchange.AntiSpamFilterUpdateTaskExecuted.AntiSpamContainer();
 		private BusinessRules.RequestResponse.IRequestResponseHandlerExecutor SocketRequestHandlerExecutorComposite { get; } = new BusinessRules.RequestResponse.RequestResponseHandlerExecutorComposite();
-		private string _serviceName { get { return Enterprise.Common.Localizing.ResourcesStringsResourceProviderHelper.GetString_Installer_ServiceName(CommonContainer.ResourceProvider()); } }
+		private string ServiceName { get { return Enterprise.Common.Localizing.ResourcesStringsResourceProviderHelper.GetString_Installer_ServiceName(CommonContainer.ResourceProvider()); } }
 
 		public Func<TInterface> RegisterLoggingSingleton<TInterface>(Func<TInterface> createObject, Func<IComponentIdAwareComponentLogger> getLogger)
 		{

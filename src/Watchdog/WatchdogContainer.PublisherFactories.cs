@@ -1,69 +1,69 @@
 using System.Linq;
 
 namespace Renvilia.Containers.Watchdog {
-	public sealed partial class WatchdogContainer : global::Enterprise.Common.LiteContainer.LiteContainerBase {
+	public sealed partial class WatchdogContainer : Enterprise.Common.LiteContainer.LiteContainerBase {
 		#region ^ WCF ^
 
-		private global::Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher creatingWcfServicesPublisher() { return this.CreateInternalServicePublisher(
-			new global::Enterprise.Common.ServiceInfrastructure.PublishedService[] {
-				this.CreatePublishedService<global::Enterprise.Common.Logging.ILogger>(WatchdogLoggingContainer.Logger())
+		private Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher CreateWcfServicesPublisher() { return this.CreateInternalServicePublisher(
+			new Enterprise.Common.ServiceInfrastructure.PublishedService[] {
+				this.CreatePublishedService<Enterprise.Common.Logging.ILogger>(WatchdogLoggingContainer.Logger())
 			},
-			global::Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorFullControl
+			Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorFullControl
 		); }
 
-		private global::Common.Ksn.KsnStateChangeNotifier creatingKsnStateChangeNotifier() { return new global::Common.Ksn.KsnStateChangeNotifier(
+		private Common.Ksn.KsnStateChangeNotifier CreateKsnStateChangeNotifier() { return new Common.Ksn.KsnStateChangeNotifier(
 			CommonContainer.ResourceProvider(),
 			WatchdogLoggingContainer.AsyncEmailSender(),
-			this.WatchdogLoggingContainer.CreateComponentLogger<global::Common.Logging.KsnStateChangedEvent>("Kernel"),
+			this.WatchdogLoggingContainer.CreateComponentLogger<Common.Logging.KsnStateChangedEvent>("Kernel"),
 			CommonContainer.CurrentTimeProvider(),
 			_ksnStateChangeMessagesCooldownInterval(),
 			ConfigurationContainer.ConfigManager()
 		); }
 
-		private global::Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher creatingServicesPublisherForUi() { return this.CreateInternalServicePublisher(
-			new global::Enterprise.Common.ServiceInfrastructure.PublishedService[] {
-				this.CreatePublishedService<global::Enterprise.Configuration.Transport.ISettingsService>(ConfigurationContainer.InternalSettingsTransport()),
-				this.CreatePublishedService<global::Renvilia.Containers.Licensing.IServerInProfileWritableSettingsService>(ConfigurationContainer.InternalServerInProfileWritableSettingsTransport()),
-				this.CreatePublishedService<global::Enterprise.Common.Ksn.IProcessCrashStatisticsSender>(KsnSenderFacadeContainer.ServiceSideFailureStatisticsSender()),
-				this.CreatePublishedService<global::Enterprise.Common.Ksn.IKsnStateChangeNotifier>(_ksnStateChangeNotifier())
+		private Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher CreateServicesPublisherForUi() { return this.CreateInternalServicePublisher(
+			new Enterprise.Common.ServiceInfrastructure.PublishedService[] {
+				this.CreatePublishedService<Enterprise.Configuration.Transport.ISettingsService>(ConfigurationContainer.InternalSettingsTransport()),
+				this.CreatePublishedService<Renvilia.Containers.Licensing.IServerInProfileWritableSettingsService>(ConfigurationContainer.InternalServerInProfileWritableSettingsTransport()),
+				this.CreatePublishedService<Enterprise.Common.Ksn.IProcessCrashStatisticsSender>(KsnSenderFacadeContainer.ServiceSideFailureStatisticsSender()),
+				this.CreatePublishedService<Enterprise.Common.Ksn.IKsnStateChangeNotifier>(_ksnStateChangeNotifier())
 			},
-			global::Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorOrCustomGroupFullControl
+			Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorOrCustomGroupFullControl
 		); }
 
-		private global::Enterprise.Logging.ComponentLogger<global::Enterprise.Common.ServiceInfrastructure.RoleBasedAuthorizationManagerLoggingEvents> creatingRoleBasedAuthorizationManagerLogger() { return new global::Enterprise.Logging.ComponentLogger<global::Enterprise.Common.ServiceInfrastructure.RoleBasedAuthorizationManagerLoggingEvents>(
+		private Enterprise.Logging.ComponentLogger<Enterprise.Common.ServiceInfrastructure.RoleBasedAuthorizationManagerLoggingEvents> CreateRoleBasedAuthorizationManagerLogger() { return new Enterprise.Logging.ComponentLogger<Enterprise.Common.ServiceInfrastructure.RoleBasedAuthorizationManagerLoggingEvents>(
 			WatchdogLoggingContainer.Logger(),
 			this.EventRegistry(),
 			"Kernel"
 		); }
 
-		private global::Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher creatingServicesPublisherForServices() { return new global::Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher(
+		private Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher CreateServicesPublisherForServices() { return new Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher(
 			this.OptionalServices.Select(service => service()),
-			new global::Common.WatchdogPipelineEndpointDescriber(
-				global::Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorFullControl
+			new Common.WatchdogPipelineEndpointDescriber(
+				Enterprise.Common.Services.Wcf.WcfServicePipeSecurityType.AdministratorFullControl
 			),
 			null,
 			null,
-			global::Enterprise.Common.Logging.EventSeverity.Resources
+			Enterprise.Common.Logging.EventSeverity.Resources
 		); }
 
-		private global::Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher creatingServicesPublisherForProfile() { return this.CreateExternalServicePublisher(
-			new global::Enterprise.Common.ServiceInfrastructure.PublishedService[] {
-				this.CreatePublishedService<global::BackupServices.ClientFacade.IServerBackupPresentation>(WatchdogBackupContainer.ServerBackupPresentation()),
-				this.CreatePublishedService<global::BackupServices.ClientFacade.IProfileBackupPresentation>(WatchdogBackupContainer.ProfileBackupPresentation()),
-				this.CreatePublishedService<global::BackupServices.ClientFacade.IBackupObjectSender>(WatchdogBackupContainer.BackupObjectSender()),
-				this.CreatePublishedService<global::Enterprise.Common.Licensing.ILicensingStatusProvider>(_readOnlyBaseLicensingProviderForUi())
+		private Enterprise.Common.ServiceInfrastructure.WcfServicesPublisher CreateServicesPublisherForProfile() { return this.CreateExternalServicePublisher(
+			new Enterprise.Common.ServiceInfrastructure.PublishedService[] {
+				this.CreatePublishedService<BackupServices.ClientFacade.IServerBackupPresentation>(WatchdogBackupContainer.ServerBackupPresentation()),
+				this.CreatePublishedService<BackupServices.ClientFacade.IProfileBackupPresentation>(WatchdogBackupContainer.ProfileBackupPresentation()),
+				this.CreatePublishedService<BackupServices.ClientFacade.IBackupObjectSender>(WatchdogBackupContainer.BackupObjectSender()),
+				this.CreatePublishedService<Enterprise.Common.Licensing.ILicensingStatusProvider>(_readOnlyBaseLicensingProviderForUi())
 			},
-			global::Common.ActiveDirectoryConfigurationStorage.UserRole.NetworkOperator,
-			global::Common.ActiveDirectoryConfigurationStorage.UserRole.DomainAdmins,
-			global::Common.ActiveDirectoryConfigurationStorage.UserRole.EnterpriseAdmins
+			Common.ActiveDirectoryConfigurationStorage.UserRole.NetworkOperator,
+			Common.ActiveDirectoryConfigurationStorage.UserRole.DomainAdmins,
+			Common.ActiveDirectoryConfigurationStorage.UserRole.EnterpriseAdmins
 		); }
 
 		#endregion
 
 		#region ^ Statistics ^
 
-		private global::Statistics.Reports.IReportAreaDescriptorProvider creatingReportAreaDescriptorProvider() { return new global::Statistics.Reports.ReportAreaDescriptorProvider(
-			new global::Statistics.Reports.ReportAreaDescriptorParameters(
+		private Statistics.Reports.IReportAreaDescriptorProvider CreateReportAreaDescriptorProvider() { return new Statistics.Reports.ReportAreaDescriptorProvider(
+			new Statistics.Reports.ReportAreaDescriptorParameters(
 				CommonContainer.ResourceProvider(),
 				ConfigurationContainer.ConfigManager()
 			)
@@ -71,14 +71,14 @@ namespace Renvilia.Containers.Watchdog {
 
 		#endregion
 
-		private global::ClusterAwareness.Interfaces.IExchangeClusterStatusProvider creatingExchangeClusterStatusProvider() { return new global::ClusterAwareness.ExchangeClusterStatusProvider(
+		private ClusterAwareness.Interfaces.IExchangeClusterStatusProvider CreateExchangeClusterStatusProvider() { return new ClusterAwareness.ExchangeClusterStatusProvider(
 			ConfigurationContainer.DagClusterWatcher(),
 			ServerFqdn()
 		); }
 
 		#region ^ ActiveDirectory ^
 
-		private global::Enterprise.Common.ActiveDirectory.IGroupMembersProvider creatingActiveDirectoryGroupMembersProvider() { return new global::Enterprise.Common.ActiveDirectory.ActiveDirectoryGroupMembersProvider(
+		private Enterprise.Common.ActiveDirectory.IGroupMembersProvider CreateActiveDirectoryGroupMembersProvider() { return new Enterprise.Common.ActiveDirectory.ActiveDirectoryGroupMembersProvider(
 			ConfigurationContainer.ActiveDirectoryGroupMembersDataProvider()
 		); }
 

@@ -145,7 +145,7 @@ namespace Renvilia.Containers.Watchdog
 			
 			// Logging.		
 			var eventLogger						= RegisterSingleton( ()=>new Enterprise.Logging.EventLogLogger(
-													"TelnoVo for Exchange Servers",
+													"Daldario Security for Exchange Servers",
 													"RENVILIA",
 													_loggerEventsContainer.LoggerCategoryCodesLookuper(), 
 													true ) );
@@ -420,7 +420,7 @@ namespace Renvilia.Containers.Watchdog
 			// Task management.
 			TaskManager							= RegisterSingleton( ()=> 
 			{
-				var tm				= new TaskManager(
+				var taskManager				= new TaskManager(
 					new TaskActionProxy( 
 						attempts			: LoggingConstants.DataAccessOperationAttempts,
 						overflowAttempts	: LoggingConstants.DataAccessOperationAttempts,
@@ -440,10 +440,10 @@ namespace Renvilia.Containers.Watchdog
 						connectionProvider	: SqlConnectionFactory().GetConnection
 						);
 					
-				var builder				= TaskManagerFactory.CreateBuilder( tm, executionContextAwareInterceptor() );
+				var builder				= TaskManagerFactory.CreateBuilder( taskManager, executionContextAwareInterceptor() );
 				builder.RegisterTaskFactories( WatchdogTasksContainer.StaticTaskFactory(), AntispamFeatureContainer.AntispamTaskFactory(), AntivirusCommonUpdaterContainer.UpdaterTaskFactory(), WatchdogStatisticsContainer.ReportGenerationTaskFactory() );
 
-				tm.JobStateChangingPipeline.HandleJobStateChanging(
+				taskManager.JobStateChangingPipeline.HandleJobStateChanging(
 						( notification, continuation ) =>
 						{
 							BusinessRules.Scanning.Statistics.StatisticsCategoryDeduction.DeduceInformationSourceInNotification( continuation, notification, null );
@@ -458,7 +458,7 @@ namespace Renvilia.Containers.Watchdog
 
 				builder.RegisterTaskSortedByPriorityDescription(
 						new IdleTime(),
-						watchdogLifeCycleLogger().TaskStateLogger( tm ).RealSleepTimeCallbackHandlingDecorator( new ShutdownEventAndCancellationTokenTrigger( CommonContainer.ShutdownEvent() ) ),
+						watchdogLifeCycleLogger().TaskStateLogger( taskManager ).RealSleepTimeCallbackHandlingDecorator( new ShutdownEventAndCancellationTokenTrigger( CommonContainer.ShutdownEvent() ) ),
 						new StubActionAsync(),
 						taskPriority : 1000000000,
 						startStateProvider: ()=>StartState.OnEveryTrigger );
@@ -561,7 +561,7 @@ namespace Renvilia.Containers.Watchdog
 						new OnceTimeTrigger( TimeSpan.FromSeconds( 0 ) ),
 						new BusinessRules.Scanning.ProactiveOutOfMemoryExceptionThrowerTask( _proactiveOutOfMemoryExceptionThrower() ).Execute );
 
-				return tm;
+				return taskManager;
 			} );
 
 			//
@@ -685,7 +685,7 @@ namespace Renvilia.Containers.Watchdog
 						ConfigurationContainer.ConfigManager(),
 						CommonContainer.ResourceProvider(),
 						AntiSpamContainer.AsirGateway(),
-						sender				: _serviceName,
+						sender				: ServiceName,
 						reportNameAsSubject	: true ),
 				( configurer, item )=>
 				{

@@ -101,10 +101,8 @@ namespace Renvilia.Containers.Watchdog
 								watchdogContainer.CommonContainer.ResourceProvider()),
 
 					(configurer, item) => // persisted properites
-						PersistenceManagerConfiguratorExtensions.AddPersistedProperty(
-							PersistenceManagerConfiguratorExtensions.AddPersistedProperty(configurer,
-								() => item.EmailSendingSettingsSubset, false),
-							() => item.NotificationListSubset, false));
+						configurer.AddPersistedProperty(() => item.EmailSendingSettingsSubset, false)
+							.AddPersistedProperty(() => item.NotificationListSubset, false));
 
 			_aggregatedEmailLogTraceListener = RegisterSingleton(() =>
 					new TraceListenerAggregatingDecorator(
@@ -129,11 +127,9 @@ namespace Renvilia.Containers.Watchdog
 							watchdogContainer.CommonContainer.ResourceProvider()),
 
 					(configurer, item) => // persisted properites
-						PersistenceManagerConfiguratorExtensions.AddPersistedProperty(
-							PersistenceManagerConfiguratorExtensions.AddPersistedProperty(
-								PersistenceManagerConfiguratorExtensions.AddPersistedProperty(configurer,
-									() => item.EmailSendingSettingsSubset, false), () => item.AuthenticationLoginSubset,
-								false), () => item.AuthenticationPasswordSubset, false));
+						configurer.AddPersistedProperty(() => item.EmailSendingSettingsSubset, false)
+							.AddPersistedProperty(() => item.AuthenticationLoginSubset, false)
+							.AddPersistedProperty(() => item.AuthenticationPasswordSubset, false));
 
 			NotificationsSenderAddressProvider = RegisterSingleton(() => new EwsNotificationsSenderAddressProvider(watchdogContainer.ExchangeServiceFactory()));
 			Func<IRenviliaEmailSender> rawEmailSenderFactory = RegisterSingleton<IRenviliaEmailSender>(
@@ -174,7 +170,7 @@ namespace Renvilia.Containers.Watchdog
 			ShouldLogVerboseDescriber = RegisterSingleton(() => new ShouldLogVerboseDescriber<ILoggerSettingsSubset2>());
 			_configuredShouldLogVerboseDescriber = watchdogContainer.RegisterSingletonWithPersistenceManager<IShouldLogVerboseDescriber, ShouldLogVerboseDescriber<ILoggerSettingsSubset2>>(() => _configuredShouldLogVerboseDescriber,
 					() => ShouldLogVerboseDescriber(),
-					(configurer, item) => PersistenceManagerConfiguratorExtensions.AddPersistedProperty(configurer, () => item.Configuration, false));
+					(configurer, item) => configurer.AddPersistedProperty(() => item.Configuration, false));
 			eagerObjectsInitializer.Add(() =>
 				{
 					_configuredShouldLogVerboseDescriber.Invoke();
@@ -235,14 +231,13 @@ namespace Renvilia.Containers.Watchdog
 
 			var logsFolderCleanupDaemon = RegisterSingleton(() =>
 					{
-						var jobExecuter = _watchdogContainer.SchedulerDelayedJobExecuter();
 						var logsCleanuper = new LogsFolderCleanuper(
 							() => _watchdogContainer.ConfigurationContainer.ConfigManager().Load<ILoggerSettingsSubset2>().DaysToKeepLog,
 							_watchdogContainer.CommonContainer.CurrentTimeProvider(),
 							FilesExcludedFromCleanupProvider.GetFileNamesExcludedFromCleanup(
 								_watchdogContainer.CommonContainer.ResourceProvider().GetString_Installer_InstallationLogFileName()));
 						return new LogsFolderCleanupDaemon(
-							jobExecuter,
+							_watchdogContainer.SchedulerDelayedJobExecuter(),
 							logsCleanuper,
 							logsFolderPathProvider(),
 							_watchdogContainer.SupportInformationLogger(),
@@ -323,7 +318,7 @@ namespace Renvilia.Containers.Watchdog
 						),
 
 					(configurer, item) => // persisted properites
-						PersistenceManagerConfiguratorExtensions.AddPersistedProperty(configurer, () => item.AntivirusActionSettings, false));
+						configurer.AddPersistedProperty(() => item.AntivirusActionSettings, false));
 
 			AntivirusVsapiDetectLoggingFacility = watchdogContainer.RegisterSingletonWithPersistenceManager(
 					() => AntivirusVsapiDetectLoggingFacility,
@@ -337,7 +332,7 @@ namespace Renvilia.Containers.Watchdog
 						),
 
 					(configurer, item) => // persisted properites
-						PersistenceManagerConfiguratorExtensions.AddPersistedProperty(configurer, () => item.AntivirusActionSettings, false));
+						configurer.AddPersistedProperty(() => item.AntivirusActionSettings, false));
 
 			AntivirusProtectionStateChangeLoggingFacility = RegisterSingleton(() =>
 				new AntivirusProtectionStateChangeLoggingFacility(
