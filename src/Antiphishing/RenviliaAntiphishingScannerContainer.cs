@@ -121,14 +121,13 @@ namespace Renvilia.Containers.Antiphishing
             container
                 .PublishServices(() =>
                 {
-                    var publishedServices = new[]
+                    return new[]
                                                 {
                                                     PublishedService
                                                         .CreatePublishedService<IAntiphishingMailChecker>(
                                                         testableAntiphishingMailChecker(), true, true)
 
                                                 };
-                    return publishedServices;
                 }, EagerObjectsInitializer, CommonOutprocContainer.Logging.LoggingAspectApplier, CommonOutprocContainer.Logging.ComponentLogger);
 
             OptionalContainerLoader.Load("Renvilia.Containers.ReactiveTests.Optional.AntiphishingScannerReactiveTestsContainer",

@@ -524,8 +524,7 @@ namespace Renvilia.Containers.Antispam
 			ContentReputationService = base.RegisterSingleton<IContentReputationService>(() =>
 				{
 					var contentReputationService = contentReputationServiceImplementation();
-					var antispamMessageProcessorCore = this.antispamMessageProcessorCore();
-					antispamMessageProcessorCore.MessageScanned += contentReputationService.OnMessageScanned;
+					antispamMessageProcessorCore().MessageScanned += contentReputationService.OnMessageScanned;
 					return contentReputationService;
 				});
 
@@ -537,8 +536,7 @@ namespace Renvilia.Containers.Antispam
 					outboundDetectsLogger(), resourceProvider(), watchdogContainer.ServerHostName(), _isSilentOutboundAntispamDetectionEnabled()),
 				subscribing =>
 					{
-						var antispamMessageProcessorCore = this.antispamMessageProcessorCore();
-						antispamMessageProcessorCore.MessageScanned += subscribing.OnMessageScanned;
+						antispamMessageProcessorCore().MessageScanned += subscribing.OnMessageScanned;
 					}));
 
 			ContentReputationStatisticsProvider = base.RegisterSingleton<IContentReputationStatisticsProvider>(() => new
@@ -732,8 +730,7 @@ namespace Renvilia.Containers.Antispam
 					transactionalUpdater(),
 					watchdogContainer.WatchdogLoggingContainer.LoggingFacility(),
 					ResourcesStringsResourceProviderHelper.GetString_Backup_Source_Antispam(resourceProvider())),
-					((IProductSpecificKscEventsNotifier<RenviliaKscEventSettingsFactory>)
-					watchdogContainer.KscIntegrationContainer.EventsNotifier()).KscEventSettingsFactory
+					watchdogContainer.KscIntegrationContainer.EventsNotifier().KscEventSettingsFactory
 					.CreateAsBasesUpdateRestoredEventSettings()));
 
 			_createAntispamUpdater = () => new LicensingBlacklistedTask(
@@ -850,21 +847,19 @@ namespace Renvilia.Containers.Antispam
 
 			_antispamUpdateController = base.RegisterSingleton(() => new TransactionalAntispamAndAntiphishingDownloadUpdateController(_antispamTransactionalUpdateControllerParameters()));
 
-			var antispamUpdaterTransactionManager = base.RegisterSingleton<IUpdaterTransactionManager>(() =>
+			AntispamUpdaterTransactionManager = base.RegisterSingleton<IUpdaterTransactionManager>(() =>
 				new AntispamUpdaterTransactionManager(
 					AntispamBasesBackuperDisablerWrapper(),
 					new AggregatedProcessReloaderOnRollback(new[] { AntispamOutprocController(), AntiphishingOutprocController() }),
 					watchdogContainer.ConfigurationContainer.ConfigManager(),
 					_antispamUpdaterTransactionManagerLogger()));
-			this.AntispamUpdaterTransactionManager = antispamUpdaterTransactionManager;
 
-			var antispamUpdaterTransactionOnServiceStartRollbacker = base.RegisterSingleton<IUpdaterTransactionManager>(() =>
+			AntispamUpdaterTransactionOnServiceStartRollbacker = base.RegisterSingleton<IUpdaterTransactionManager>(() =>
 				new AntispamUpdaterTransactionManager(
 					AntispamBasesBackuperDisablerWrapper(),
 					new AggregatedProcessReloaderOnRollback(new IProcessServiceInstanceController[0]),
 					watchdogContainer.ConfigurationContainer.ConfigManager(),
 					_antispamUpdaterTransactionManagerLogger()));
-			this.AntispamUpdaterTransactionOnServiceStartRollbacker = antispamUpdaterTransactionOnServiceStartRollbacker;
 
 			AntispamScannerChecker = base.RegisterSingleton<IModuleChecker>(
 				() => new AntispamScannerChecker(

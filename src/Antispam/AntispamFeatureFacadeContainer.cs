@@ -10,7 +10,7 @@ namespace Renvilia.Containers.Antispam
 			ILiteContainer container,
 			IEagerObjectsInitializer eagerObjectsInitializer,
 			WatchdogContainer watchdogContainer)
-			: base((ILiteContainerContentManager)container)
+			: base(container)
 		{
 			IAntispamFeatureContainer innerContainer;
 			if (Configuration.SecurityForExchange.DeploymentInformationExtension.IsComponentInstalled(watchdogContainer.StartupContainer.DeploymentInformation(), "Antispam"))

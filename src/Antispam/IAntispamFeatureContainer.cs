@@ -45,7 +45,7 @@ namespace Renvilia.Containers.Antispam
         #endregion
 
         #region RENVILIA IAntispamFeatureContainer Members
-        Func<global::InterceptorContext.ContentReputation.IContentReputationService> ContentReputationService { get; }
+        Func<InterceptorContext.ContentReputation.IContentReputationService> ContentReputationService { get; }
 
         Func<IUpdateStatusSubsetRefresher> AntispamBasesStatusUpdater { get; }
 

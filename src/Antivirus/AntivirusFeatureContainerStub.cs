@@ -12,8 +12,8 @@ using Enterprise.Configuration.Subsets.Avira;
 using Enterprise.ObjectStore.FileOperations;
 using Enterprise.ObjectStore.MemoryOperations.MemoryOperations;
 using Enterprise.Updater.Tasks.UpdaterTransactions;
-using global::BusinessRules.Antivirus;
-using global::BusinessRules.Antivirus.Vsapi;
+using BusinessRules.Antivirus;
+using BusinessRules.Antivirus.Vsapi;
 using InterceptorContext;
 using Enterprise.Common.Logging.ExecutionContext;
 using Enterprise.Common.LiteContainer;
@@ -43,7 +43,7 @@ using Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdater
 using Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater;
 using Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.BasesUpdaters.StandardBasesUpdater.ReadableBasesProvider;
 using Enterprise.Updater.Tasks.UpdaterTransactions.TransactionSteps.RollbaskUpdates.RollbackBasesUpdater;
-using global::Updater.BusinessRules.SecurityForExchange.Antivirus;
+using Updater.BusinessRules.SecurityForExchange.Antivirus;
 
 namespace Renvilia.Containers.Antivirus
 {
@@ -61,11 +61,11 @@ namespace Renvilia.Containers.Antivirus
             AntivirusTaskFactory = RegisterSingleton(() => new StaticTaskFactory());
 
             AntivirusUpdaterScheduleProvider = RegisterSingleton<IScheduleProvider>(() => new ScheduleProvider(watchdogContainer.CommonContainer.CurrentTimeProvider(), new TaskSchedule[0]));
-            GroupExpandedAntivirusUserScanExclusionsSubsetProvider = RegisterSingleton<ISubsetStorage>(() => new global::Configuration.SecurityForExchange.Storage.SettingsStorageStub(subsetTypeManager()));
+            GroupExpandedAntivirusUserScanExclusionsSubsetProvider = RegisterSingleton<ISubsetStorage>(() => new Configuration.SecurityForExchange.Storage.SettingsStorageStub(subsetTypeManager()));
 
-            AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider = RegisterSingleton<ISubsetStorage>(() => new global::Configuration.SecurityForExchange.Storage.SettingsStorageStub(subsetTypeManager()));
+            AttachmentFilteringRuleBasedGroupExpandedUsersScanSettingsProvider = RegisterSingleton<ISubsetStorage>(() => new Configuration.SecurityForExchange.Storage.SettingsStorageStub(subsetTypeManager()));
 
-			GroupExpandedBulkMessagesFilteringSettingsProvider = RegisterSingleton<ISubsetStorage>(() => new global::Configuration.SecurityForExchange.Storage.SettingsStorageStub(subsetTypeManager()));
+			GroupExpandedBulkMessagesFilteringSettingsProvider = RegisterSingleton<ISubsetStorage>(() => new Configuration.SecurityForExchange.Storage.SettingsStorageStub(subsetTypeManager()));
 
 			AntivirusUpdaterTransactionOnServiceStartRollbacker = RegisterSingleton<IUpdaterTransactionManager>(() => new NothingDoingTransactionManager());
             AntivirusBackgroundScanningScheduleProvider = RegisterSingleton<IScheduleProvider>(() => new ScheduleProvider(watchdogContainer.CommonContainer.CurrentTimeProvider(), new TaskSchedule[0]));
@@ -75,13 +75,13 @@ namespace Renvilia.Containers.Antivirus
             AntivirusVsapiProcessor = RegisterSingleton<IAntivirusVsapiProcessor>(() => new AntivirusVsapiProcessor(
                 antivirusVsapiProcessorCore(), new EmptyReactiveEventPublisher<InterceptorEvents>(),
                 watchdogContainer.CommonContainer.ExecutionContextManager(),
-                new global::InterceptorContext.Containers.EmptyMessageProcessingResultLogger()
+                new InterceptorContext.Containers.EmptyMessageProcessingResultLogger()
                 ));
             var antivirusTransportProcessorCore = RegisterSingleton<IMessageProcessor<IAntivirusTransportMessage>>(() => new AntivirusTransportProcessorStub(FilterAction.Block));
             AntivirusTransportProcessor = RegisterSingleton<IAntivirusTransportProcessor>(() => new AntivirusTransportProcessor(
                 antivirusTransportProcessorCore(), new EmptyReactiveEventPublisher<InterceptorEvents>(),
                 watchdogContainer.CommonContainer.ExecutionContextManager(),
-                new global::InterceptorContext.Containers.EmptyMessageProcessingResultLogger()
+                new InterceptorContext.Containers.EmptyMessageProcessingResultLogger()
                 ));
             AntivirusBasesSmokeTester = RegisterSingleton<IBasesSmokeTester>(() => new BasesSmokeTesterStub());
             AntivirusOutprocController = RegisterSingleton<IProcessServiceInstanceController>(() => new ProcessServiceInstanceControllerStub());

@@ -9,7 +9,7 @@ using Enterprise.Scheduling;
 using Enterprise.Scheduling.Managing.TaskFactories;
 using Enterprise.Updater.Tasks;
 using Enterprise.Updater.Tasks.AntiVirus;
-using global::Updater.BusinessRules.SecurityForExchange.Antivirus;
+using Updater.BusinessRules.SecurityForExchange.Antivirus;
 using Renvilia.Containers.Watchdog;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.LiteContainer.EagerInitialization;
@@ -38,9 +38,7 @@ namespace Renvilia.Containers.Antivirus
             _basesOutdatedNotificationContainer = BasesOutdatedNotificationContainer.
                 CreateAntivirusBasesOutdatedNotificationContainer(container, watchdogContainer);
             eagerObjectsInitializer.Add(() => _basesOutdatedNotificationContainer.BasesStatusNotifier());
-            Func<IConfigurationManager> configManager = () => watchdogContainer.ConfigurationContainer.ConfigManager();
             Func<ICurrentTimeProvider> currentTimeProvider = () => watchdogContainer.CommonContainer.CurrentTimeProvider();
-            Func<IResourceProvider> resourceProvider = () => watchdogContainer.CommonContainer.ResourceProvider();
             Func<IJobExecuter> updaterExecuter = () => watchdogContainer.UpdaterExecuter();
             Func<IJobExecuter> generalExecuter = () => watchdogContainer.GeneralExecuter();
 

@@ -337,7 +337,7 @@ namespace Renvilia.Containers.Antivirus
 			var bulkMessagesFilteringProcessor = watchdogContainer.RegisterSingletonWithPersistenceManager(
 				() => new BulkMessagesFilteringProcessor(bulkMessagesFilter(), bulkMessagesFilterStatusHeaderName(),
 					bulkMessagesFilteringScanningLogger(),
-					bulkMessagesFilteringNotifier()), (configurator, bulkMessagesFilteringProcessorSettings) => configurator.AddPersistedProperty(() => bulkMessagesFilteringProcessorSettings.BulkMessagesFilteringSettings));
+					bulkMessagesFilteringNotifier()), (configurator, processor) => configurator.AddPersistedProperty(() => processor.BulkMessagesFilteringSettings));
 
 			var reactiveTestsMessageProcessorLogger = RegisterSingleton(
 				() => watchdogContainer.ReactiveTestsDefaultContainer.CreateObjectLogger<MessageProcessorEvents>("AntivirusTransport"));
@@ -380,7 +380,7 @@ namespace Renvilia.Containers.Antivirus
 			AntivirusTransportProcessor = RegisterLoggingSingleton<IAntivirusTransportProcessor>(
 				() => new AntivirusTransportProcessorLazyWrapper(() =>
 					new AntivirusTransportProcessor(antivirusTransportProcessorCore(), CreateObjectLogger<InterceptorEvents>(),
-						(IExecutionContextSetter)watchdogContainer.CommonContainer.ExecutionContextManager(),
+						watchdogContainer.CommonContainer.ExecutionContextManager(),
 
 						new MessageProcessingResultLogger(
 							messageHandlerComponentLogger(),

@@ -426,7 +426,7 @@ namespace Renvilia.Containers.Antivirus
                                                                                                                     currentTimeProvider.Invoke(),
                                                                                                                     false,
                                                                                                                     watchdogContainer.WatchdogLoggingContainer.ScanningTaskStartStopLoggingFacility.Invoke(),
-                                                                                                                    (IAntivirusScanningTaskEventsLogger) watchdogContainer.AntivirusOnDemandScanningTaskEventsLogger.Invoke(),
+                                                                                                                    watchdogContainer.AntivirusOnDemandScanningTaskEventsLogger.Invoke(),
                                                                                                                     ewsServiceAddressProvider.Invoke(),
                                                                                                                     ewsOnDemandScanningLogger.Invoke(),
                                                                                                                     PublicFolderListProvider.Invoke());

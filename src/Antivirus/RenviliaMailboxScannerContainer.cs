@@ -96,7 +96,7 @@ namespace Renvilia.Containers.Antivirus
 
 			_ewsOperationRetriesCount = RegisterOverridableSingleton(() => _ewsOperationRetriesCount, () => 10);
 
-			var itemSearchItemCollectionFactory =
+			var itemSearchFilterCollectionFactory =
 				RegisterSingleton(() => new ItemSearchFilterCollectionFactory(CommonOutprocContainer.CurrentTimeProvider()));
 
 			_useEwsBackgroundScanDelay = Container.RegisterOverridableSingleton(() => _useEwsBackgroundScanDelay, () => false);
@@ -110,10 +110,10 @@ namespace Renvilia.Containers.Antivirus
 
 			var antivirusMailboxScanner = RegisterSingleton(() => new AntivirusMailboxScanner(
 																new MailboxEnumeratorFactory(exchangeServiceProvider(),
-																								 itemSearchItemCollectionFactory(),
+																								 itemSearchFilterCollectionFactory(),
 																								 CommonOutprocContainer.ComponentLogger()),
 		                                                        new PublicFolderEnumeratorFactory(exchangeServiceProvider(),
-		                                                                                          itemSearchItemCollectionFactory(),
+		                                                                                          itemSearchFilterCollectionFactory(),
 		                                                                                          CommonOutprocContainer.ComponentLogger()), 
 																CommonOutprocContainer.ComponentLogger(),
 																CommonOutprocContainer.Infrastructure.ResourceProvider(),
