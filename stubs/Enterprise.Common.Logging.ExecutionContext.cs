@@ -15,10 +15,3 @@ namespace Enterprise.Common.Logging.ExecutionContext
         }
     }
 }
-
-namespace Enterprise.Common.Logging.ExecutionContext
-{
-    public interface IExecutionContextSetter
-    {
-    }
-}

@@ -50,7 +50,6 @@ namespace Renvilia.Containers.Antispam
 	using Enterprise.Licensing;
 	using Enterprise.Logging;
 	using Enterprise.Logging.AdvancedProtection;
-	using Enterprise.Ksc.Integration.Interfaces;
 	using Enterprise.Scanning.Antispam;
 	using Enterprise.Scanning.Common;
 	using Enterprise.Scheduling;

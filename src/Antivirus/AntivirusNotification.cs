@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Enterprise.Common;
-using Enterprise.Common.Localizing;
 using Enterprise.Common.Scheduling;
 using Enterprise.Common.Threading;
 using Enterprise.Configuration;

@@ -29,7 +29,6 @@ using Enterprise.Common.LiteContainer;
 using Enterprise.Common.LiteContainer.EagerInitialization;
 using Enterprise.Common.Localizing;
 using Enterprise.Common.Logging;
-using Enterprise.Common.Logging.ExecutionContext;
 using Enterprise.Common.Logging.Reactive;
 using Enterprise.Common.Mailing;
 using Enterprise.Common.PerformanceCounters;

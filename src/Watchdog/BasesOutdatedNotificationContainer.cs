@@ -1,5 +1,4 @@
 using System;
-using Enterprise.Common.Logging;
 using Enterprise.Common.Mailing;
 using Enterprise.Common.Updater;
 using Enterprise.Configuration;
